@@ -1,0 +1,21 @@
+using UnityEngine;
+using inch.dramevo;
+using Dalravia.chsfunc;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Opens the alliance secret-area panel.
+/// </summary>
+public class AllianceExploreBuilding : AllianceGameBuilding
+{
+	public AllianceExploreBuilding(ConfraternityStationType cst):base(cst)
+	{
+
+	}
+
+	public override void ShowFunction(bool bFromUI)
+	{
+		HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Alliance_SecretArea, UIOpenOption.None);
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using JokerEvent;
+using Homeland.Common;
+using inch.dramevo;
+
+namespace FenreBex
+{
+    /// <summary>
+    /// Guide step that points at the unit skill upgrade button and ends when that UI is shown.
+    /// </summary>
+    public class UpgradeUnitSkill : GuideInstance<UpgradeUnitSkill>, GuideAction
+    {
+        public void EnterAction(object param = null)
+        {
+            mParam = param;
+            QuestObjectParam questParam = (QuestObjectParam)param;
+            UITouchTipsManager.getInstance().ShowTouchTips_UpgradeUnitSkill();
+        }
+        public object ExitAction()
+        {
+            UITouchTipsManager.getInstance().Clear_All_Tips();
+            return mParam;
+        }
+        public bool CheckEvent(JEvent evt)
+        {
+            if (evt.TYPE == Joker_Event_Type.ShowUI)
+            {
+                ShowUIArgs param = evt.arg as ShowUIArgs;
+                if (param.uiType == SHOW_UI_TYPE.SUT_UPGRADE_TRAIN_UNIT_SKILL && param.enable == true)
+                    return true;
+            }
+            return false;
+
+        }
+    }
+}

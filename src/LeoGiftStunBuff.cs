@@ -1,0 +1,29 @@
+using inch.dramevo;
+using FixMath.NET.FixIL;
+using interaction.logic;
+using Harmonic;
+using UnityEngine;
+
+//礼物眩晕buff
+public class LeoGiftStunBuff : BuffScript
+{
+    public override void Act(BuffContext context)
+    {
+        CanPlacedUnit self = context.self;
+        BuffStatus buffStatus = context.buffStatus;
+
+        // A duration of -1 keeps the stun until Remove calls exitState.
+        self.getUnitStateCtrl().enterState(UNIT_STATE.US_STUN, -1);
+
+        // The stun effect is registered under the buff ID so Remove can drop it.
+        GeneralEffectLib.showStunEffect(self, buffStatus.ID, 0.0f);
+    }
+
+    public override void Remove(BuffContext context)
+    {
+        CanPlacedUnit self = context.self;
+
+        self.getUnitStateCtrl().exitState(UNIT_STATE.US_STUN);
+        self.RemoveBuffEfx(context.buffStatus.ID);
+    }
+}

@@ -1,0 +1,29 @@
+using inch.dramevo;
+
+
+namespace ObraDor
+{
+	/// <summary>
+	/// Handles the equipment split reply; the UI is told only on success.
+	/// </summary>
+	public class Process_P_ZC_SplitEquip_Ack : Process_Base
+	{
+
+		public Process_P_ZC_SplitEquip_Ack()
+			: base(P_ZC_SplitEquip_Ack.PROTOCOLID, false)
+		{
+			new P_ZC_SplitEquip_Ack();
+		}
+
+		public override void OnProcessSerMsg(ProtocolBase NetMsg)
+		{
+            P_ZC_SplitEquip_Ack p_ZC_SplitEquip_Ack = NetMsg as P_ZC_SplitEquip_Ack;
+            // Any failure code returns quietly, with no message to the player.
+            if (p_ZC_SplitEquip_Ack.code.GetValue() != (uint)Proto_Error_Enum.PEE_SUCCESS)
+                return;
+            HomelandUIMnger.BroadCast("OnSplitEquip");  
+
+		}
+
+	}
+}

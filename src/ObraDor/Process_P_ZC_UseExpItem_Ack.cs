@@ -1,0 +1,31 @@
+using inch.dramevo;
+
+
+namespace ObraDor
+{
+	/// <summary>
+	/// Handles the experience item reply; the UI is notified only on success.
+	/// </summary>
+	public class Process_P_ZC_UseExpItem_Ack : Process_Base
+	{
+
+		public Process_P_ZC_UseExpItem_Ack()
+			: base(P_ZC_UseExpItem_Ack.PROTOCOLID, false)
+		{
+			new P_ZC_UseExpItem_Ack();
+		}
+
+		public override void OnProcessSerMsg(ProtocolBase NetMsg)
+		{
+			P_ZC_UseExpItem_Ack recMsg = NetMsg as P_ZC_UseExpItem_Ack;
+
+            // Failure codes are dropped without a log or a dialog.
+            if (recMsg.code.GetValue() == (uint)Proto_Error_Enum.PEE_SUCCESS)
+            {
+                HomelandUIMnger.BroadCast("OnUseExpItem");  
+            }
+
+		}
+
+	}
+}

@@ -1,0 +1,17 @@
+public class ResistMusketeer : SkillScript
+{
+    /// <summary>
+    /// Lowers incoming physical damage only when the target unit's type is Musketeer.
+    /// </summary>
+    public override void Cast(SkillContext context)
+    {
+        if (context.target.unitAttribute.unitsType == inch.dramevo.UnitsType_Enum.UnitsType_Musketeer)
+            calcSkillValue(ref context);
+    }
+
+    private void calcSkillValue(ref SkillContext context)
+    {
+        float ratio = TelvaTorLib.calcPsvtSkillResult(context.psvSkillItem, false);
+        context.damageItem.extraPhysicsDmg -= ratio;
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class UI_Attack_Item_Sub : MonoBehaviour {
+	public GameObject Self;
+	public UI_ItemList_sub Sub;
+	public UILabel Count;
+	public UITween_LabelCount Lc;
+	public UITween_Position PT;
+	public UITween_Alpha AH;
+
+	public int ID = -1;
+	public int CountB = 0;
+
+	public void SetInfo(UI_Struct_ComplexItem ItmeStruct)
+	{
+		Sub.SetListItem(ItmeStruct);
+
+		Count.text = ItmeStruct.m_Count.ToString();
+		ID = ItmeStruct.m_ID;
+		CountB = ItmeStruct.m_Count;
+		Lc.From = ItmeStruct.m_Count;
+	}
+
+	public void Change_Count(int Count)
+	{
+		// Equal counts replay nothing; CountB keeps the last shown value so the next tween starts
+		// where this one ended.
+		if(Count != CountB)
+		{
+			Lc.From = CountB;
+			Lc.To = Count;
+			Lc.Play(true);
+
+			CountB = Count;
+		}
+	}
+
+	public void Move(int MoveY)
+	{
+		// Starting from the current position lets a shift begun mid-slide continue from where the
+		// entry is.
+		PT.From = Self.transform.localPosition;
+
+		PT.To = new Vector3(Self.transform.localPosition.x, Self.transform.localPosition.y + MoveY, Self.transform.localPosition.z);
+		PT.Play(true);
+	}
+
+	public void Disappear()
+	{
+		AH.Play(true);
+
+		PT.From = Self.transform.localPosition;
+		PT.To = new Vector3(Self.transform.localPosition.x + 100, Self.transform.localPosition.y , Self.transform.localPosition.z);
+		PT.Play(true);
+	}
+
+	public void Disappear2()
+	{
+		// This duration stays set for every later fade on AH.
+		AH.Duration = 0.15f;
+		AH.Play(true);
+	}
+
+
+	public void Close()
+	{
+		Self.SetActive(false);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using SLG_CommandPacket;
+using inch.dramevo;
+
+/// <summary>
+/// One icon and count pair, with no behaviour of its own.
+/// </summary>
+public class UI_Mail_Table : MonoBehaviour {
+	public UISprite ItemIcon;
+	public UILabel Count;
+
+}

@@ -1,0 +1,43 @@
+namespace inch.dramevo
+{
+	///////////////////////////////////////////////////////
+	///可视化
+	//Visible,23,P_CZ_reduceCharStamina_Req,Zone,Q,485
+	///////////////////////////////////////////////////////
+	public class P_CZ_reduceCharStamina_Req : ProtocolBase
+	{
+		/// <summary>
+		/// ID of the request to reduce character stamina; the request has no fields.
+		/// </summary>
+		public const	ushort	PROTO_ID = 485;
+
+		public P_CZ_reduceCharStamina_Req():
+		base( PROTO_ID , false)
+		{
+		}
+
+		/// <summary>
+		/// The request has no body.
+		/// </summary>
+		public override void WriteToMsg( NetMsg msg )
+		{
+		}
+
+		public override bool ReadFromMsg( NetMsg msg )
+		{
+			if( !base.ReadFromMsg( msg ) ) return false;
+			
+		CommandFactory.getInstance().UpdateProcessCmd(this);
+
+			return true;
+		}
+
+		public P_CZ_reduceCharStamina_Req DeepClone()
+		{
+			P_CZ_reduceCharStamina_Req ret_value = new P_CZ_reduceCharStamina_Req();
+
+
+			return ret_value;
+		}
+	}
+}

@@ -1,0 +1,46 @@
+namespace inch.dramevo
+{
+	///////////////////////////////////////////////////////
+	///可视化
+	//Visible,32,P_ZC_SpeedRecoverCharStamina_Ack,Zone,A,496
+	//WORD,code,,,1
+	///////////////////////////////////////////////////////
+	public class P_ZC_SpeedRecoverCharStamina_Ack : ProtocolBase
+	{
+		/// <summary>
+		/// ID of the character speed-recovery reply, which carries only a code.
+		/// </summary>
+		public const	ushort	PROTO_ID = 496;
+		public	ErrorType		code = new ErrorType();
+
+		public P_ZC_SpeedRecoverCharStamina_Ack():
+		base( PROTO_ID , false)
+		{
+		}
+
+		public override void WriteToMsg( NetMsg msg )
+		{
+			// Only the result code is sent.
+			msg.Write(code);
+		}
+
+		public override bool ReadFromMsg( NetMsg msg )
+		{
+			if( !base.ReadFromMsg( msg ) ) return false;
+			
+			msg.Read(ref code);
+		CommandFactory.getInstance().UpdateProcessCmd(this);
+
+			return true;
+		}
+
+		public P_ZC_SpeedRecoverCharStamina_Ack DeepClone()
+		{
+			P_ZC_SpeedRecoverCharStamina_Ack ret_value = new P_ZC_SpeedRecoverCharStamina_Ack();
+
+			ret_value.code		= code.DeepClone();
+
+			return ret_value;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+namespace inch.dramevo
+{
+    /// <summary>
+    /// Result of equipment crafting, sent as an ErrorType rather than a plain WORD.
+    /// </summary>
+    public class P_ZC_SynthesizeEquip_Ack : ProtocolBase 
+    {
+        public P_ZC_SynthesizeEquip_Ack()
+            : base(PROTO_ID, false) 
+        {}
+
+        public const ushort PROTO_ID = 173;
+        public ErrorType code = new ErrorType();		// 错误码
+
+
+        // 以下为重载
+        public override void WriteToMsg(NetMsg msg) 
+        {
+            msg.Write(code);
+        }
+        public override bool ReadFromMsg(NetMsg msg) 
+        {
+            if (!base.ReadFromMsg(msg)) 
+                return false;
+            
+            msg.Read(ref code);
+
+            CommandFactory.getInstance().UpdateProcessCmd(this);
+
+            return true;    
+        }
+        
+        public P_ZC_SynthesizeEquip_Ack DeepClone()
+        {
+            P_ZC_SynthesizeEquip_Ack c = new P_ZC_SynthesizeEquip_Ack();
+
+            c.code = this.code.DeepClone();
+
+            return c;
+        }
+    }
+}

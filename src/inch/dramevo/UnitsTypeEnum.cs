@@ -1,0 +1,48 @@
+namespace inch.dramevo
+{
+	/// <summary>
+	/// Shorter unit list whose values 0 to 27 match UnitsType_Enum by name and number. Value 28 is
+	/// Door here but Gate there, and UnitsType_Num is 29 here against 32 there, so casts between
+	/// the two agree only up to 27, and a count taken from one does not fit arrays built from the
+	/// other.
+	/// </summary>
+	public enum UnitsTypeEnum
+	{
+		/// <summary>
+		/// Zero is none, so an unset unit type is no unit.
+		/// </summary>
+		UnitsType_None			            = 0,	
+		UnitsType_Crusader		            = 1,   
+		UnitsType_Berserker		            = 2,   
+		UnitsType_Musketeer		            = 3,	
+		UnitsType_Wizard		            = 4,   
+		UnitsType_Cleric		            = 5,	
+		UnitsType_Gyrocopte		            = 6,   
+		UnitsType_Catapult		            = 7,    
+		UnitsType_Titan			            = 8,    	
+		UnitsType_Magon			            = 9,   
+		UnitsType_Peng              		= 10,   
+		UnitsType_Hero  		            = 11,	
+		UnitsType_Wall  		            = 12,    
+		UnitsType_CrossbowTower				= 13, 
+		UnitsType_AirTower      		    = 14,    
+		UnitsType_SniperTower	        	= 15,    
+		UnitsType_AtomTower				    = 16,  
+		UnitsType_DefenceFlag	            = 17,    
+		UnitsType_MineTrap	                = 18,    
+		UnitsType_ShockTrap			        = 19,       
+		UnitsType_TrackTrap		            = 20,    
+		UnitsType_AcidTrap				    = 21,    	    
+		UnitsType_ElectricityTrap		    = 22,  
+		UnitsType_PengBall                  = 23,
+		UnitsType_BlockTree                 = 24,        
+		UnitsType_MagicCircle               = 25,        
+		UnitsType_Treant                    = 26,        
+		UnitsType_Pumpkin                   = 27,        
+		UnitsType_Door                      = 28,        
+		/// <summary>
+		/// Count of the entries above and not a unit; new entries go before it.
+		/// </summary>
+		UnitsType_Num			            = 29,
+	};
+}
