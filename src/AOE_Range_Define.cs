@@ -1,4 +1,3 @@
-using Zios;
 /// <summary>
 /// Holds only static offset tables, so callers read the arrays directly and never need an instance.
 /// Each entry is an (x, y) offset added to the acting unit's cell to get one affected cell. Every

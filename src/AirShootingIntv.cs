@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using inch.dramevo;
-using inch.dramevo.ws2proto;
 
 /***
  * 红衣男效果

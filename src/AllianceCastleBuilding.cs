@@ -1,7 +1,5 @@
 using UnityEngine;
 using inch.dramevo;
-using Dalravia.chsfunc;
-using UnityEngine.UI;
 
 
 /// <summary>

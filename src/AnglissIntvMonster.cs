@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataReader;
 using inch.dramevo;
-using inch.dramevo.OfflineFight;
 using Harmonic;
 using JokerConfig;
 

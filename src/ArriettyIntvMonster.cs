@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataReader;
 using inch.dramevo;
 using Harmonic;
 using JokerConfig;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.heibox;
 
 
 internal class ArriettySkillValue

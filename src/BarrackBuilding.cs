@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using Dalravia.chsfunc;
-using UnityEngine.UI;
 
 public class BarrackBuilding : BaseGameBuilding
 {

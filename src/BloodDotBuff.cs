@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 //流血 每秒扣除最大生命值的X%
 //关联技能:戳击

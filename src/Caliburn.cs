@@ -1,6 +1,5 @@
 using UnityEngine;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Attribute change and long-lived aura applied only to units with IDs 2001 through 2009.

@@ -1,5 +1,4 @@
 using inch.dramevo;
-using inch.heibox;
 
 
 internal class ChaosBaseValue

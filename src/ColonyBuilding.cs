@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using radialMap;
 using inch.dramevo;
 
 public class ColonyBuilding : BaseGameBuilding

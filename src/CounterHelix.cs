@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Passive counter that, at a hit roll of 5, deals direct damage to enemies around the caster.

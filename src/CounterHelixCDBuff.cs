@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Marker buff; only its presence matters, so Act and Remove do nothing.

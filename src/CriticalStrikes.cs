@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 //暴击     普通攻击时造成额外伤害。
 public class CriticalStrikes : SkillScript

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
 using Harmonic;
-using inch.dramevo.ext;
 
 //死亡操控
 public class DyingControl : SkillScript

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Stun buff; enters the stun state in Act and must leave it in Remove.

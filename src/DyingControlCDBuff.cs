@@ -1,6 +1,5 @@
 using UnityEngine;
 using inch.dramevo;
-using inch.dramevo.ext;
 //死亡操控CD
 public class DyingControlCDBuff : BuffScript
 {    

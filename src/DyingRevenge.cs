@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Gives every other living, non flag ally the physical attack buff with its value stored on that

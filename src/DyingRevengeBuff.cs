@@ -1,7 +1,6 @@
 using UnityEngine;
 using inch.dramevo;
 using Harmonic;
-using inch.dramevo.ext;
 
 //死神复仇  我方其他单位 物理攻击 提升。
 public class DyingRevengeBuff : BuffScript {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Harmonic;
 using inch.dramevo;
 using System.Collections.Generic;
-using inch.dramevo.ext;
 
 //死神献祭
 public class DyingSacrifice : SkillScript

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using inch.dramevo;
 using Harmonic;
 using System;
-using inch.dramevo.ext;
 
 //死神护盾
 public class DyingShield : SkillScript

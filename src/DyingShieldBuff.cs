@@ -2,7 +2,6 @@ using UnityEngine;
 using Harmonic;
 using inch.dramevo;
 using System;
-using inch.dramevo.ext;
 
 /// <summary>
 /// Hit counter shield; each time Act runs the count drops by one and invincibility ends at zero.

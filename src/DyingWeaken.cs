@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 //死神衰弱
 public class DyingWeaken : SkillScript {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 public class EquipTestIntv : SkillScript {
 

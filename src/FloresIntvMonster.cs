@@ -1,5 +1,4 @@
 using inch.dramevo;
-using Logic;
 using System.Collections.Generic;
 using UnityEngine;
 

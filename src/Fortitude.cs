@@ -1,7 +1,6 @@
 using UnityEngine;
 using inch.dramevo;
 using Harmonic;
-using inch.dramevo.ext;
 
 //坚毅
 public class Fortitude : SkillScript

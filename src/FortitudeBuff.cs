@@ -2,7 +2,6 @@ using UnityEngine;
 using inch.dramevo;
 using Harmonic;
 using System;
-using inch.dramevo.ext;
 
 //坚毅
 public class FortitudeBuff : BuffScript

@@ -1,6 +1,5 @@
 using Harmonic;
 using inch.dramevo;
-using Logic;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Message;
-using ReplayUitls;
 using Harmonic;
 using FenreBex;
 using inch.dramevo;

@@ -10,7 +10,6 @@ using Message;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using UITypeCommon;
 
 using inch.mobile.utils;
 

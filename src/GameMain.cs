@@ -3,7 +3,6 @@ using System;
 using System.Security.Cryptography;
 using UnityEngine;
 using inch.dramevo;
-using UITypeCommon;
 
 //持有各种模块
 public class GameMain : MonoBehaviour

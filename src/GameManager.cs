@@ -4,7 +4,6 @@ using UnityEngine;
 using inch.dramevo;
 using Harmonic;
 using UniLua;
-using UnityEngine.SocialPlatforms;
 
 public class GameManager : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 
 
 //分散手榴弹物防buff

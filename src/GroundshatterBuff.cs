@@ -1,11 +1,6 @@
 using inch.dramevo;
-using LittleWhite.ClientData;
-using LWClientBuffLib;
-using interaction.logic;
-using zoicgame.config;
 using Harmonic;
 using UnityEngine;
-using FixMath.NET.FixIL;
 
 
 // 陷地表

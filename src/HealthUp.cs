@@ -1,6 +1,5 @@
 using UnityEngine;
 using inch.dramevo;
-using inch.dramevo.ext;
 //回满血量 按比例提升最大生命值。
 public class HealthUp : SkillScript
 {

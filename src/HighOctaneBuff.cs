@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 using Harmonic;
 using UnityEngine;
 

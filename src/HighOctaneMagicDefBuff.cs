@@ -1,6 +1,4 @@
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 
 
 //高辛烷值产生的魔防

@@ -1,6 +1,4 @@
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 
 //圣光魔防
 public class HolyLightMagicDefBuff : BuffScript

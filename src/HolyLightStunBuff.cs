@@ -1,6 +1,4 @@
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 using Harmonic;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using inch.dramevo;
 using inch;
 using UnityEngine;
 
-using inch.dramevo.widget;
 
 public static class HomelandUIMnger
 {

@@ -1,6 +1,4 @@
 using inch.dramevo;
-using FixMath.NET.FixIL;
-using interaction.logic;
 
 
 //地块为宿初直接伤害

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using inch.dramevo;
-using FixMath.NET.FixIL;
 
 //魔法阵争夺buff
 public class MagicCircleBuff : BuffScript

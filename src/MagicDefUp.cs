@@ -1,6 +1,5 @@
 using UnityEngine;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 public class MagicDefUp : SkillScript
 {

@@ -1,4 +1,3 @@
-using ClientService;
 using inch.dramevo;
 using UnityEngine;
 

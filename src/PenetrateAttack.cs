@@ -1,7 +1,6 @@
 using UnityEngine;
 using Harmonic;
 using inch.dramevo;
-using inch.dramevo.ext;
 
 //穿透打击  无视目标部分防御力
 public class PenetrateAttack : SkillScript

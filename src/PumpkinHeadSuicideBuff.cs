@@ -4,7 +4,6 @@ using UnityEngine;
 
 
 using Harmonic;
-using ClientService;
 /// <summary>
 /// When the unit dies, blasts the enemies around it for damage with a chance to stun them.
 /// </summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using inch.dramevo;
 using Harmonic;
-using inch.dramevo.ext;
 
 //暴走 危机状态下比例提升自己的物理/魔法攻击
 public class Rampage : SkillScript

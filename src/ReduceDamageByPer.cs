@@ -1,7 +1,6 @@
 using UnityEngine;
 using inch.dramevo;
 using Harmonic;
-using inch.dramevo.ext;
 
 //物理魔法通用技能
 public class ReduceDamageByPer : SkillScript

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using CampaignData;
 
 /// <summary>
 /// npc归税员管理

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.dramevo.SkillEvent;
 
 /// <summary>
 /// Hero area skill. Gift levels pick which extras run: heal and defence buffs for allies, and a

@@ -1,5 +1,4 @@
 using UnityEngine;
-using inch.dramevo.SkillEvent;
 using inch.dramevo;
 
 /// <summary>

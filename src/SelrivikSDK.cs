@@ -1,11 +1,7 @@
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using UnityEngine;
-using com.google.zxing.qrcode;
-using com.google.zxing;
-using com.google.zxing.common;
 using Facebook;
-using fastJSON;
 
 /// <summary>
 /// MonoBehaviour that holds login-platform endpoints and settings; the account and purchase calls

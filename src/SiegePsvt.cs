@@ -1,5 +1,4 @@
 using inch.dramevo;
-using inch.dramevo.SkillEvent;
 using UnityEngine;
 
 /// <summary>

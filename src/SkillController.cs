@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.dramevo.ws2proto;
 /// <summary>
 /// 技能池
 /// 每个unit在producer阶段初始化一个唯一的技能池，该技能池管理使用技能的各种逻辑（技能的触发逻辑、CD管理等）

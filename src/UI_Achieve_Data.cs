@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GameUI.Achievement;
-using GameUI.Main;
 using inch.dramevo;
 using UnityEngine;
-using inch.dramevo.APIExecute;
 using FenreBex;
-using SevenZip;
 
 /// <summary>
 /// Achievement screen controller; builds the list, handles reward claims and refreshes the title

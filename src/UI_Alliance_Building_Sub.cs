@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 /// <summary>
 /// Holds references for one alliance building row; Name keeps the localized building name so the
 /// title can be rebuilt on each update.

@@ -1,4 +1,3 @@
-using inch.dramevo.Message;
 using System;
 using System.Collections;
 using System.Collections.Generic;

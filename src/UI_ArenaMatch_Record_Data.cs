@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using UnityEngine.SocialPlatforms;
 
 public class UI_ArenaMatch_Record_Data: UI_Base_Data {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFacebook;
 using ICSharpCode.SharpZipLib.Zip;
 using inch.dramevo;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Facebook.MiniJSON;
 using System;
 using System.Text;
-using FacebookGames;
 using Facebook;
 
 /// <summary>

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using com.welvalia.Configs;
-using Bla;
-using com.syremex.achievement;
 
 public class UI_Defense_Data : UI_Base_Data 
 {

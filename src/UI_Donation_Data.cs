@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using inch.dramevo;
-using inch.protobuf;
 
 public class UI_Donation_Data : UI_Base_Data
 {

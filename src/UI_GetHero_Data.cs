@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using inch.dramevo;
 using FenreBex;
-using BelvaRo;
 
 public class UI_GetHero_Data : MonoBehaviour {
     public UI_GetHero_Update Update_Hero;

@@ -4,7 +4,6 @@ using UnityEngine;
 using inch.dramevo;
 using FenreBex;
 using System.Collections;
-using EzsMessages;
 
 public class UI_GetItem_Data : UI_Base_Data {
     public UI_GetItem_Update Update;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using xdText;
 /// <summary>
 /// Forwards every call to one of four page components and adds no checks of its own, so all four
 /// page fields must be assigned before any method here is called.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 /// <summary>
 /// Forwards every mailbox call to one of five sub-panels: Update handles the tabs and the replay
 /// detail view, and the four list panels handle attack, defence, system mail and player messages.

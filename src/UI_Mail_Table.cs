@@ -1,5 +1,4 @@
 using UnityEngine;
-using SLG_CommandPacket;
 using inch.dramevo;
 
 /// <summary>

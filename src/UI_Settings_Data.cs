@@ -1,6 +1,5 @@
 using UnityEngine;
 using inch.mobile.utils;
-using inch.mobile.branch;
 using System.Collections.Generic;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using DataReader.BuildHelper;
 using AI;
 public class UnitManager : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using inch.dramevo;
-using DataReader.BuildHelper;
 
 public struct UserStamina
 {

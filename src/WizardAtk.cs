@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Crawlers;
 using Harmonic;
 using inch.dramevo;
 

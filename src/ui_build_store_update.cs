@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using inch.dramevo;
-using DataReaderEx;
 
 /// <summary>
 /// Storage building screen. It owns fixed pools of item cells, created in Awake, plus lists that

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using inch.dramevo;
-using GameGridN;
+using static GameGridN;
 
 namespace AI
 {

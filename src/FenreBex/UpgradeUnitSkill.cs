@@ -1,6 +1,5 @@
 using UnityEngine;
 using JokerEvent;
-using Homeland.Common;
 using inch.dramevo;
 
 namespace FenreBex

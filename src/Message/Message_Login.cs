@@ -1,6 +1,5 @@
 using ObraDor;
 using inch.dramevo;
-using dramevoFramework;
 
 namespace Message
 {

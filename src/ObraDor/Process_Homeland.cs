@@ -1,4 +1,3 @@
-using com.joker.modules._IBaseEvent;
 using inch.mobile.utils;
 using inch.dramevo;
 using System;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using JFGame;
 using inch.dramevo;
 
 namespace ObraDor

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using mymath;
 using inch.dramevo;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 

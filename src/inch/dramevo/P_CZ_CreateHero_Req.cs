@@ -1,4 +1,3 @@
-using mymath;
 using inch.dramevo;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 

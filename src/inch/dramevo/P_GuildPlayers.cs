@@ -1,5 +1,4 @@
 using UnityEngine;
-using UDP_Core;
 using System;
 using System.Collections.Generic;
 using inch.dramevo;

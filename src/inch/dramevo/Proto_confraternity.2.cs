@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using inch.net;
-using inch.util;
 
 namespace inch.dramevo {
 public class ConfraternityIconInfo : ProtocolBase
