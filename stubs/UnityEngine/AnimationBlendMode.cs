@@ -1,0 +1,9 @@
+// Stand-in of the Unity engine: UnityEngine.AnimationBlendMode.
+namespace UnityEngine
+{
+	public enum AnimationBlendMode
+	{
+		Blend,
+		Additive
+	}
+}

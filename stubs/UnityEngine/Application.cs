@@ -1,0 +1,84 @@
+// Stand-in of the Unity engine: UnityEngine.Application. The folders are set by the start program
+// through EngineHost; LoadLevel builds the scene (registered with EngineHost.RegisterScene) at the
+// start of the next frame; Quit ends EngineHost.Run.
+using System;
+
+namespace UnityEngine
+{
+	public sealed class Application
+	{
+		internal static string s_LoadedLevelName = string.Empty;
+
+		internal static int s_LoadedLevel = -1;
+
+		internal static string s_DataPath = string.Empty;
+
+		internal static string s_PersistentDataPath = string.Empty;
+
+		internal static string s_TemporaryCachePath = string.Empty;
+
+		internal static string s_StreamingAssetsPath = string.Empty;
+
+		internal static RuntimePlatform s_Platform = RuntimePlatform.WindowsPlayer;
+
+		public static RuntimePlatform platform { get { return Application.s_Platform; } }
+
+		public static bool isPlaying { get { return true; } }
+
+		public static bool isEditor { get { return false; } }
+
+		public static bool isMobilePlatform { get { return Application.s_Platform == RuntimePlatform.Android || Application.s_Platform == RuntimePlatform.IPhonePlayer; } }
+
+		public static string dataPath { get { return Application.s_DataPath; } }
+
+		public static string persistentDataPath { get { return Application.s_PersistentDataPath; } }
+
+		public static string temporaryCachePath { get { return Application.s_TemporaryCachePath; } }
+
+		public static string streamingAssetsPath { get { return Application.s_StreamingAssetsPath; } }
+
+		public static int targetFrameRate { get; set; } = -1;
+
+		public static bool runInBackground { get; set; }
+
+		public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+		public static string loadedLevelName { get { return Application.s_LoadedLevelName; } }
+
+		public static int loadedLevel { get { return Application.s_LoadedLevel; } }
+
+		public static int levelCount { get { return PlayerLoop.s_SceneNames.Count; } }
+
+		public static bool isLoadingLevel { get { return PlayerLoop.s_PendingLevel != null; } }
+
+		public static void LoadLevel(string name)
+		{
+			if (name == null || !PlayerLoop.s_Scenes.ContainsKey(name))
+			{
+				Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
+				return;
+			}
+			PlayerLoop.s_PendingLevel = name;
+		}
+
+		public static void LoadLevel(int index)
+		{
+			if (index < 0 || index >= PlayerLoop.s_SceneNames.Count)
+			{
+				Debug.LogError("Level '' (" + index + ") couldn't be loaded because it has not been added to the build settings.");
+				return;
+			}
+			PlayerLoop.s_PendingLevel = PlayerLoop.s_SceneNames[index];
+		}
+
+		public static void Quit()
+		{
+			PlayerLoop.s_QuitRequested = true;
+		}
+
+		public static void OpenURL(string url)
+		{
+			Debug.Log("Application.OpenURL: " + url);
+		}
+	}
+}

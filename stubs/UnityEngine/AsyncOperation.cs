@@ -1,0 +1,16 @@
+// Stand-in of the Unity engine: UnityEngine.AsyncOperation, an operation that a coroutine can wait on.
+namespace UnityEngine
+{
+	public class AsyncOperation : YieldInstruction
+	{
+		internal bool m_IsDone;
+
+		public bool isDone { get { return this.m_IsDone; } }
+
+		public float progress { get { return this.m_IsDone ? 1f : 0f; } }
+
+		public int priority { get; set; }
+
+		public bool allowSceneActivation { get; set; } = true;
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in of the Unity engine: UnityEngine.AudioClip, a sound of a length (silent: no samples are played).
+namespace UnityEngine
+{
+	public sealed class AudioClip : Object
+	{
+		public float length { get; internal set; }
+
+		public int samples { get; internal set; }
+
+		public int channels { get; internal set; } = 1;
+
+		public int frequency { get; internal set; } = 44100;
+
+		public bool isReadyToPlay { get { return true; } }
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in of the Unity engine: UnityEngine.AudioListener (nothing is heard; the volume and pause are kept).
+namespace UnityEngine
+{
+	public sealed class AudioListener : Behaviour
+	{
+		public static float volume { get; set; } = 1f;
+
+		public static bool pause { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in of the Unity engine: UnityEngine.AudioRolloffMode.
+namespace UnityEngine
+{
+	public enum AudioRolloffMode
+	{
+		Logarithmic,
+		Linear,
+		Custom
+	}
+}

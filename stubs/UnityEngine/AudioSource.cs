@@ -1,0 +1,144 @@
+// Stand-in of the Unity engine: UnityEngine.AudioSource. Nothing is heard: a clip "plays" for its
+// length (scaled by pitch; for ever when it loops) and the source keeps its settings.
+namespace UnityEngine
+{
+	public sealed class AudioSource : Behaviour
+	{
+		private bool m_Playing;
+
+		private bool m_Paused;
+
+		private float m_StartTime;
+
+		private float m_PausedAt;
+
+		public AudioClip clip { get; set; }
+
+		public bool loop { get; set; }
+
+		public bool mute { get; set; }
+
+		public float volume { get; set; } = 1f;
+
+		public float pitch { get; set; } = 1f;
+
+		public bool playOnAwake { get; set; } = true;
+
+		public bool ignoreListenerVolume { get; set; }
+
+		public int priority { get; set; } = 128;
+
+		public float minDistance { get; set; } = 1f;
+
+		public float maxDistance { get; set; } = 500f;
+
+		public AudioRolloffMode rolloffMode { get; set; }
+
+		public float time
+		{
+			get
+			{
+				if (!this.m_Playing)
+				{
+					return 0f;
+				}
+				float t = (this.m_Paused ? this.m_PausedAt : Time.realtimeSinceStartup) - this.m_StartTime;
+				t *= this.pitch;
+				float len = (object)this.clip == null ? 0f : this.clip.length;
+				if (this.loop && len > 0f)
+				{
+					t = Mathf.Repeat(t, len);
+				}
+				return t;
+			}
+			set
+			{
+				float now = this.m_Paused ? this.m_PausedAt : Time.realtimeSinceStartup;
+				this.m_StartTime = now - value / (this.pitch == 0f ? 1f : this.pitch);
+			}
+		}
+
+		public bool isPlaying
+		{
+			get
+			{
+				if (!this.m_Playing || this.m_Paused || (object)this.clip == null)
+				{
+					return false;
+				}
+				if (this.loop)
+				{
+					return true;
+				}
+				return (Time.realtimeSinceStartup - this.m_StartTime) * this.pitch < this.clip.length;
+			}
+		}
+
+		public void Play()
+		{
+			this.m_Playing = true;
+			this.m_Paused = false;
+			this.m_StartTime = Time.realtimeSinceStartup;
+		}
+
+		public void Play(ulong delay)
+		{
+			this.Play();
+			this.m_StartTime += (float)delay / 44100f;
+		}
+
+		public void PlayDelayed(float delay)
+		{
+			this.Play();
+			this.m_StartTime += delay;
+		}
+
+		public void PlayOneShot(AudioClip clip)
+		{
+		}
+
+		public void PlayOneShot(AudioClip clip, float volumeScale)
+		{
+		}
+
+		public void Pause()
+		{
+			if (this.m_Playing && !this.m_Paused)
+			{
+				this.m_Paused = true;
+				this.m_PausedAt = Time.realtimeSinceStartup;
+			}
+		}
+
+		public void UnPause()
+		{
+			if (this.m_Paused)
+			{
+				this.m_Paused = false;
+				this.m_StartTime += Time.realtimeSinceStartup - this.m_PausedAt;
+			}
+		}
+
+		public void Stop()
+		{
+			this.m_Playing = false;
+			this.m_Paused = false;
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+		}
+
+		internal override void EngineAwake()
+		{
+			if (this.playOnAwake && this.enabled && (object)this.clip != null)
+			{
+				this.Play();
+			}
+		}
+	}
+}

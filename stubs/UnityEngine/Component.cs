@@ -1,0 +1,199 @@
+// Stand-in of the Unity engine: UnityEngine.Component, a part attached to a GameObject.
+using System;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject m_GameObject;
+
+		internal bool m_EngineAwoken;
+
+		// What an engine component does when its object first becomes active (play on awake).
+		internal virtual void EngineAwake()
+		{
+		}
+
+		// What an engine component fixes up after Instantiate has copied its fields from the original.
+		internal virtual void CopiedFrom(Component original)
+		{
+		}
+
+		public GameObject gameObject
+		{
+			get { return this.m_GameObject; }
+		}
+
+		public Transform transform
+		{
+			get { return (object)this.m_GameObject == null ? null : this.m_GameObject.transform; }
+		}
+
+		public string tag
+		{
+			get { return this.m_GameObject.tag; }
+			set { this.m_GameObject.tag = value; }
+		}
+
+		internal override string GetName()
+		{
+			return (object)this.m_GameObject == null ? base.GetName() : this.m_GameObject.name;
+		}
+
+		internal override void SetName(string value)
+		{
+			if ((object)this.m_GameObject == null)
+			{
+				base.SetName(value);
+			}
+			else
+			{
+				this.m_GameObject.name = value;
+			}
+		}
+
+		public Animation animation { get { return this.m_GameObject.animation; } }
+
+		public Camera camera { get { return this.m_GameObject.camera; } }
+
+		public Collider collider { get { return this.m_GameObject.collider; } }
+
+		public Renderer renderer { get { return this.m_GameObject.renderer; } }
+
+		public ParticleSystem particleSystem { get { return this.m_GameObject.particleSystem; } }
+
+		public ParticleEmitter particleEmitter { get { return this.m_GameObject.particleEmitter; } }
+
+		public AudioSource audio { get { return this.m_GameObject.audio; } }
+
+		public bool CompareTag(string tag)
+		{
+			return this.m_GameObject.CompareTag(tag);
+		}
+
+		public Component GetComponent(Type type)
+		{
+			return this.m_GameObject.GetComponent(type);
+		}
+
+		public T GetComponent<T>() where T : Component
+		{
+			return this.m_GameObject.GetComponent<T>();
+		}
+
+		public Component GetComponent(string type)
+		{
+			return this.m_GameObject.GetComponent(type);
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			return this.m_GameObject.GetComponents(type);
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return this.m_GameObject.GetComponents<T>();
+		}
+
+		public Component GetComponentInChildren(Type t)
+		{
+			return this.m_GameObject.GetComponentInChildren(t);
+		}
+
+		public T GetComponentInChildren<T>() where T : Component
+		{
+			return this.m_GameObject.GetComponentInChildren<T>();
+		}
+
+		public Component[] GetComponentsInChildren(Type t)
+		{
+			return this.m_GameObject.GetComponentsInChildren(t, false);
+		}
+
+		public Component[] GetComponentsInChildren(Type t, bool includeInactive)
+		{
+			return this.m_GameObject.GetComponentsInChildren(t, includeInactive);
+		}
+
+		public T[] GetComponentsInChildren<T>() where T : Component
+		{
+			return this.m_GameObject.GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		{
+			return this.m_GameObject.GetComponentsInChildren<T>(includeInactive);
+		}
+
+		public Component GetComponentInParent(Type t)
+		{
+			return this.m_GameObject.GetComponentInParent(t);
+		}
+
+		public T GetComponentInParent<T>() where T : Component
+		{
+			return this.m_GameObject.GetComponentInParent<T>();
+		}
+
+		public void SendMessage(string methodName)
+		{
+			this.m_GameObject.SendMessage(methodName);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			this.m_GameObject.SendMessage(methodName, value);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			this.m_GameObject.SendMessage(methodName, value, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			this.m_GameObject.SendMessage(methodName, options);
+		}
+
+		public void SendMessageUpwards(string methodName)
+		{
+			this.m_GameObject.SendMessageUpwards(methodName);
+		}
+
+		public void SendMessageUpwards(string methodName, object value)
+		{
+			this.m_GameObject.SendMessageUpwards(methodName, value);
+		}
+
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			this.m_GameObject.SendMessageUpwards(methodName, value, options);
+		}
+
+		public void SendMessageUpwards(string methodName, SendMessageOptions options)
+		{
+			this.m_GameObject.SendMessageUpwards(methodName, options);
+		}
+
+		public void BroadcastMessage(string methodName)
+		{
+			this.m_GameObject.BroadcastMessage(methodName);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter)
+		{
+			this.m_GameObject.BroadcastMessage(methodName, parameter);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			this.m_GameObject.BroadcastMessage(methodName, parameter, options);
+		}
+
+		public void BroadcastMessage(string methodName, SendMessageOptions options)
+		{
+			this.m_GameObject.BroadcastMessage(methodName, options);
+		}
+	}
+}

@@ -1,0 +1,354 @@
+// Stand-in of the Unity engine: UnityEngine.GameObject, a node of the object tree holding its
+// components (the Transform first), its name, tag, layer and active state.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal List<Component> m_Components = new List<Component>();
+
+		internal bool m_ActiveSelf = true;
+
+		internal bool m_DontDestroyOnLoad;
+
+		private Transform m_Transform;
+
+		private string m_Tag = "Untagged";
+
+		private int m_Layer;
+
+		public GameObject() : this("New Game Object")
+		{
+		}
+
+		public GameObject(string name)
+		{
+			this.Init(name);
+		}
+
+		public GameObject(string name, params Type[] components)
+		{
+			this.Init(name);
+			foreach (Type t in components)
+			{
+				this.AddComponent(t);
+			}
+		}
+
+		private void Init(string name)
+		{
+			base.name = name;
+			this.m_Transform = new Transform();
+			this.AttachComponent(this.m_Transform);
+			PlayerLoop.AddGameObject(this);
+		}
+
+		internal void AttachComponent(Component c)
+		{
+			c.m_GameObject = this;
+			this.m_Components.Add(c);
+			if (c is Transform && (object)this.m_Transform == null)
+			{
+				this.m_Transform = (Transform)c;
+			}
+		}
+
+		public Transform transform
+		{
+			get { return this.m_Transform; }
+		}
+
+		public GameObject gameObject
+		{
+			get { return this; }
+		}
+
+		public int layer
+		{
+			get { return this.m_Layer; }
+			set { this.m_Layer = value; }
+		}
+
+		public string tag
+		{
+			get { return this.m_Tag; }
+			set { this.m_Tag = value; }
+		}
+
+		public bool activeSelf
+		{
+			get { return this.m_ActiveSelf; }
+		}
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (!this.m_ActiveSelf)
+				{
+					return false;
+				}
+				Transform p = this.m_Transform.m_Parent;
+				return (object)p == null || p.gameObject.activeInHierarchy;
+			}
+		}
+
+		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
+		public bool active
+		{
+			get { return this.activeInHierarchy; }
+			set { this.SetActive(value); }
+		}
+
+		public bool isStatic { get; set; }
+
+		public void SetActive(bool value)
+		{
+			if (this.m_ActiveSelf == value)
+			{
+				return;
+			}
+			bool was = this.activeInHierarchy;
+			this.m_ActiveSelf = value;
+			bool now = this.activeInHierarchy;
+			if (was != now)
+			{
+				PlayerLoop.ActiveChanged(this, now);
+			}
+		}
+
+		[Obsolete("gameObject.SetActiveRecursively() is obsolete. Use GameObject.SetActive(), which is now inherited by children.")]
+		public void SetActiveRecursively(bool state)
+		{
+			foreach (Transform t in this.m_Transform.GetComponentsInChildren<Transform>(true))
+			{
+				t.gameObject.SetActive(state);
+			}
+		}
+
+		public bool CompareTag(string tag)
+		{
+			return this.m_Tag == tag;
+		}
+
+		public Component AddComponent(Type componentType)
+		{
+			if (componentType == typeof(Transform) && (object)this.m_Transform != null)
+			{
+				return this.m_Transform;
+			}
+			Component c = (Component)Activator.CreateInstance(componentType, true);
+			this.AttachComponent(c);
+			PlayerLoop.ComponentAdded(c);
+			return c;
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			return (T)this.AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(string className)
+		{
+			Type t = PlayerLoop.FindType(className);
+			if (t == null)
+			{
+				Debug.LogError("AddComponent: class '" + className + "' not found!");
+				return null;
+			}
+			return this.AddComponent(t);
+		}
+
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in this.m_Components)
+			{
+				if (Object.IsAlive(c) && type.IsInstanceOfType(c))
+				{
+					return c;
+				}
+			}
+			return null;
+		}
+
+		public T GetComponent<T>() where T : Component
+		{
+			return this.GetComponent(typeof(T)) as T;
+		}
+
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in this.m_Components)
+			{
+				if (Object.IsAlive(c) && c.GetType().Name == type)
+				{
+					return c;
+				}
+			}
+			return null;
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			List<Component> list = new List<Component>();
+			foreach (Component c in this.m_Components)
+			{
+				if (Object.IsAlive(c) && type.IsInstanceOfType(c))
+				{
+					list.Add(c);
+				}
+			}
+			return list.ToArray();
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return PlayerLoop.Cast<T>(this.GetComponents(typeof(T)));
+		}
+
+		public Component GetComponentInChildren(Type type)
+		{
+			return this.m_Transform.GetComponentInChildren(type);
+		}
+
+		public T GetComponentInChildren<T>() where T : Component
+		{
+			return (T)this.GetComponentInChildren(typeof(T));
+		}
+
+		public Component[] GetComponentsInChildren(Type type)
+		{
+			return this.GetComponentsInChildren(type, false);
+		}
+
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			return this.m_Transform.GetComponentsInChildren(type, includeInactive);
+		}
+
+		public T[] GetComponentsInChildren<T>() where T : Component
+		{
+			return this.GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		{
+			return PlayerLoop.Cast<T>(this.GetComponentsInChildren(typeof(T), includeInactive));
+		}
+
+		public Component GetComponentInParent(Type type)
+		{
+			return this.m_Transform.GetComponentInParent(type);
+		}
+
+		public T GetComponentInParent<T>() where T : Component
+		{
+			return (T)this.GetComponentInParent(typeof(T));
+		}
+
+		public void SendMessage(string methodName)
+		{
+			Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value)
+		{
+			Messages.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			Messages.Send(this, methodName, value, true, options);
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			Messages.Send(this, methodName, null, false, options);
+		}
+
+		public void SendMessageUpwards(string methodName)
+		{
+			Messages.SendUpwards(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessageUpwards(string methodName, object value)
+		{
+			Messages.SendUpwards(this, methodName, value, true, SendMessageOptions.RequireReceiver);
+		}
+
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			Messages.SendUpwards(this, methodName, value, true, options);
+		}
+
+		public void SendMessageUpwards(string methodName, SendMessageOptions options)
+		{
+			Messages.SendUpwards(this, methodName, null, false, options);
+		}
+
+		public void BroadcastMessage(string methodName)
+		{
+			Messages.Broadcast(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter)
+		{
+			Messages.Broadcast(this, methodName, parameter, true, SendMessageOptions.RequireReceiver);
+		}
+
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			Messages.Broadcast(this, methodName, parameter, true, options);
+		}
+
+		public void BroadcastMessage(string methodName, SendMessageOptions options)
+		{
+			Messages.Broadcast(this, methodName, null, false, options);
+		}
+
+		public Animation animation { get { return ((Animation)this.GetComponent(typeof(Animation))); } }
+
+		public Camera camera { get { return ((Camera)this.GetComponent(typeof(Camera))); } }
+
+		public Collider collider { get { return ((Collider)this.GetComponent(typeof(Collider))); } }
+
+		public Renderer renderer { get { return ((Renderer)this.GetComponent(typeof(Renderer))); } }
+
+		public ParticleSystem particleSystem { get { return ((ParticleSystem)this.GetComponent(typeof(ParticleSystem))); } }
+
+		public ParticleEmitter particleEmitter { get { return ((ParticleEmitter)this.GetComponent(typeof(ParticleEmitter))); } }
+
+		public AudioSource audio { get { return ((AudioSource)this.GetComponent(typeof(AudioSource))); } }
+
+		public static GameObject Find(string name)
+		{
+			return PlayerLoop.FindGameObject(name);
+		}
+
+		public static GameObject FindWithTag(string tag)
+		{
+			return GameObject.FindGameObjectWithTag(tag);
+		}
+
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			GameObject[] all = GameObject.FindGameObjectsWithTag(tag);
+			return all.Length > 0 ? all[0] : null;
+		}
+
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> list = new List<GameObject>();
+			foreach (GameObject go in PlayerLoop.GameObjects())
+			{
+				if (go.activeInHierarchy && go.CompareTag(tag))
+				{
+					list.Add(go);
+				}
+			}
+			return list.ToArray();
+		}
+	}
+}

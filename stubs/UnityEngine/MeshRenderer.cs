@@ -1,0 +1,7 @@
+// Stand-in of the Unity engine: UnityEngine.MeshRenderer (nothing is drawn).
+namespace UnityEngine
+{
+	public class MeshRenderer : Renderer
+	{
+	}
+}

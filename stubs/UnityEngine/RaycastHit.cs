@@ -1,0 +1,24 @@
+// Stand-in of the Unity engine: UnityEngine.RaycastHit (there is no physics, so nothing is ever hit).
+namespace UnityEngine
+{
+	public struct RaycastHit
+	{
+		internal Vector3 m_Point;
+
+		internal Vector3 m_Normal;
+
+		internal float m_Distance;
+
+		internal Collider m_Collider;
+
+		public Vector3 point { get { return this.m_Point; } set { this.m_Point = value; } }
+
+		public Vector3 normal { get { return this.m_Normal; } set { this.m_Normal = value; } }
+
+		public float distance { get { return this.m_Distance; } set { this.m_Distance = value; } }
+
+		public Collider collider { get { return this.m_Collider; } }
+
+		public Transform transform { get { return (object)this.m_Collider == null ? null : this.m_Collider.transform; } }
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in of the Unity engine: UnityEngine.SleepTimeout, the values of Screen.sleepTimeout.
+namespace UnityEngine
+{
+	public sealed class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+
+		public const int SystemSetting = -2;
+	}
+}

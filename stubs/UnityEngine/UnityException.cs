@@ -1,0 +1,16 @@
+// Stand-in of the Unity engine: UnityEngine.UnityException.
+using System;
+
+namespace UnityEngine
+{
+	public class UnityException : Exception
+	{
+		public UnityException()
+		{
+		}
+
+		public UnityException(string message) : base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,211 @@
+// Stand-in of the Unity engine: UnityEngine.Vector2, a 2D vector with Unity's arithmetic.
+using System;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Vector2
+	{
+		public const float kEpsilon = 1E-05f;
+
+		public float x;
+
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public float this[int index]
+		{
+			get
+			{
+				switch (index)
+				{
+				case 0: return this.x;
+				case 1: return this.y;
+				default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
+				}
+			}
+			set
+			{
+				switch (index)
+				{
+				case 0: this.x = value; break;
+				case 1: this.y = value; break;
+				default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
+				}
+			}
+		}
+
+		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
+
+		public static Vector2 one { get { return new Vector2(1f, 1f); } }
+
+		public static Vector2 up { get { return new Vector2(0f, 1f); } }
+
+		public static Vector2 right { get { return new Vector2(1f, 0f); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y); } }
+
+		public float sqrMagnitude { get { return this.x * this.x + this.y * this.y; } }
+
+		public Vector2 normalized
+		{
+			get
+			{
+				Vector2 v = new Vector2(this.x, this.y);
+				v.Normalize();
+				return v;
+			}
+		}
+
+		public void Set(float new_x, float new_y)
+		{
+			this.x = new_x;
+			this.y = new_y;
+		}
+
+		public void Normalize()
+		{
+			float m = this.magnitude;
+			if (m > kEpsilon)
+			{
+				this = this / m;
+			}
+			else
+			{
+				this = Vector2.zero;
+			}
+		}
+
+		public static float Distance(Vector2 a, Vector2 b)
+		{
+			return (a - b).magnitude;
+		}
+
+		public static float Dot(Vector2 lhs, Vector2 rhs)
+		{
+			return lhs.x * rhs.x + lhs.y * rhs.y;
+		}
+
+		public static float Angle(Vector2 from, Vector2 to)
+		{
+			return (float)Math.Acos(Mathf.Clamp(Vector2.Dot(from.normalized, to.normalized), -1f, 1f)) * Mathf.Rad2Deg;
+		}
+
+		public static Vector2 Lerp(Vector2 from, Vector2 to, float t)
+		{
+			t = Mathf.Clamp01(t);
+			return new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t);
+		}
+
+		public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
+		{
+			Vector2 a = target - current;
+			float m = a.magnitude;
+			if (m <= maxDistanceDelta || m == 0f)
+			{
+				return target;
+			}
+			return current + a / m * maxDistanceDelta;
+		}
+
+		public static Vector2 Scale(Vector2 a, Vector2 b)
+		{
+			return new Vector2(a.x * b.x, a.y * b.y);
+		}
+
+		public static Vector2 Min(Vector2 lhs, Vector2 rhs)
+		{
+			return new Vector2(Mathf.Min(lhs.x, rhs.x), Mathf.Min(lhs.y, rhs.y));
+		}
+
+		public static Vector2 Max(Vector2 lhs, Vector2 rhs)
+		{
+			return new Vector2(Mathf.Max(lhs.x, rhs.x), Mathf.Max(lhs.y, rhs.y));
+		}
+
+		public static float SqrMagnitude(Vector2 a)
+		{
+			return a.sqrMagnitude;
+		}
+
+		public static Vector2 operator +(Vector2 a, Vector2 b)
+		{
+			return new Vector2(a.x + b.x, a.y + b.y);
+		}
+
+		public static Vector2 operator -(Vector2 a, Vector2 b)
+		{
+			return new Vector2(a.x - b.x, a.y - b.y);
+		}
+
+		public static Vector2 operator -(Vector2 a)
+		{
+			return new Vector2(-a.x, -a.y);
+		}
+
+		public static Vector2 operator *(Vector2 a, float d)
+		{
+			return new Vector2(a.x * d, a.y * d);
+		}
+
+		public static Vector2 operator *(float d, Vector2 a)
+		{
+			return new Vector2(a.x * d, a.y * d);
+		}
+
+		public static Vector2 operator /(Vector2 a, float d)
+		{
+			return new Vector2(a.x / d, a.y / d);
+		}
+
+		public static bool operator ==(Vector2 lhs, Vector2 rhs)
+		{
+			return Vector2.SqrMagnitude(lhs - rhs) < 9.99999944E-11f;
+		}
+
+		public static bool operator !=(Vector2 lhs, Vector2 rhs)
+		{
+			return !(lhs == rhs);
+		}
+
+		public static implicit operator Vector2(Vector4 v)
+		{
+			return new Vector2(v.x, v.y);
+		}
+
+		public static implicit operator Vector4(Vector2 v)
+		{
+			return new Vector4(v.x, v.y, 0f, 0f);
+		}
+
+		public override bool Equals(object other)
+		{
+			if (!(other is Vector2))
+			{
+				return false;
+			}
+			Vector2 v = (Vector2)other;
+			return this.x.Equals(v.x) && this.y.Equals(v.y);
+		}
+
+		public override int GetHashCode()
+		{
+			return this.x.GetHashCode() ^ this.y.GetHashCode() << 2;
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0:F1}, {1:F1})", this.x, this.y);
+		}
+
+		public string ToString(string format)
+		{
+			return string.Format("({0}, {1})", this.x.ToString(format), this.y.ToString(format));
+		}
+	}
+}
