@@ -14,6 +14,11 @@ namespace UnityEngine
 		{
 		}
 
+		// What an engine component does each frame, after Update, once it asked for it (PlayerLoop.AddTicking).
+		internal virtual void EngineUpdate()
+		{
+		}
+
 		// What an engine component fixes up after Instantiate has copied its fields from the original.
 		internal virtual void CopiedFrom(Component original)
 		{

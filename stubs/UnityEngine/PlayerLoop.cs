@@ -33,6 +33,8 @@ namespace UnityEngine
 
 		private static List<MonoBehaviour> s_Behaviours = new List<MonoBehaviour>();
 
+		private static List<Component> s_Ticking = new List<Component>();
+
 		private static List<Coroutine> s_Coroutines = new List<Coroutine>();
 
 		private static List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
@@ -281,6 +283,23 @@ namespace UnityEngine
 				if (mb.m_Started && PlayerLoop.Runs(mb))
 				{
 					Messages.Call(mb, name);
+				}
+			}
+		}
+
+		internal static void AddTicking(Component c)
+		{
+			PlayerLoop.s_Ticking.Add(c);
+		}
+
+		private static void RunTicking()
+		{
+			PlayerLoop.s_Ticking.RemoveAll((Component c) => c.m_Destroyed);
+			foreach (Component c in PlayerLoop.s_Ticking.ToArray())
+			{
+				if (!c.m_Destroyed && c.gameObject.activeInHierarchy)
+				{
+					c.EngineUpdate();
 				}
 			}
 		}
@@ -603,6 +622,7 @@ namespace UnityEngine
 				PlayerLoop.s_FixedAccumulator = 0f;
 			}
 			PlayerLoop.RunMessage("Update");
+			PlayerLoop.RunTicking();
 			PlayerLoop.RunInvokes();
 			PlayerLoop.ResumeCoroutines(false);
 			PlayerLoop.RunMessage("LateUpdate");

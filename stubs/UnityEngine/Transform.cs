@@ -387,6 +387,12 @@ namespace UnityEngine
 			this.rotation = q * this.rotation;
 		}
 
+		[System.Obsolete("use Transform.Rotate instead.")]
+		public void RotateAround(Vector3 axis, float angle)
+		{
+			this.rotation = Quaternion.AngleAxis(angle, axis) * this.rotation;
+		}
+
 		public void LookAt(Transform target)
 		{
 			if ((object)target != null)

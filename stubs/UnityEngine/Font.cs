@@ -1,0 +1,19 @@
+// Stand-in of the Unity engine: UnityEngine.Font, a named font asset (no glyphs are drawn).
+namespace UnityEngine
+{
+	public sealed class Font : Object
+	{
+		public Font()
+		{
+		}
+
+		public Font(string name)
+		{
+			base.name = name;
+		}
+
+		public Material material { get; set; }
+
+		public string[] fontNames { get; set; } = new string[0];
+	}
+}

@@ -1,0 +1,18 @@
+// Stand-in of the Unity engine: UnityEngine.Graphics (nothing is drawn).
+namespace UnityEngine
+{
+	public sealed class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest)
+		{
+		}
+
+		public static void Blit(Texture source, RenderTexture dest, Material mat)
+		{
+		}
+
+		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
+		{
+		}
+	}
+}
