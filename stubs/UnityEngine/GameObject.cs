@@ -210,12 +210,29 @@ namespace UnityEngine
 
 		public Component GetComponentInChildren(Type type)
 		{
-			return this.m_Transform.GetComponentInChildren(type);
+			if (!this.activeInHierarchy)
+			{
+				return null;
+			}
+			Component c = this.GetComponent(type);
+			if ((object)c != null)
+			{
+				return c;
+			}
+			foreach (Transform child in this.m_Transform.m_Children)
+			{
+				c = child.gameObject.GetComponentInChildren(type);
+				if ((object)c != null)
+				{
+					return c;
+				}
+			}
+			return null;
 		}
 
 		public T GetComponentInChildren<T>() where T : Component
 		{
-			return (T)this.GetComponentInChildren(typeof(T));
+			return this.GetComponentInChildren(typeof(T)) as T;
 		}
 
 		public Component[] GetComponentsInChildren(Type type)
@@ -225,7 +242,22 @@ namespace UnityEngine
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
 		{
-			return this.m_Transform.GetComponentsInChildren(type, includeInactive);
+			List<Component> list = new List<Component>();
+			this.CollectInChildren(type, includeInactive, list);
+			return list.ToArray();
+		}
+
+		private void CollectInChildren(Type type, bool includeInactive, List<Component> list)
+		{
+			if (!includeInactive && !this.activeInHierarchy)
+			{
+				return;
+			}
+			list.AddRange(this.GetComponents(type));
+			foreach (Transform child in this.m_Transform.m_Children)
+			{
+				child.gameObject.CollectInChildren(type, includeInactive, list);
+			}
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component
@@ -240,12 +272,24 @@ namespace UnityEngine
 
 		public Component GetComponentInParent(Type type)
 		{
-			return this.m_Transform.GetComponentInParent(type);
+			for (Transform t = this.m_Transform; (object)t != null; t = t.m_Parent)
+			{
+				if (!t.gameObject.activeInHierarchy)
+				{
+					continue;
+				}
+				Component c = t.gameObject.GetComponent(type);
+				if ((object)c != null)
+				{
+					return c;
+				}
+			}
+			return null;
 		}
 
 		public T GetComponentInParent<T>() where T : Component
 		{
-			return (T)this.GetComponentInParent(typeof(T));
+			return this.GetComponentInParent(typeof(T)) as T;
 		}
 
 		public void SendMessage(string methodName)

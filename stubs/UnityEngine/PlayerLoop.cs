@@ -63,6 +63,20 @@ namespace UnityEngine
 			PlayerLoop.s_GameObjects.Add(go);
 		}
 
+		// Takes a tree read from a bundle out of the scene: a prefab isn't found and doesn't run.
+		internal static void MakeAsset(GameObject root)
+		{
+			foreach (Transform t in root.transform.GetComponentsInChildren<Transform>(true))
+			{
+				PlayerLoop.s_GameObjects.Remove(t.gameObject);
+				PlayerLoop.s_Objects.Remove(t.gameObject);
+				foreach (Component c in t.gameObject.m_Components)
+				{
+					PlayerLoop.s_Objects.Remove(c);
+				}
+			}
+		}
+
 		internal static List<Object> LiveObjects()
 		{
 			List<Object> list = new List<Object>();
@@ -91,13 +105,37 @@ namespace UnityEngine
 			return result;
 		}
 
+		private static Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+
+		// The component class of the given name (the game's assembly first, then the others loaded).
 		internal static Type FindType(string name)
 		{
-			foreach (Type t in typeof(PlayerLoop).Assembly.GetTypes())
+			Type found;
+			if (PlayerLoop.s_Types.TryGetValue(name, out found))
 			{
-				if (t.Name == name && typeof(Component).IsAssignableFrom(t))
+				return found;
+			}
+			List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+			assemblies.Remove(typeof(PlayerLoop).Assembly);
+			assemblies.Insert(0, typeof(PlayerLoop).Assembly);
+			foreach (Assembly a in assemblies)
+			{
+				Type[] types;
+				try
 				{
-					return t;
+					types = a.GetTypes();
+				}
+				catch (ReflectionTypeLoadException e)
+				{
+					types = e.Types;
+				}
+				foreach (Type t in types)
+				{
+					if (t != null && (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t))
+					{
+						PlayerLoop.s_Types[name] = t;
+						return t;
+					}
 				}
 			}
 			return null;
