@@ -1,32 +1,5 @@
 using UnityEngine;
 
-public enum CameraActCode
-{
-	eSetFacusTarget			=	0 ,
-	eSetFocusAvatar			=	2 ,
-	eSetFocusShell			=	3 ,
-	eSetFocusGiant			=	4 ,
-	eSetFacusCross			=	5 ,
-	eSetFocusNone			=	29 ,
-	eSetPosition_X			=	1 ,
-	eSetPosition_Y			=	11 ,
-	eSetPosition_Z			=	21 ,
-	eSetPosition_XY			=	31 ,
-	eSetRotation_X			=	22 ,
-	eSetRotation_Y			=	32 ,
-	eSetRotation_Z			=	42 ,
-	eSetRotation_of			=	52 ,
-	eSetRotationOffset_X	=	27 ,
-	eSetRotationOffset_Y	=	37 ,
-	eAllLock				=	39 ,
-	eSetDamping_position	=	60 ,
-	eSetDamping_rotation	=	62 ,
-}
-public enum CameraActionFlag
-{
-	AbsluteValue , RelativeValue , CurrentPosition ,
-	LookAtTarget ,
-}
 public struct TimeMachineMk2
 {
 	TimeMachine		tm1 ;
@@ -208,7 +181,7 @@ public struct CameraAction
 	public CameraActionFlag	actFlag ;
 	public int				intPara ;
 	public float []			para ;
-	public CameraAction(float timeLeap, CameraActCode code, float inTime, CameraActionFlag actionFlag, int iPara, float [] p)
+	public CameraAction(float timeLeap, CameraActCode code, float inTime, CameraActionFlag actionFlag, int iPara, params float [] p)
 	{
 		delay = timeLeap ;
 		actCode = code ;

@@ -171,12 +171,6 @@ public struct Benefits
 	public ushort exp;
 }
 
-public struct BuffContext
-{
-	public CanPlacedUnit self;
-	public BuffStatus buffStatus;
-	public DamageContext damageContext;
-}
 /// <summary>
 /// Codes are not in declaration order: TrapTechView (2027) sits among 2010 to 2012, and None and
 /// All take the two highest codes.
@@ -343,26 +337,6 @@ public enum Calc_Type_Enum
 	Mul = 2,
 	Count = 3,
 }
-public enum CameraActCode
-{
-	None = 0,
-	Rotate = 1,
-	MoveAlignGroundPlane = 2,
-	MoveAlignViewPlane = 3,
-	SetMoveInterMethod = 4,
-	SetDistanceInterMethod = 5,
-	SetRotateInterMethod = 6,
-	SetFovInterMethod = 7,
-	AniMoveTo = 8,
-	AniSetLookDir = 9,
-	AniChangeDistance = 10,
-	SetDistanceLimitArea = 11,
-	SetDistanceFlashBackValue = 12,
-	ClearAllDistanceLimit = 13,
-	AniChangeFov = 14,
-	Goto = 15,
-	Clear = 16,
-}
 
 public enum CameraActionFlag
 {
@@ -512,6 +486,10 @@ public struct DefUnitTypeAndNum
 	public ushort UnitNowNum;
 	public ushort RecruitMaxNum;
 }
+/// <summary>
+/// Selects which window SetTitleAndContent writes to. Melt, one-item and ten-item windows take no
+/// title or content text.
+/// </summary>
 public enum EConfirmWndType
 {
 	None = 0,

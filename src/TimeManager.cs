@@ -22,14 +22,6 @@ using System.Diagnostics;
 //Let us forget DayOfWeek and consider time as a 32-bit integer instead of being a DateTime.
 //========================================== 
 
-public enum TimeMarkEnum
-{
-    Time_Mark_MAP = 0,
-    Time_Mark_FACTORY = 1,
-    Time_Mark_PERSONAL = 2,
-    Time_Mark_TOTAL_NUM = 3,
-}
-
 /// <summary>
 /// Server clock as a base timestamp in seconds plus the stopwatch time since the last sync. It also
 /// owns two Timers and the daily-reset check.
@@ -45,7 +37,7 @@ public class TimeManager
 
     public float timeScale = 1f;
     /// <summary>
-    /// Only two slots exist, so Time_Mark_PERSONAL (2) is out of range.
+    /// One slot for each TimeMarkEnum value below MaxNum (Battle, System).
     /// </summary>
     Timer[] timerDic = new Timer[2];
     float[] timeMarkDic = new float[2];

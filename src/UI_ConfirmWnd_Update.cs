@@ -5,22 +5,6 @@ using inch.dramevo;
 using System.Collections.Generic;
 
 /// <summary>
-/// Selects which window SetTitleAndContent writes to. Melt, one-item and ten-item windows take no
-/// title or content text.
-/// </summary>
-public enum EConfirmWndType
-{
-	CostDiamondWnd,
-	CostOtherWnd,
-	YesNoWnd,
-	OkWnd,
-	SellWnd,
-	MeltWnd,
-	GetOneItemWnd,
-	GetTenItemWnd,
-};
-
-/// <summary>
 /// Controller for the shared pop-up windows. Each Show* call turns on a dimming backdrop and one
 /// window. Callers attach their own handlers through the Set*Btn methods.
 /// </summary>

@@ -7,7 +7,7 @@ using inch.dramevo;
 /// View contract that UI_SecretArea_Data drives. Each button setter takes a target object, a method
 /// name and an argument, so the view calls back by name rather than through a delegate.
 /// </summary>
-public interface UI_SecretArea_Update
+public interface IUI_SecretArea_Update
 {
     void SetButtonClose(GameObject funcTarget, string funcName, object funcPara);
     void SetItemCount(int count1, int count2, int count3);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using inch.dramevo;
 
-public class UI_SecretArea_Update : MonoBehaviour {
+public class UI_SecretArea_Update : MonoBehaviour, IUI_SecretArea_Update {
 
     public Camera UICamera;
 
