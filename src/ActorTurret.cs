@@ -17,7 +17,7 @@ public class ActorTurret : ActorBase
     public override void EnterWorld()
     {
         base.EnterWorld();
-        if (unitAttribute.DefenceType == (byte)DefenceType_Enum.DefenceType_Strong)
+        if (unitAttribute.DefenceType == (byte)DefenceTypeEnum.DefenceType_Strong)
         {
             // A duration of -1 is passed, with no end given here.
             m_unitStateCtrl.enterState(UNIT_STATE.US_INVINCIBLE, -1);

@@ -14,7 +14,7 @@ public class AirShootingIntv : SkillScript {
         CanPlacedUnit caster = context.caster;
         CanPlacedUnit target = context.target;
         SkillInfoC info = context.skillInfo;
-		if (target.healthState != HealthState_Enum.HealthState_Alive)
+		if (target.healthState != HealthStateEnum.HealthState_Alive)
 		{
 			return ;
 		}

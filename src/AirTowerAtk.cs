@@ -8,7 +8,7 @@ public class AirTowerAtk : SkillScript {
         inch.dramevo.SkillInfoC skillInfo = context.skillInfo;
 
         // Nothing plays and no damage is queued unless the target is alive.
-        if (target.healthState == UnitHealthState.alive)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             // The tower is held rigid for 0.5 s, the same span as the turn before launch.
             caster.SetRigid(0.5f);

@@ -20,7 +20,7 @@ public class AllRecoverHp : SkillScript
         List<CanPlacedUnit> _team = TelvaTorLib.getTeamUnits(_caster.sideType, GLayerType_Enum.GLayerType_Ground, GLayerType_Enum.GLayerType_Sky);//我方场上对象
         foreach (CanPlacedUnit _unit in _team)
         {
-            if (_unit.healthState == CanPlacedUnit.HEALTH_STATE.ALIVE)
+            if (_unit.healthState == HealthStateEnum.HealthState_Alive)
             {
                 if (_unit.unitAttribute.unitsType != UnitsType_Enum.UnitsType_DefenceFlag)
                 {

@@ -32,7 +32,7 @@ public class AllResist : SkillScript
         TelvaTorLib.removeUnitByType(ref _team, UnitsType_Enum.UnitsType_DefenceFlag);//移除兵种类型的单位
         foreach (CanPlacedUnit _unit in _team)
         {
-            if (_unit.healthState == CanPlacedUnit.HEALTH_STATE.ALIVE)
+            if (_unit.healthState == HealthStateEnum.HealthState_Alive)
             {
                 if (LittleWhiteLib.CanAddBuff(_unit, _item.info))//针对单位获取是否能添加buff到目标
                 {

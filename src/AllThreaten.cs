@@ -39,7 +39,7 @@ public class AllThreaten : SkillScript
 
         foreach (CanPlacedUnit _unit in _team)
         {
-            if (_unit.healthState == CanPlacedUnit.HEALTH_STATE.ALIVE)
+            if (_unit.healthState == HealthStateEnum.HealthState_Alive)
             {
                 if (LittleWhiteLib.CanAddBuff(_unit, _item.info))
                 {

@@ -30,7 +30,7 @@ public class AllUpgradeAtk : SkillScript
 
         foreach (CanPlacedUnit _unit in _team)
         {
-            if (_unit.healthState == CanPlacedUnit.HEALTH_STATE.ALIVE)
+            if (_unit.healthState == HealthStateEnum.HealthState_Alive)
             {
                 if (LittleWhiteLib.CanAddBuff(_unit, _item.info))
                 {

@@ -211,11 +211,11 @@ public class BattleLogic
             case BattleType.PvP:
                 // In PvP, losing the unit with this index ends the battle at once, after removing
                 // the paired unit from the defenders.
-                if (removedIndex == (ushort)BattleFieldConst.DEFENCE_END_DEF)
+                if (removedIndex == (ushort)UnitIndex_Enum.UnitIndex_Gate2)
                 {
                     mDefenders.RemoveAll(s =>
                     {
-                        return s.unitIndex.GetValue() == (ushort)BattleFieldConst.DEFENCE_END_ATK;
+                        return s.unitIndex.GetValue() == (ushort)UnitIndex_Enum.UnitIndex_DefenceFlag;
                     });
                     BattleEnd();
                     return;

@@ -1621,7 +1621,7 @@ public static class BuildingInfoSpot
     static bool isHero(int unitIndex)
     {
         UnitBaseInfo lshiUBaseInfo = DataReaderClassEx<UnitBaseInfo, UnitBaseInfo_Reader>.getInstance().getInfo(unitIndex);
-        return (UnitType_Enum.UT_Hero == (UnitType_Enum)lshiUBaseInfo.unitType.GetValue());
+        return (UnitsType_Enum.UnitsType_Hero == (UnitsType_Enum)lshiUBaseInfo.unitType.GetValue());
     }
 
     public static string getUnitInfo(int unitIndex)

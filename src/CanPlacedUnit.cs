@@ -49,7 +49,7 @@ public class CanPlacedUnit : HeapNode<CanPlacedUnit>
     public long UnspawnUnitTime = 2000;
 
     [HideInInspector]
-    public inch.dramevo.HealthStateEnum healthState;
+    public HealthStateEnum healthState;
 
     //-------------------properties
 

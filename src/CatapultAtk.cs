@@ -13,9 +13,9 @@ public class CatapultAtk : SkillScript
         var Target = context.target;
         SkillInfoC Info = context.skillInfo;
 
-        // Fires only when the target is in the damaged health state. Otherwise nothing plays and
+        // Fires only when the target is alive. Otherwise nothing plays and
         // no damage is dealt.
-        if (Target.healthState == HEALTH_STATE.HS_DAMAGED)
+        if (Target.healthState == HealthStateEnum.HealthState_Alive)
         {
             PlayEffect(Caster, Target);
 

@@ -20,7 +20,7 @@ public class ClericAllHealPsvt : SkillScript
 		foreach (CanPlacedUnit target in targetList)
 		{
 			// Dead units and defence flags are never healed.
-			if (target.healthState == HEALTH_STATE.HS_ALIVE && target.unitAttribute.unitsType != UnitsType_Enum.UnitsType_DefenceFlag)
+			if (target.healthState == HealthStateEnum.HealthState_Alive && target.unitAttribute.unitsType != UnitsType_Enum.UnitsType_DefenceFlag)
 			{
 				playEffect(caster, target);
 				// Every healed target calls SetRigid more than once. playEffect sets 1.65 and the

@@ -15,7 +15,7 @@ public class ClericAtk : SkillScript
 		CanPlacedUnit caster = context.caster;
 		CanPlacedUnit target = context.target;
 		inch.dramevo.SkillInfoC info= context.skillInfo;
-		if (target.healthState == HEALTH_STATE.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			PlayEffect(caster, target);
 			// This overrides the 1.62 that PlayEffect sets, so the caster stays rigid for 1.65s.

@@ -14,7 +14,7 @@ public class ClericHeal : SkillScript
 		CanPlacedUnit target = context.target;
 		inch.dramevo.SkillInfoC info= context.skillInfo;		
 		// Heals only living allies and skips defence type 7.
-		if (target.healthState == HEALTH_STATE.HS_ALIVE
+		if (target.healthState == HealthStateEnum.HealthState_Alive
             && target.sideType == caster.sideType
             && target.unitAttribute.DefenceType != 7)
 		{

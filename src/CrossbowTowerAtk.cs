@@ -15,7 +15,7 @@ public class CrossbowTowerAtk : SkillScript
 		CanPlacedUnit caster = context.caster;
 		CanPlacedUnit target = context.target;
 		SkillInfoC info = context.skillInfo;
-		if (target.healthState == HEALTH_STATE.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			PlayEffect(caster, target);
 			DamageContext newContext = DamageFactory.DamageContextPool.GetObject();

@@ -15,7 +15,7 @@ public class CrusaderAtk : SkillScript
 		if (target == null) return;
 		
 		
-		if (target.healthState == HEALTH_STATE.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			PlayEffect(caster, target);
 			DamageContext newContext = DamageFactory.DamageContextPool.GetObject();

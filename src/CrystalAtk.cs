@@ -10,7 +10,7 @@ public class CrystalAtk : SkillScript
 		CanPlacedUnit caster = context.caster;
 		CanPlacedUnit target = context.target;
 		SkillInfoC info = context.skillInfo;
-		if (target.healthState == HEALTH_STATE.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			float temp = playEffect(caster, target);
 			

@@ -15,7 +15,7 @@ public class DeadStrikeIntv : SkillScript
 		
 		
 		// The target is dereferenced without a null check, and a living target does nothing.
-		if (target.healthState == HEALTH_STATE.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 		}
 	}

@@ -36,7 +36,7 @@ public class DyingControl : SkillScript
             if (unit.unitAttribute.DefenceType != (int)MonsterAIType_Enum.MonsterAIType_NoCell)
             {
                 // Only living enemies that accept this skill's buff are rolled for stun.
-                if (unit.sideType != caster.sideType && unit.healthState == HealthState_Enum.HealthState_Alive && LittleWhiteLib.CanAddBuff(unit, info))
+                if (unit.sideType != caster.sideType && unit.healthState == HealthStateEnum.HealthState_Alive && LittleWhiteLib.CanAddBuff(unit, info))
                 {
                     bool isStun = calcIsStun(caster, unit);
                     if (isStun)

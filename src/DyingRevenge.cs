@@ -21,7 +21,7 @@ public class DyingRevenge : SkillScript {
              GLayerType_Enum.GLayerType_Sky});
         foreach (CanPlacedUnit unit in selfTeam)
         {
-            if (unit.healthState == HealthState_Enum.HealthState_Alive
+            if (unit.healthState == HealthStateEnum.HealthState_Alive
                 && LittleWhiteLib.CanAddBuff(unit, curBuffSkill.info)
                 && unit.unitAttribute.unitsType != UnitsType_Enum.UnitsType_DefenceFlag && unit != Caster)
             {

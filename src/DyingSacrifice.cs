@@ -25,7 +25,7 @@ public class DyingSacrifice : SkillScript
         foreach (CanPlacedUnit unit in Units)
         {
             // Only living enemies are hit.
-            if (unit.sideType != caster.sideType && unit.healthState == HealthState_Enum.HealthState_Alive)
+            if (unit.sideType != caster.sideType && unit.healthState == HealthStateEnum.HealthState_Alive)
             {
                 DamageContext sContext = DamageFactory.DamageContextPool.GetObject();
                 sContext.srcUnit = caster;

@@ -25,7 +25,7 @@ public class DyingShield : SkillScript
         {
             // Only living, non flag allies other than the caster that accept the buff are
             // shielded.
-            if (unit.healthState == HealthState_Enum.HealthState_Alive && unit != Caster && LittleWhiteLib.CanAddBuff(unit, infoC)
+            if (unit.healthState == HealthStateEnum.HealthState_Alive && unit != Caster && LittleWhiteLib.CanAddBuff(unit, infoC)
                 && unit.unitAttribute.unitsType != UnitsType_Enum.UnitsType_DefenceFlag)
             {
                 int buffValue = calcSkillValue(context);

@@ -32,7 +32,7 @@ public class DyingWeaken : SkillScript {
         TelvaTorLib.removeUnitByType(ref enemyTeam, new UnitsType_Enum[1] { UnitsType_Enum.UnitsType_DefenceFlag });
         foreach (CanPlacedUnit unit in enemyTeam)
         {            
-            if (unit.healthState == HealthState_Enum.HealthState_Alive && LittleWhiteLib.CanAddBuff(unit, curBuffSkill.info))
+            if (unit.healthState == HealthStateEnum.HealthState_Alive && LittleWhiteLib.CanAddBuff(unit, curBuffSkill.info))
             {
                 float result = calcSkillValue(context);
                 // The value is stored before the buff is added, since DyingWeakenBuff reads it in

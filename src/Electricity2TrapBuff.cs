@@ -5,7 +5,7 @@ public class Electricity2TrapBuff : BuffScript
 		CanPlacedUnit self = context.self;
 		BuffStatus buffStatus = context.buffStatus;
 		// Only living units are stunned, so a dying unit gains no effect.
-		if ( self.healthState == CharacterHealthState.Alive )
+		if ( self.healthState == HealthStateEnum.HealthState_Alive )
 		{
 			// The -1 duration keeps the stun until Remove.
 			self.getUnitStateCtrl().enterState(UNIT_STATE.US_STUN,-1);

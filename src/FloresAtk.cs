@@ -12,7 +12,7 @@ public class FloresAtk : SkillScript
         SkillInfoC skillinfo = context.skillInfo;
         // Only a target in normal health starts the attack; otherwise no animation or area task is
         // queued.
-        if (target.healthState == UNIT_HEALTH.UH_NORMAL)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             float AtkTime = playAttack(caster, target);   
             // The area hit is delayed by the returned attack time so damage lands when the effect

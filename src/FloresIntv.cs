@@ -123,7 +123,7 @@ using inch.dramevo;
             LittleWhiteLib.FilterUnitToOne(UnitsType_Enum.UnitsType_DefenceFlag, ref Units);
             foreach (CanPlacedUnit item in Units)
             {
-                if (item.unitAttribute.DefenceType == (byte)EDefenceType.EDT_tower)
+                if (item.unitAttribute.DefenceType == (byte)DefenceTypeEnum.DefenceType_Build)
                 {
                     towerCount++;
                 }
@@ -131,14 +131,14 @@ using inch.dramevo;
             foreach (CanPlacedUnit item in Units)
             {
                 if (item.sideType != caster.sideType
-                    && item.healthState == UNIT_HEALTH.UH_NORMAL)
+                    && item.healthState == HealthStateEnum.HealthState_Alive)
                 {
                     DamageContext context = DamageFactory.DamageContextPool.GetObject();
                     context.srcUnit = caster;
                     context.target = item;
                     context.srcSkillID = info.id.GetValue();
                     FloresSkillValue.calcSkillDamage(context, Skill_Level);
-                    if (item.unitAttribute.DefenceType == (byte)EDefenceType.EDT_tower)
+                    if (item.unitAttribute.DefenceType == (byte)DefenceTypeEnum.DefenceType_Build)
                     {
                         // Tower bonus is a ratio of the base damage, so base damage has to be
                         // computed first.

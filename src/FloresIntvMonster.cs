@@ -136,7 +136,7 @@ public class FloresIntvMonster : SkillScript
 		{
 			// Allies and units not in normal health are skipped, but they still count toward
 			// towerNum.
-			if (unit.sideType == caster.sideType || unit.healthState != HEALTH_STATE.HS_NORMAL)
+			if (unit.sideType == caster.sideType || unit.healthState != HealthStateEnum.HealthState_Alive)
 				continue;
 
 			DamageContext damageContext = DamageFactory.DamageContextPool.GetObject();

@@ -231,7 +231,7 @@ public class GameDefence : MonoBehaviour
 
         SetSelectedUnitInfo(unitAttribute.UnitID, unitAttribute.UnitLevel);
 
-        if (unitAttribute.DefenceType == (byte)UnitBaseInfo_Reader.DefUnitType.Dark)
+        if (unitAttribute.DefenceType == (byte)DefenceTypeEnum.DefenceType_Trap)
         {
             Transform meshParent = performer.getBodyHandler().GetTransform("Invisible");
             Transform mesh = meshParent.Find("Body");
@@ -1239,7 +1239,7 @@ public class GameDefence : MonoBehaviour
                 }
             }
 
-            if (NowSelectedUnit.unitAttribute.DefenceType == (byte)UnitBaseInfo_Reader.DefUnitType.Hero)
+            if (NowSelectedUnit.unitAttribute.DefenceType == (byte)DefenceTypeEnum.DefenceType_Hero)
             {
                 ChangeHeroIsInUse(false, NowSelectedUnit.unitAttribute.UnitID);
             }

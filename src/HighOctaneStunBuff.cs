@@ -12,7 +12,7 @@ public class HighOctaneStunBuff : BuffScript
 
         // Only living units are stunned; otherwise Act changes nothing, and Remove still calls
         // exitState.
-        if (self.healthState == UnitHealthState.UHS_Lively)
+        if (self.healthState == HealthStateEnum.HealthState_Alive)
         {
             self.getUnitStateCtrl().enterState(UNIT_STATE.US_STUN, -1);
 

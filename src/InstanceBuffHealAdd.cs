@@ -12,10 +12,10 @@ public class InstanceBuffHealAdd : SkillScript {
         inch.dramevo.SkillLibInfoC libInfo = DataReaderClassEx<inch.dramevo.SkillLibInfoC, SkillLibInfoC_Reader>.getInstance().getInfo(skillInfo.LibId.GetValue());
         // Assumes the library lists at least one buff; an empty list throws.
         inch.dramevo.BuffInfoC deBuff = DataReaderClassEx<inch.dramevo.BuffInfoC, BuffInfoC_Reader>.getInstance().getInfo(libInfo.BuffIDList[0].BuffID.GetValue());
-        System.Collections.Generic.List<CanPlacedUnit> units = TelvaTorLib.getTeamUnits(caster.sideType, new inch.dramevo.GLayerType_Enum[] {inch.dramevo.GLayerType_Enum.GLayerType_Ground, inch.dramevo.GLayerType_Enum.GLayerType_Sky});
+        System.Collections.Generic.List<CanPlacedUnit> units = TelvaTorLib.getTeamUnits(caster.sideType, new GLayerType_Enum[] {GLayerType_Enum.GLayerType_Ground, GLayerType_Enum.GLayerType_Sky});
         TelvaTorLib.removeUnitByType(ref units, new inch.dramevo.UnitsType_Enum[] {inch.dramevo.UnitsType_Enum.UnitsType_DefenceFlag});
         foreach (CanPlacedUnit u in units) {
-            if (u.healthState == inch.dramevo.UNIT_HEALTH_STATE.UNIT_HEALTH_NORMAL && u.sideType == caster.sideType) {
+            if (u.healthState == HealthStateEnum.HealthState_Alive && u.sideType == caster.sideType) {
                 // The parameter is set before the buff task is queued, so the buff can read value
                 // 1 when applied.
                 u.GetBuffController().SetParamter(deBuff.id.GetValue(), BUFF_VALUE, 1);

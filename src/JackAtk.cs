@@ -18,7 +18,7 @@ public class JackAtk : SkillScript {
         CanPlacedUnit _caster = context.caster;
         CanPlacedUnit _target = context.target;
         SkillInfoC _skillInfo = context.skillInfo;
-        if (_target.healthState == HealthState.Alive) {
+        if (_target.healthState == HealthStateEnum.HealthState_Alive) {
             float fTime = playEffect(_caster, _target, _skillInfo);
             // The line starts 0.9s after the cast, matching the animation time returned by
             // playEffect. Each enemy it catches takes damage at once through LineOP.

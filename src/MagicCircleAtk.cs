@@ -25,7 +25,7 @@ public class MagicCircleAtk : SkillScript
 		
 		// The area is centred on the caster's own cell. The target's state only decides whether
 		// the skill fires at all.
-		if (_target.healthState == HealthState.Alive) {
+		if (_target.healthState == HealthStateEnum.HealthState_Alive) {
 			pack.PushTask(new GenericAOE(0.0F, _caster, _skillInfo, _caster.getCell(), 
 				                               TelvaTorLib.getAoeCells(_skillInfo), 
 				                               this.AoeOp,

@@ -19,7 +19,7 @@ public class MagonAtk : SkillScript
 		CanPlacedUnit _target = context.target;
 		SkillInfoC _skillInfo = context.skillInfo;
 		
-		if ( _target.healthState == HealthState.Alive ) {
+		if ( _target.healthState == HealthStateEnum.HealthState_Alive ) {
 			PlayEffect(_caster, _target);
 			// fTime is an instance field set by PlayEffect, so PlayEffect must run first or the
 			// area damage would use the previous cast's timing.

@@ -21,7 +21,7 @@ public class MargareteAtk : SkillScript
 
         // Only units in the normal health state are attacked; otherwise nothing plays and no
         // damage task is queued.
-        if (target.healthState == UnitHealthState.UHS_NORMAL)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             int param = caster.getPerformer().getAnimController().PlayAttack();
 

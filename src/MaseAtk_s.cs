@@ -14,7 +14,7 @@ public class MaseAtk : SkillScript
         CanPlacedUnit caster = context.caster; //  施放技能目标
         CanPlacedUnit target = context.target; //  攻击目标
         SkillInfoC info = context.skillInfo;  //  技能信息
-        if (target.healthState == UnitHealthState.UHS_NORMAL)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             // PlayEffect must run first because it sets fTime, the AOE delay.
             PlayEffect(caster, target);

@@ -95,7 +95,7 @@ public class MaseIntv : SkillScript
         LittleWhiteLib.FilterUnitToOne(UnitsType_Enum.UnitsType_DefenceFlag, ref Units);
 		foreach (CanPlacedUnit current in Units)
 		{
-			if (current.sideType != caster.sideType && current.healthState == HealthState.NORMAL)
+			if (current.sideType != caster.sideType && current.healthState == HealthStateEnum.HealthState_Alive)
 			{
 
 				// Stun is rolled per target; a failed roll still lets bleed, weaken and damage
@@ -112,15 +112,15 @@ public class MaseIntv : SkillScript
 				// Bleed skips outposts, air units, heroes and bosses; weaken only skips outposts
 				// and does not check CanAddBuff.
 				if (BLOOD_BUFF != null && BLOOD_LEVEL > 0
-					&& current.unitAttribute.DefenceType != UnitDefenceType_Enum.UnitDefenceType_OutPost
-					&& current.unitAttribute.DefenceType != UnitDefenceType_Enum.UnitDefenceType_Air
+					&& current.unitAttribute.DefenceType != (byte)DefenceTypeEnum.DefenceType_Build
+					&& current.unitAttribute.DefenceType != (byte)DefenceTypeEnum.DefenceType_Air
 					&& !current.IsHero && !current.IsBoss && LittleWhiteLib.CanAddBuff(current, info))
 				{
                     pack.PushTask(new AddBuff(0f, caster, current, BLOOD_BUFF, BLOOD_LEVEL));
 				}
 
 				if (WEAKEN_BUFF != null && WEAKEN_LEVEL > 0
-					&& current.unitAttribute.DefenceType != UnitDefenceType_Enum.UnitDefenceType_OutPost)
+					&& current.unitAttribute.DefenceType != (byte)DefenceTypeEnum.DefenceType_Build)
 				{
                     pack.PushTask(new AddBuff(0f, caster, current, WEAKEN_BUFF, WEAKEN_LEVEL));
 				}

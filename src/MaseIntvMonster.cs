@@ -86,7 +86,7 @@ public class MaseIntvMonster : SkillScript
 		foreach (CanPlacedUnit current in Units)
 		{
 			// 只判断非己方并且没死
-			if (current.sideType != caster.sideType && current.healthState == HealthState.NORMAL)
+			if (current.sideType != caster.sideType && current.healthState == HealthStateEnum.HealthState_Alive)
 			{
 
 				if (STUN_BUFF != null && STUN_LEVEL > 0 && LittleWhiteLib.CanAddBuff(current, info))
@@ -101,8 +101,8 @@ public class MaseIntvMonster : SkillScript
 				// Unlike the hero version, bleed and weaken are added at once through TryAddBuff
 				// rather than queued, and weaken also lands on outposts.
 				if (BLOOD_BUFF != null && BLOOD_LEVEL > 0
-					&& current.unitAttribute.DefenceType != UnitDefenceType_Enum.UnitDefenceType_OutPost
-					&& current.unitAttribute.DefenceType != UnitDefenceType_Enum.UnitDefenceType_Air
+					&& current.unitAttribute.DefenceType != (byte)DefenceTypeEnum.DefenceType_Build
+					&& current.unitAttribute.DefenceType != (byte)DefenceTypeEnum.DefenceType_Air
 					&& !current.IsHero && !current.IsBoss)
 				{
 					current.TryAddBuff(caster, BLOOD_BUFF, BLOOD_LEVEL);

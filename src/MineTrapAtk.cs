@@ -19,7 +19,7 @@ public class MineTrapAtk : SkillScript
 		CanPlacedUnit caster = context.caster;
 		CanPlacedUnit target = context.target;
 		SkillInfoC info = context.skillInfo;
-        if (target.healthState == HealthState.NORMAL)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             PlayEffect(caster, target);
 

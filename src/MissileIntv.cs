@@ -19,7 +19,7 @@ public class MissileIntv : SkillScript
 		SkillInfoC info = context.skillInfo;
         Skill_Level = context.IntvSkillLv;
 
-        if (target.healthState == HealthState.NORMAL)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             //火箭显示
             caster.SetRigid(1f);

@@ -25,7 +25,7 @@ public class MusketeerAtk : SkillScript
         CanPlacedUnit Target = context.target;
         SkillInfoC skillInfo = context.skillInfo;
 
-        if( (Target.healthState == UnitHealthStatus.UNIT_ALIVE))
+        if( (Target.healthState == HealthStateEnum.HealthState_Alive))
         {
             Caster.SetRigid(1.85f);
             PlayEffect(Caster, Target);

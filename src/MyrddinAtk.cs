@@ -19,7 +19,7 @@ public class MyrddinAtk : SkillScript
         CanPlacedUnit Target = context.target;
         SkillInfoC skillInfo = context.skillInfo;
 
-        if ((Target.healthState == UnitHealthStatus.UNIT_ALIVE))
+        if ((Target.healthState == HealthStateEnum.HealthState_Alive))
         {
             float Delay = playAttack(Caster, Target, skillInfo);
             // The area is fixed on the target's transform and resolves once the projectile lands,

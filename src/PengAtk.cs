@@ -17,7 +17,7 @@ public class PengAtk : SkillScript
         SkillInfoC info = context.skillInfo;
 
         // A dead target gets no effect and no damage.
-        if(target.healthState == UNIT_BODY_HEALTH_STATE.UBHS_ALIVE)
+        if(target.healthState == HealthStateEnum.HealthState_Alive)
         {
             PlayEffect(caster, target);
             

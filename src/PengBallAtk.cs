@@ -10,7 +10,7 @@ public class PengBallAtk : SkillScript
         CanPlacedUnit target = context.target;
         SkillInfoC info = context.skillInfo;
 
-        if(target.healthState == UNIT_BODY_HEALTH_STATE.UBHS_ALIVE)
+        if(target.healthState == HealthStateEnum.HealthState_Alive)
         {
             
             caster.getPerformer().getAnimController().PlayAttack();

@@ -20,7 +20,7 @@ public class ShockTrapAtk : SkillScript
         SkillInfoC info = context.skillInfo;
         // Only a healthy target triggers the trap, so a second trigger on a dying target queues
         // nothing.
-        if (target.healthState == HEALTH_STATE.HS_HEALTHY)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             // PlayEffect advances fTime by 0.8, so it must run first. Ticks then land at 1.4s,
             // 3.4s and 5.4s from the start.

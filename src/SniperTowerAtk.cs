@@ -21,7 +21,7 @@ public class SniperTowerAtk : SkillScript
         CanPlacedUnit caster = context.caster;
         CanPlacedUnit target = context.target;
         SkillInfoC info = context.skillInfo;
-        if (target.healthState == HEALTH_STATE.HS_HEALTHY)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             PlayEffect(caster, target, info);
             // The AOE is centred on the shell object, so PlayEffect must run first to create sp1

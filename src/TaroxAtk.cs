@@ -15,7 +15,7 @@ public class TaroxAtk : SkillScript
         CanPlacedUnit caster = context.caster;
         CanPlacedUnit target = context.target;
         SkillInfoC info = context.skillInfo;
-        if (target.healthState == HEALTH_STATE.HS_HEALTHY)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             pack.MarkAsUnstoppable(0.7f);
             float o = playEffect(caster, target, info);

@@ -25,7 +25,7 @@ public class AtomTowerAtk : SkillScript
 
 		SkillInfoC skillInfo = context.skillInfo;
 
-		if (target.healthState == HEALTHSTATE_ENUM.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			// Rigid for 0.5 s, which covers the 0.25 s damage tick.
 			attacker.SetRigid(0.5f);
@@ -108,7 +108,7 @@ public class BerserkerAtk : SkillScript
 
 		SkillInfoC skillInfo = context.skillInfo;
 
-		if (target.healthState == HEALTHSTATE_ENUM.HS_ALIVE)
+		if (target.healthState == HealthStateEnum.HealthState_Alive)
 		{
 			attacker.SetRigid(1.5f);
 
@@ -220,7 +220,7 @@ public class BerserkerIntv : SkillScript
 
 		// Only targets whose normal attack reaches at least 4.0 range are charged. If the target's
 		// normal skill info is missing, the cast does nothing.
-		if (target.healthState == HEALTHSTATE_ENUM.HS_ALIVE && range >= 4.0f)
+		if (target.healthState == HealthStateEnum.HealthState_Alive && range >= 4.0f)
 		{
 			// PlayEffect
 			PlayEffect(attacker, target);

@@ -17,7 +17,7 @@ public class TreeManAtk : SkillScript {
 		Skill_Level = caster.unitAttribute.SkillLevel;
 
 		// Dead targets are skipped entirely, so there is no animation and no damage.
-		if (target.healthState == HealthState.HealthState_Live) {
+		if (target.healthState == HealthStateEnum.HealthState_Alive) {
 			PlayEffect(caster,target);
 			
 			pack.PushTask(new GenericAOE(

@@ -1288,11 +1288,11 @@ public class UI_HomeLand_Data : UI_Base_Data
             "ShowHeroTypeUI",
             index);
             
-            if (elem.serverHeroInfo.heroState == (byte)UnitState.UnitState_None)
+            if (elem.serverHeroInfo.heroState == (byte)HeroState.HS_IDEL)
             {
                 SetHeroListState(i, UI_Type_HeroListIconState.Normal);
             }
-            else if (elem.serverHeroInfo.heroState == (byte)UnitState.UnitState_UnitColony)
+            else if (elem.serverHeroInfo.heroState == (byte)HeroState.HS_COLONIZE)
             {
                 SetHeroListState(i, UI_Type_HeroListIconState.Colonying);//--同步殖民状态
                 
@@ -1347,7 +1347,7 @@ public class UI_HomeLand_Data : UI_Base_Data
         gameObject,
         "ShowHeroTypeUI",
         index);
-        if (allInfo.serverHeroInfo.heroState == (byte)UnitState.UnitState_None)
+        if (allInfo.serverHeroInfo.heroState == (byte)HeroState.HS_IDEL)
         {
             SetHeroListState(allInfo.pos, UI_Type_HeroListIconState.Normal);
         }

@@ -130,7 +130,7 @@ public class UI_Plunder_Data : UI_Base_Data
         SetPlayerInfo_Target_Res(UI_Type_Resources.Gold, (int)userInfo.DefSnatchRes1Num);
         SetPlayerInfo_Target_Res(UI_Type_Resources.Crystal, (int)userInfo.DefSnatchRes2Num);
 
-        byte colonyLevel = userInfo.GetBuildingLevel(MyBuilding.EParentColony);
+        byte colonyLevel = userInfo.GetBuildingLevel((ushort)BuildingDetailType_Enum.BuildingDType_Embassy);
         SetButton_Colony_Active(colonyLevel > 0);
         // A viewer can leave at once. Otherwise return stays disabled until RobberyCoroutine has
         // finished.

@@ -254,8 +254,8 @@ public class UnitManager : MonoBehaviour
         UnitBaseInfo infoBase = UnitBaseInfo_Reader.getInstance().getInfo(unitIndex);
         byte classType = infoBase.classType.GetValue();
         //是否英雄
-        bool isHero = (ProtoByte)infoBase.unitType == (byte)UnitType_Enum.UnitType_Hero;
-        bool flag0 = (ProtoByte)infoBase.unitType == (byte)UnitType_Enum.UnitType_Hero || (ProtoByte)infoBase.unitType == (byte)UnitType_Enum.UnitType_WildHero;
+        bool isHero = (ProtoByte)infoBase.unitType == (byte)UnitsType_Enum.UnitsType_Hero;
+        bool flag0 = (ProtoByte)infoBase.unitType == (byte)UnitsType_Enum.UnitsType_Hero || (ProtoByte)infoBase.unitType == (byte)UnitsType_Enum.UnitsType_Boss;
         // GetSpawnPos currently returns the input position unchanged.
         u_pos = this.GetSpawnPos(u_pos, infoBase.unitVolume.GetValue());
         if (this.NeedFixUnitLv(sideType, isHero))

@@ -3171,7 +3171,7 @@ public class UserInfoManager : MonoBehaviour
                 UnitBaseInfo unitInfo = UnitBaseInfo_Reader.getInstance().getInfo(unitIndex);
                 if (null != unitInfo)
                 {
-                    if (unitInfo.unitType.GetValue() != (int)UnitType_Enum.UnitType_Hero_Type)
+                    if (unitInfo.unitType.GetValue() != (int)UnitsType_Enum.UnitsType_Hero)
                     {
                         normalArmyNum += unit.num.GetValue();
                     }

@@ -30,7 +30,7 @@ public class WindBlessingPsvt : SkillScript
 
         float tRange = tSkill.MaxRange.GetValue();
 
-        if (target.healthState == CHR_STATE.alive && tRange <= 1f)
+        if (target.healthState == HealthStateEnum.HealthState_Alive && tRange <= 1f)
         {
             playEffect(unit);
 

@@ -24,7 +24,7 @@ public class ElectricityTrapAtk : SkillScript
         Skill_Level = context.psvSkillItem.lv;
 
         // Acts only while the target is alive, despite the note below.
-        if (target.healthState == HealthStateType.ALIVE)
+        if (target.healthState == HealthStateEnum.HealthState_Alive)
         {
             // 死亡才有效果
             PlayEffect(caster);

@@ -163,7 +163,7 @@ namespace AI
         /// </summary>
         public static List<CanPlacedUnit> getUnitList(SideTypeEnum sideType, GLayerType_Enum layerType)
         {
-            List<AI.CanPlacedUnit> list = new List<AI.CanPlacedUnit>();
+            List<CanPlacedUnit> list = new List<CanPlacedUnit>();
             int n_sideType = (int)sideType;
             int n_layerType = (int)layerType;
             if (n_layerType == (int)GLayerType_Enum.GLayerType_Num)
@@ -841,8 +841,8 @@ namespace AI
         }
 
         /// <summary>
-        /// Y grows downward (positive yd is S). The sign of xd*yd separates the SE/NW diagonal from
-        /// the NE/SW one. The result is undefined for identical cells, which return N.
+        /// Y grows upward as on the grid (positive yd is kTop). The sign of xd*yd separates the
+        /// kRightTop/kLeftBottom diagonal from the other one. Identical cells return kBottom.
         /// </summary>
         public static GameGridN.eDirection getDirection(Cell from, Cell to)
         {
@@ -850,18 +850,18 @@ namespace AI
             int yd = to.getY() - from.getY();
             if (xd == 0)
             {
-                return yd > 0 ? GameGridN.eDirection.eDirection_S : GameGridN.eDirection.eDirection_N;
+                return yd > 0 ? GameGridN.eDirection.kTop : GameGridN.eDirection.kBottom;
             }
             if (yd == 0)
             {
-                return xd > 0 ? GameGridN.eDirection.eDirection_E : GameGridN.eDirection.eDirection_W;
+                return xd > 0 ? GameGridN.eDirection.kRight : GameGridN.eDirection.kLeft;
             }
             bool mul = (xd * yd) > 0;
             if (mul)
             {
-                return xd > 0 ? GameGridN.eDirection.eDirection_SE : GameGridN.eDirection.eDirection_NW;
+                return xd > 0 ? GameGridN.eDirection.kRightTop : GameGridN.eDirection.kLeftBottom;
             }
-            return xd > 0 ? GameGridN.eDirection.eDirection_NE : GameGridN.eDirection.eDirection_SW;
+            return xd > 0 ? GameGridN.eDirection.kRightBottom : GameGridN.eDirection.kLeftTop;
         }
 
         /// <summary>
@@ -873,7 +873,7 @@ namespace AI
         {
             int from = (int)dirFrom;
             int to = (int)dirTo;
-            int dirNum = (int)GameGridN.eDirection.eDirection_num;
+            int dirNum = (int)GameGridN.eDirection.kNum;
             if (to == dirNum - 1 && from == 0)
             {
                 return true;
@@ -902,7 +902,7 @@ namespace AI
         {
             int from = (int)dirFrom;
             int to = (int)dirTo;
-            int dirNum = (int)GameGridN.eDirection.eDirection_num;
+            int dirNum = (int)GameGridN.eDirection.kNum;
             int ret = from;
             if (to - from > 0)
             {

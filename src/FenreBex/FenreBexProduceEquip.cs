@@ -1,0 +1,15 @@
+namespace FenreBex
+{
+    /// <summary>
+    /// The steps that QuestGuider.PushProduceEquipAction queues. Each derives from the guide step
+    /// of the same name, so GuideInstance keeps an instance of it for this guide alone.
+    /// </summary>
+    public static class FenreBexProduceEquip
+    {
+        public class SelectHomelandBuildingButton : FenreBex.SelectHomelandBuildingButton { }
+        public class SelectHomelandWhichBuilding : FenreBex.SelectHomelandWhichBuilding { }
+        public class MadeEquipmentButton : FenreBex.MadeEquipmentButton { }
+        public class ProduceButton : FenreBex.ProduceButton { }
+        public class ProducePageCloseButton : FenreBex.ProducePageCloseButton { }
+    }
+}

@@ -1,0 +1,13 @@
+namespace FenreBex
+{
+    /// <summary>
+    /// The steps that QuestGuider.PushUpgradeTowerAction queues. Each derives from the guide step
+    /// of the same name, so GuideInstance keeps an instance of it for this guide alone.
+    /// </summary>
+    public static class FenreBexUpgradeTower
+    {
+        public class SelectHomelandBuildingButton : FenreBex.SelectHomelandBuildingButton { }
+        public class SelectHomelandWhichBuilding : FenreBex.SelectHomelandWhichBuilding { }
+        public class UpgradeUnit : FenreBex.UpgradeUnit { }
+    }
+}

@@ -1,0 +1,14 @@
+namespace FenreBex
+{
+    /// <summary>
+    /// The steps that QuestGuider.PushUnitLvUpAction queues. Each derives from the guide step of
+    /// the same name, so GuideInstance keeps an instance of it for this guide alone.
+    /// </summary>
+    public static class FenreBexUpgradeUnitLevel
+    {
+        public class SelectHomelandBuildingButton : FenreBex.SelectHomelandBuildingButton { }
+        public class SelectHomelandWhichBuilding : FenreBex.SelectHomelandWhichBuilding { }
+        public class UpgradeUnitIndex : FenreBex.UpgradeUnitIndex { }
+        public class UpgradeUnit : FenreBex.UpgradeUnit { }
+    }
+}
