@@ -39,9 +39,9 @@ public class AllianceBuilding : BaseGameBuilding
     {
         bool bHasConfraternity = GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity;
 
-        var ui_object = bHasConfraternity ? UI_Manager.UI_ObjectType.ResObject_Alliance_Main : UI_Manager.UI_ObjectType.ResObject_Alliance_Recommended;
+        var ui_object = bHasConfraternity ? UI_Manager.UI_ObjectType.ResObject_Alliance_Main : UI_Manager.UI_ObjectType.ResObject_Alliance_List;
 
-        // Opened from the UI, the panel stays on top of the previous step instead of covering it.
-        HomelandUIMnger.Push(ui_object, 0, bFromUI ? UIOpenOption.DontCoverLastStep : UIOpenOption.None);
+        // Opened from the UI, the previous step is hidden and shows again when the panel closes.
+        HomelandUIMnger.Push(ui_object, 0, bFromUI ? UIOpenOption.HideParent : UIOpenOption.None);
 	}
 }

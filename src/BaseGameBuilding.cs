@@ -944,7 +944,7 @@ public class PlayerCastle : BaseGameBuilding
     {
         HomelandUIMnger.Push(
             UI_Manager.UI_ObjectType.ResObject_Building, 1,
-            bFromUI ? UIOpenOption.FromButton : UIOpenOption.FromBuilding);
+            bFromUI ? UIOpenOption.None : UIOpenOption.ResetStack);
     }
 
     //建造完成時,若所有對應城堡等級的建築所需礦山都已升級,

@@ -86,7 +86,7 @@ public class BaseTechBuilding : BaseGameBuilding
 
 	public override void ShowFunction(bool bFromUI)
     {
-        HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_Train, this, bFromUI ? UIOpenOption.DontCoverLastStep : UIOpenOption.None);
+        HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_Train, this, bFromUI ? UIOpenOption.HideParent : UIOpenOption.None);
     }
 
     protected override void OnLevelUp()

@@ -190,7 +190,7 @@ public class BlackMarketBuilding : BaseGameBuilding
     public override void ShowFunction(bool bFromUI)
     {
         HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_BlackMarket,
-            this, bFromUI ? UIOpenOption.FromUI : UIOpenOption.FromGameWorld );
+            this, bFromUI ? UIOpenOption.None : UIOpenOption.ResetStack );
     }
 
     // ==================================================================================

@@ -113,7 +113,7 @@ public class CacinoBuilding : BaseGameBuilding
     public override void ShowFunction(bool bFromUI)
     {
         HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_Casino, 0,
-            bFromUI ? UIOpenOption.PushOnTopStack : UIOpenOption.PushAndClearStack);
+            bFromUI ? UIOpenOption.None : UIOpenOption.ResetStack);
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public static class HomelandUIMnger
 {
     static GameBuildingSlot nowBuildingSlot = null;
     static UserInfoManager smUserInfo = GameManager.UserInfoMgr;
-    static UI_Base_Data[] smUIs = new UI_Base_Data[(int)UI_Manager.UI_ObjectType.Count];
+    static UI_Base_Data[] smUIs = new UI_Base_Data[(int)UI_Manager.UI_ObjectType.ResObject_Number];
     static GameObject homelandObj = null;
 
     #region "Data Storage"
@@ -427,7 +427,7 @@ public static class HomelandUIMnger
     // Close the switch button
     public static void CloseSlotMenu()
     {
-        UI_HomeLand_Manager.SetButtonList_Close(smUIs[(int)UI_Manager.UI_ObjectType.ResObject_OnlyButton].gameObject);
+        UI_HomeLand_Manager.SetButtonList_Close(smUIs[(int)UI_Manager.UI_ObjectType.ResObject_HomeLand].gameObject);
     }
     #endregion
 

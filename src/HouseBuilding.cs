@@ -69,6 +69,6 @@ public class HouseBuilding : BaseGameBuilding
     public override void ShowFunction(bool bFromUI)
     {
         HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_House, 0,
-            bFromUI ? UIOpenOption.PushOnTopStack : UIOpenOption.PushAndClearStack);
+            bFromUI ? UIOpenOption.None : UIOpenOption.ResetStack);
     }
 }

@@ -5,7 +5,6 @@ using inch.dramevo;
 
 using JokerConfig;
 
-using UI_Type = UI_Manager.UI_Type;
 
 /*
 *********************************************************************

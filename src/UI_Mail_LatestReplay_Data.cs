@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using STR_TYPE = UI_Type_Reader.String_Type;
 using LOCALE = StringReader_Type_Enum;
 
 /// <summary>
