@@ -752,7 +752,7 @@ public class UI_Build_Store_Data : UI_Base_Data
                 ItemQualityEnum quality = (ItemQualityEnum)equipInfo.quality.GetValue();
                 // The EquipItem passed to the button carries the slot index, so ClickEquip can
                 // mark that slot as checked.
-                SetAllItemListByType(index, (int)UI_Build_Store.UI_NoramlList_Type.NoramlList_Type_Equip, iconId, quality, 0, isNew, isEquip, this.gameObject, "ClickEquip", new EquipItem(item, isEquip, icon, index, value.heroID));
+                SetAllItemListByType(index, (int)UI_Build_Store_Update.UI_NoramlList_Type.NoramlList_Type_Equip, iconId, quality, 0, isNew, isEquip, this.gameObject, "ClickEquip", new EquipItem(item, isEquip, icon, index, value.heroID));
                 if (!hasSetFirst)
                 {
                     ClickEquip(new EquipItem(item, isEquip, icon, index, value.heroID));
@@ -765,7 +765,7 @@ public class UI_Build_Store_Data : UI_Base_Data
                 ItemQualityEnum quality = GetScrollQuality((uint)itemTypeId);
                 Item item = value.item;
                 int count = item.count.GetValue();
-                SetAllItemListByType(index, (int)UI_Build_Store.UI_NoramlList_Type.NoramlList_Type_Scroll, iconId, quality, count, isNew, false, this.gameObject, "OnClickScroll", new ItemPara(index, item, count));
+                SetAllItemListByType(index, (int)UI_Build_Store_Update.UI_NoramlList_Type.NoramlList_Type_Scroll, iconId, quality, count, isNew, false, this.gameObject, "OnClickScroll", new ItemPara(index, item, count));
                 if (!hasSetFirst)
                 {
                     OnClickScroll(new ItemPara(index, item, count));
@@ -780,11 +780,11 @@ public class UI_Build_Store_Data : UI_Base_Data
 
                 if (cellarReader.IsHeroStoneType(itemTypeId))
                 {
-                    SetAllItemListByType(index, (int)UI_Build_Store.UI_NoramlList_Type.NoramlList_Type_SpItem, iconId, quality, count, isNew, false, this.gameObject, "OnClickNormalItem", new ItemPara(index, item, count, itemInfo));
+                    SetAllItemListByType(index, (int)UI_Build_Store_Update.UI_NoramlList_Type.NoramlList_Type_SpItem, iconId, quality, count, isNew, false, this.gameObject, "OnClickNormalItem", new ItemPara(index, item, count, itemInfo));
                 }
                 else
                 {
-                    SetAllItemListByType(index, (int)UI_Build_Store.UI_NoramlList_Type.NoramlList_Type_NoramlItem, iconId, quality, count, isNew, false, this.gameObject, "OnClickNormalItem", new ItemPara(index, item, count, itemInfo));
+                    SetAllItemListByType(index, (int)UI_Build_Store_Update.UI_NoramlList_Type.NoramlList_Type_NoramlItem, iconId, quality, count, isNew, false, this.gameObject, "OnClickNormalItem", new ItemPara(index, item, count, itemInfo));
                 }
                 if (!hasSetFirst)
                 {

@@ -16,6 +16,18 @@ public class UI_Build_Store_Update : MonoBehaviour
     private const int Max_Pagination_Count = 5;   //最大页数
     public const int Max_EquipInfo_Count = 6;   //最大装备属性数
 
+    /// <summary>
+    /// The type argument of SetAllItemListByType: normal and special items share the normal cell
+    /// pool, equipment and scrolls have pools of their own.
+    /// </summary>
+    public enum UI_NoramlList_Type
+    {
+        NoramlList_Type_NoramlItem = 0,
+        NoramlList_Type_SpItem = 1,
+        NoramlList_Type_Equip = 2,
+        NoramlList_Type_Scroll = 3,
+    }
+
     #region interface
     public Camera Cam;
     public UILabel Title;
