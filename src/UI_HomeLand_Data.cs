@@ -1268,7 +1268,7 @@ public class UI_HomeLand_Data : UI_Base_Data
             if (uInfoMgr.getHeroAllInfoByPos(i, out allInfo))
                 infos.Add(allInfo);
         }
-        infos.Sort(UI_Hero_Data.HeroGeneralSorter);
+        infos.Sort(HeroControl.GetInstance().HeroGeneralSorter);
 
         int infoCount = infos.Count;
         for (int i = 0; i < infoCount; ++i)
