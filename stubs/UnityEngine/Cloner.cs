@@ -53,7 +53,6 @@ namespace UnityEngine
 				copy.NewInstanceID();
 				copy.m_Destroyed = false;
 				copy.m_DestroyPending = false;
-				PlayerLoop.RegisterObject(copy);
 			}
 			copy.name = original.name + "(Clone)";
 			return copy;

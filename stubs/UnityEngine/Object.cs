@@ -22,7 +22,10 @@ namespace UnityEngine
 		public Object()
 		{
 			this.m_InstanceID = ++Object.s_NextInstanceID;
-			PlayerLoop.RegisterObject(this);
+			if (this is GameObject || this is Component)
+			{
+				PlayerLoop.RegisterObject(this);
+			}
 		}
 
 		public string name
@@ -128,11 +131,6 @@ namespace UnityEngine
 			return clone;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Cloner.Clone(original, null);
-		}
-
 		public static void Destroy(Object obj)
 		{
 			Object.Destroy(obj, 0f);
@@ -215,7 +213,13 @@ namespace UnityEngine
 				}
 				found.Add(o);
 			}
-			return found.ToArray();
+			// as in Unity, the array is of the type asked for (it can be cast to Collider[] and such)
+			Object[] result = (Object[])Array.CreateInstance(type, found.Count);
+			for (int i = 0; i < found.Count; i++)
+			{
+				result[i] = found[i];
+			}
+			return result;
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object
