@@ -18,7 +18,8 @@
 //   EngineHost.QuitRequested                         whether Application.Quit was called.
 //   EngineHost.RegisterJavaClass(className, handler) answers AndroidJavaClass(className).CallStatic:
 //       handler(methodName, args) returns the call's result (null for a void method).
-//   EngineHost.SetInput(mousePosition, keysHeld, touches)  what Input reports from the next frame on.
+//   EngineHost.SetInput(mousePosition, keysHeld, touches, typed)  what Input reports in the next frame
+//       (typed: Input.inputString of that frame).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -69,8 +70,9 @@ namespace UnityEngine
 			AndroidJavaClass.s_Handlers[className] = handler;
 		}
 
-		public static void SetInput(Vector3 mousePosition, IEnumerable<KeyCode> keysHeld, Touch[] touches)
+		public static void SetInput(Vector3 mousePosition, IEnumerable<KeyCode> keysHeld, Touch[] touches, string typed)
 		{
+			Input.s_InputString = typed ?? string.Empty;
 			Input.s_MousePosition = mousePosition;
 			Input.s_Keys = new HashSet<KeyCode>(keysHeld ?? new KeyCode[0]);
 			Input.s_Touches = touches ?? new Touch[0];

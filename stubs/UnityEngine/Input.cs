@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine: UnityEngine.Input. There is no keyboard, mouse or touch screen
 // here: the state is what EngineHost.SetInput feeds (nothing pressed, no touches until then);
-// the "down"/"up" queries report the changes since the previous frame.
+// the "down"/"up" queries report the changes since the previous frame, inputString the text typed
+// in this frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,6 +15,8 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> s_PrevKeys = new HashSet<KeyCode>();
 
 		internal static Touch[] s_Touches = new Touch[0];
+
+		internal static string s_InputString = string.Empty;
 
 		public static Vector3 mousePosition { get { return Input.s_MousePosition; } }
 
@@ -33,6 +36,8 @@ namespace UnityEngine
 				return false;
 			}
 		}
+
+		public static string inputString { get { return Input.s_InputString; } }
 
 		public static int touchCount { get { return Input.s_Touches.Length; } }
 
@@ -86,6 +91,7 @@ namespace UnityEngine
 		internal static void NextFrame()
 		{
 			Input.s_PrevKeys = new HashSet<KeyCode>(Input.s_Keys);
+			Input.s_InputString = string.Empty;
 		}
 	}
 }
