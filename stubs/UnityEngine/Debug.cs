@@ -10,7 +10,7 @@ namespace UnityEngine
 
 		public static void Log(object message)
 		{
-			Console.Out.WriteLine(message);
+			Console.Out.WriteLine(message ?? "Null");
 		}
 
 		public static void Log(object message, Object context)
@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		public static void LogWarning(object message)
 		{
-			Console.Out.WriteLine("Warning: " + message);
+			Console.Out.WriteLine("Warning: " + (message ?? "Null"));
 		}
 
 		public static void LogWarning(object message, Object context)
@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		public static void LogError(object message)
 		{
-			Console.Error.WriteLine("Error: " + message);
+			Console.Error.WriteLine("Error: " + (message ?? "Null"));
 		}
 
 		public static void LogError(object message, Object context)
