@@ -12,10 +12,5 @@ namespace UnityEngine
 		{
 			this.m_AddComponentMenu = menuName;
 		}
-
-		public string componentMenu
-		{
-			get { return this.m_AddComponentMenu; }
-		}
 	}
 }

@@ -31,10 +31,6 @@ namespace UnityEngine
 
 		public WrapMode wrapMode { get; set; }
 
-		public bool animatePhysics { get; set; }
-
-		public AnimationCullingType cullingType { get; set; }
-
 		public bool isPlaying
 		{
 			get
@@ -54,17 +50,6 @@ namespace UnityEngine
 		public AnimationState this[string name]
 		{
 			get { return this.GetState(name); }
-		}
-
-		public int GetClipCount()
-		{
-			return this.m_States.Count;
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			AnimationState s = this.GetState(name);
-			return s == null ? null : s.clip;
 		}
 
 		private AnimationState GetState(string name)
@@ -103,19 +88,9 @@ namespace UnityEngine
 			this.m_States.Add(new AnimationState(this, clip, newName));
 		}
 
-		public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame)
-		{
-			this.AddClip(clip, newName);
-		}
-
 		public void RemoveClip(string clipName)
 		{
 			this.m_States.RemoveAll((AnimationState s) => s.name == clipName);
-		}
-
-		public void RemoveClip(AnimationClip clip)
-		{
-			this.m_States.RemoveAll((AnimationState s) => (object)s.clip == (object)clip);
 		}
 
 		public bool IsPlaying(string name)
@@ -151,11 +126,6 @@ namespace UnityEngine
 			return this.Play(animation, PlayMode.StopSameLayer);
 		}
 
-		public bool Play(PlayMode mode)
-		{
-			return this.Play(null, mode);
-		}
-
 		public bool Play(string animation, PlayMode mode)
 		{
 			AnimationState s = this.CurrentState(animation);
@@ -187,36 +157,7 @@ namespace UnityEngine
 			this.Play(animation, mode);
 		}
 
-		public void Blend(string animation)
-		{
-			AnimationState s = this.CurrentState(animation);
-			if (s != null && !s.enabled)
-			{
-				this.Start(s, false);
-			}
-		}
-
-		public void Blend(string animation, float targetWeight)
-		{
-			this.Blend(animation);
-		}
-
-		public void Blend(string animation, float targetWeight, float fadeLength)
-		{
-			this.Blend(animation);
-		}
-
-		public AnimationState PlayQueued(string animation)
-		{
-			return this.PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer);
-		}
-
-		public AnimationState PlayQueued(string animation, QueueMode queue)
-		{
-			return this.PlayQueued(animation, queue, PlayMode.StopSameLayer);
-		}
-
-		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
+		private AnimationState PlayQueued(string animation, QueueMode queue)
 		{
 			AnimationState s = this.CurrentState(animation);
 			if (s == null)
@@ -234,24 +175,9 @@ namespace UnityEngine
 			return s;
 		}
 
-		public AnimationState CrossFadeQueued(string animation)
-		{
-			return this.PlayQueued(animation);
-		}
-
-		public AnimationState CrossFadeQueued(string animation, float fadeLength)
-		{
-			return this.PlayQueued(animation);
-		}
-
 		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
 		{
 			return this.PlayQueued(animation, queue);
-		}
-
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode)
-		{
-			return this.PlayQueued(animation, queue, mode);
 		}
 
 		private void RunQueue()
@@ -287,23 +213,6 @@ namespace UnityEngine
 			if (s != null)
 			{
 				s.enabled = false;
-				s.time = 0f;
-			}
-		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState s in this.m_States)
-			{
-				s.time = 0f;
-			}
-		}
-
-		public void Rewind(string name)
-		{
-			AnimationState s = this.GetState(name);
-			if (s != null)
-			{
 				s.time = 0f;
 			}
 		}

@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		public float length { get; set; } = 1f;
 
-		public float frameRate { get; set; } = 60f;
-
 		public WrapMode wrapMode { get; set; }
 	}
 }

@@ -42,23 +42,6 @@ namespace UnityEngine
 			get { return this.m_Keys[index]; }
 		}
 
-		public WrapMode preWrapMode { get; set; }
-
-		public WrapMode postWrapMode { get; set; }
-
-		public int AddKey(float time, float value)
-		{
-			return this.AddKey(new Keyframe(time, value));
-		}
-
-		public int AddKey(Keyframe key)
-		{
-			List<Keyframe> list = new List<Keyframe>(this.m_Keys);
-			list.Add(key);
-			this.keys = list.ToArray();
-			return Array.IndexOf(this.m_Keys, key);
-		}
-
 		public float Evaluate(float time)
 		{
 			Keyframe[] k = this.m_Keys;

@@ -34,8 +34,6 @@ namespace UnityEngine
 
 		public WrapMode wrapMode { get; set; }
 
-		public AnimationBlendMode blendMode { get; set; }
-
 		public float length
 		{
 			get { return this.clip.length; }
@@ -71,12 +69,6 @@ namespace UnityEngine
 		{
 			get { return this.length > 0f ? this.time / this.length : 0f; }
 			set { this.time = value * this.length; }
-		}
-
-		public float normalizedSpeed
-		{
-			get { return this.length > 0f ? this.speed / this.length : 0f; }
-			set { this.speed = value * this.length; }
 		}
 
 		// Whether the state is still playing: looping modes play on, the others end at the clip's length.

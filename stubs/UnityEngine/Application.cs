@@ -25,10 +25,6 @@ namespace UnityEngine
 
 		public static bool isPlaying { get { return true; } }
 
-		public static bool isEditor { get { return false; } }
-
-		public static bool isMobilePlatform { get { return Application.s_Platform == RuntimePlatform.Android || Application.s_Platform == RuntimePlatform.IPhonePlayer; } }
-
 		public static string dataPath { get { return Application.s_DataPath; } }
 
 		public static string persistentDataPath { get { return Application.s_PersistentDataPath; } }
@@ -39,17 +35,9 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; } = -1;
 
-		public static bool runInBackground { get; set; }
-
 		public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
 		public static string loadedLevelName { get { return Application.s_LoadedLevelName; } }
-
-		public static int loadedLevel { get { return Application.s_LoadedLevel; } }
-
-		public static int levelCount { get { return PlayerLoop.s_SceneNames.Count; } }
-
-		public static bool isLoadingLevel { get { return PlayerLoop.s_PendingLevel != null; } }
 
 		public static void LoadLevel(string name)
 		{

@@ -48,11 +48,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
-		{
-			return new AssetBundleCreateRequest(AssetBundle.CreateFromMemoryImmediate(binary));
-		}
-
 		public bool Contains(string name)
 		{
 			return (object)this.Load(name) != null;
@@ -73,11 +68,6 @@ namespace UnityEngine
 				}
 			}
 			return null;
-		}
-
-		public AssetBundleRequest LoadAsync(string name, Type type)
-		{
-			return new AssetBundleRequest(this.Load(name, type));
 		}
 
 		public Object[] LoadAll()

@@ -10,7 +10,5 @@ namespace UnityEngine
 		public float progress { get { return this.m_IsDone ? 1f : 0f; } }
 
 		public int priority { get; set; }
-
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

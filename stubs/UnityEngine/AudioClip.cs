@@ -7,10 +7,6 @@ namespace UnityEngine
 
 		public int samples { get; internal set; }
 
-		public int channels { get; internal set; } = 1;
-
 		public int frequency { get; internal set; } = 44100;
-
-		public bool isReadyToPlay { get { return true; } }
 	}
 }

@@ -4,7 +4,5 @@ namespace UnityEngine
 	public sealed class AudioListener : Behaviour
 	{
 		public static float volume { get; set; } = 1f;
-
-		public static bool pause { get; set; }
 	}
 }

@@ -22,17 +22,9 @@ namespace UnityEngine
 
 		public float pitch { get; set; } = 1f;
 
-		public bool playOnAwake { get; set; } = true;
-
-		public bool ignoreListenerVolume { get; set; }
+		internal bool playOnAwake { get; set; } = true;
 
 		public int priority { get; set; } = 128;
-
-		public float minDistance { get; set; } = 1f;
-
-		public float maxDistance { get; set; } = 500f;
-
-		public AudioRolloffMode rolloffMode { get; set; }
 
 		public float time
 		{
@@ -93,14 +85,6 @@ namespace UnityEngine
 			this.m_StartTime += delay;
 		}
 
-		public void PlayOneShot(AudioClip clip)
-		{
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-		}
-
 		public void Pause()
 		{
 			if (this.m_Playing && !this.m_Paused)
@@ -110,27 +94,10 @@ namespace UnityEngine
 			}
 		}
 
-		public void UnPause()
-		{
-			if (this.m_Paused)
-			{
-				this.m_Paused = false;
-				this.m_StartTime += Time.realtimeSinceStartup - this.m_PausedAt;
-			}
-		}
-
 		public void Stop()
 		{
 			this.m_Playing = false;
 			this.m_Paused = false;
-		}
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-		{
-		}
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
-		{
 		}
 
 		internal override void EngineAwake()

@@ -18,10 +18,5 @@ namespace UnityEngine
 				PlayerLoop.EnabledChanged(this);
 			}
 		}
-
-		public bool isActiveAndEnabled
-		{
-			get { return this.m_Enabled && (object)this.m_GameObject != null && this.m_GameObject.activeInHierarchy; }
-		}
 	}
 }

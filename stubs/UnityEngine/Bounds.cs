@@ -36,33 +36,11 @@ namespace UnityEngine
 			this.SetMinMax(Vector3.Min(this.min, point), Vector3.Max(this.max, point));
 		}
 
-		public void Encapsulate(Bounds bounds)
-		{
-			this.Encapsulate(bounds.center - bounds.extents);
-			this.Encapsulate(bounds.center + bounds.extents);
-		}
-
-		public void Expand(float amount)
-		{
-			amount *= 0.5f;
-			this.m_Extents += new Vector3(amount, amount, amount);
-		}
-
-		public void Expand(Vector3 amount)
-		{
-			this.m_Extents += amount * 0.5f;
-		}
-
 		public bool Contains(Vector3 point)
 		{
 			Vector3 mn = this.min;
 			Vector3 mx = this.max;
 			return point.x >= mn.x && point.x <= mx.x && point.y >= mn.y && point.y <= mx.y && point.z >= mn.z && point.z <= mx.z;
-		}
-
-		public bool Intersects(Bounds bounds)
-		{
-			return this.min.x <= bounds.max.x && this.max.x >= bounds.min.x && this.min.y <= bounds.max.y && this.max.y >= bounds.min.y && this.min.z <= bounds.max.z && this.max.z >= bounds.min.z;
 		}
 
 		public bool IntersectRay(Ray ray)

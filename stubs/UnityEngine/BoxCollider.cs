@@ -6,16 +6,5 @@ namespace UnityEngine
 		public Vector3 center { get; set; } = Vector3.zero;
 
 		public Vector3 size { get; set; } = Vector3.one;
-
-		public Vector3 extents
-		{
-			get { return this.size * 0.5f; }
-			set { this.size = value * 2f; }
-		}
-
-		public override Bounds bounds
-		{
-			get { return new Bounds(this.transform.TransformPoint(this.center), Vector3.Scale(this.size, this.transform.lossyScale)); }
-		}
 	}
 }

@@ -18,43 +18,13 @@ namespace UnityEngine
 
 		public float nearClipPlane { get; set; } = 0.3f;
 
-		public float near
-		{
-			get { return this.nearClipPlane; }
-			set { this.nearClipPlane = value; }
-		}
-
 		public float farClipPlane { get; set; } = 1000f;
 
-		public float far
-		{
-			get { return this.farClipPlane; }
-			set { this.farClipPlane = value; }
-		}
-
 		public bool orthographic { get; set; }
-
-		public bool isOrthoGraphic
-		{
-			get { return this.orthographic; }
-			set { this.orthographic = value; }
-		}
 
 		public float orthographicSize { get; set; } = 5f;
 
 		public float depth { get; set; }
-
-		public int cullingMask { get; set; } = -1;
-
-		public int eventMask { get; set; } = -1;
-
-		public Color backgroundColor { get; set; } = new Color(0.192156866f, 0.3019608f, 0.4745098f, 0f);
-
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-
-		public RenderTexture targetTexture { get; set; }
-
-		public bool useOcclusionCulling { get; set; } = true;
 
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
@@ -68,10 +38,6 @@ namespace UnityEngine
 			set { this.rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		}
 
-		public float pixelWidth { get { return this.pixelRect.width; } }
-
-		public float pixelHeight { get { return this.pixelRect.height; } }
-
 		public float aspect
 		{
 			get
@@ -84,11 +50,6 @@ namespace UnityEngine
 				return r.height > 0f ? r.width / r.height : 1f;
 			}
 			set { this.m_Aspect = value; }
-		}
-
-		public void ResetAspect()
-		{
-			this.m_Aspect = -1f;
 		}
 
 		public static Camera main
@@ -132,15 +93,6 @@ namespace UnityEngine
 				list.Sort((Camera a, Camera b) => a.depth.CompareTo(b.depth));
 				return list.ToArray();
 			}
-		}
-
-		public static int allCamerasCount
-		{
-			get { return Camera.allCameras.Length; }
-		}
-
-		public void Render()
-		{
 		}
 
 		private float HalfHeight(float distance)

@@ -6,13 +6,6 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 
-		public bool isTrigger { get; set; }
-
-		public virtual Bounds bounds
-		{
-			get { return new Bounds(this.transform.position, Vector3.zero); }
-		}
-
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = default(RaycastHit);

@@ -67,10 +67,6 @@ namespace UnityEngine
 
 		public ParticleSystem particleSystem { get { return this.m_GameObject.particleSystem; } }
 
-		public ParticleEmitter particleEmitter { get { return this.m_GameObject.particleEmitter; } }
-
-		public AudioSource audio { get { return this.m_GameObject.audio; } }
-
 		public bool CompareTag(string tag)
 		{
 			return this.m_GameObject.CompareTag(tag);
@@ -131,16 +127,6 @@ namespace UnityEngine
 			return this.m_GameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public Component GetComponentInParent(Type t)
-		{
-			return this.m_GameObject.GetComponentInParent(t);
-		}
-
-		public T GetComponentInParent<T>() where T : Component
-		{
-			return this.m_GameObject.GetComponentInParent<T>();
-		}
-
 		public void SendMessage(string methodName)
 		{
 			this.m_GameObject.SendMessage(methodName);
@@ -159,26 +145,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			this.m_GameObject.SendMessage(methodName, options);
-		}
-
-		public void SendMessageUpwards(string methodName)
-		{
-			this.m_GameObject.SendMessageUpwards(methodName);
-		}
-
-		public void SendMessageUpwards(string methodName, object value)
-		{
-			this.m_GameObject.SendMessageUpwards(methodName, value);
-		}
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			this.m_GameObject.SendMessageUpwards(methodName, value, options);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			this.m_GameObject.SendMessageUpwards(methodName, options);
 		}
 
 		public void BroadcastMessage(string methodName)

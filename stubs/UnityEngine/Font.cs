@@ -7,13 +7,6 @@ namespace UnityEngine
 		{
 		}
 
-		public Font(string name)
-		{
-			base.name = name;
-		}
-
 		public Material material { get; set; }
-
-		public string[] fontNames { get; set; } = new string[0];
 	}
 }

@@ -6,10 +6,6 @@ namespace UnityEngine
 	{
 		public static Color color { get; set; } = Color.white;
 
-		public static Color backgroundColor { get; set; } = Color.white;
-
-		public static Color contentColor { get; set; } = Color.white;
-
 		public static bool enabled { get; set; } = true;
 
 		public static int depth { get; set; }
@@ -35,10 +31,6 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect position, string text)
-		{
-		}
-
-		public static void Box(Rect position, string text)
 		{
 		}
 

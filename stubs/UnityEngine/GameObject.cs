@@ -95,15 +95,6 @@ namespace UnityEngine
 			}
 		}
 
-		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active
-		{
-			get { return this.activeInHierarchy; }
-			set { this.SetActive(value); }
-		}
-
-		public bool isStatic { get; set; }
-
 		public void SetActive(bool value)
 		{
 			if (this.m_ActiveSelf == value)
@@ -116,15 +107,6 @@ namespace UnityEngine
 			if (was != now)
 			{
 				PlayerLoop.ActiveChanged(this, now);
-			}
-		}
-
-		[Obsolete("gameObject.SetActiveRecursively() is obsolete. Use GameObject.SetActive(), which is now inherited by children.")]
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in this.m_Transform.GetComponentsInChildren<Transform>(true))
-			{
-				t.gameObject.SetActive(state);
 			}
 		}
 
@@ -270,28 +252,6 @@ namespace UnityEngine
 			return PlayerLoop.Cast<T>(this.GetComponentsInChildren(typeof(T), includeInactive));
 		}
 
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = this.m_Transform; (object)t != null; t = t.m_Parent)
-			{
-				if (!t.gameObject.activeInHierarchy)
-				{
-					continue;
-				}
-				Component c = t.gameObject.GetComponent(type);
-				if ((object)c != null)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
-		public T GetComponentInParent<T>() where T : Component
-		{
-			return this.GetComponentInParent(typeof(T)) as T;
-		}
-
 		public void SendMessage(string methodName)
 		{
 			Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver);
@@ -310,26 +270,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			Messages.Send(this, methodName, null, false, options);
-		}
-
-		public void SendMessageUpwards(string methodName)
-		{
-			Messages.SendUpwards(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, object value)
-		{
-			Messages.SendUpwards(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			Messages.SendUpwards(this, methodName, value, true, options);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			Messages.SendUpwards(this, methodName, null, false, options);
 		}
 
 		public void BroadcastMessage(string methodName)
@@ -362,37 +302,9 @@ namespace UnityEngine
 
 		public ParticleSystem particleSystem { get { return ((ParticleSystem)this.GetComponent(typeof(ParticleSystem))); } }
 
-		public ParticleEmitter particleEmitter { get { return ((ParticleEmitter)this.GetComponent(typeof(ParticleEmitter))); } }
-
-		public AudioSource audio { get { return ((AudioSource)this.GetComponent(typeof(AudioSource))); } }
-
 		public static GameObject Find(string name)
 		{
 			return PlayerLoop.FindGameObject(name);
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return GameObject.FindGameObjectWithTag(tag);
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] all = GameObject.FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in PlayerLoop.GameObjects())
-			{
-				if (go.activeInHierarchy && go.CompareTag(tag))
-				{
-					list.Add(go);
-				}
-			}
-			return list.ToArray();
 		}
 	}
 }

@@ -12,17 +12,5 @@ namespace UnityEngine
 		public static void DrawCube(Vector3 center, Vector3 size)
 		{
 		}
-
-		public static void DrawWireCube(Vector3 center, Vector3 size)
-		{
-		}
-
-		public static void DrawSphere(Vector3 center, float radius)
-		{
-		}
-
-		public static void DrawWireSphere(Vector3 center, float radius)
-		{
-		}
 	}
 }

@@ -22,30 +22,11 @@ namespace UnityEngine
 
 		public static bool anyKey { get { return Input.s_Keys.Count > 0; } }
 
-		public static bool anyKeyDown
-		{
-			get
-			{
-				foreach (KeyCode k in Input.s_Keys)
-				{
-					if (!Input.s_PrevKeys.Contains(k))
-					{
-						return true;
-					}
-				}
-				return false;
-			}
-		}
-
 		public static string inputString { get { return Input.s_InputString; } }
 
 		public static int touchCount { get { return Input.s_Touches.Length; } }
 
 		public static Touch[] touches { get { return (Touch[])Input.s_Touches.Clone(); } }
-
-		public static bool multiTouchEnabled { get; set; } = true;
-
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		public static Touch GetTouch(int index)
 		{
@@ -80,11 +61,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button)
 		{
 			return Input.GetKeyUp(KeyCode.Mouse0 + button);
-		}
-
-		public static float GetAxis(string axisName)
-		{
-			return 0f;
 		}
 
 		// Called by the frame loop: what was held becomes the previous frame's state.

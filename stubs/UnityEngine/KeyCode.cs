@@ -3,13 +3,8 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
 		Escape = 27,
 		Space = 32,
-		A = 97,
 		O = 111,
 		P = 112,
 		Delete = 127,
@@ -22,14 +17,9 @@ namespace UnityEngine
 		End = 279,
 		PageUp = 280,
 		PageDown = 281,
-		F1 = 282,
 		F4 = 285,
 		F9 = 290,
 		F10 = 291,
 		F11 = 292,
-		F12 = 293,
-		Mouse0 = 323,
-		Mouse1 = 324,
-		Mouse2 = 325
-	}
+		Mouse0 = 323	}
 }

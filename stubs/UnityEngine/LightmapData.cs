@@ -4,7 +4,5 @@ namespace UnityEngine
 	public sealed class LightmapData
 	{
 		public Texture2D lightmapFar { get; set; }
-
-		public Texture2D lightmapNear { get; set; }
 	}
 }

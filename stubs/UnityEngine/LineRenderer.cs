@@ -6,8 +6,6 @@ namespace UnityEngine
 	{
 		private Vector3[] m_Positions = new Vector3[0];
 
-		public bool useWorldSpace { get; set; } = true;
-
 		public float startWidth { get; private set; } = 1f;
 
 		public float endWidth { get; private set; } = 1f;
@@ -15,11 +13,6 @@ namespace UnityEngine
 		public Color startColor { get; private set; } = Color.white;
 
 		public Color endColor { get; private set; } = Color.white;
-
-		public int positionCount
-		{
-			get { return this.m_Positions.Length; }
-		}
 
 		public void SetVertexCount(int count)
 		{
@@ -34,11 +27,6 @@ namespace UnityEngine
 				return;
 			}
 			this.m_Positions[index] = position;
-		}
-
-		public Vector3 GetPosition(int index)
-		{
-			return this.m_Positions[index];
 		}
 
 		public void SetWidth(float start, float end)

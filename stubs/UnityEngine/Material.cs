@@ -35,14 +35,6 @@ namespace UnityEngine
 
 		public string[] shaderKeywords { get; set; } = new string[0];
 
-		public int renderQueue
-		{
-			get { return this.m_RenderQueue >= 0 ? this.m_RenderQueue : ((object)this.shader == null ? 2000 : this.shader.renderQueue); }
-			set { this.m_RenderQueue = value; }
-		}
-
-		public int passCount { get { return 1; } }
-
 		public Color color
 		{
 			get { return this.GetColor("_Color"); }
@@ -53,18 +45,6 @@ namespace UnityEngine
 		{
 			get { return this.GetTexture("_MainTex"); }
 			set { this.SetTexture("_MainTex", value); }
-		}
-
-		public Vector2 mainTextureOffset
-		{
-			get { return this.GetTextureOffset("_MainTex"); }
-			set { this.SetTextureOffset("_MainTex", value); }
-		}
-
-		public Vector2 mainTextureScale
-		{
-			get { return this.GetTextureScale("_MainTex"); }
-			set { this.SetTextureScale("_MainTex", value); }
 		}
 
 		public bool HasProperty(string propertyName)
@@ -140,43 +120,6 @@ namespace UnityEngine
 		public Texture GetTexture(string propertyName)
 		{
 			return this.Get<Texture>(propertyName, null);
-		}
-
-		public void SetTextureOffset(string propertyName, Vector2 offset)
-		{
-			Vector4 st = this.Get<Vector4>(propertyName + "_ST", new Vector4(1f, 1f, 0f, 0f));
-			this.m_Properties[propertyName + "_ST"] = new Vector4(st.x, st.y, offset.x, offset.y);
-		}
-
-		public Vector2 GetTextureOffset(string propertyName)
-		{
-			Vector4 st = this.Get<Vector4>(propertyName + "_ST", new Vector4(1f, 1f, 0f, 0f));
-			return new Vector2(st.z, st.w);
-		}
-
-		public void SetTextureScale(string propertyName, Vector2 scale)
-		{
-			Vector4 st = this.Get<Vector4>(propertyName + "_ST", new Vector4(1f, 1f, 0f, 0f));
-			this.m_Properties[propertyName + "_ST"] = new Vector4(scale.x, scale.y, st.z, st.w);
-		}
-
-		public Vector2 GetTextureScale(string propertyName)
-		{
-			Vector4 st = this.Get<Vector4>(propertyName + "_ST", new Vector4(1f, 1f, 0f, 0f));
-			return new Vector2(st.x, st.y);
-		}
-
-		public void CopyPropertiesFromMaterial(Material mat)
-		{
-			this.m_Properties = new Dictionary<string, object>(mat.m_Properties);
-		}
-
-		public void EnableKeyword(string keyword)
-		{
-		}
-
-		public void DisableKeyword(string keyword)
-		{
 		}
 	}
 }

@@ -9,8 +9,6 @@ namespace UnityEngine
 
 		public const float Infinity = float.PositiveInfinity;
 
-		public const float NegativeInfinity = float.NegativeInfinity;
-
 		public const float Deg2Rad = 0.0174532924f;
 
 		public const float Rad2Deg = 57.29578f;
@@ -24,10 +22,6 @@ namespace UnityEngine
 		public static float Tan(float f) { return (float)Math.Tan(f); }
 
 		public static float Asin(float f) { return (float)Math.Asin(f); }
-
-		public static float Acos(float f) { return (float)Math.Acos(f); }
-
-		public static float Atan(float f) { return (float)Math.Atan(f); }
 
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 
@@ -121,10 +115,6 @@ namespace UnityEngine
 
 		public static float Log(float f) { return (float)Math.Log(f); }
 
-		public static float Log10(float f) { return (float)Math.Log10(f); }
-
-		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
-
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 
 		public static float Round(float f) { return (float)Math.Round(f); }
@@ -173,61 +163,6 @@ namespace UnityEngine
 			return from + (to - from) * Mathf.Clamp01(t);
 		}
 
-		public static float LerpAngle(float a, float b, float t)
-		{
-			float d = Mathf.Repeat(b - a, 360f);
-			if (d > 180f)
-			{
-				d -= 360f;
-			}
-			return a + d * Mathf.Clamp01(t);
-		}
-
-		public static float InverseLerp(float from, float to, float value)
-		{
-			if (from < to)
-			{
-				if (value < from)
-				{
-					return 0f;
-				}
-				if (value > to)
-				{
-					return 1f;
-				}
-				return (value - from) / (to - from);
-			}
-			if (from <= to)
-			{
-				return 0f;
-			}
-			if (value < to)
-			{
-				return 1f;
-			}
-			if (value > from)
-			{
-				return 0f;
-			}
-			return 1f - (value - to) / (from - to);
-		}
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Mathf.Abs(target - current) <= maxDelta)
-			{
-				return target;
-			}
-			return current + Mathf.Sign(target - current) * maxDelta;
-		}
-
-		public static float SmoothStep(float from, float to, float t)
-		{
-			t = Mathf.Clamp01(t);
-			t = -2f * t * t * t + 3f * t * t;
-			return to * t + from * (1f - t);
-		}
-
 		public static float Repeat(float t, float length)
 		{
 			return t - Mathf.Floor(t / length) * length;
@@ -237,36 +172,6 @@ namespace UnityEngine
 		{
 			t = Mathf.Repeat(t, length * 2f);
 			return length - Mathf.Abs(t - length);
-		}
-
-		public static float DeltaAngle(float current, float target)
-		{
-			float d = Mathf.Repeat(target - current, 360f);
-			if (d > 180f)
-			{
-				d -= 360f;
-			}
-			return d;
-		}
-
-		public static bool Approximately(float a, float b)
-		{
-			return Mathf.Abs(b - a) < Mathf.Max(1E-06f * Mathf.Max(Mathf.Abs(a), Mathf.Abs(b)), 1.17549435E-38f * 8f);
-		}
-
-		public static bool IsPowerOfTwo(int value)
-		{
-			return value > 0 && (value & (value - 1)) == 0;
-		}
-
-		public static int NextPowerOfTwo(int value)
-		{
-			int p = 1;
-			while (p < value)
-			{
-				p <<= 1;
-			}
-			return p;
 		}
 	}
 }

@@ -11,11 +11,6 @@ namespace UnityEngine
 			set { this.m_Vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
 		}
 
-		public int vertexCount
-		{
-			get { return this.m_Vertices.Length; }
-		}
-
 		public int[] triangles { get; set; } = new int[0];
 
 		public Vector2[] uv { get; set; } = new Vector2[0];
@@ -39,10 +34,6 @@ namespace UnityEngine
 				b.Encapsulate(v);
 			}
 			this.bounds = b;
-		}
-
-		public void RecalculateNormals()
-		{
 		}
 
 		public void Clear()

@@ -8,16 +8,6 @@ namespace UnityEngine
 
 		private bool m_Instanced;
 
-		public Mesh sharedMesh
-		{
-			get { return this.m_Mesh; }
-			set
-			{
-				this.m_Mesh = value;
-				this.m_Instanced = false;
-			}
-		}
-
 		public Mesh mesh
 		{
 			get

@@ -162,23 +162,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void SendUpwards(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
-		{
-			if (!Object.IsAlive(go) || !go.activeInHierarchy)
-			{
-				return;
-			}
-			int count = 0;
-			for (Transform t = go.transform; (object)t != null; t = t.m_Parent)
-			{
-				count += Messages.SendTo(t.gameObject, name, value, hasValue);
-			}
-			if (count == 0 && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("SendMessage " + name + " has no receiver!");
-			}
-		}
-
 		internal static void Broadcast(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
 		{
 			if (!Object.IsAlive(go) || !go.activeInHierarchy)

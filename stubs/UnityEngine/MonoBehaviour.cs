@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		internal bool m_Started;
 
-		public bool useGUILayout { get; set; }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return PlayerLoop.StartCoroutine(this, routine, null);
@@ -40,11 +38,6 @@ namespace UnityEngine
 				return null;
 			}
 			return PlayerLoop.StartCoroutine(this, routine, methodName);
-		}
-
-		public Coroutine StartCoroutine_Auto(IEnumerator routine)
-		{
-			return this.StartCoroutine(routine);
 		}
 
 		public void StopCoroutine(string methodName)
@@ -88,21 +81,6 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName)
 		{
 			PlayerLoop.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return PlayerLoop.IsInvoking(this, null);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return PlayerLoop.IsInvoking(this, methodName);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 }

@@ -17,8 +17,6 @@ namespace UnityEngine
 
 		internal bool m_DestroyPending;
 
-		private HideFlags m_HideFlags;
-
 		public Object()
 		{
 			this.m_InstanceID = ++Object.s_NextInstanceID;
@@ -34,12 +32,6 @@ namespace UnityEngine
 			set { this.SetName(value); }
 		}
 
-		public HideFlags hideFlags
-		{
-			get { return this.m_HideFlags; }
-			set { this.m_HideFlags = value; }
-		}
-
 		internal virtual string GetName()
 		{
 			return this.m_Name;
@@ -48,11 +40,6 @@ namespace UnityEngine
 		internal virtual void SetName(string value)
 		{
 			this.m_Name = value ?? string.Empty;
-		}
-
-		public int GetInstanceID()
-		{
-			return this.m_InstanceID;
 		}
 
 		internal void NewInstanceID()

@@ -15,31 +15,15 @@ namespace UnityEngine
 
 		public bool loop { get; set; } = true;
 
-		public bool playOnAwake { get; set; } = true;
+		internal bool playOnAwake { get; set; } = true;
 
 		public float startDelay { get; set; }
 
 		public float startLifetime { get; set; } = 5f;
 
-		public float startSpeed { get; set; } = 5f;
-
 		public float startSize { get; set; } = 1f;
 
-		public float startRotation { get; set; }
-
-		public Color startColor { get; set; } = Color.white;
-
-		public float gravityModifier { get; set; }
-
 		public float playbackSpeed { get; set; } = 1f;
-
-		public float emissionRate { get; set; } = 10f;
-
-		public bool enableEmission { get; set; } = true;
-
-		public int maxParticles { get; set; } = 1000;
-
-		public int particleCount { get { return 0; } }
 
 		public float time
 		{
@@ -57,16 +41,6 @@ namespace UnityEngine
 				}
 				return this.loop || this.time < this.startDelay + this.duration + this.startLifetime;
 			}
-		}
-
-		public bool isStopped
-		{
-			get { return !this.isPlaying && !this.m_Paused; }
-		}
-
-		public bool isPaused
-		{
-			get { return this.m_Paused; }
 		}
 
 		private ParticleSystem[] Children(bool withChildren)
@@ -125,35 +99,6 @@ namespace UnityEngine
 
 		public void Clear(bool withChildren)
 		{
-		}
-
-		public void Emit(int count)
-		{
-		}
-
-		public void Simulate(float t)
-		{
-		}
-
-		public void Simulate(float t, bool withChildren)
-		{
-		}
-
-		public bool IsAlive()
-		{
-			return this.isPlaying;
-		}
-
-		public bool IsAlive(bool withChildren)
-		{
-			foreach (ParticleSystem p in this.Children(withChildren))
-			{
-				if (p.isPlaying)
-				{
-					return true;
-				}
-			}
-			return false;
 		}
 
 		internal override void EngineAwake()

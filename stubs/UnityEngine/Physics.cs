@@ -3,11 +3,6 @@ namespace UnityEngine
 {
 	public class Physics
 	{
-		public const int kDefaultRaycastLayers = -5;
-
-		public const int DefaultRaycastLayers = -5;
-
-		public const int AllLayers = -1;
 
 		public static bool Raycast(Ray ray)
 		{
@@ -57,21 +52,6 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
 		{
 			return false;
-		}
-
-		public static RaycastHit[] RaycastAll(Ray ray)
-		{
-			return new RaycastHit[0];
-		}
-
-		public static RaycastHit[] RaycastAll(Ray ray, float distance)
-		{
-			return new RaycastHit[0];
-		}
-
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
-		{
-			return new RaycastHit[0];
 		}
 	}
 }

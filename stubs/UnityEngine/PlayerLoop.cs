@@ -619,7 +619,6 @@ namespace UnityEngine
 			}
 			Application.s_LoadedLevelName = name;
 			Application.s_LoadedLevel = PlayerLoop.s_SceneNames.IndexOf(name);
-			Time.s_LevelLoadTime = Time.time;
 			try
 			{
 				PlayerLoop.s_Scenes[name]();

@@ -109,11 +109,6 @@ namespace UnityEngine
 			PlayerPrefs.Remove(key);
 		}
 
-		public static void DeleteAll()
-		{
-			PlayerPrefs.s_Store = new Store();
-		}
-
 		public static void Save()
 		{
 			if (PlayerPrefs.s_Store == null)

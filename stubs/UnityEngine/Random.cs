@@ -8,16 +8,6 @@ namespace UnityEngine
 
 		private static int s_Seed;
 
-		public static int seed
-		{
-			get { return Random.s_Seed; }
-			set
-			{
-				Random.s_Seed = value;
-				Random.s_Random = new System.Random(value);
-			}
-		}
-
 		public static float value
 		{
 			get { return (float)Random.s_Random.NextDouble(); }
@@ -35,34 +25,6 @@ namespace UnityEngine
 				return min;
 			}
 			return Random.s_Random.Next(min, max);
-		}
-
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				Vector3 v;
-				do
-				{
-					v = new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f));
-				}
-				while (v.sqrMagnitude > 1f);
-				return v;
-			}
-		}
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				Vector2 v;
-				do
-				{
-					v = new Vector2(Random.Range(-1f, 1f), Random.Range(-1f, 1f));
-				}
-				while (v.sqrMagnitude > 1f);
-				return v;
-			}
 		}
 	}
 }

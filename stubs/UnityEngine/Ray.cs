@@ -17,11 +17,6 @@ namespace UnityEngine
 
 		public Vector3 direction { get { return this.m_Direction; } set { this.m_Direction = value.normalized; } }
 
-		public Vector3 GetPoint(float distance)
-		{
-			return this.m_Origin + this.m_Direction * distance;
-		}
-
 		public override string ToString()
 		{
 			return string.Format("Origin: {0}, Dir: {1}", this.m_Origin, this.m_Direction);

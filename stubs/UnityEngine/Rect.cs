@@ -27,11 +27,6 @@ namespace UnityEngine
 			this = source;
 		}
 
-		public static Rect MinMaxRect(float left, float top, float right, float bottom)
-		{
-			return new Rect(left, top, right - left, bottom - top);
-		}
-
 		public float x { get { return this.m_XMin; } set { this.m_XMin = value; } }
 
 		public float y { get { return this.m_YMin; } set { this.m_YMin = value; } }
@@ -110,11 +105,6 @@ namespace UnityEngine
 		public bool Contains(Vector3 point)
 		{
 			return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
-		}
-
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > this.xMin && other.xMin < this.xMax && other.yMax > this.yMin && other.yMin < this.yMax;
 		}
 
 		public static bool operator ==(Rect lhs, Rect rhs)

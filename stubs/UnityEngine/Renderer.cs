@@ -10,28 +10,9 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 
-		public bool castShadows { get; set; } = true;
-
-		public bool receiveShadows { get; set; } = true;
-
-		public int lightmapIndex { get; set; } = -1;
-
-		public Vector4 lightmapTilingOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
-
-		public int sortingOrder { get; set; }
-
-		public int sortingLayerID { get; set; }
-
-		public string sortingLayerName { get; set; } = "Default";
-
 		public bool isVisible
 		{
 			get { return this.enabled && this.gameObject.activeInHierarchy; }
-		}
-
-		public Bounds bounds
-		{
-			get { return new Bounds(this.transform.position, this.transform.lossyScale); }
 		}
 
 		public Material sharedMaterial

@@ -17,18 +17,5 @@ namespace UnityEngine
 		public static float dpi { get { return Screen.s_Dpi; } }
 
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-
-		public static bool fullScreen { get; set; }
-
-		public static bool showCursor { get; set; } = true;
-
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			Screen.s_Width = width;
-			Screen.s_Height = height;
-			Screen.fullScreen = fullscreen;
-		}
 	}
 }

@@ -7,10 +7,6 @@ namespace UnityEngine
 	{
 		private static Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
 
-		public int renderQueue { get; internal set; } = 2000;
-
-		public bool isSupported { get { return true; } }
-
 		public static Shader Find(string name)
 		{
 			if (name == null)
@@ -25,11 +21,6 @@ namespace UnityEngine
 				Shader.s_Shaders[name] = s;
 			}
 			return s;
-		}
-
-		public static int PropertyToID(string name)
-		{
-			return name.GetHashCode();
 		}
 	}
 }

@@ -3,8 +3,5 @@ namespace UnityEngine
 {
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Mesh sharedMesh { get; set; }
-
-		public Transform[] bones { get; set; } = new Transform[0];
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: UnityEngine.Texture, the base of textures (size and sampling settings).
+// Stand-in of the Unity engine: UnityEngine.Texture, the base of textures (its size).
 namespace UnityEngine
 {
 	public class Texture : Object
@@ -18,13 +18,5 @@ namespace UnityEngine
 			get { return this.m_Height; }
 			set { this.m_Height = value; }
 		}
-
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-
-		public TextureWrapMode wrapMode { get; set; }
-
-		public int anisoLevel { get; set; } = 1;
-
-		public float mipMapBias { get; set; }
 	}
 }

@@ -46,27 +46,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			if (this.m_Width <= 0 || this.m_Height <= 0)
-			{
-				return new Color(0f, 0f, 0f, 0f);
-			}
-			x = Mathf.Clamp(x, 0, this.m_Width - 1);
-			y = Mathf.Clamp(y, 0, this.m_Height - 1);
-			return this.Pixels[y * this.m_Width + x];
-		}
-
-		public Color[] GetPixels()
-		{
-			return (Color[])this.Pixels.Clone();
-		}
-
-		public void SetPixels(Color[] colors)
-		{
-			Array.Copy(colors, this.Pixels, Math.Min(colors.Length, this.Pixels.Length));
-		}
-
 		public void Apply()
 		{
 		}
@@ -77,13 +56,6 @@ namespace UnityEngine
 
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
 		{
-		}
-
-		public bool Resize(int width, int height)
-		{
-			this.m_Width = width;
-			this.m_Height = height;
-			return true;
 		}
 
 		public bool LoadImage(byte[] data)

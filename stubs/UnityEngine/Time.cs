@@ -11,37 +11,19 @@ namespace UnityEngine
 
 		private static float s_DeltaTime;
 
-		private static float s_UnscaledTime;
-
-		private static float s_UnscaledDeltaTime;
-
 		private static float s_TimeScale = 1f;
 
 		private static int s_FrameCount;
-
-		internal static float s_LevelLoadTime;
 
 		public static float time { get { return Time.s_Time; } }
 
 		public static float deltaTime { get { return Time.s_DeltaTime; } }
 
-		public static float smoothDeltaTime { get { return Time.s_DeltaTime; } }
-
-		public static float unscaledTime { get { return Time.s_UnscaledTime; } }
-
-		public static float unscaledDeltaTime { get { return Time.s_UnscaledDeltaTime; } }
-
-		public static float timeSinceLevelLoad { get { return Time.s_Time - Time.s_LevelLoadTime; } }
-
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-
-		public static float fixedTime { get { return Time.s_Time; } }
 
 		public static float maximumDeltaTime { get; set; } = 0.333333343f;
 
 		public static int frameCount { get { return Time.s_FrameCount; } }
-
-		public static int captureFramerate { get; set; }
 
 		public static float realtimeSinceStartup
 		{
@@ -63,8 +45,6 @@ namespace UnityEngine
 				realDelta = 0f;
 			}
 			float dt = Mathf.Min(realDelta, Time.maximumDeltaTime);
-			Time.s_UnscaledDeltaTime = realDelta;
-			Time.s_UnscaledTime += realDelta;
 			Time.s_DeltaTime = dt * Time.s_TimeScale;
 			Time.s_Time += Time.s_DeltaTime;
 		}

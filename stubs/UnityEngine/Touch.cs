@@ -23,8 +23,6 @@ namespace UnityEngine
 
 		public float deltaTime { get { return this.m_TimeDelta; } }
 
-		public int tapCount { get { return this.m_TapCount; } }
-
 		public TouchPhase phase { get { return this.m_Phase; } }
 	}
 }

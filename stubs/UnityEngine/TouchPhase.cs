@@ -6,7 +6,5 @@ namespace UnityEngine
 		Began,
 		Moved,
 		Stationary,
-		Ended,
-		Canceled
-	}
+		Ended	}
 }

@@ -121,11 +121,6 @@ namespace UnityEngine
 			get { return this.m_Children.Count; }
 		}
 
-		public void SetParent(Transform parent)
-		{
-			this.SetParent(parent, true);
-		}
-
 		public void SetParent(Transform parent, bool worldPositionStays)
 		{
 			if ((object)parent == (object)this.m_Parent)
@@ -181,32 +176,6 @@ namespace UnityEngine
 			return this.m_Children[index];
 		}
 
-		public int GetSiblingIndex()
-		{
-			return (object)this.m_Parent == null ? 0 : this.m_Parent.m_Children.IndexOf(this);
-		}
-
-		public void SetSiblingIndex(int index)
-		{
-			if ((object)this.m_Parent == null)
-			{
-				return;
-			}
-			List<Transform> list = this.m_Parent.m_Children;
-			list.Remove(this);
-			list.Insert(Mathf.Clamp(index, 0, list.Count), this);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			this.SetSiblingIndex(0);
-		}
-
-		public void SetAsLastSibling()
-		{
-			this.SetSiblingIndex(int.MaxValue);
-		}
-
 		public Transform Find(string name)
 		{
 			if (name == null)
@@ -239,26 +208,6 @@ namespace UnityEngine
 			return this.Find(name);
 		}
 
-		public bool IsChildOf(Transform parent)
-		{
-			for (Transform t = this; (object)t != null; t = t.m_Parent)
-			{
-				if ((object)t == (object)parent)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public void DetachChildren()
-		{
-			foreach (Transform c in this.m_Children.ToArray())
-			{
-				c.parent = null;
-			}
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return new List<Transform>(this.m_Children).GetEnumerator();
@@ -281,19 +230,9 @@ namespace UnityEngine
 			return new Vector3(Transform.Div(p.x, s.x), Transform.Div(p.y, s.y), Transform.Div(p.z, s.z));
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z)
-		{
-			return this.InverseTransformPoint(new Vector3(x, y, z));
-		}
-
 		public Vector3 TransformDirection(Vector3 direction)
 		{
 			return this.rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(this.rotation) * direction;
 		}
 
 		public void Translate(Vector3 translation)

@@ -62,8 +62,6 @@ namespace UnityEngine
 
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-
 		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
@@ -123,11 +121,6 @@ namespace UnityEngine
 			return (a - b).magnitude;
 		}
 
-		public static float Magnitude(Vector3 a)
-		{
-			return a.magnitude;
-		}
-
 		public static float SqrMagnitude(Vector3 a)
 		{
 			return a.sqrMagnitude;
@@ -147,36 +140,6 @@ namespace UnityEngine
 		public static Vector3 Slerp(Vector3 from, Vector3 to, float t)
 		{
 			return Vector3.Lerp(from, to, t);
-		}
-
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 a = target - current;
-			float m = a.magnitude;
-			if (m <= maxDistanceDelta || m == 0f)
-			{
-				return target;
-			}
-			return current + a / m * maxDistanceDelta;
-		}
-
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-		{
-			float num = Vector3.Dot(onNormal, onNormal);
-			if (num < float.Epsilon)
-			{
-				return Vector3.zero;
-			}
-			return onNormal * Vector3.Dot(vector, onNormal) / num;
-		}
-
-		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
-		{
-			if (vector.sqrMagnitude > maxLength * maxLength)
-			{
-				return vector.normalized * maxLength;
-			}
-			return vector;
 		}
 
 		public static Vector3 Min(Vector3 lhs, Vector3 rhs)

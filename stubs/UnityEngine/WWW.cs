@@ -128,22 +128,12 @@ namespace UnityEngine
 			}
 		}
 
-		public string url
-		{
-			get { return this.m_Url; }
-		}
-
 		public bool isDone
 		{
 			get { return this.m_Task == null || this.m_Task.IsCompleted; }
 		}
 
 		public float progress
-		{
-			get { return this.isDone ? 1f : 0f; }
-		}
-
-		public float uploadProgress
 		{
 			get { return this.isDone ? 1f : 0f; }
 		}
@@ -187,11 +177,6 @@ namespace UnityEngine
 			}
 		}
 
-		public AudioClip audioClip
-		{
-			get { return new AudioClip(); }
-		}
-
 		public AssetBundle assetBundle
 		{
 			get
@@ -211,16 +196,6 @@ namespace UnityEngine
 		public static string EscapeURL(string s)
 		{
 			return WebUtility.UrlEncode(s);
-		}
-
-		public static string UnEscapeURL(string s)
-		{
-			return WebUtility.UrlDecode(s);
-		}
-
-		public static WWW LoadFromCacheOrDownload(string url, int version)
-		{
-			return new WWW(url);
 		}
 	}
 }
