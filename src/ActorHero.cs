@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using AI;
 using inch.dramevo;
+using ObraDor;
 
 /// <summary>
 /// Hero unit whose single active skill is its first initiative skill, with server-supplied gifts

@@ -10,7 +10,7 @@ public class AirShipBuilding : BaseGameBuilding
 	public AirShipBuilding(uint idValue)
 		: base(idValue)
 	{
-		mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_AirShip;
+		mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_Airship;
 		// Initial yaw in degrees.
 		nowYRot = -90;
 	}

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using ObraDor;
 
 /// <summary>
 /// Lineup screen for up to four heroes, shared by the campaign (PvE), PvP, duel and alliance-ruin

@@ -1,4 +1,5 @@
 using UnityEngine;
+using ObraDor;
 
 /// <summary>
 /// One AudioSource added to the given object. The heard volume is PreSetVolume * EnvirnmentVol, and

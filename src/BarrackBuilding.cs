@@ -47,7 +47,7 @@ public class BarrackBuilding : BaseGameBuilding
         int menuType = DataReaderClassEx<BuildingInfoC, BuildingInfoC_Reader>.getInstance().getInfo(mBuildingType).IconID.GetValue();
         UI_HomeLand_Manager.SetButtonList_Init(ownUI, 2, menuType);
 
-        if (mBuildingType == (int)BuildingDetailType_Enum.BuildingDType_GoldBarrack
+        if (mBuildingType == (int)BuildingDetailType_Enum.BuildingDType_InfantryBar
             && nowStatus == BuildingStateType_Enum.BuildingStateType_Build)
         {
             UI_HomeLand_Manager.SetButtonList_ButtonInfo(ownUI, 1,
@@ -193,13 +193,13 @@ public class BarrackBuilding : BaseGameBuilding
         // 8–10. For example, combined 6 gives elixir 2 and dark 1.
         switch (subBarrack)
         {
-            case (int)BuildingDetailType_Enum.BuildingDType_GoldBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_InfantryBar:
                 return Mathf.Clamp(combinedLevel, 0, 3);
-            case (int)BuildingDetailType_Enum.BuildingDType_ElixirBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_WizardTower:
                 return Mathf.Clamp(combinedLevel - 3, 0, 2);
-            case (int)BuildingDetailType_Enum.BuildingDType_DarkBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_MachineryFactory:
                 return Mathf.Clamp(combinedLevel - 5, 0, 3);
-            case (int)BuildingDetailType_Enum.BuildingDType_HeroBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_DevilGate:
                 return Mathf.Clamp(combinedLevel - 8, 0, 2);
             default:
                 return 0;
@@ -214,13 +214,13 @@ public class BarrackBuilding : BaseGameBuilding
         // The inverse offset of GetSubBarrackLevel; unknown types give 0.
         switch (subBarrack)
         {
-            case (int)BuildingDetailType_Enum.BuildingDType_GoldBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_InfantryBar:
                 return subLevel;
-            case (int)BuildingDetailType_Enum.BuildingDType_ElixirBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_WizardTower:
                 return subLevel + 3;
-            case (int)BuildingDetailType_Enum.BuildingDType_DarkBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_MachineryFactory:
                 return subLevel + 5;
-            case (int)BuildingDetailType_Enum.BuildingDType_HeroBarrack:
+            case (int)BuildingDetailType_Enum.BuildingDType_DevilGate:
                 return subLevel + 8;
             default:
                 return 0;

@@ -243,7 +243,7 @@ public class BaseGameBuilding : IGameBuilding
                 // tells build from upgrade.
                 this.BuildComplete();
 
-                Joker.Event.JokerEventSender.SendCompleteBuilding((BuildingDetailType_Enum)mBuildingType);
+                JokerEventSender.SendCompleteBuilding((BuildingDetailType_Enum)mBuildingType);
             }
         }
 
@@ -322,7 +322,7 @@ public class BaseGameBuilding : IGameBuilding
         UnityEngine.GameObject newModel;
         UnityEngine.GameObject prefab;
         // Tree and Pit always use their level-1 model, whatever the building's level.
-        if (typeCode == BuildingDetailType_Enum.BuildingDType_Tree
+        if (typeCode == BuildingDetailType_Enum.BuildingDType_WishingTree
             || typeCode == BuildingDetailType_Enum.BuildingDType_Pit)
             prefab = BuildingModelHelper.GetBuildingModel(typeCode, 1);
         else
@@ -888,7 +888,7 @@ public class BaseGameBuilding : IGameBuilding
             return true;
         }
 
-        Joker.Event.JokerEventSender.SendPickBuilding(((BuildingDetailType_Enum)mBuildingType));
+        JokerEventSender.SendPickBuilding(((BuildingDetailType_Enum)mBuildingType));
 
         AchievementController achieveCtrl = GameManager.UserInfoMgr.GetAchievementController();
         // Until tutorial achievement 503 is done (and unless the guide is switched off), only

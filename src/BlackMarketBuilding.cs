@@ -14,7 +14,7 @@ public class BlackMarketBuilding : BaseGameBuilding
     // ==================================================================================
     public BlackMarketBuilding (uint idValue) : base( idValue )
     {	// 从BaseGameBuilding，来的初始化部分。
-        mBuildingType = (int)ActBuildingType_Enum.BuildingType_BlackMarket;
+        mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_BlackMarket;
     }
 
     // ==================================================================================
@@ -33,13 +33,13 @@ public class BlackMarketBuilding : BaseGameBuilding
     {
         // ---------------------------------------------
         // 在这里初始化显示小泡泡的信息
-        inch.dramevo.NewStatusMgr statusMgr = inch.dramevo.NewStatusMgr.GetInstance();
+        NewStatusMgr statusMgr = NewStatusMgr.GetInstance();
 
         // 这些是客户端已经为玩家开启过，并且玩家点击过的状态下的建筑物的实例ID。
         LinkedList<UInt32> shopBuildings = statusMgr.GetNewStatus(inch.dramevo.CustomDataTypeEnum.CDTE_BLACKMARKET_NEW);
 
         // 没建造这个东西，就不显示红点
-        if (!NewStatusMgr.GetInstance().CheckIsInNewStatusList(CustomDataTypeEnum.CDTE_BUILDING_NEW, (UInt32)BuildingType_Enum.BuildingType_BlackMarket))
+        if (!NewStatusMgr.GetInstance().CheckIsInNewStatusList(CustomDataTypeEnum.CDTE_BUILDING_NEW, (UInt32)BuildingDetailType_Enum.BuildingDType_BlackMarket))
         {
             // The bubble only shows once the building is no longer in the "new building" list, so
             // the two markers never appear together.
@@ -208,7 +208,7 @@ public class BlackMarketBuilding : BaseGameBuilding
         inch.dramevo.P_CZ_RefreshBlackMarketItemsAction_Ntf changeCDAction = new inch.dramevo.P_CZ_RefreshBlackMarketItemsAction_Ntf();
         
         // 场景物品实例ID
-        changeCDAction.instID.SetValue((UInt32)BuildingType_Enum.BuildingType_BlackMarket);
+        changeCDAction.instID.SetValue((UInt32)BuildingDetailType_Enum.BuildingDType_BlackMarket);
 
         // 刷新方式
         changeCDAction.refreshType.SetValue( (byte)type );
@@ -261,7 +261,7 @@ public class BlackMarketBuilding : BaseGameBuilding
         // skip this block and the bubble is raised only once.
         if (shopBuildings == null || shopBuildings.Count == 0)
         {
-            if (!NewStatusMgr.GetInstance().CheckIsInNewStatusList(CustomDataTypeEnum.CDTE_BUILDING_NEW, (UInt32)BuildingType_Enum.BuildingType_BlackMarket))
+            if (!NewStatusMgr.GetInstance().CheckIsInNewStatusList(CustomDataTypeEnum.CDTE_BUILDING_NEW, (UInt32)BuildingDetailType_Enum.BuildingDType_BlackMarket))
             {
                 // gb is taken from the first black-market building with no null check, so this
                 // needs one to exist on the map.

@@ -456,7 +456,7 @@ public static class BuildingInfoSpot
 	}
 
     public static UnitIndexStructC GetRecruitableAtkUnitInfo(int unitId, int combinedLevel, 
-        int subBarrack = (int)BuildingDetailType_Enum.BuildingDType_Barrack)
+        int subBarrack = (int)BuildingDetailType_Enum.BuildingDType_InfantryBar)
 	{
 		int lev = BarrackBuilding.GetSubBarrackLevel(combinedLevel, subBarrack);
 		List<UnitIndexStructC> uairs = GetBuildProductUnitIDList((BuildingDetailType_Enum)subBarrack, lev);
@@ -516,7 +516,7 @@ public static class BuildingInfoSpot
 		// Levels below 1 are raised to 1; the first unit of that level's list is returned.
 		if (level < 1)
 			level = 1;
-		List<UnitIndexStructC> uisclists=  atkUnitBuildInfoReader.getInfo( (int)BuildingDetailType_Enum.BuildingDType_Barrack ).atkUnitBuildLvInfo[level-1].productUnitIDList;
+		List<UnitIndexStructC> uisclists=  atkUnitBuildInfoReader.getInfo( (int)BuildingDetailType_Enum.BuildingDType_InfantryBar ).atkUnitBuildLvInfo[level-1].productUnitIDList;
 		return uisclists[0].id.GetValue();
 	}
 
@@ -2056,9 +2056,9 @@ public static class BuildingInfoSpot
 	{
 		if( msUpgUtyList == null )
 		{
-			// The cache is sized by BuildingDType_SKyCastleMax, so only types with a lower enum
+			// The cache is sized by BuildingDType_Num, so only types with a lower enum
 			// value can be looked up.
-			int length = (int)BuildingDetailType_Enum.BuildingDType_SKyCastleMax;
+			int length = (int)BuildingDetailType_Enum.BuildingDType_Num;
 
 			msUpgUtyList = new BuildingUpgradeUtility[length] ;
 			for(int i=0; i < length; ++ i )

@@ -30,7 +30,7 @@ public class ChaosClonedPsvt : SkillScript
 		CanPlacedUnit master = context.caster.SummonMaster;
 		
 		byte MasterSkillLv = 1;
-	    System.Collections.Generic.List<inch.dramevo.GiftAttribute> masterGifts;
+	    System.Collections.Generic.List<GiftAttribute> masterGifts;
 	    CanPlacedUnit master_unit;
 	    if (master.IsHero)
 	    {

@@ -35,7 +35,7 @@ public class ChaosIntv : SkillScript
 		Skill_Level = context.IntvSkillLv;
 	    
 	    //get all effects
-	    System.Collections.Generic.List<inch.dramevo.GiftAttribute> gifts = context.giftList;
+	    System.Collections.Generic.List<GiftAttribute> gifts = context.giftList;
 	    
 	    //get all sub infos
 	    System.Collections.Generic.List<inch.dramevo.GiftItem> gifts_node = info.GiftList;

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.IO;
 using UnityEngine;
+using ObraDor;
 /// <summary>
 /// Base for one config table. Records are decoded from a .dat file and stored in a Hashtable keyed
 /// by getKey. CLASS must derive from NetMessageTrans, or the cast in tryLoad throws.

@@ -191,7 +191,7 @@ public class DeployArea : MonoBehaviour
                     break;
 
                 case BattleType.Instance:
-                    inch.dramevo.InstanceBaseInfoC instance = DataReaderClassEx<inch.dramevo.InstanceBaseInfoC, inch.dramevo.InstanceBaseInfoC_Reader>.getInstance().getInfo((int) GameWorldmap.NowInstanceID);
+                    inch.dramevo.InstanceBaseInfoC instance = DataReaderClassEx<inch.dramevo.InstanceBaseInfoC, InstanceBaseInfoC_Reader>.getInstance().getInfo((int) GameWorldmap.NowInstanceID);
                     // The instance's attack region height is used as the Rect x, its start
                     // position.
                     defAtkArea = new Rect(instance.attackRegionHeight.GetValue(), 0f, instance.attackRegionWidth.GetValue(), 12f);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using inch.dramevo;
+using ObraDor;
 
 /// <summary>
 /// Handles interface messages sent by name to its GameObject, so each handler's name must match the

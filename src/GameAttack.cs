@@ -1375,15 +1375,15 @@ public class GameAttack : MonoBehaviour
 	{
 		// The goal text is the condition label followed by the goal. Goal types other than default
 		// and kill leave only the label.
-		InstanceCompleteConditionType cmpType = (InstanceCompleteConditionType)info.CompleteCondition.cmpConType.GetValue();
+		CompConditionType cmpType = (CompConditionType)info.CompleteCondition.cmpConType.GetValue();
 		UI_Manager ins = UI_Manager.getInstance();
 		string condition = ins.Get_String(StringReader_Type_Enum.UserInterface, 1108);
 		string goal = null;
-		if (cmpType == InstanceCompleteConditionType.ICCT_DEFAULT)
+		if (cmpType == CompConditionType.CompConditionType_GetAllUnit)
 		{
 			goal = ins.Get_String(StringReader_Type_Enum.UserInterface, 1109);
 		}
-		else if (cmpType == InstanceCompleteConditionType.ICCT_KILL)
+		else if (cmpType == CompConditionType.CompConditionType_Comp)
 		{
 			goal = string.Format(ins.Get_String(StringReader_Type_Enum.UserInterface, 1110),
 				DataReaderClassEx<InstanceBaseInfoC, InstanceBaseInfoC_Reader>.getInstance().GetInstanceGoal(info));

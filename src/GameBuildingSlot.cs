@@ -171,7 +171,7 @@ public class GameBuildingSlot : MonoBehaviour
     public void UpdateBounds()
     {
         // Empty slots and NoBuild use the default 5x4x5 box, the same as Awake.
-        if (mBuilding == null || mBuilding.BuildingTypeCode == BuildingDetailType_Enum.BuildingDType_NoBuild)
+        if (mBuilding == null || mBuilding.BuildingTypeCode == BuildingDetailType_Enum.BuildingDType_None)
         {
             mBound.center = mCachedTransform.position;
             mBound.size = new Vector3(5, 4, 5);
@@ -353,7 +353,7 @@ public class GameBuildingSlot : MonoBehaviour
             UnselectBlankSlot();
         }
 
-        if ((int)newBuilding == (int)BuildingDetailType_Enum.BuildingDType_NoBuild)
+        if ((int)newBuilding == (int)BuildingDetailType_Enum.BuildingDType_None)
         {
             return false;
         }

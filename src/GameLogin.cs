@@ -12,6 +12,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 
 using inch.mobile.utils;
+using ObraDor;
 
 public class GameLogin : MonoBehaviour
 {

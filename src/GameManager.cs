@@ -4,6 +4,7 @@ using UnityEngine;
 using inch.dramevo;
 using Harmonic;
 using UniLua;
+using ObraDor;
 
 public class GameManager : MonoBehaviour
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
+using ObraDor;
 
 /// <summary>
 /// Static controller for the gift dialog; the UI objects and the dialog strings are looked up

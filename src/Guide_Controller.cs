@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
+using ObraDor;
 
 /// <summary>
 /// Tracks main and PVP tutorial stage progress and saves it to the server as two ints followed by

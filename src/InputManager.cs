@@ -1,3 +1,4 @@
+using ObraDor;
 public class InputManager : UnityEngine.MonoBehaviour {
 	public delegate void FingerDownEventHandler(int fingerIndex, UnityEngine.Vector2 fingerPos);
 

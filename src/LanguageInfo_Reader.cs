@@ -24,6 +24,6 @@ public class LanguageInfo_Reader : DataReaderClassEx<LanguageInfo, LanguageInfo_
 
     public override string getLoadFileName()
     {
-        return "Config/LanguageInfo.dat";
+        return "/Config/LanguageInfo.dat";
     }
 }

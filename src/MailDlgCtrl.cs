@@ -2,6 +2,7 @@ using UnityEngine;
 using inch.dramevo;
 using System;
 using System.Collections.Generic;
+using ObraDor;
 
 public class MailDlgCtrl
 {

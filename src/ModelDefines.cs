@@ -441,9 +441,30 @@ public enum CastleData
 	LandThreeOpenedSlot = 39,
 	LandThreeTotalSlot = 40,
 	/// <summary>
-	/// Count of the entries 0 to 40.
+	/// The names UserInfoManager writes the same slots under.
 	/// </summary>
-	TotalDataCount = 41,
+	Csti_Diamond = nowMoney,
+	Csti_Gold = nowRes1,
+	Csti_Stone = nowRes2,
+	Csti_Crystal = nowCrystal,
+	Csti_Wine = nowWine,
+	Csti_MaxGoldLoad = StorageRes1Limit,
+	Csti_MaxStoneLoad = StorageRes2Limit,
+	Csti_MaxCrystalLoad = StorageCrystalLimit,
+	Csti_MaxWineLoad = StorageWineLimit,
+	Csti_PeonUse = PeonNowWorking,
+	Csti_PeonCount = PeonTotalCount,
+	Csti_SlotOpenedCount = MainLandOpenedSlot,
+	/// <summary>
+	/// Slots only UpdateHomeland resets; they come after the land slots.
+	/// </summary>
+	Csti_PopulationUse = 41,
+	Csti_PopulationMax = 42,
+	Csti_TechMax = 43,
+	/// <summary>
+	/// Count of the entries 0 to 43.
+	/// </summary>
+	TotalDataCount = 44,
 }
 
 public enum CastleInfo_Type_Enum

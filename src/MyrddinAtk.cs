@@ -31,7 +31,7 @@ public class MyrddinAtk : SkillScript
 
     private float playAttack(CanPlacedUnit caster, CanPlacedUnit target,SkillInfoC info)
     {
-        INT32 Status = caster.getPerformer().getAnimController().PlayAttack();
+        int Status = caster.getPerformer().getAnimController().PlayAttack();
         caster.SetRigid(1.6f);
         float ProDist = Vector3.Distance(caster.getPerformer().getPosition(),target.getPerformer().getPosition());
         // Projectile speed is 20 units per second, so 10 units away gives dStart = 0.5 s.

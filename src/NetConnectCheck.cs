@@ -1,4 +1,5 @@
 using UnityEngine;
+using ObraDor;
 
 /// <summary>
 /// Singleton component that drives the lost-connection prompts from Update. Nothing is checked
@@ -106,7 +107,7 @@ public class NetConnectCheck : MonoBehaviour
     public void NetBreakBegin()
     {
         MyDebug.FmLogW("NetBreakBegin");
-        if (GameManager.GameState == GameStateEnum.GameState_none)
+        if (GameManager.GameState == GameStateEnum.GameState_None)
         {
         }
         else if (GameManager.GameState == GameStateEnum.GameState_GameAttack)
@@ -135,7 +136,7 @@ public class NetConnectCheck : MonoBehaviour
     public void OnCloseUnusualDlg()
     {
         MyDebug.FmLogW("OnCloseUnusualDlg");
-        if (GameManager.GameState == GameStateEnum.GameState_none)
+        if (GameManager.GameState == GameStateEnum.GameState_None)
         {
         }
         else if (GameManager.GameState == GameStateEnum.GameState_GameAttack)
@@ -163,7 +164,7 @@ public class NetConnectCheck : MonoBehaviour
     public void OnCloseNetBreakDlg()
     {
         MyDebug.FmLogW("OnCloseNetBreakDlg");
-        if(GameManager.GameState == GameStateEnum.GameState_none)
+        if(GameManager.GameState == GameStateEnum.GameState_None)
         {
         }
         else if(GameManager.GameState == GameStateEnum.GameState_GameAttack)
@@ -205,7 +206,7 @@ public class NetConnectCheck : MonoBehaviour
 
         if(!GameManager.NetMgr.isConnect())
         {
-            if (GameManager.GameState == GameStateEnum.GameState_none)
+            if (GameManager.GameState == GameStateEnum.GameState_None)
             {
             }
             else

@@ -6,7 +6,7 @@ public struct EquipInfoHelper
 {
     public static byte getEquipType(uint equipID)
     {
-        EquipmentInfo info = DataReaderClassEx<EquipmentInfo, inch.dramevo.EquipmentInfo_Reader>.getInstance().getInfo((int)equipID);
+        EquipmentInfo info = DataReaderClassEx<EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo((int)equipID);
         return (info.type).GetValue();
     }
 
@@ -75,7 +75,7 @@ public struct AffixHelper
         {
             {
                 if (item == null) continue;
-                if (item.data.category.GetValue() != (int)ItemCategoryEnum.ITCY_EQUIPMENT) continue;
+                if (item.data.category.GetValue() != (int)ItemCategory.IC_EQUIPMENT) continue;
                 ItemData.BODY.Equipment equipment = item.data.body.equipment;
 
                 foreach (AffixData data in equipment.affixs)
@@ -103,7 +103,7 @@ public struct AffixHelper
         {
             {
                 if (item == null) continue;
-                if (item.data.category.GetValue() != (int)ItemCategoryEnum.ITCY_EQUIPMENT) continue;
+                if (item.data.category.GetValue() != (int)ItemCategory.IC_EQUIPMENT) continue;
                 ItemData.BODY.Equipment equipment = item.data.body.equipment;
                 foreach (AffixData data in equipment.affixs)
                 {
@@ -141,7 +141,7 @@ public struct AffixHelper
 		foreach (Item item in items)
 		{
 			if (item == null) continue;
-			if (item.data.category.GetValue() != (int)ItemCategoryEnum.ITCY_EQUIPMENT) continue;
+			if (item.data.category.GetValue() != (int)ItemCategory.IC_EQUIPMENT) continue;
 			ItemData.BODY.Equipment equipment = item.data.body.equipment;
 			foreach (AffixData data in equipment.affixs)
 			{
@@ -310,7 +310,7 @@ public class UserScrollPacket
     private byte GetScrollType(inch.dramevo.Item item)
     {
         int scrollid = (int)item.typeID.GetValue();
-        ScrollInfo_Reader reader = DataReaderClassEx<inch.dramevo.ScrollInfo, inch.dramevo.ScrollInfo_Reader>.getInstance();
+        ScrollInfo_Reader reader = DataReaderClassEx<inch.dramevo.ScrollInfo, ScrollInfo_Reader>.getInstance();
 
         byte retType = (byte)reader.GetOutputEquipType(scrollid);
 
@@ -408,7 +408,7 @@ public class UserEquipPacket
     private byte getEquipType(inch.dramevo.Item item)
     {
         int equipid = (int)item.typeID.GetValue();
-        EquipmentInfo_Reader reader = DataReaderClassEx<inch.dramevo.EquipmentInfo, inch.dramevo.EquipmentInfo_Reader>.getInstance();
+        EquipmentInfo_Reader reader = DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance();
 
         inch.dramevo.EquipmentInfo info = reader.getInfo(equipid);
         return info.type.GetValue();

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using inch.dramevo;
 
 /// <summary>
 /// Owns every task pack and ticks them each frame; finished packs are dropped on the next Run.

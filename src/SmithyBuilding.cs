@@ -9,7 +9,7 @@ public class SmithyBuilding : BaseGameBuilding
 {
     public SmithyBuilding(uint idValue) : base(idValue)
     {
-        mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_ForgeShop;
+        mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_Smithy;
     }
 
     public override void GetIn()

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using inch.dramevo;
+using Message;
 
 
 /// <summary>

@@ -849,7 +849,7 @@ public class UI_Build_Store_Data : UI_Base_Data
         SetItemBeCheck(para.index);
         ItemInfo info = ItemInfo_Reader.getInstance().getInfo((int)para.item.typeID.GetValue());
         SetEquipInfo_SellValue((UI_Type_Resources)info.sellPrice.resType.GetValue(), (int)info.sellPrice.count.GetValue());
-        ItemPacketType type = para.isEquip ? ItemPacketType.IPT_HERO : ItemPacketType.IPT_USER;
+        ItemPacketType type = para.isEquip ? ItemPacketType.IPT_HERO : ItemPacketType.IPT_CHARACTER;
         UI_Struct_EquipInfo equipInfo = UI_Struct_EquipInfo.GetFrom(para.item, type, (ushort)para.heroID);
         SetEquipInfo(equipInfo, para.isEquip, para.iconId);
         SetEquipInfo_SellButton(this.gameObject, "ShowSellEquipWnd", para);
@@ -1320,7 +1320,7 @@ public class UI_Build_Store_Data : UI_Base_Data
         // exists here.
         ItemInfo firstItemInfo = ItemInfo_Reader.getInstance().getInfo((int)firstItem.item.typeID.GetValue());
         SetEquipInfo_SellValue((UI_Type_Resources)firstItemInfo.sellPrice.resType.GetValue(), (int)firstItemInfo.sellPrice.count.GetValue());
-        ItemPacketType type = firstItem.isEquip ? ItemPacketType.IPT_HERO : ItemPacketType.IPT_USER;
+        ItemPacketType type = firstItem.isEquip ? ItemPacketType.IPT_HERO : ItemPacketType.IPT_CHARACTER;
         // heroID is cast to ushort, so the default -1 for unworn items becomes 65535.
         UI_Struct_EquipInfo info = UI_Struct_EquipInfo.GetFrom(firstItem.item, type, (ushort)firstItem.heroID);
         SetEquipInfo(info, firstItem.isEquip, firstItem.iconId);

@@ -681,7 +681,7 @@ public class UI_ChooseLineup_Data:UI_Base_Data,JokerEvent.JokerEventListener
             Message.Message_Battle.UseCombatTemplate();
         }
         // PvP goes back to the world map; otherwise play returns to the instance scene.
-        GameManager.ChangeScene(GameAttack.battleType == BattleType.PvP ? GameStateEnum.Worldmap : GameStateEnum.AttackInstance);
+        GameManager.ChangeScene(GameAttack.battleType == BattleType.PvP ? GameStateEnum.GameState_GameWorldmap : GameStateEnum.GameState_GameAttack);
     }
 
     private void ShowCombatHero()

@@ -1230,7 +1230,7 @@ public class UI_Defense_Data : UI_Base_Data
         }
 
         // 将领类型需要特殊处理出来
-        if (unitDepositInfo.unitType.GetValue() == (int)UnitsType_Enum.Types_HERO)
+        if (unitDepositInfo.unitType.GetValue() == (int)UnitsType_Enum.UnitsType_Hero)
         {
             // 自己部队中的将领,特殊读取
             if (viewType == SceneViewerType.Deployer)

@@ -1040,7 +1040,7 @@ public class UI_HomeLand_Data : UI_Base_Data
         }
 
         // icon栏攻击按钮的提示图标
-        if (uiMgr.FuncProudceBuildingStateDic.TryGetValue((int)BuildingDetailType_Enum.BuildingDType_WarCamp, out data) && data.FlagRefresh)
+        if (uiMgr.FuncProudceBuildingStateDic.TryGetValue((int)BuildingDetailType_Enum.BuildingDtype_CanOpenPvPCampain, out data) && data.FlagRefresh)
         {
             SetAttack_TipsDisplay_New(true);
         }

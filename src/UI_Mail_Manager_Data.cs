@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
+using ObraDor;
 
 using inch.dramevo;                 // 引用 Protocol 相关类别
 

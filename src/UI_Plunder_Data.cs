@@ -123,8 +123,8 @@ public class UI_Plunder_Data : UI_Base_Data
         SetPlayerInfo_Self_Star(userInfo.MyScore);
         // Own resources start at the pre-raid values so that RobberyCoroutine can count up from
         // them to the current totals.
-        SetPlayerInfo_Self_Res(UI_Type_Resources.Gold, (int)userInfo.Res1BeforeRob, userInfo.GetCastleData(inch.dramevo.CastleData.StorageRes1Limit));
-        SetPlayerInfo_Self_Res(UI_Type_Resources.Crystal, (int)userInfo.Res2BeforeRob, userInfo.GetCastleData(inch.dramevo.CastleData.StorageRes2Limit));
+        SetPlayerInfo_Self_Res(UI_Type_Resources.Gold, (int)userInfo.Res1BeforeRob, userInfo.GetCastleData(CastleData.StorageRes1Limit));
+        SetPlayerInfo_Self_Res(UI_Type_Resources.Crystal, (int)userInfo.Res2BeforeRob, userInfo.GetCastleData(CastleData.StorageRes2Limit));
         SetPlayerInfo_Target_Star(userInfo.DefScore);
         SetPlayerInfo_Target_Name(userInfo.DefNickName.GetValue());
         SetPlayerInfo_Target_Res(UI_Type_Resources.Gold, (int)userInfo.DefSnatchRes1Num);
@@ -198,8 +198,8 @@ public class UI_Plunder_Data : UI_Base_Data
         const float RobberyAnimeDuration = 2.0f;
 
         UserInfoManager userInfo = GameManager.UserInfoMgr;
-        int goldMax = userInfo.GetCastleData(inch.dramevo.CastleData.StorageRes1Limit);
-        int crystalMax = userInfo.GetCastleData(inch.dramevo.CastleData.StorageRes2Limit);
+        int goldMax = userInfo.GetCastleData(CastleData.StorageRes1Limit);
+        int crystalMax = userInfo.GetCastleData(CastleData.StorageRes2Limit);
         float factor = 0.0f;
 
         while (true)

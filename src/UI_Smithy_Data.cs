@@ -493,7 +493,7 @@ public class UI_Smithy_Data : UI_Base_Data
   }
   protected override void ShowImp()
   {
-    mSmithyLv = GameManager.UserInfoMgr.GetBuildingLevel((int)BuildingInfo_Reader.BuildingInfo_Type.BType_Smithy);
+    mSmithyLv = GameManager.UserInfoMgr.GetBuildingLevel((int)BuildingDetailType_Enum.BuildingDType_Smithy);
     Display();
     SetUpAllMaterialInfo();
     Mainpage_SetButton_Forge(this.gameObject, "ShowForge", 0);
@@ -590,7 +590,7 @@ public class UI_Smithy_Data : UI_Base_Data
     EquipmentInfo equipInfo = EquipReader.getInfo((int)itemType);
     UserInfoManager UserInfoMgr = GameManager.UserInfoMgr;
     SmithyBuildingInfo_Reader SBReader = SmithyBuildingInfo_Reader.getInstance();
-    int cur_badge_Level = UserInfoMgr.GetBuildingLevel((int)BuildingInfo_Reader.BuildingInfo_Type.BType_Smithy);
+    int cur_badge_Level = UserInfoMgr.GetBuildingLevel((int)BuildingDetailType_Enum.BuildingDType_Smithy);
     int SBLevelNeed = SBReader.GetRequiredLv(param.splitID);
     // When the smithy level is too low, a refusal is shown and no cost or button is updated.
     if (SBLevelNeed > cur_badge_Level)
@@ -636,13 +636,13 @@ public class UI_Smithy_Data : UI_Base_Data
     // Only the first output is shown.
     SyntheItem output = SynInfo.outputs[0];
     UI_Struct_EquipSimple EquipStruct = UI_Struct_EquipSimple.GetFrom(SynthesizationInfo_Reader.GetSyntheItemID(output));
-    var goldSyn = input[(int)ItemSyntheType.ST_GOLD];
+    var goldSyn = input[(int)SynthesizationItemType.SIT_GOLD];
     SyntheItem gold = goldSyn[0];
     bool enoughGold = CostManager.GetInstance().CanAffordGold(gold);
     bool CanCreate = enoughGold;
     setEquipInfoFunc(EquipStruct, heroIconId);
     int cur_index = 0;
-    foreach (var syn in input[(int)ItemSyntheType.ST_MAT])
+    foreach (var syn in input[(int)SynthesizationItemType.SIT_ITEM])
     {
       var item = syn.body.item;
 
@@ -876,7 +876,7 @@ public class UI_Smithy_Data : UI_Base_Data
     ItemInfo_Reader ItemReader = ItemInfo_Reader.getInstance();
     UserInfoManager UserInfoMgr = GameManager.UserInfoMgr;
 
-    int cur_Badge_Level = UserInfoMgr.GetBuildingLevel((int)BuildingInfo_Reader.BuildingInfo_Type.BType_Smithy); //Get the current forge level
+    int cur_Badge_Level = UserInfoMgr.GetBuildingLevel((int)BuildingDetailType_Enum.BuildingDType_Smithy); //Get the current forge level
 
     int scrollID = (int)scroll.typeID.GetValue();
     int ScrollAmo = scroll.count.GetValue();     //Size of scroll
@@ -1361,7 +1361,7 @@ public class UI_Smithy_Data : UI_Base_Data
       EquipPosData posData = new EquipPosData();
       // Worn items are addressed by hero instance and slot position; pack items use only the pack
       // position.
-      posData.packetType.SetValue((int)ItemPacketType.IPT_HEROPAK);
+      posData.packetType.SetValue((int)ItemPacketType.IPT_HERO);
 
       inch.dramevo.EquipPosData.BODY.HeroPacket hero = new inch.dramevo.EquipPosData.BODY.HeroPacket();
       hero.pos.SetValue(heroEquipmentList[index].item.pos.GetValue());
@@ -1615,19 +1615,19 @@ public class UI_Smithy_Data : UI_Base_Data
     EquipmentInfo_Reader equipReader = EquipmentInfo_Reader.getInstance();
     EquipmentInfo equipInfo = equipReader.getInfo((Int32)mStrengthenEquip.item.typeID.GetValue());
     Int32[] nextLvAttr = new Int32[6];
-    nextLvAttr[(Int32)Info.Attribute.ATK] = (Int32)equipInfo.attack.GetValue() * rate / 100;
-    nextLvAttr[(Int32)Info.Attribute.DEF] = (Int32)equipInfo.defence.GetValue() * rate / 100;
-    nextLvAttr[(Int32)Info.Attribute.MTK] = (Int32)equipInfo.mAttack.GetValue() * rate / 100;
-    nextLvAttr[(Int32)Info.Attribute.MDF] = (Int32)equipInfo.mDefence.GetValue() * rate / 100;
-    nextLvAttr[(Int32)Info.Attribute.HP] = (Int32)equipInfo.healthPint.GetValue() * rate / 100;
+    nextLvAttr[(Int32)EquipBaseAttributeEnum.Atk] = (Int32)equipInfo.attack.GetValue() * rate / 100;
+    nextLvAttr[(Int32)EquipBaseAttributeEnum.Def] = (Int32)equipInfo.defence.GetValue() * rate / 100;
+    nextLvAttr[(Int32)EquipBaseAttributeEnum.Magic] = (Int32)equipInfo.mAttack.GetValue() * rate / 100;
+    nextLvAttr[(Int32)EquipBaseAttributeEnum.Resist] = (Int32)equipInfo.mDefence.GetValue() * rate / 100;
+    nextLvAttr[(Int32)EquipBaseAttributeEnum.Hp] = (Int32)equipInfo.healthPint.GetValue() * rate / 100;
 
     Int32[] uplvAttr = new Int32[6];
     // The preview shows the new value minus the item's current attributes for each stat.
-    uplvAttr[(Int32)Info.Attribute.ATK] = nextLvAttr[(Int32)Info.Attribute.ATK] - itm.attributes[(Int32)Info.Attribute.ATK];
-    uplvAttr[(Int32)Info.Attribute.DEF] = nextLvAttr[(Int32)Info.Attribute.DEF] - itm.attributes[(Int32)Info.Attribute.DEF];
-    uplvAttr[(Int32)Info.Attribute.MTK] = nextLvAttr[(Int32)Info.Attribute.MTK] - itm.attributes[(Int32)Info.Attribute.MTK];
-    uplvAttr[(Int32)Info.Attribute.MDF] = nextLvAttr[(Int32)Info.Attribute.MDF] - itm.attributes[(Int32)Info.Attribute.MDF];
-    uplvAttr[(Int32)Info.Attribute.HP] = nextLvAttr[(Int32)Info.Attribute.HP] - itm.attributes[(Int32)Info.Attribute.HP];
+    uplvAttr[(Int32)EquipBaseAttributeEnum.Atk] = nextLvAttr[(Int32)EquipBaseAttributeEnum.Atk] - itm.attributes[(Int32)EquipBaseAttributeEnum.Atk];
+    uplvAttr[(Int32)EquipBaseAttributeEnum.Def] = nextLvAttr[(Int32)EquipBaseAttributeEnum.Def] - itm.attributes[(Int32)EquipBaseAttributeEnum.Def];
+    uplvAttr[(Int32)EquipBaseAttributeEnum.Magic] = nextLvAttr[(Int32)EquipBaseAttributeEnum.Magic] - itm.attributes[(Int32)EquipBaseAttributeEnum.Magic];
+    uplvAttr[(Int32)EquipBaseAttributeEnum.Resist] = nextLvAttr[(Int32)EquipBaseAttributeEnum.Resist] - itm.attributes[(Int32)EquipBaseAttributeEnum.Resist];
+    uplvAttr[(Int32)EquipBaseAttributeEnum.Hp] = nextLvAttr[(Int32)EquipBaseAttributeEnum.Hp] - itm.attributes[(Int32)EquipBaseAttributeEnum.Hp];
 
     SetStrengthenEquipAddAttribute(uplvAttr);
     #endregion
@@ -1775,7 +1775,7 @@ public class UI_Smithy_Data : UI_Base_Data
 
     int listIndex = 0;
 
-    var itemList = outputsSum[(int)ItemSyntheType.ST_MAT];
+    var itemList = outputsSum[(int)SynthesizationItemType.SIT_ITEM];
     // A bucket may be null when the rule has no outputs of that type.
     if (itemList != null)
       foreach (var synItem in itemList)
@@ -1795,7 +1795,7 @@ public class UI_Smithy_Data : UI_Base_Data
         }
       }
 
-    var goldList = outputsSum[(int)ItemSyntheType.ST_GOLD];
+    var goldList = outputsSum[(int)SynthesizationItemType.SIT_GOLD];
     if (goldList != null)
       foreach (var synItem in goldList)
       {
@@ -1842,7 +1842,7 @@ public class UI_Smithy_Data : UI_Base_Data
     }
 
     var input = SynthesizationInfo_Reader.GetSyntheItemBuckets(synthInfo.inputs);
-    SyntheItem gold = input[(int)ItemSyntheType.ST_GOLD][0];
+    SyntheItem gold = input[(int)SynthesizationItemType.SIT_GOLD][0];
     // This reads input[ST_GOLD][0] without a null check, unlike PayScrollBill, so the upgrade rule
     // must list a gold cost.
     CostManager.GetInstance().HandleCost(gold);
@@ -1957,7 +1957,7 @@ public class UI_Smithy_Data : UI_Base_Data
     SynthesizationInfo_Reader synReader = SynthesizationInfo_Reader.getInstance();
     SynthesizationInfo synthesisInfo = synReader.getInfo(synID);
     var input = SynthesizationInfo_Reader.GetSyntheItemBuckets(synthesisInfo.inputs);
-    int GoldType = (int)ItemSyntheType.ST_GOLD;
+    int GoldType = (int)SynthesizationItemType.SIT_GOLD;
     if (input[GoldType] != null)
     {
       SyntheItem gold = input[GoldType][0];

@@ -77,7 +77,7 @@ public class UI_WorkerInfo_Employ : MonoBehaviour {
 		bool hasPlanD = false;
 
 		ItemInfo_Reader tempItemInfoReader = DataReaderClassEx<ItemInfo, ItemInfo_Reader>.getInstance();
-		inch.dramevo.ItemPacket tempPakcet = GameManager.UserInfoMgr.getUserItemPacket();
+		ItemPacket tempPakcet = GameManager.UserInfoMgr.getUserItemPacket();
 
 		// With an empty plan list, all three diamond buttons and plan D end up hidden.
 		foreach (CharBuffInfo buff in workerInfo.infos) {

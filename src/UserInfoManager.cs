@@ -2,6 +2,7 @@ using UnityEngine;
 using inch.dramevo;
 using System.Collections;
 using System.Collections.Generic;
+using ObraDor;
 
 public class UserInfoManager : MonoBehaviour
 {
@@ -676,7 +677,7 @@ public class UserInfoManager : MonoBehaviour
             mMailInfoDic[index] = new List<MailInfo>();
         }
         RoleInstanceInfoList = new List<RoleInstanceInfo>();
-        gCastleData = new int[41];
+        gCastleData = new int[(int)CastleData.TotalDataCount];
         ResetPresentInfo();
         Guide_Controller.ResetGuideData();
         QScriptExecuter.Instance.Reset();
@@ -1784,7 +1785,7 @@ public class UserInfoManager : MonoBehaviour
         UpdateMyArmyInfo();
     }
 
-    int[] gCastleData = new int[41];
+    int[] gCastleData = new int[(int)CastleData.TotalDataCount];
     public uint GetBuildingID()
     {
         return (uint)GetBuildingMaxID();
@@ -2315,7 +2316,7 @@ public class UserInfoManager : MonoBehaviour
                             {
                                 case RewardContentType.RCT_CRYSTAL:
                                     {
-                                        RewardContentCrystalInfo rccInfo = rcInfo.body.crystal;
+                                        RewardContentInfo.BODY.Crystal rccInfo = rcInfo.body.crystal;
                                         extraCount = (int)rccInfo.count.GetValue();
                                         GainRes2(extraCount);
                                     if (rewardList != null)
@@ -2326,7 +2327,7 @@ public class UserInfoManager : MonoBehaviour
                                     break;
                                 case RewardContentType.RCT_DIAMOND:
                                     {
-                                        RewardContentDiamondInfo rcdInfo = rcInfo.body.diamond;
+                                        RewardContentInfo.BODY.Diamond rcdInfo = rcInfo.body.diamond;
                                         extraCount = (int)rcdInfo.count.GetValue();
                                         GainDiamond(extraCount);
                                     if (rewardList != null)
@@ -2337,7 +2338,7 @@ public class UserInfoManager : MonoBehaviour
                                     break;
                                 case RewardContentType.RCT_GOLD:
                                     {
-                                        RewardContentGoldInfo rcgInfor = rcInfo.body.gold;
+                                        RewardContentInfo.BODY.Gold rcgInfor = rcInfo.body.gold;
                                         extraCount = (int)rcgInfor.count.GetValue();
                                         GainRes1(extraCount);
                                     if (rewardList != null)
@@ -2348,7 +2349,7 @@ public class UserInfoManager : MonoBehaviour
                                     break;
                                 case RewardContentType.RCT_ITEM:
                                     {
-                                        RewardContentItemInfo worldMapResource = rcInfo.body.item;
+                                        RewardContentInfo.BODY.Item worldMapResource = rcInfo.body.item;
                                         extraCount = worldMapResource.count.GetValue();
                                         extraID = (int)worldMapResource.itemType.GetValue();
                                         if (rewardList != null)
@@ -2359,7 +2360,7 @@ public class UserInfoManager : MonoBehaviour
                                     break;
                                 case RewardContentType.RCT_HERO:
                                     {
-                                        RewardContentHeroInfo worldMapResource = rcInfo.body.hero;
+                                        RewardContentInfo.BODY.Hero worldMapResource = rcInfo.body.hero;
                                         extraCount = 1;
                                         extraID = (int)worldMapResource.heroType.GetValue();
                                         if (rewardList != null)
@@ -2857,17 +2858,17 @@ public class UserInfoManager : MonoBehaviour
         foreach (MailInfo item in mailInfoList)
         {
             MailTypeEnum type = (MailTypeEnum)item.type.GetValue();
-            if (type == MailTypeEnum.NORMAL_MAIL)
+            if (type == MailTypeEnum.MTE_NORMAL)
             {
-                MailStatusEnum status = (MailStatusEnum)item.status.GetValue();
-                if (status == MailStatusEnum.MSE_HAS_DELETED)
+                MailStatus status = (MailStatus)item.status.GetValue();
+                if (status == MailStatus.Mail_Toclear)
                 {
                     continue;
                 }
                 NormalMailData mailData = ObraDor.ParseMailInfoUtils.ParseMailInfo(item);
 
                 bool hasReward = mailData.vecRewardInfo.Count != 0;
-                bool isRead = status != MailStatusEnum.MSE_NO_READ;
+                bool isRead = status != MailStatus.MS_NEW;
                 RewardContent reward;
                 bool isMailEmpty;
 

@@ -8,7 +8,7 @@ public class WarehouseBuilding : BaseGameBuilding
 {
     public WarehouseBuilding(uint idValue) : base(idValue)
     {
-        mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_ArmyStore;
+        mBuildingType = (int)BuildingDetailType_Enum.BuildingDType_Warehouse;
     }
 
     public override void ShowFunction(bool bFromUI)

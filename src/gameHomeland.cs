@@ -4,6 +4,7 @@ using UnityEngine;
 using inch.dramevo;
 using inch.mobile.utils;
 using ICSharpCode.SharpZipLib.Zip;
+using ObraDor;
 
 public class GameHomeland : MonoBehaviour 
 {

@@ -483,10 +483,10 @@ namespace FenreBex
 			if( 0 >= buildLevel)
 			{
 				QuestObjectParam param = new QuestObjectParam();
-				param.type.SetValue((int)QuestCompleteTermEnum.CTT_UPGRADE_BUILD);
+				param.type.SetValue((int)QuestObjectType.QOT_UPGRADEBUILDING);
 				param.body = new QuestObjectParam.BODY();
 				param.body.upgradeBuilding = new QuestObjectParam.BODY.UpgradeBuilding();
-				param.body.upgradeBuilding.buildingType.SetValue((int)BuildingTypeEnum.BT_BARRACKS);
+				param.body.upgradeBuilding.buildingType.SetValue((int)BuildingDetailType_Enum.BuildingDType_InfantryBar);
 				param.body.upgradeBuilding.buildingLv.SetValue(1);
 
 				PushUpGradeBuildingAction(param);
@@ -496,7 +496,7 @@ namespace FenreBex
 				// Once the building exists, this guides a unit level-up with unitIndex 1001 and a
 				// target unitLv of 1.
 				QuestObjectParam param = new QuestObjectParam();
-				param.type.SetValue((int)QuestCompleteTermEnum.CTT_UNIT_LV_UP);
+				param.type.SetValue((int)QuestObjectType.QOT_UNITLVUP);
 				param.body = new QuestObjectParam.BODY();
 				param.body.unitLvUp = new QuestObjectParam.BODY.UnitLvUp();
 				param.body.unitLvUp.unitLv.SetValue(1);
@@ -592,7 +592,7 @@ namespace FenreBex
 			// The param is built with CTT_PRODUCE_EQUIP, equipType 1021 and times 1, and is handed
 			// to the first of the three equipment steps.
 			QuestObjectParam param = new QuestObjectParam();
-			param.type.SetValue((int)QuestCompleteTermEnum.CTT_PRODUCE_EQUIP);
+			param.type.SetValue((int)QuestObjectType.QOT_PRODUCEEQUIP);
 			param.body = new QuestObjectParam.BODY();
 			param.body.produceEquip = new QuestObjectParam.BODY.ProduceEquip();
 			param.body.produceEquip.equipType.SetValue(1021);
@@ -611,7 +611,7 @@ namespace FenreBex
 			// The same param values are built here as in PushInstanceHeroEquipmentAction, but the
 			// first step below is entered with null.
 			QuestObjectParam param = new QuestObjectParam();
-			param.type.SetValue((int)QuestCompleteTermEnum.CTT_PRODUCE_EQUIP);
+			param.type.SetValue((int)QuestObjectType.QOT_PRODUCEEQUIP);
 			param.body = new QuestObjectParam.BODY();
 			param.body.produceEquip = new QuestObjectParam.BODY.ProduceEquip();
 			param.body.produceEquip.equipType.SetValue(1021);
@@ -641,7 +641,7 @@ namespace FenreBex
 			UserInfoManager	userInfoMnger = GameManager.UserInfoMgr;
 
 			//如果铁匠铺小于2不能开启
-			int smithyLevel = GameManager.UserInfoMgr.GetBuildingLevel((int)BuildingTypeEnum.BT_BLACK_SMITH);
+			int smithyLevel = GameManager.UserInfoMgr.GetBuildingLevel((int)BuildingDetailType_Enum.BuildingDType_Smithy);
 			// A smithy below level 2 marks the smithy upgrade guide as pending.
 			// PushInstanceUpgradeSmithy builds exactly that level-2 target.
 			if(smithyLevel < 2)
@@ -678,10 +678,10 @@ namespace FenreBex
 			// The target is the black smith building at level 2, matching the threshold checked in
 			// PushInstanceExclusiveSkill.
 			QuestObjectParam param = new QuestObjectParam();
-			param.type.SetValue((int)QuestCompleteTermEnum.CTT_UPGRADE_BUILD);
+			param.type.SetValue((int)QuestObjectType.QOT_UPGRADEBUILDING);
 			param.body = new QuestObjectParam.BODY();
 			param.body.upgradeBuilding = new QuestObjectParam.BODY.UpgradeBuilding();
-			param.body.upgradeBuilding.buildingType.SetValue((int)BuildingTypeEnum.BT_BLACK_SMITH);
+			param.body.upgradeBuilding.buildingType.SetValue((int)BuildingDetailType_Enum.BuildingDType_Smithy);
 			param.body.upgradeBuilding.buildingLv.SetValue(2);
 			PushUpGradeBuildingAction(param);
 

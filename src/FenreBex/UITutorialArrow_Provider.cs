@@ -444,7 +444,7 @@ namespace FenreBex
         public void EnterAction(object param = null)
         {
             mParam = param;
-            int index = HeroControl.GetInstance().GetFirstHeroExclusiveEquip((int)EquipmentType.EQUIPMENT_WEAPON);
+            int index = HeroControl.GetInstance().GetFirstHeroExclusiveEquip((int)E_HERO_DETAIL_IN_INVENTORY_SELECT_TYPE.UPDATE_EXCLUSIVE_EQUIP);
             if (index == -1)
                 index = 0;
             UITouchTipsManager.getInstance().ShowTouchTips_HeroCard(index);
@@ -785,7 +785,7 @@ namespace FenreBex
             EquipmentInfo_Reader reader = DataReaderClassEx<EquipmentInfo, EquipmentInfo_Reader>.getInstance();
             var info = reader.getInfo(equipment_id);
             UITouchTipsManager mgr = UITouchTipsManager.getInstance();
-            if (info.type.GetValue() == (byte)EquipmentType_Enum.Enum_Metallurgy)
+            if (info.type.GetValue() == (byte)EquipTypeEnum.ET_EXCLUSIVE)
             {
                 mgr.ShowTouchTips_Smithy_ButtonImproved();
             }

@@ -9,7 +9,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_SelectDict_Ack : Process_Base
     {
-        public Process_P_GC_SelectDict_Ack() : base((ushort)eMID_GC.GC_SELECTDICT_ACK, false)
+        public Process_P_GC_SelectDict_Ack() : base(P_GC_SelectDict_Ack.PROTO_ID, false)
         {
             // Each constructor builds and then discards one packet instance of its message type;
             // every handler in these files follows the same pattern.
@@ -20,7 +20,7 @@ namespace ObraDor
             P_GC_SelectDict_Ack pack = (P_GC_SelectDict_Ack)msgSend;
             // A non-success code means the server refused the switch, so the local dictionary is
             // left unprepared.
-            if (pack.code != (ushort)ErrorCode.SUCCESS)
+            if (pack.code != (ushort)Proto_Error_Enum.ERROR_OK)
                 return;
             CompressDictionary dict = Singleton<DictionaryBank>.Instance.findDict(pack.id);
             if (dict == null) {
@@ -41,7 +41,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DictChange_Ntf : Process_Base
     {
-        public Process_P_GC_DictChange_Ntf() : base((ushort)eMID_GC.GC_DICTCHANGE_NTF, false)
+        public Process_P_GC_DictChange_Ntf() : base(P_GC_DictChange_Ntf.PROTO_ID, false)
         {
             new P_GC_DictChange_Ntf();
         }
@@ -58,7 +58,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DictNoUse_Ntf : Process_Base
     {
-        public Process_P_GC_DictNoUse_Ntf() : base((ushort)eMID_GC.GC_DICTNOUSE_NTF, false)
+        public Process_P_GC_DictNoUse_Ntf() : base(P_GC_DictNoUse_Ntf.PROTO_ID, false)
         {
             new P_GC_DictNoUse_Ntf();
         }
@@ -69,7 +69,7 @@ namespace ObraDor
     }
     public class Process_P_GC_DictOpenState_Ntf : Process_Base
     {
-        public Process_P_GC_DictOpenState_Ntf() : base((ushort)eMID_GC.GC_DICTOPENSTATE_NTF, false)
+        public Process_P_GC_DictOpenState_Ntf() : base(P_GC_DictOpenState_Ntf.PROTO_ID, false)
         {
             new P_GC_DictOpenState_Ntf();
         }
@@ -96,7 +96,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DownloadDictStart_Ntf : Process_Base
     {
-        public Process_P_GC_DownloadDictStart_Ntf() : base((ushort)eMID_GC.GC_DOWLOADDICTSTART_NTF, false)
+        public Process_P_GC_DownloadDictStart_Ntf() : base(P_GC_DownloadDictStart_Ntf.PROTO_ID, false)
         {
             new P_GC_DownloadDictStart_Ntf();
         }
@@ -113,7 +113,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DownloadDictBody_Ntf : Process_Base
     {
-        public Process_P_GC_DownloadDictBody_Ntf() : base((ushort)eMID_GC.GC_DOWLOADDICTBODY_NTF, false)
+        public Process_P_GC_DownloadDictBody_Ntf() : base(P_GC_DownloadDictBody_Ntf.PROTO_ID, false)
         {
             new P_GC_DownloadDictBody_Ntf();
         }
@@ -131,7 +131,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DownloadDictEnd_Ntf : Process_Base
     {
-        public Process_P_GC_DownloadDictEnd_Ntf() : base((ushort)eMID_GC.GC_DOWLOADDICTEND_NTF, false)
+        public Process_P_GC_DownloadDictEnd_Ntf() : base(P_GC_DownloadDictEnd_Ntf.PROTO_ID, false)
         {
             new P_GC_DownloadDictEnd_Ntf();
         }
@@ -161,7 +161,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_DeleteDict_Ntf : Process_Base
     {
-        public Process_P_GC_DeleteDict_Ntf() : base((ushort)eMID_GC.GC_DELETEDICT_NTF, false)
+        public Process_P_GC_DeleteDict_Ntf() : base(P_GC_DeleteDict_Ntf.PROTO_ID, false)
         {
             new P_GC_DeleteDict_Ntf();
         }
@@ -181,7 +181,7 @@ namespace ObraDor
     /// </summary>
     public class Process_P_GC_QueryDictInfo_Ack : Process_Base
     {
-        public Process_P_GC_QueryDictInfo_Ack() : base((ushort)eMID_GC.GC_QUERYDICTINFO_ACK, false)
+        public Process_P_GC_QueryDictInfo_Ack() : base(P_GC_QueryDictInfo_Ack.PROTO_ID, false)
         {
             new P_GC_QueryDictInfo_Ack();
         }

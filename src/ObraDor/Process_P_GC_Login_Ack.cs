@@ -71,7 +71,7 @@ namespace ObraDor
                     // which replaces the raw username set just above.
                     defaultName = GameHelper.GetMd5HashFor16(GameManager.UserInfoMgr.usernameStr);
                     req.nickname.SetValue(defaultName);
-                    req.gender.SetValue((byte)Genderenum.Male);
+                    req.gender.SetValue((byte)UserGenderEnum.EN_UG_MALE);
                     GameManager.UserInfoMgr.MyNickName = defaultName;
                     // Local profile fields are set to defaults before the server confirms the new
                     // character.

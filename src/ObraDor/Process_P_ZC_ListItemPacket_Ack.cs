@@ -32,7 +32,7 @@ namespace ObraDor
                 pool.addPackage(container);
                 // Only the prop bag signals the item message layer; other bag types are registered
                 // silently.
-                if (id.type.GetValue() == (byte)PackIdType.PackIdType_PropBag)
+                if (id.type.GetValue() == (byte)ItemPacketType.IPT_HERO)
                 {
                     Message.Message_Item.SetListItemPacket();
                 }

@@ -40,6 +40,17 @@ namespace inch.dramevo
 		UnitsType_Stronghold                = 30,        
 		UnitsType_ChaosClone                = 31,        
 		/// <summary>
+		/// Bounds of the unit ranges that callers test with &gt;= and &lt;=: the defensive buildings
+		/// (wall to defence flag), the traps, and the workshop-to-tower range of defenders that a
+		/// battle does not need destroyed (wall to atom tower).
+		/// </summary>
+		DefBuilding_Start                   = UnitsType_Wall,
+		DefBuilding_End                     = UnitsType_DefenceFlag,
+		Trap_Start                          = UnitsType_MineTrap,
+		Trap_End                            = UnitsType_ElectricityTrap,
+		UnitsType_WorkShop                  = UnitsType_Wall,
+		UnitsType_Tower                     = UnitsType_AtomTower,
+		/// <summary>
 		/// Count of the entries above and not a unit; new entries go before it.
 		/// </summary>
 		UnitsType_Num			            = 32,

@@ -1,0 +1,4 @@
+public enum ArenaParamTypeEnum
+{
+	ArenaParamType_BattleTime = 1,
+}

@@ -1,0 +1,4 @@
+public enum BubbleIconType
+{
+	BIT_NEW = 3,
+}

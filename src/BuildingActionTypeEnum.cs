@@ -1,0 +1,4 @@
+public enum BuildingActionTypeEnum
+{
+	BATE_EVOLVE_HERO_ACTION = 1,
+}

@@ -1,0 +1,4 @@
+public enum EnumSkillGrade
+{
+	ESG_LEVEL_1 = 1,
+}

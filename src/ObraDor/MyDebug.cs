@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace ObraDor
+{
+	/// <summary>
+	/// The game's own log lines, formatted like string.Format and written through the engine's log.
+	/// A line without arguments is written as it stands.
+	/// </summary>
+	public static class MyDebug
+	{
+		public static void FmLog(string format, params object[] args)
+		{
+			Debug.Log(Format(format, args));
+		}
+
+		public static void FmLogW(string format, params object[] args)
+		{
+			Debug.LogWarning(Format(format, args));
+		}
+
+		public static void FmLogE(string format, params object[] args)
+		{
+			Debug.LogError(Format(format, args));
+		}
+
+		public static void log(string message)
+		{
+			Debug.Log(message);
+		}
+
+		private static string Format(string format, object[] args)
+		{
+			if (args == null || args.Length == 0)
+			{
+				return format;
+			}
+			return string.Format(format, args);
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public enum PartenType
+{
+	CAVALRY = 3,
+}

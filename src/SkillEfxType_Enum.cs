@@ -1,0 +1,4 @@
+public enum SkillEfxType_Enum
+{
+	SkillEfxType_Skill = 0,
+}

@@ -1,0 +1,11 @@
+namespace inch.dramevo
+{
+	public enum ChatDataItemType
+	{
+		CDIT_NORMAL = 0,
+		CDIT_ITEM = 2,
+		CDIT_HERO = 3,
+		CDIT_REPLAY = 4,
+		CDIT_COUNT = 5,
+	};
+}

@@ -1,0 +1,12 @@
+namespace inch.dramevo
+{
+	public enum ConfraternityAccess
+	{
+		CA_VIEWMEMBER = 1,
+		CA_ADDMEMBER = 2,
+		CA_REMOVEMEMBER = 3,
+		CA_NOTIFY = 4,
+		CA_CHANGEICON = 5,
+		CA_DISBAND = 6,
+	};
+}

@@ -1,0 +1,13 @@
+namespace inch.dramevo
+{
+	public enum ConfraternityStationType
+	{
+		CST_NULL = 0,
+		CST_CITY = 1,
+		CST_DONATION = 2,
+		CST_SHOP = 3,
+		CST_RESEARCH = 4,
+		CST_SECRETAREA = 5,
+		CST_SENATE_HALL = 6,
+	};
+}

@@ -1,0 +1,7 @@
+namespace inch.dramevo
+{
+	public enum InstanceChallengeType
+	{
+		ICT_HERO = 1,
+	};
+}

@@ -1,0 +1,9 @@
+namespace inch.dramevo
+{
+	public enum LDSP_ENHANCE_TYPE
+	{
+		LET_HP = 0,
+		LET_ATK = 1,
+		LET_DEF = 2,
+	};
+}

@@ -1,0 +1,22 @@
+namespace inch.dramevo
+{
+	public class MaterialInfo : ProtocolBase
+	{
+		public WORD id = new WORD();
+
+		public MaterialInfo() : base()
+		{
+		}
+
+		public override void WriteToMsg(NetMsg msg)
+		{
+			msg.Write<WORD>(id);
+		}
+
+		public override bool ReadFromMsg(NetMsg msg)
+		{
+			msg.Read<WORD>(ref id);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace inch.dramevo
+{
+	public enum MoneyType
+	{
+		Money_Diamond = 0,
+	};
+}
