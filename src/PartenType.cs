@@ -1,3 +1,6 @@
+/// <summary>
+/// Defence types (UnitAttribute.DefenceType) that skills single out.
+/// </summary>
 public enum PartenType
 {
 	CAVALRY = 3,

@@ -85,7 +85,11 @@ public class UI_Defense_Data : UI_Base_Data
     public enum DEFENSE_TYPE
     {
         DT_PVP,
-        DT_ARENA
+        DT_ARENA,
+        /// <summary>
+        /// The name GameDefence gives the homeland (PvP) defence.
+        /// </summary>
+        DT_DEF = DT_PVP
     }
 
     /// <summary>

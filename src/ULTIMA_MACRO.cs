@@ -1,3 +1,6 @@
+/// <summary>
+/// Ids of texts in the UserInterface string table.
+/// </summary>
 public enum ULTIMA_MACRO
 {
 	USERINTERFACE_HERO_LEVEL = 89,

@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of an activity (ActivityInfo.activityType), the index of its list in ActivityControl
+	/// (ACTIVITY_TYPE_COUNT is 12); AT_ACTCOUNT is past them and means none.
+	/// </summary>
 	public enum ActivityType
 	{
 		AT_LOTTERY = 2,

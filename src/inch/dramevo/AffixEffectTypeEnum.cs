@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Effect of an equipment affix (AffixInfo.effectType).
+	/// </summary>
 	public enum AffixEffectTypeEnum
 	{
 		AFET_ATTACK_ADD = 1,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Ranks of alliance members (ConfraternityMember.gradation); a higher value outranks a lower.
+	/// </summary>
 	public enum AllianceGradation
 	{
 		AG_SECONDARY = 3,

@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of a character buff (CharacterBuff.buffType), the index of its end time in
+	/// UserInfoManager; CBT_COUNT follows the kinds.
+	/// </summary>
 	public enum CharacterBuffType
 	{
 		CBT_BUILDING = 0,

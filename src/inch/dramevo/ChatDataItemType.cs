@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of a chat item (ChatDataItem.type), as ChatDataItem reads its body.
+	/// </summary>
 	public enum ChatDataItemType
 	{
 		CDIT_NORMAL = 0,

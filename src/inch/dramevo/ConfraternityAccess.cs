@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Rights of alliance ranks, the power ids of ConfraternityAuthorityInfo.authority.
+	/// </summary>
 	public enum ConfraternityAccess
 	{
 		CA_VIEWMEMBER = 1,

@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Alliance building types (ConfraternityStation.type, the key of AlBuildingInfoC). Callers size
+	/// arrays by the number of values and index them by value, so the values run from 0 without gaps.
+	/// </summary>
 	public enum ConfraternityStationType
 	{
 		CST_NULL = 0,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of a cost entry (CostContentInfo.costType), as CostContentInfo reads its body.
+	/// </summary>
 	public enum CostContentType
 	{
 		CCT_DIAMOND = 0,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Row ids of the currency table, as CurrencyUtils maps the reward kinds onto them.
+	/// </summary>
 	public enum CurrencyType
 	{
 		CT_DIAMOND = 0,

@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Keys of the custom data the server keeps for the client, each a list of new-marked ids in
+	/// NewStatusMgr. gameHomeland loads keys 2 to 17 and key 16 is the guide markers.
+	/// </summary>
 	public enum CustomDataTypeEnum
 	{
 		CDTE_BUILDING_NEW = 2,

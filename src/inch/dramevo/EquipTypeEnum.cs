@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of equipment (ScrollInfo.outputType), the index of its scroll and equipment lists (six
+	/// tabs); ETE_HERO marks equipment worn by a hero.
+	/// </summary>
 	public enum EquipTypeEnum
 	{
 		ET_SWORD = 0,

@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of a gain entry (GainContentInfo.gainType), as GainContentInfo reads its body;
+	/// GCT_COUNT follows the kinds.
+	/// </summary>
 	public enum GainContentType
 	{
 		GCT_DIAMOND = 0,

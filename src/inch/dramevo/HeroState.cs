@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// State of a hero (Hero.heroState); 0 is idle.
+	/// </summary>
 	public enum HeroState
 	{
 		HS_IDEL = 0,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Category of an item (ItemData.category), as ItemData reads its body.
+	/// </summary>
 	public enum ItemCategory
 	{
 		IC_NORMAL = 0,

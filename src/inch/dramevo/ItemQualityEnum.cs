@@ -1,5 +1,9 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Quality of items, equipment and heroes (a hero's is its evolve stage minus one), white to
+	/// orange as the sprite ids of UI_Manager run; IQT_COUNT means none.
+	/// </summary>
 	public enum ItemQualityEnum
 	{
 		IQT_WHITE = 0,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Attribute a leadership or alliance-tech bonus raises.
+	/// </summary>
 	public enum LDSP_ENHANCE_TYPE
 	{
 		LET_HP = 0,

@@ -1,5 +1,8 @@
 namespace inch.dramevo
 {
+	/// <summary>
+	/// Kind of a mail (MailInfo.type).
+	/// </summary>
 	public enum MailTypeEnum
 	{
 		MTE_NORMAL = 0,
