@@ -32,8 +32,8 @@ public class DyingControl : SkillScript
     private void aoeOp(CanPlacedUnit caster, SkillInfoC info, List<CanPlacedUnit> Units){        
         foreach (CanPlacedUnit unit in Units)
         {
-            // Units with the NoCell defence type are never stunned.
-            if (unit.unitAttribute.DefenceType != (int)MonsterAIType_Enum.MonsterAIType_NoCell)
+            // Air units, which stand on no cell, are never stunned.
+            if (unit.unitAttribute.DefenceType != (int)DefenceTypeEnum.DefenceType_Air)
             {
                 // Only living enemies that accept this skill's buff are rolled for stun.
                 if (unit.sideType != caster.sideType && unit.healthState == HealthStateEnum.HealthState_Alive && LittleWhiteLib.CanAddBuff(unit, info))

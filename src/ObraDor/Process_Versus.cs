@@ -148,7 +148,7 @@ namespace ObraDor
             P_ZC_VersusResult_Ntf ack = (P_ZC_VersusResult_Ntf)NetMsg;
 
             // A loss with a score of 2 or lower switches the homeland view back to the attacker.
-            if (ack.score.GetValue() <= 2 && ack.result.GetValue() == (System.Int32)VersusResultType.VersusResult_Lose)
+            if (ack.score.GetValue() <= 2 && ack.result.GetValue() == (System.Int32)BattleResult.BR_LOST)
             {
                 GameHomeland.CurrentViewerType = HomelandViewerType.Attacker;
             }
