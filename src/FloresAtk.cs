@@ -80,8 +80,8 @@ public class FloresAtk : SkillScript
 		
 		/* 特效1 */
 		{
-			Harmonic.ISpawner spawner = new Harmonic.Spawner("Efx/Skill/Flores_Attack_01");
-			Harmonic.IActor effOne = new Harmonic.PerformHandler(spawner, caster.getPerformer().getGameObject());
+			Harmonic.Spawner spawner = new Harmonic.Spawner("Efx/Skill/Flores_Attack_01");
+			Harmonic.PerformHandler effOne = new Harmonic.PerformHandler(spawner, caster.getPerformer().getGameObject());
 			effOne.Show(0, caster.GetSocket("Socket_002"), Vector3.zero);
             effOne.ConstraitForward(0, 0, caster.GetSocket("Socket_002"), Harmonic.FAxis.Forward);	
 			effOne.Destroy(1, false);
@@ -90,8 +90,8 @@ public class FloresAtk : SkillScript
 		
 		/* 特效2 */
         {         
-			Harmonic.ISpawner spawner2 = new Harmonic.Spawner("Efx/Skill/Musketeer_02");
-			Harmonic.IActor effTwo = new Harmonic.PerformHandler(spawner2, caster.getPerformer().getGameObject());
+			Harmonic.Spawner spawner2 = new Harmonic.Spawner("Efx/Skill/Musketeer_02");
+			Harmonic.PerformHandler effTwo = new Harmonic.PerformHandler(spawner2, caster.getPerformer().getGameObject());
 			effTwo.Show(0, caster.GetSocket("Socket_002"), Vector3.zero);
 			// The projectile travels one unit short of the scaled distance along the socket's
 			// forward axis.
@@ -99,7 +99,7 @@ public class FloresAtk : SkillScript
             effTwo.Destroy(FlyTime + OtherTime, false);
             pack.PushTask(new HandlerStart(AllTime, effTwo));
 
-            Harmonic.IActor mat2 = new Harmonic.MaterialHandler(spawner2.GetActualObject());
+            Harmonic.MaterialHandler mat2 = new Harmonic.MaterialHandler(spawner2.GetActualObject());
             // The tint fades to zero over the last quarter of the flight, starting after the
             // shared start delay.
             mat2.MaterialParamChange(AllTime + FlyTime * 0.75f ,FlyTime * 0.25f, "Musketeer_02", "_TintColor", Vector4.zero);

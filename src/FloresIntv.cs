@@ -219,8 +219,8 @@ using inch.dramevo;
                 float fireTime = dis / 8;
                 float all = 0;
                 float Y = 1.45f;
-                Harmonic.ISpawner spawner = new Harmonic.Spawner("Efx/Skill/Open_Fire_01");
-                Harmonic.IActor Open_Fire = new Harmonic.PerformHandler(spawner, hero.getPerformer().getGameObject());
+                Harmonic.Spawner spawner = new Harmonic.Spawner("Efx/Skill/Open_Fire_01");
+                Harmonic.PerformHandler Open_Fire = new Harmonic.PerformHandler(spawner, hero.getPerformer().getGameObject());
                 // The muzzle flash shows after a 1.32 delay and is not part of the timing used for
                 // the hit.
                 Open_Fire.Show(1.32f, hero.GetSocket("Socket_002"), Vector3.zero);
@@ -229,8 +229,8 @@ using inch.dramevo;
                 Open_Fire.Start();
                 all += Y;
               
-                Harmonic.ISpawner spawner2 = new Harmonic.Spawner("Efx/Skill/MazinPunch");
-                Harmonic.IActor Punch = new Harmonic.PerformHandler(spawner2, hero.getPerformer().getGameObject());
+                Harmonic.Spawner spawner2 = new Harmonic.Spawner("Efx/Skill/MazinPunch");
+                Harmonic.PerformHandler Punch = new Harmonic.PerformHandler(spawner2, hero.getPerformer().getGameObject());
                 Punch.Show(0, hero.GetSocket("Socket_002"), new Vector3(-0, -0f, 0));
                 // Over 5 units the projectile follows a curved arc; closer targets get a straight
                 // move.
@@ -249,8 +249,8 @@ using inch.dramevo;
                 all += fireTime;
                 //特效3
                 {
-                    Harmonic.ISpawner spawner6 = new Harmonic.Spawner("Efx/Skill/Flores_Skill_01");
-                    Harmonic.IActor boom = new Harmonic.PerformHandler(spawner6, hero.getPerformer().getGameObject());
+                    Harmonic.Spawner spawner6 = new Harmonic.Spawner("Efx/Skill/Flores_Skill_01");
+                    Harmonic.PerformHandler boom = new Harmonic.PerformHandler(spawner6, hero.getPerformer().getGameObject());
                     boom.Show(0, To, Vector3.zero);
                     boom.Destroy(5, false);
                     pack.PushTask(new HandlerStart(all, boom));
@@ -270,8 +270,8 @@ using inch.dramevo;
         /// <param name="unit">干扰单位</param>
         private void playDisturbEffect(CanPlacedUnit unit, ushort buffID)
         {
-            Harmonic.ISpawner spawner = new Harmonic.Spawner("Efx/Skill/Hit_less");
-            Harmonic.IActor hit = new Harmonic.PerformHandler(spawner, unit.getPerformer().getGameObject());
+            Harmonic.Spawner spawner = new Harmonic.Spawner("Efx/Skill/Hit_less");
+            Harmonic.PerformHandler hit = new Harmonic.PerformHandler(spawner, unit.getPerformer().getGameObject());
             hit.Show(0, unit.getPerformer().getGameObject(), new Vector3(0, (unit.ModelIdelHeight + 1.5f), 0));
             hit.Follow(0, 3600);
             hit.Destroy(2);

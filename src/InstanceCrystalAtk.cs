@@ -20,7 +20,7 @@ public class InstanceCrystalAtk : SkillScript
 		float _fTime = playAtkEffect(_caster, _target);
 		
 		//计算伤口值
-		DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+		DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
 		_damageContext.srcUnit = _caster;
 		_damageContext.target = _target;
 		_damageContext.srcSkillID = _skillInfo.id.GetValue();
@@ -67,7 +67,7 @@ public class InstanceCrystalAtk : SkillScript
 		return endTime;
 	}
 	
-	private void calcDamage(ref DamageFactory.DamageContext context)
+	private void calcDamage(ref DamageContext context)
 	{
 		context.basePhysicsDmg = LittleWhiteLib.CalcDmg(context, false, true);
 		context.baseMagicDmg = LittleWhiteLib.CalcDmg(context, false, false);

@@ -43,7 +43,7 @@ public class JackAtk : SkillScript {
             // Allies are skipped, and so are enemies this skill's attack type cannot hit.
             if (unit.sideType != caster.sideType && caster.CanAtkByAtkType(unit, info)) {
                 //计算伤口值
-                DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+                DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
                 _damageContext.srcUnit = caster;
                 _damageContext.target = unit;
                 _damageContext.srcSkillID = info.id.GetValue();

@@ -10,7 +10,7 @@ class JackValue
 	/// <summary>
 	/// Only magic damage is set here, so this normal attack deals no physical base damage.
 	/// </summary>
-	public static void calcDamage(ref DamageFactory.DamageContext context)
+	public static void calcDamage(ref DamageContext context)
 	{
 		//directDmg为true,使用真实攻击，暴击也为真实打击
 		context.directDmg = LittleWhiteLib.IsIgnoreDefByPAB(context.srcUnit);

@@ -35,7 +35,7 @@ public class LeoAtk : SkillScript
 				                      lineOP, GLayerType_Enum.GLayerType_Ground));
 		} else {		
 			//计算伤口值
-			DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+			DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
 			_damageContext.srcUnit = _caster;
 			_damageContext.target = _target;
 			_damageContext.srcSkillID = _skillInfo.id.GetValue();
@@ -56,7 +56,7 @@ public class LeoAtk : SkillScript
 		foreach (var unit in Units) {
 			if (unit.sideType != caster.sideType) {
 				//计算伤口值
-				DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+				DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
 				_damageContext.srcUnit = caster;
 				_damageContext.target = unit;
 				_damageContext.srcSkillID = info.id.GetValue();

@@ -7,7 +7,7 @@ using System;
 //【Atk】
 class LeoBaseValue
 {
-	public static void calcDamage(ref DamageFactory.DamageContext context)
+	public static void calcDamage(ref DamageContext context)
 	{
 		//directDmg为true，使用真实攻击，暴击也为真实打击
 		context.directDmg = LittleWhiteLib.IsIgnoreDefByPAB(context.srcUnit);
@@ -18,7 +18,7 @@ class LeoBaseValue
 	/// Damage falls by 20% per earlier enemy hit, with a floor of 20%. Example with base 100: 100,
 	/// 80, 60, 40, 20, 20, and so on.
 	/// </summary>
-	public static void calcLineOp(ref DamageFactory.DamageContext context, int number)
+	public static void calcLineOp(ref DamageContext context, int number)
 	{
 		//directDmg为true，使用真实攻击，暴击也为真实打击
 		context.directDmg = LittleWhiteLib.IsIgnoreDefByPAB(context.srcUnit);

@@ -130,7 +130,7 @@ public class LeoIntv : SkillScript
 			
 			// Six hits, 0.5s apart, starting at 0.48s: 0.48, 0.98, and so on up to 2.98s.
 			for (int i = 0; i < 6; i++) {
-				DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+				DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
 				_damageContext.srcUnit = caster;
 				_damageContext.target = _nu;
 				_damageContext.srcSkillID = skillInfo.id.GetValue();
@@ -145,7 +145,7 @@ public class LeoIntv : SkillScript
 					// Extra true damage applies only when the chosen target is a hero or boss. It
 					// is added on top of each of the six hits.
 					if ( _nu.IsHero || _nu.IsBoss ) {
-						DamageFactory.DamageContext _damageContext1 = DamageFactory.DamageContextPool.GetObject();
+						DamageContext _damageContext1 = DamageFactory.DamageContextPool.GetObject();
 						_damageContext1.srcUnit = caster;
 						_damageContext1.target = _nu;
 						_damageContext1.srcSkillID = skillInfo.id.GetValue();

@@ -7,7 +7,7 @@ using inch.dramevo;
 //【Intv】
 class LeoSkillValue
 {
-	public static void calcSkillDamage(ref DamageFactory.DamageContext context, byte Skill_Level)
+	public static void calcSkillDamage(ref DamageContext context, byte Skill_Level)
 	{
 		//directDmg为true，使用真实攻击，暴击也为真实打击
 		context.directDmg = LittleWhiteLib.IsIgnoreDefByPAB(context.srcUnit);
@@ -19,7 +19,7 @@ class LeoSkillValue
 	/// </summary>
 	/// <param name="context">Context.</param>
 	/// <param name="level">Level.</param>
-	public static void calcExtraDamage(ref DamageFactory.DamageContext context, byte level)
+	public static void calcExtraDamage(ref DamageContext context, byte level)
 	{
 		// Flat value that grows with gift level. Example: level 2 gives 450 + 144 = 594.
 		context.basePhysicsDmg = 450 + 72 * level;

@@ -36,7 +36,7 @@ public class MagonAtk : SkillScript
 		foreach (var unit in Units) {
 			if (unit.sideType != caster.sideType && caster.CanAtkByAtkType(unit)) {
 				//计算伤口值
-				DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+				DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
 				_damageContext.srcUnit = caster;
 				_damageContext.target = unit;
 				_damageContext.srcSkillID = info.id.GetValue();
@@ -97,7 +97,7 @@ public class MagonAtk : SkillScript
 		pack.PushTask(new PlaySkillSound( caster, "Audio/Normal/Audio_CHR_SmallFireBall", fTime - 0.12f, 1));
 	}
 	
-	private float GetBaseDmg(DamageFactory.DamageContext context)
+	private float GetBaseDmg(DamageContext context)
 	{
 		float dmg = LittleWhiteLib.CalcDmg(context, false, false);
 		return dmg;

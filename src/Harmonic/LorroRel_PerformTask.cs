@@ -122,13 +122,13 @@ namespace Harmonic
 		}
 		
 		
-		public void LinearMove(float Delay, float Duration, GameObject Target, Vector3 Padding, bool bFollowTan, float Accl=0.0f){
+		public void LinearMove(float Delay, float Duration, GameObject Target, Vector3 Padding, bool bFollowTan = false, float Accl=0.0f){
 			HLinearMove pt	= new HLinearMove(Delay, mSpawner, Duration, Target, Padding, bFollowTan, Accl);
 			pTasks.AddLast(pt);
 			pt.Start();
 		}
 		
-		public void LinearMove(float Delay, float Duration, Vector3 TargetPos, Vector3 Padding, bool bFollowTan, float Accl=0.0f){
+		public void LinearMove(float Delay, float Duration, Vector3 TargetPos, Vector3 Padding, bool bFollowTan = false, float Accl=0.0f){
 			HLinearMove pt	= new HLinearMove(Delay, mSpawner, Duration, TargetPos, Padding, bFollowTan, Accl);
 			pTasks.AddLast(pt);
 			pt.Start();
@@ -265,7 +265,7 @@ namespace Harmonic
 		}
 		
 		//***-------------------Destroy an object
-		public void Destroy(float Delay, bool ShouldPoolIt)
+		public void Destroy(float Delay, bool ShouldPoolIt = true)
 		{
 			HDestroy dest = new HDestroy(Delay, mSpawner, ShouldPoolIt);
 			

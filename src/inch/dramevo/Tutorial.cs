@@ -308,10 +308,10 @@ public class LandInfo : ProtocolBase
 }
 
 /// <summary>
-/// Summary of a defender. The fixed fields come first and the technology list comes last, behind a
-/// one-byte count.
+/// Summary of a defender. The fixed fields come first, then the technology list behind a one-byte
+/// count, then the alliance technologies (conTecLevel) behind a short count as in ReplayData.
 /// </summary>
-public class DefenderBaseInfo : ProtocolBase 
+public class DefenderBaseData : ProtocolBase 
 {
     public DWORD defenderRoleID = new DWORD();
     public DWORD defenderRobotFlags = new DWORD();
@@ -324,8 +324,9 @@ public class DefenderBaseInfo : ProtocolBase
     public time_t scoreUpdateTime = new time_t();
     public DWORD achievementIconID = new DWORD();
     public List<TechnologyInfo> vecTechnologyInfos = new List<TechnologyInfo>();
+    public List<CharacterScience> conTecLevel = new List<CharacterScience>();
     
-    public DefenderBaseInfo()
+    public DefenderBaseData()
     {
     }
 	
@@ -348,6 +349,11 @@ public class DefenderBaseInfo : ProtocolBase
         for (int i = 0; i < vecTechnologyInfos.Count; i++)
         {
             msg.Write<TechnologyInfo>(vecTechnologyInfos[i]);
+        }
+        msg.Write((Int16)conTecLevel.Count);
+        for (int i = 0; i < conTecLevel.Count; i++)
+        {
+            msg.Write<CharacterScience>(conTecLevel[i]);
         }
 		
     }
@@ -375,12 +381,21 @@ public class DefenderBaseInfo : ProtocolBase
             msg.Read<TechnologyInfo>(ref __item);
             vecTechnologyInfos.Add(__item);
         }
+        conTecLevel.Clear();
+        Int16 conTecLevel_size = 0;
+        msg.Read(ref conTecLevel_size);
+        for (int i = 0; i < conTecLevel_size; i++)
+        {
+            CharacterScience __science = new CharacterScience();
+            msg.Read<CharacterScience>(ref __science);
+            conTecLevel.Add(__science);
+        }
         return true;
     }
     
-	public DefenderBaseInfo DeepClone()
+	public DefenderBaseData DeepClone()
     {
-        DefenderBaseInfo result = new DefenderBaseInfo();
+        DefenderBaseData result = new DefenderBaseData();
         
         result.defenderRoleID = defenderRoleID.DeepClone();
         result.defenderRobotFlags = defenderRobotFlags.DeepClone();
@@ -397,6 +412,10 @@ public class DefenderBaseInfo : ProtocolBase
         for (int i = 0; i < vecTechnologyInfos_size; i++)
         {
             result.vecTechnologyInfos.Add(vecTechnologyInfos[i].DeepClone());
+        }
+        for (int i = 0; i < conTecLevel.Count; i++)
+        {
+            result.conTecLevel.Add(conTecLevel[i].DeepClone());
         }
         
         return result;
