@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using inch.dramevo;
-using dramevo;
 
 public class DailyController
 {

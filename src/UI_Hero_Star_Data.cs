@@ -1,5 +1,4 @@
 using UnityEngine;
-using dramevo;
 using inch;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using dramevo;
 using System.Xml.Schema;
 
 namespace inch.dramevo

@@ -1010,7 +1010,7 @@ namespace inch.dramevo
             // Only the branch whose category matches is read, so at most one body member is
             // filled; any other category leaves body untouched and reads nothing after the
             // category byte.
-            if ( category.GetValue() == (byte)CONST.TASK_CATEGORY.COLLECT_RESOURCES)
+            if ( category.GetValue() == (byte)TaskCategory.TC_COLLECT_RESOURCES)
             {
                 // Each matching branch assigns a fresh instance, but members set by an earlier
                 // read on this object are not cleared. A reused TaskParam can keep a stale body
@@ -1018,17 +1018,17 @@ namespace inch.dramevo
                 body.collectResources = new TaskParam.BODY.CollectResources();
                 msg.Read(ref body.collectResources);
             }
-            if ( category.GetValue() == (byte)CONST.TASK_CATEGORY.BEGIN_PRODUCE_UNIT)
+            if ( category.GetValue() == (byte)TaskCategory.TC_BEGIN_PRODUCE_UNIT)
             {
                 body.beginProduceUnit = new TaskParam.BODY.BeginProduceUnit();
                 msg.Read(ref body.beginProduceUnit);
             }
-            if ( category.GetValue() == (byte)CONST.TASK_CATEGORY.CANCEL_PRODUCE_UNIT)
+            if ( category.GetValue() == (byte)TaskCategory.TC_CANCEL_PRODUCE_UNIT)
             {
                 body.cancelProduceUnit = new TaskParam.BODY.CancelProduceUnit();
                 msg.Read(ref body.cancelProduceUnit);
             }
-            if ( category.GetValue() == (byte)CONST.TASK_CATEGORY.COMPLETE_PRODUCE_UNIT)
+            if ( category.GetValue() == (byte)TaskCategory.TC_COMPLETE_PRODUCE_UNIT)
             {
                 body.completeProduceUnit = new TaskParam.BODY.CompleteProduceUnit();
                 msg.Read(ref body.completeProduceUnit);

@@ -11,7 +11,7 @@ namespace inch.dramevo
     public const UInt16 PROTO_ID = 777;
 
     public List<TechnologyInfo> unitTecnology = new List<TechnologyInfo>();
-    public List<Unit> units = new List<Unit>();
+    public List<UnitDefendInfo> units = new List<UnitDefendInfo>();
     public List<UnitSkillData> unitSkill = new List<UnitSkillData>();
 
      public P_ZC_ArenaOpponentDefendData_Ntf() : base(777,false)
@@ -62,7 +62,7 @@ namespace inch.dramevo
           msg.Read(ref nCountUnits);
           for (int i = 0; i < nCountUnits; ++i)
           {
-              Unit lvUnits = new Unit();
+              UnitDefendInfo lvUnits = new UnitDefendInfo();
               msg.Read(ref lvUnits);
               units.Add(lvUnits);
           }          

@@ -10,7 +10,7 @@ namespace inch.dramevo
     {
 
         /// <summary>
-        /// Chooses the body. ReadFromMsg compares its value against enumPlatform values cast to
+        /// Chooses the body. ReadFromMsg compares its value against PlatformType values cast to
         /// int, so it must be set before WriteToMsg for the reader to find the body.
         /// </summary>
         public BYTE platformType = new BYTE();
@@ -1300,152 +1300,152 @@ namespace inch.dramevo
             // every member null. Enum names and member names differ in many branches, so this list
             // is the only link between a platform code and its body class. A new platform needs a
             // branch here, a line in WriteToMsg and a line in DeepClone.
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_FCPM)
+            if (platformType.GetValue() == (int)PlatformType.PT_SELRIVIK)
             {
                 body.selrivik = new BODY.Fangun();
                 msg.Read(ref body.selrivik);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_ND)
+            if (platformType.GetValue() == (int)PlatformType.PT_NDCOM)
             {
                 body.ndcom = new BODY.NdCom();
                 msg.Read(ref body.ndcom);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_UC)
+            if (platformType.GetValue() == (int)PlatformType.PT_UC)
             {
                 body.uc = new BODY.Uc();
                 msg.Read(ref body.uc);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_DANGLE)
+            if (platformType.GetValue() == (int)PlatformType.PT_DANGLE)
             {
                 body.dangle = new BODY.Dangle();
                 msg.Read(ref body.dangle);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_360)
+            if (platformType.GetValue() == (int)PlatformType.PT_360)
             {
                 body.qihu = new BODY.Qihu();
                 msg.Read(ref body.qihu);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_MI)
+            if (platformType.GetValue() == (int)PlatformType.PT_MIGAME)
             {
                 body.migame = new BODY.MiGame();
                 msg.Read(ref body.migame);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_91SINA)
+            if (platformType.GetValue() == (int)PlatformType.PT_SINA)
             {
                 body.sina = new BODY.Sina();
                 msg.Read(ref body.sina);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_WANDOUJIA)
+            if (platformType.GetValue() == (int)PlatformType.PT_WANDOUJIA)
             {
                 body.wandoujia = new BODY.Wandoujia();
                 msg.Read(ref body.wandoujia);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_DOWNJOY)
+            if (platformType.GetValue() == (int)PlatformType.PT_CHANGWAN)
             {
                 body.changwan = new BODY.ChangWan();
                 msg.Read(ref body.changwan);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_YOUMI)
+            if (platformType.GetValue() == (int)PlatformType.PT_YOUMI)
             {
                 body.youmi = new BODY.YouMi();
                 msg.Read(ref body.youmi);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_NEARME)
+            if (platformType.GetValue() == (int)PlatformType.PT_NEARME)
             {
                 body.nearme = new BODY.NearMe();
                 msg.Read(ref body.nearme);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_XUNLEI)
+            if (platformType.GetValue() == (int)PlatformType.PT_XUNLEI)
             {
                 body.xunlei = new BODY.XunLei();
                 msg.Read(ref body.xunlei);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_SHOUWEI)
+            if (platformType.GetValue() == (int)PlatformType.PT_EFUN)
             {
                 body.efun = new BODY.Efun();
                 msg.Read(ref body.efun);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_BAIDU)
+            if (platformType.GetValue() == (int)PlatformType.PT_BAIDU)
             {
                 body.baidu = new BODY.Baidu();
                 msg.Read(ref body.baidu);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_YUNYOUYOU)
+            if (platformType.GetValue() == (int)PlatformType.PT_YUNYOUYOU)
             {
                 body.yunyouyou = new BODY.YunYouYou();
                 msg.Read(ref body.yunyouyou);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_FACEBOOK)
+            if (platformType.GetValue() == (int)PlatformType.PT_FACEBOOK)
             {
                 body.facebook = new BODY.FaceBook();
                 msg.Read(ref body.facebook);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_PPS)
+            if (platformType.GetValue() == (int)PlatformType.PT_PPS)
             {
                 body.pps = new BODY.PPS();
                 msg.Read(ref body.pps);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_YYH)
+            if (platformType.GetValue() == (int)PlatformType.PT_YYH)
             {
                 body.yingyonghui = new BODY.YingYongHui();
                 msg.Read(ref body.yingyonghui);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_SANGMH)
+            if (platformType.GetValue() == (int)PlatformType.PT_SANGMENHU)
             {
                 body.sangmenhu = new BODY.SanGMenHu();
                 msg.Read(ref body.sangmenhu);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_IT7724)
+            if (platformType.GetValue() == (int)PlatformType.PT_SANQIWAN)
             {
                 body.sanqiwan = new BODY.SanQiWan();
                 msg.Read(ref body.sanqiwan);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_SOHU)
+            if (platformType.GetValue() == (int)PlatformType.PT_SOHU)
             {
                 body.sohu = new BODY.Sohu();
                 msg.Read(ref body.sohu);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_OUPENG)
+            if (platformType.GetValue() == (int)PlatformType.PT_OUPENG)
             {
                 body.oupeng = new BODY.OuPeng();
                 msg.Read(ref body.oupeng);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_WINNERMOBILE)
+            if (platformType.GetValue() == (int)PlatformType.PT_WINNERMOBILEID)
             {
                 body.winnermobileid = new BODY.WinnerMobileID();
                 msg.Read(ref body.winnermobileid);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_ANZHI)
+            if (platformType.GetValue() == (int)PlatformType.PT_ANZHI)
             {
                 body.anzhi = new BODY.AnZhi();
                 msg.Read(ref body.anzhi);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_XIAOMISHUIYIN)
+            if (platformType.GetValue() == (int)PlatformType.PT_ZHANGQU)
             {
                 body.zhangqu = new BODY.ZhangQu();
                 msg.Read(ref body.zhangqu);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_PP)
+            if (platformType.GetValue() == (int)PlatformType.PT_PPZHUSHOU)
             {
                 body.ppzhushou = new BODY.PPZhuShou();
                 msg.Read(ref body.ppzhushou);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_TONGBUTUI)
+            if (platformType.GetValue() == (int)PlatformType.PT_TONGBUTUI)
             {
                 body.tongbutui = new BODY.TongBuTui();
                 msg.Read(ref body.tongbutui);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_YOUXI)
+            if (platformType.GetValue() == (int)PlatformType.PT_YOUXIN)
             {
                 body.youxin = new BODY.YouXin();
                 msg.Read(ref body.youxin);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_JIFENG)
+            if (platformType.GetValue() == (int)PlatformType.PT_JIFENG)
             {
                 body.jifeng = new BODY.JiFeng();
                 msg.Read(ref body.jifeng);
             }
-            if (platformType.GetValue() == (int)enumPlatform.PLATFORM_TYPE_FCPORTAL)
+            if (platformType.GetValue() == (int)PlatformType.PT_FC_PORTAL)
             {
                 body.fcportal = new BODY.FCPortal();
                 msg.Read(ref body.fcportal);

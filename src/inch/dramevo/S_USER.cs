@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using dramevo;
 
 
 namespace inch.dramevo
@@ -23,7 +22,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 			// Base info is sent only when code is 0; a nonzero code means the message ends right
@@ -48,7 +47,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			// A false from the base read returns at once, without reading fields or dispatching
 			// the command.
@@ -118,13 +117,13 @@ namespace inch.dramevo
 		/// Field order is the wire layout: lock reason first, then unlock time; Read must keep the
 		/// same order.
 		/// </summary>
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<BYTE>(this.lockReason);
 			msg.Write<TIME_SEC>(this.unLockTime);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -159,12 +158,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<ErrorType>(this.code);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -194,12 +193,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<ProtoInt>(this.randKey);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -229,12 +228,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<ProtoInt>(this.randKey);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -265,14 +264,14 @@ namespace inch.dramevo
 		/// <summary>
 		/// This message has no body; only the header handled by the base class is on the wire.
 		/// </summary>
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 		}
 
 		/// <summary>
 		/// With no fields to read, success depends only on the base header read.
 		/// </summary>
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -303,13 +302,13 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<NickName>(this.nickname);
 			msg.Write<UserGender>(this.gender);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -343,7 +342,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 			// The character ID follows only on success; on a nonzero code the message is just the
@@ -354,7 +353,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -395,12 +394,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<CharacterID>(this.charID);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -430,12 +429,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -467,7 +466,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			// The unlock time comes before the reason string; swapping them would break parsing of
 			// the variable-length string.
@@ -475,7 +474,7 @@ namespace inch.dramevo
 			msg.Write<ProtoString>(this.reason);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -514,14 +513,14 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<time_t>(this.time);
 			msg.Write<ProtoInt>(this.timeZone);
 			msg.Write<ProtoString>(this.timeZoneDesc);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -553,11 +552,11 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -585,7 +584,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<ErrorType>(this.code);
 			// The count is a single byte, so more than 255 entries wrap. Unlike the select-char
@@ -597,7 +596,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -643,12 +642,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<BYTE>(this.type);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -680,7 +679,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<ErrorType>(this.code);
 			// The total is present only when code is 0; otherwise it keeps its previous value
@@ -691,7 +690,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -730,7 +729,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			// The count byte truncates list sizes above 255, as with the other lists in this file.
 			msg.Write((byte)this.infos.Count);
@@ -740,7 +739,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -786,7 +785,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write((byte)this.infos.Count);
 			for (int i = 0; i < this.infos.Count; i++)
@@ -795,7 +794,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -837,12 +836,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<MailID>(this.id);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -874,7 +873,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 			// The mail ID is echoed only on success.
@@ -884,7 +883,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -923,14 +922,14 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<CharacterID>(this.receiverID);
 			msg.Write<MailTitle>(this.title);
 			msg.Write<MailContent>(this.content);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -964,12 +963,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -999,12 +998,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<MailID>(this.id);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1039,13 +1038,13 @@ namespace inch.dramevo
 		/// <summary>
 		/// Unlike the delete reply, the mail ID is always written, whatever the code.
 		/// </summary>
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 			msg.Write<MailID>(this.id);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1077,7 +1076,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			// At most 255 IDs can be sent in one request because the count is a single byte.
 			msg.Write((byte)this.vecReadMail.Count);
@@ -1087,7 +1086,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1131,12 +1130,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1164,11 +1163,11 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1196,7 +1195,7 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.code);
 			// The attack list is always present, even when code is nonzero; the reader relies on
@@ -1208,7 +1207,7 @@ namespace inch.dramevo
 			}
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1259,14 +1258,14 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<BYTE>(this.reason);
 			msg.Write<DWORD>(this.count);
 			msg.Write<DWORD>(this.mCash);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1300,12 +1299,12 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<BYTE>(this.vipLevel);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1333,11 +1332,11 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{
@@ -1368,13 +1367,13 @@ namespace inch.dramevo
 		{
 		}
 
-		public override void WriteToMsg(global::NetMsg msg)
+		public override void WriteToMsg(NetMsg msg)
 		{
 			msg.Write<WORD>(this.count);
 			msg.Write<DWORD>(this.total);
 		}
 
-		public override bool ReadFromMsg(global::NetMsg msg)
+		public override bool ReadFromMsg(NetMsg msg)
 		{
 			if (!base.ReadFromMsg(msg))
 			{

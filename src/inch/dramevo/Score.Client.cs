@@ -5,7 +5,7 @@ namespace  inch.dramevo
 	/** 奖励具体内容 */
 	public class RewardContentInfo : ProtocolBase
 	{
-		public BYTE rewardType = new BYTE(); // 奖励类型（参考EFNetRewardType）
+		public BYTE rewardType = new BYTE(); // 奖励类型（参考RewardContentType）
 		public DWORD rewardItemID = new DWORD(); // Deprecated! 奖励物品ID
 		public DWORD randomWeight = new DWORD(); // Deprecated! 随机权重值
 		/// <summary>
@@ -383,64 +383,64 @@ namespace  inch.dramevo
 			msg.Read(ref randomWeight);
 			// A rewardType that matches no branch leaves every body member null. Nothing after the
 			// three header fields is read, and the method still returns true.
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_DIAMOND)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_DIAMOND)
 			{
 				body.diamond = new BODY.Diamond();
 				msg.Read(ref body.diamond);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_CRYSTAL)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_CRYSTAL)
 			{
 				body.crystal = new BODY.Crystal();
 				msg.Read(ref body.crystal);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_GOLD)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_GOLD)
 			{
 				body.gold = new BODY.Gold();
 				msg.Read(ref body.gold);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_ITEM)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_ITEM)
 			{
 				body.item = new BODY.Item();
 				msg.Read(ref body.item);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_HERO)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_HERO)
 			{
 				body.hero = new BODY.Hero();
 				msg.Read(ref body.hero);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_EXP)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_EXPERIENCE)
 			{
 				body.exp = new BODY.Exp();
 				msg.Read(ref body.exp);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_SHIELDTIME)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_SHIELD_TIME)
 			{
 				body.shieldTime = new BODY.ShieldTime();
 				msg.Read(ref body.shieldTime);
 			}
-			// EF_REWARD_NONE still creates an empty None object. Its body adds no bytes, so the
+			// RCT_NONE still creates an empty None object. Its body adds no bytes, so the
 			// object only records that the type was recognised.
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_NONE)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_NONE)
 			{
 				body.none = new BODY.None();
 				msg.Read(ref body.none);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_BUFF)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_BUFF)
 			{
 				body.buff = new BODY.Buff();
 				msg.Read(ref body.buff);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_CONFRATERNITY_SECRET_RUINS)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_CONFRATERNITY_SECRETRUINS)
 			{
 				body.confraternitySecretRuins = new BODY.ConfraternitySecretRuins();
 				msg.Read(ref body.confraternitySecretRuins);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_WINE)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_WINERES)
 			{
 				body.wineRes = new BODY.WineRes();
 				msg.Read(ref body.wineRes);
 			}
-			if (rewardType.GetValue() == (byte)EFNetRewardType.EF_REWARD_STAMINA)
+			if (rewardType.GetValue() == (byte)RewardContentType.RCT_PVESTAMINA)
 			{
 				body.pveStamina = new BODY.PveStamina();
 				msg.Read(ref body.pveStamina);
@@ -593,7 +593,7 @@ namespace  inch.dramevo
 	/** 领取奖励 */
 	public class RewardData : ProtocolBase
 	{
-		public BYTE rewardType = new BYTE(); // 奖励类型（参考EFNetRewardType）
+		public BYTE rewardType = new BYTE(); // 奖励类型（参考RewardContentType）
 		public WORD rewardID = new WORD(); // 奖励ID
 		public BYTE rewardOrigin = new BYTE(); // 奖励来源（参考ERewardOrigin）
 		public DWORD rewardNum = new DWORD(); // 奖励数目

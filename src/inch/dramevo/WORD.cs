@@ -1,0 +1,38 @@
+namespace inch.dramevo
+{
+    /// <summary>
+    /// Unsigned 16-bit wire value, 2 bytes.
+    /// </summary>
+    public class WORD : NetMessageTrans
+    {
+        private ushort m_val;
+
+        public ushort GetValue()
+        {
+            return this.m_val;
+        }
+
+        public void SetValue(ushort v)
+        {
+            this.m_val = v;
+        }
+
+        public WORD DeepClone()
+        {
+            WORD v = new WORD();
+            v.SetValue(this.m_val);
+            return v;
+        }
+
+        public void WriteToMsg(NetMsg msg)
+        {
+            msg.Write(this.m_val);
+        }
+
+        public bool ReadFromMsg(NetMsg msg)
+        {
+            msg.Read(ref this.m_val);
+            return true;
+        }
+    }
+}
