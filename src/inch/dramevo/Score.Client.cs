@@ -5,7 +5,7 @@ namespace  inch.dramevo
 	/** 奖励具体内容 */
 	public class RewardContentInfo : ProtocolBase
 	{
-		public BYTE rewardType = new BYTE(); // 奖励类型（参考EFNetRewardType）
+		public BYTE rewardType = new BYTE(); // 奖励类型（参考RewardContentType）
 		public DWORD rewardItemID = new DWORD(); // Deprecated! 奖励物品ID
 		public DWORD randomWeight = new DWORD(); // Deprecated! 随机权重值
 		/// <summary>
@@ -418,7 +418,7 @@ namespace  inch.dramevo
 				body.shieldTime = new BODY.ShieldTime();
 				msg.Read(ref body.shieldTime);
 			}
-			// EF_REWARD_NONE still creates an empty None object. Its body adds no bytes, so the
+			// RCT_NONE still creates an empty None object. Its body adds no bytes, so the
 			// object only records that the type was recognised.
 			if (rewardType.GetValue() == (byte)RewardContentType.RCT_NONE)
 			{
@@ -593,7 +593,7 @@ namespace  inch.dramevo
 	/** 领取奖励 */
 	public class RewardData : ProtocolBase
 	{
-		public BYTE rewardType = new BYTE(); // 奖励类型（参考EFNetRewardType）
+		public BYTE rewardType = new BYTE(); // 奖励类型（参考RewardContentType）
 		public WORD rewardID = new WORD(); // 奖励ID
 		public BYTE rewardOrigin = new BYTE(); // 奖励来源（参考ERewardOrigin）
 		public DWORD rewardNum = new DWORD(); // 奖励数目
