@@ -87,9 +87,6 @@ namespace UnityEngine
 			return 0f;
 		}
 
-		// The characters typed this frame: none, as there is no keyboard here.
-		public static string inputString { get { return ""; } }
-
 		// Called by the frame loop: what was held becomes the previous frame's state.
 		internal static void NextFrame()
 		{
