@@ -239,7 +239,7 @@ public class UnitySessionC : SessionC
         {
 
         }
-        else if (getError() == SessionError.ERROR_PINGTIMEOUT)
+        else if (getError() == SessionError_Enum.ERROR_PINGTIMEOUT)
         {
             FileLogDebug.WriteLog(
                 FLTEnum.NetLog,
@@ -255,7 +255,7 @@ public class UnitySessionC : SessionC
     {
         MsgHolder pendingMsg = new MsgHolder(pkt);
 
-        if (getLinkState() == LINK_STATE.LS_CLOSED)
+        if (getLinkState() == LINK_STATE.LS_CONNECTED)
             DoSendMsg(pendingMsg);
         else
             DoQueueMsg(pendingMsg);

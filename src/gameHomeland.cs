@@ -210,7 +210,7 @@ public static void OnLoadStart(object o)
 public static bool OnLoadEnd(object o)
 {
 	// 检查战斗的地图是否加载完整。
-	if (GameManager.UserInfoMgr.isBeingAttack || GameManager.NetMgr.Get_SendRevMsgState(291) != NetManager.SendRevMsgState.Rev_OK)
+	if (GameManager.UserInfoMgr.isBeingAttack || GameManager.NetMgr.Get_SendRevMsgState(291) != NetManager.MsgSendInfoEnum.Send_Recv_OK)
 	{
 		return false;
 	}

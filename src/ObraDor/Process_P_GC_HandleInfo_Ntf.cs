@@ -10,7 +10,7 @@ namespace ObraDor
     {
 
         public Process_P_GC_HandleInfo_Ntf()
-            : base(P_GC_HandleInfo_Ntf.PROTOCOLID, false)
+            : base(P_GC_HandleInfo_Ntf.PROTO_ID, false)
         {
             new P_GC_HandleInfo_Ntf();
         }

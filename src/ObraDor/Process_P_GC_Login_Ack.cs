@@ -12,7 +12,7 @@ namespace ObraDor
     {
 
         public Process_P_GC_Login_Ack()
-            : base(P_GC_Login_Ack.PROTOCOLID, false)
+            : base(P_GC_Login_Ack.PROTO_ID, false)
         {
             new P_GC_Login_Ack();
         }
@@ -60,7 +60,7 @@ namespace ObraDor
                 GameLogin.isShowGameZoneList = false;
                 // The pending state is marked with the login reply id while the create or select
                 // request that follows is in flight.
-                GameManager.NetMgr.Set_SendRevMsgState(P_GC_Login_Ack.PROTOCOLID);
+                GameManager.NetMgr.Set_SendRevMsgState(P_GC_Login_Ack.PROTO_ID);
                 // An account with no characters is given one at once, with no naming step.
                 if (recMsg.chars.Count == 0)
                 {

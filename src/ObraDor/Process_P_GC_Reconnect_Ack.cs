@@ -10,7 +10,7 @@ namespace ObraDor
     {
 
         public Process_P_GC_Reconnect_Ack()
-            : base(P_GC_Reconnect_Ack.PROTOCOLID, false)
+            : base(P_GC_Reconnect_Ack.PROTO_ID, false)
         {
             new P_GC_Reconnect_Ack();
         }

@@ -9,7 +9,7 @@ namespace ObraDor
     public class Process_P_GC_UserLogout_Ntf : Process_Base
     {
         public Process_P_GC_UserLogout_Ntf()
-            : base(P_GC_UserLogout_Ntf.PROTOCOLID, false)
+            : base(P_GC_UserLogout_Ntf.PROTO_ID, false)
         {
             new P_GC_UserLogout_Ntf();
         }

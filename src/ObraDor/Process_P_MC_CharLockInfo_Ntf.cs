@@ -11,7 +11,7 @@ namespace ObraDor
     {
 
         public Process_P_MC_CharLockInfo_Ntf()
-            : base(P_MC_CharLockInfo_Ntf.PROTOCOLID, false)
+            : base(P_MC_CharLockInfo_Ntf.PROTO_ID, false)
         {
             new P_MC_CharLockInfo_Ntf();
         }

@@ -11,7 +11,7 @@ namespace ObraDor
     {
 
         public Process_P_MC_CreateChar_Ack()
-            : base(P_MC_CreateChar_Ack.PROTOCOLID, false)
+            : base(P_MC_CreateChar_Ack.PROTO_ID, false)
         {
             new P_MC_CreateChar_Ack();
         }

@@ -10,7 +10,7 @@ namespace ObraDor
     public class Process_P_MC_KickChar_Ack : Process_Base
     {
         public Process_P_MC_KickChar_Ack()
-            : base(P_MC_KickChar_Ack.PROTOCOLID, false)
+            : base(P_MC_KickChar_Ack.PROTO_ID, false)
         {
             new P_MC_KickChar_Ack();
         }

@@ -9,7 +9,7 @@ namespace ObraDor
     public class Process_P_MC_LoadMailInfoBody_Ntf : Process_Base
     {
         public Process_P_MC_LoadMailInfoBody_Ntf()
-            : base(P_MC_LoadMailInfoBody_Ntf.PROTOCOLID, false)
+            : base(P_MC_LoadMailInfoBody_Ntf.PROTO_ID, false)
         {
             new P_MC_LoadMailInfoBody_Ntf();
         }

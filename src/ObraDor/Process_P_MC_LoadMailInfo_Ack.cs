@@ -154,7 +154,7 @@ namespace ObraDor
         public static GenericWaitFinList<MailInfo> MailInfoTempContainer = new GenericWaitFinList<MailInfo>();
 
         public Process_P_MC_LoadMailInfo_Ack()
-            : base(P_MC_LoadMailInfo_Ack.PROTOCOLID, false)
+            : base(P_MC_LoadMailInfo_Ack.PROTO_ID, false)
         {
             new P_MC_LoadMailInfo_Ack();
         }

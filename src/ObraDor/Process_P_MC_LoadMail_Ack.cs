@@ -11,7 +11,7 @@ namespace ObraDor
     public class Process_P_MC_LoadMail_Ack : Process_Base
     {
         public Process_P_MC_LoadMail_Ack()
-            : base(P_MC_LoadMail_Ack.PROTOCOLID, false)
+            : base(P_MC_LoadMail_Ack.PROTO_ID, false)
         {
             new P_MC_LoadMail_Ack();
         }

@@ -12,7 +12,7 @@ namespace ObraDor
     {
 
         public Process_P_MC_SelectChar_Ack()
-            : base(P_MC_SelectChar_Ack.PROTOCOLID, false)
+            : base(P_MC_SelectChar_Ack.PROTO_ID, false)
         {
             new P_MC_SelectChar_Ack();
         }
@@ -27,7 +27,7 @@ namespace ObraDor
             GameManager.UserInfoMgr.isBeingAttack = false;
             if (recMsg.code == (ushort)Proto_Error_Enum.PEE_SUCCESS)
             {
-                GameManager.NetMgr.Set_SendRevMsgState(P_MC_SelectChar_Ack.PROTOCOLID);
+                GameManager.NetMgr.Set_SendRevMsgState(P_MC_SelectChar_Ack.PROTO_ID);
                 // At least one zone is needed to enter the homeland.
                 if (recMsg.zones.Count > 0)
                 {
@@ -58,7 +58,7 @@ namespace ObraDor
             else if (recMsg.code == (ushort)Proto_Error_Enum.PEE_CHAR_ALREADY_LOGGED_IN)
             {
                 // The pending state is kept set because the kick request continues the login flow.
-                GameManager.NetMgr.Set_SendRevMsgState(P_MC_SelectChar_Ack.PROTOCOLID);
+                GameManager.NetMgr.Set_SendRevMsgState(P_MC_SelectChar_Ack.PROTO_ID);
                 //顶号功能
                 P_CM_KickChar_Req req = new P_CM_KickChar_Req();
                 // This kicks the session holding MyCharID, so that id must already be set by the

@@ -10,7 +10,7 @@ namespace ObraDor
     public class Process_P_MC_SystemTime_Ntf : Process_Base
     {
         public Process_P_MC_SystemTime_Ntf()
-            : base(P_MC_SystemTime_Ntf.PROTOCOLID, false)
+            : base(P_MC_SystemTime_Ntf.PROTO_ID, false)
         {
             new P_MC_SystemTime_Ntf();
         }

@@ -11,7 +11,7 @@ namespace ObraDor
 	{
 
 		public Process_P_ZC_DeleteExistInstance_Ack()
-			: base(P_ZC_DeleteExistInstance_Ack.PROTOCOLID, false)
+			: base(P_ZC_DeleteExistInstance_Ack.PROTO_ID, false)
 		{
 			new P_ZC_DeleteExistInstance_Ack();
 		}

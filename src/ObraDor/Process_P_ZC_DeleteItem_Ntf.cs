@@ -8,7 +8,7 @@ namespace ObraDor
     {
 
         public Process_P_ZC_DeleteItem_Ntf()
-            : base(P_ZC_DeleteItem_Ntf.PROTOCOLID, false)
+            : base(P_ZC_DeleteItem_Ntf.PROTO_ID, false)
         {
             new P_ZC_DeleteItem_Ntf();
         }

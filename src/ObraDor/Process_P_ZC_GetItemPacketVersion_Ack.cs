@@ -8,7 +8,7 @@ namespace ObraDor
 	/// </summary>
 	public class Process_P_ZC_GetItemPacketVersion_Ack : Process_Base
 	{
-		public Process_P_ZC_GetItemPacketVersion_Ack() : base(P_ZC_GetItemPacketVersion_Ack.PROTOCOLID, false)
+		public Process_P_ZC_GetItemPacketVersion_Ack() : base(P_ZC_GetItemPacketVersion_Ack.PROTO_ID, false)
 		{
 			new P_ZC_GetItemPacketVersion_Ack();
 		}

@@ -10,7 +10,7 @@ namespace ObraDor
 	/// </summary>
 	public class Process_P_ZC_ListItemPacketBody_Ntf : Process_Base
 	{
-		public Process_P_ZC_ListItemPacketBody_Ntf() : base(P_ZC_ListItemPacketBody_Ntf.PROTOCOLID, false)
+		public Process_P_ZC_ListItemPacketBody_Ntf() : base(P_ZC_ListItemPacketBody_Ntf.PROTO_ID, false)
 		{
 			new P_ZC_ListItemPacketBody_Ntf();
 		}

@@ -9,7 +9,7 @@ namespace ObraDor
 	/// </summary>
 	public class Process_P_ZC_ListItemPacket_Ack : Process_Base
 	{
-		public Process_P_ZC_ListItemPacket_Ack() : base(P_ZC_ListItemPacket_Ack.PROTOCOLID, false)
+		public Process_P_ZC_ListItemPacket_Ack() : base(P_ZC_ListItemPacket_Ack.PROTO_ID, false)
 		{
 			new P_ZC_ListItemPacket_Ack();
 		}

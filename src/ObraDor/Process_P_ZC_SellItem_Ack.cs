@@ -8,7 +8,7 @@ namespace ObraDor
 	/// </summary>
 	public class Process_P_ZC_SellItem_Ack : Process_Base
 	{
-		public Process_P_ZC_SellItem_Ack() : base(P_ZC_SellItem_Ack.PROTOCOLID, false)
+		public Process_P_ZC_SellItem_Ack() : base(P_ZC_SellItem_Ack.PROTO_ID, false)
 		{
 			new P_ZC_SellItem_Ack();
 		}

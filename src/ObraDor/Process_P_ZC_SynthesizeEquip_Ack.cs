@@ -10,7 +10,7 @@ namespace ObraDor
 	{
 
 		public Process_P_ZC_SynthesizeEquip_Ack()
-			: base(P_ZC_SynthesizeEquip_Ack.PROTOCOLID, false)
+			: base(P_ZC_SynthesizeEquip_Ack.PROTO_ID, false)
 		{
 			new P_ZC_SynthesizeEquip_Ack();
 		}

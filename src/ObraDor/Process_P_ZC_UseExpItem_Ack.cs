@@ -10,7 +10,7 @@ namespace ObraDor
 	{
 
 		public Process_P_ZC_UseExpItem_Ack()
-			: base(P_ZC_UseExpItem_Ack.PROTOCOLID, false)
+			: base(P_ZC_UseExpItem_Ack.PROTO_ID, false)
 		{
 			new P_ZC_UseExpItem_Ack();
 		}

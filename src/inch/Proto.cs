@@ -531,6 +531,7 @@ public class P_LC_Login_Ack : ProtocolBase
         // userID and the zone list are present only when the code is 0.
         if (code.GetValue() == 0)        {
             msg.Write(userID);
+            msg.Write((byte) zones.Count);
             for ( int i = 0; i<zones.Count; ++i)            {
                 msg.Write(zones[i]);
             }
@@ -611,6 +612,7 @@ public class P_LC_ActiveAccount_Ack : ProtocolBase
         // 0.
         if (code.GetValue() == 0)        {
             msg.Write(userID);
+            msg.Write((byte) zones.Count);
             for ( int i = 0; i<zones.Count; ++i)            {
                 msg.Write(zones[i]);
             }
@@ -733,6 +735,7 @@ public class P_LC_SelectZone_Ack : ProtocolBase
         msg.Write(code);
         // Gate entries follow the code only on success.
         if (code.GetValue() == 0)        {
+            msg.Write((byte) gates.Count);
             for ( int i = 0; i<gates.Count; ++i)            {
                 msg.Write(gates[i]);
             }
@@ -811,6 +814,7 @@ public class P_LC_PlatformLogin_Ack : ProtocolBase
             msg.Write(userID);
             msg.Write(username);
             msg.Write(password);
+            msg.Write((byte) zones.Count);
             for ( int i = 0; i<zones.Count; ++i)            {
                 msg.Write(zones[i]);
             }

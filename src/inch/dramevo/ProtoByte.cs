@@ -1,7 +1,8 @@
 namespace inch.dramevo
 {
     /// <summary>
-    /// Unsigned 8-bit wire value, 1 byte.
+    /// An unsigned 8-bit wire value, 1 byte; the base of BYTE. It converts to byte where a
+    /// caller compares it with one.
     /// </summary>
     public class ProtoByte : NetMessageTrans
     {
@@ -17,11 +18,9 @@ namespace inch.dramevo
             this.m_val = v;
         }
 
-        public ProtoByte DeepClone()
+        public static implicit operator byte(ProtoByte v)
         {
-            ProtoByte v = new ProtoByte();
-            v.SetValue(this.m_val);
-            return v;
+            return v.m_val;
         }
 
         public void WriteToMsg(NetMsg msg)

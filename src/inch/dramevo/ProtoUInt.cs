@@ -1,7 +1,8 @@
 namespace inch.dramevo
 {
     /// <summary>
-    /// Unsigned 32-bit wire value, 4 bytes.
+    /// An unsigned 32-bit wire value, 4 bytes; the base of DWORD. It converts to uint where a
+    /// caller compares it with one.
     /// </summary>
     public class ProtoUInt : NetMessageTrans
     {
@@ -17,11 +18,9 @@ namespace inch.dramevo
             this.m_val = v;
         }
 
-        public ProtoUInt DeepClone()
+        public static implicit operator uint(ProtoUInt v)
         {
-            ProtoUInt v = new ProtoUInt();
-            v.SetValue(this.m_val);
-            return v;
+            return v.m_val;
         }
 
         public void WriteToMsg(NetMsg msg)

@@ -17,6 +17,11 @@ namespace inch.dramevo
             this.m_val = v;
         }
 
+        public static implicit operator ushort(WORD v)
+        {
+            return v.m_val;
+        }
+
         public WORD DeepClone()
         {
             WORD v = new WORD();
