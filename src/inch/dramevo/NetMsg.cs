@@ -121,8 +121,6 @@ namespace inch.dramevo
         }
 
         public void Write(byte value) { this.writeInt(value, 1); }
-        public void Write(sbyte value) { this.writeInt((ulong)value, 1); }
-        public void Write(bool value) { this.writeInt(value ? 1UL : 0UL, 1); }
         public void Write(short value) { this.writeInt((ulong)value, 2); }
         public void Write(ushort value) { this.writeInt(value, 2); }
         public void Write(int value) { this.writeInt((ulong)value, 4); }
@@ -130,7 +128,6 @@ namespace inch.dramevo
         public void Write(long value) { this.writeInt((ulong)value, 8); }
         public void Write(ulong value) { this.writeInt(value, 8); }
         public void Write(float value) { this.writeInt((uint)BitConverter.SingleToInt32Bits(value), 4); }
-        public void Write(double value) { this.writeInt((ulong)BitConverter.DoubleToInt64Bits(value), 8); }
 
         /// <summary>
         /// A null string goes out as an empty one.
@@ -158,8 +155,6 @@ namespace inch.dramevo
         }
 
         public void Read(ref byte value) { value = (byte)this.readInt(1); }
-        public void Read(ref sbyte value) { value = (sbyte)this.readInt(1); }
-        public void Read(ref bool value) { value = this.readInt(1) != 0; }
         public void Read(ref short value) { value = (short)this.readInt(2); }
         public void Read(ref ushort value) { value = (ushort)this.readInt(2); }
         public void Read(ref int value) { value = (int)this.readInt(4); }
@@ -167,7 +162,6 @@ namespace inch.dramevo
         public void Read(ref long value) { value = (long)this.readInt(8); }
         public void Read(ref ulong value) { value = this.readInt(8); }
         public void Read(ref float value) { value = BitConverter.Int32BitsToSingle((int)this.readInt(4)); }
-        public void Read(ref double value) { value = BitConverter.Int64BitsToDouble((long)this.readInt(8)); }
 
         public void Read(ref string value)
         {
