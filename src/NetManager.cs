@@ -240,14 +240,14 @@ public class NetManager : UnitySessionC.ConnectionListener
 
     public string GetLocalIP()
     {
-        foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
+        foreach (System.Net.IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
         {
             if (address.AddressFamily == AddressFamily.InterNetwork)
             {
                 return address.ToString();
             }
         }
-        return IPAddress.Loopback.ToString();
+        return System.Net.IPAddress.Loopback.ToString();
     }
 
     public void OnEvent(ushort groupId, UnitySessionC.ConnectionEvent evt)

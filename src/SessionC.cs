@@ -67,8 +67,8 @@ public class SessionC
         this.close();
         this.m_ip = ip;
         this.m_port = port;
-        IPAddress address;
-        if (!IPAddress.TryParse(ip, out address))
+        System.Net.IPAddress address;
+        if (!System.Net.IPAddress.TryParse(ip, out address))
         {
             address = Dns.GetHostAddresses(ip)[0];
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using inch.dramevo;
+using UniLua;
 
 /**
  * Here we define additional events and retry semantic that is useful in Unity3d environment
