@@ -1004,7 +1004,7 @@ public static class BuildingInfoSpot
         if (defLevel < 1)
             defLevel = 1;
         
-        List<DefUnitBuildLvInfoC> dic = defUnitBuildInfoReader.getInfo(1).lvInfo[defLevel].defTowerInfoList;
+        List<DefTowerInfoC> dic = defUnitBuildInfoReader.getInfo(1).lvInfo[defLevel].defTowerInfoList;
         int index = dic.Count-1;
 
         output = defUnitBuildInfoReader.getInfo(1).lvInfo[defLevel].defTowerInfoList[index].id.GetValue();

@@ -9,11 +9,11 @@ namespace ActivityParameter
     /// </summary>
     public class ParamParser
     {
-        private const short SIT_ITEM = 0;
-        private const short SIT_GOLD = 1;
-        private const short SIT_REWARD_TABLE = 3;
-        private const short SIT_CRYSTAL = 4;
-        private const short SIT_DIAMOND = 5;
+        private const byte SIT_ITEM = 0;
+        private const byte SIT_GOLD = 1;
+        private const byte SIT_REWARD_TABLE = 3;
+        private const byte SIT_CRYSTAL = 4;
+        private const byte SIT_DIAMOND = 5;
 
         /// <summary>
         /// An entry without ':' throws; an unknown type tag still adds an item with no type or body

@@ -26,7 +26,7 @@ namespace JokerConfig
 
             #region Quest
             // Check if Quest finished but not taken
-            Dictionary<ushort, QuestClientData> questClientData = questController.GetQuestList(QuestType.QT_DAILY);
+            SortedList<ushort, QuestClientData> questClientData = questController.GetQuestList(QuestType.QT_DAILY);
             foreach (QuestClientData data in questClientData.Values)
             {
                 // Only the first quest object of each daily quest is checked; an empty list

@@ -66,7 +66,7 @@ namespace Message
         /// Each call replaces the single stored callback, so with several requests in flight only
         /// the last callback runs, once for each reply.
         /// </summary>
-        public static void SendListItemPacket(ItemPacketType type, uint id, Message_Item.MsgDelegate.MsgCallBack<uint> callBack)
+        public static void SendListItemPacket(ItemPacketType type, uint id, Message_Item.MsgDelegate.MsgCallBack<uint> callBack = null)
         {
             ItemPacketPool.getInstance().addUpdatingPackID((byte)type, id);
 
