@@ -123,7 +123,7 @@ public class CameraMove : MonoBehaviour {
     public void ResetPos()
     {
         if (GameManager.UserInfoMgr.DefLandID == 0) {
-            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_NORMAL) {
+            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF) {
                 nowCamPos = new Vector3(28, 0, 5);
             } else if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_ARENA) {
                 nowCamPos = new Vector3(15, 0, 5);
@@ -140,7 +140,7 @@ public class CameraMove : MonoBehaviour {
         cameraDistance = 64;
         if (GameManager.GameState == GameStateEnum.GameState_GameDefence)
         {
-            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_NORMAL)
+            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF)
             {
                 nowCamPos.x = nPos.x + 27;
             }
@@ -202,7 +202,7 @@ public class CameraMove : MonoBehaviour {
         switch (GameManager.GameState) {
         case GameStateEnum.GameState_GameDefence:
             SetBasePosition(Vector3.zero);
-            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_NORMAL) {
+            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF) {
                 this.nowCamPos = new Vector3(28, 0, 5);
             } else if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_ARENA) {
                 this.nowCamPos = new Vector3(15, 0, 5);
@@ -289,7 +289,7 @@ public class CameraMove : MonoBehaviour {
         }
         else if (GameManager.GameState == GameStateEnum.GameState_GameDefence)
         {
-            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_NORMAL)
+            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF)
             {
                 int defLv = (int)GameDefence.CurrentPerspective == 0 ? GameManager.UserInfoMgr.DefenceLevel : GameManager.UserInfoMgr.DefCastleDefLevel;
                 int camposX = BuildingInfoSpot.GetDefLvDefAreaPos(defLv, GameManager.UserInfoMgr.DefLandID + 1);

@@ -237,7 +237,7 @@ public class DeployArea : MonoBehaviour
         if (stateValue == GameStateEnum.GameState_GameDefence)
         {
             if (GameAttack.battleType == BattleType.PvP
-                && GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEFENSE)
+                && GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF)
             {
                 lv = (int)GameManager.UserInfoMgr.DefenceLevel;
                 Rect defences = new Rect(GameDefence.DefAreaXOffset + (float)BuildingInfoSpot.GetDefLvDefAreaPos(lv, BattleType.PvP), 0f,

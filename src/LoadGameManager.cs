@@ -85,7 +85,7 @@ public class LoadGameManager : MonoBehaviour
     {
         if ((GameDefence.gCtl != null) && GameManager.GameState == GameStateEnum.GameState_GameDefence)
         {
-            if (GameDefence.DefenceType == GameDefence.DefenceTypeEnum.DefenceType_Local)
+            if (GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF)
             {
                 // Stays at 1 when there is no build info for the land, or when no level entry
                 // matches.
