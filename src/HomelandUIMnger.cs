@@ -152,7 +152,7 @@ public static class HomelandUIMnger
     /// Pushes a UI onto the stack, whose first node is the top, and recomputes which stacked UIs
     /// are visible. Returns null without touching the stack when the UI cannot be created.
     /// </summary>
-    public static UI_Base_Data Push(UI_Manager.UI_ObjectType uiType, object parameter, UIOpenOption option)
+    public static UI_Base_Data Push(UI_Manager.UI_ObjectType uiType, object parameter, UIOpenOption option = UIOpenOption.None)
     {
         // Any building selection is cleared before a new window opens, so the slot menu does not
         // stay attached to a building behind the window.
@@ -404,7 +404,7 @@ public static class HomelandUIMnger
     /// parameter in the lower 16. Example: code 3 with parameter 5 gives 3 * 65536 + 5 = 196613.
     /// The parameter must fit in 16 bits to survive the round trip.
     /// </summary>
-    public static int PeekCmd(HomelandActCode ac, int para)
+    public static int PeekCmd(HomelandActCode ac, int para = 0)
     {
         return ((int)ac << 16) + para;
     }
@@ -2646,7 +2646,7 @@ public static class HomelandUIMnger
     /// Get-item windows are pushed with empty text. Their title and content are set once the server
     /// data arrives.
     /// </summary>
-    public static UI_ConfirmWnd_Data ShowConfirmWnd(EConfirmWndType wndType, UIOpenOption option,
+    public static UI_ConfirmWnd_Data ShowConfirmWnd(EConfirmWndType wndType, UIOpenOption option = UIOpenOption.None,
         int titleId = 0, int contentId = 0, StringReader_Type_Enum textType = StringReader_Type_Enum.Hints)
     {
         UI_ConfirmWnd_Data data = (UI_ConfirmWnd_Data)Push(

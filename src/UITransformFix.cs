@@ -38,7 +38,7 @@ public class UITransformFix : MonoBehaviour
 		// This applies once at Start, and later screen-type changes are not tracked.
 		if (Trans != null)
 		{
-			if (UI_Manager.getInstance().GetScreenType() == ScreenType.BASED_ON_HEIGHT)
+			if (UI_Manager.getInstance().GetScreenType() == UI_Type_ScreenType.BaseOnHeight)
 			{
 				Trans.localPosition = WhenScreenBaseOnHeight.Position;
 				Trans.localScale = WhenScreenBaseOnHeight.Scale;

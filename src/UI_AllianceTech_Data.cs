@@ -79,7 +79,7 @@ public class UI_AllianceTech_Data : UI_Base_Data {
 	}
 	
 	protected
-	protected override void ShowImp()
+	override void ShowImp()
 	{
 		Open();
 		UserInfoManager info_mgr = GameManager.UserInfoMgr;
@@ -117,7 +117,7 @@ public class UI_AllianceTech_Data : UI_Base_Data {
 	}
 	
 	protected
-	protected override void HideImp()
+	override void HideImp()
 	{
 		Close();
 	}

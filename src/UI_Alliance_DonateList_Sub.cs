@@ -25,7 +25,7 @@ public class UI_Alliance_DonateList_Sub : MonoBehaviour {
 		// Both branches set a state, so a row reused from a grey entry goes back to Normal when
 		// grey is false.
 		UIButton Temp = Button.gameObject.GetComponent<UIButton>();
-		UI_Manager.SetButtonColorState( Temp, grey?UI_Type_ButtonState.Forbid:UI_Type_ButtonState.Normal );	
+		UI_Manager.SetButtonColorState( Temp, grey?UI_Type_ButtonState.Disabled:UI_Type_ButtonState.Enabled );	
 	}
 
     public void SetData(UI_Alliance_DonateList_Date Date)

@@ -102,13 +102,13 @@ public class UI_Chat_Update : MonoBehaviour
     }
 
     /// <summary>
-    /// Any state other than Default also disables the collider, so the clan tab ignores clicks
+    /// Any state other than Enabled also disables the collider, so the clan tab ignores clicks
     /// instead of only looking greyed out.
     /// </summary>
     public void SetButtonPage2State(UI_Type_ButtonState state)
     {
         UI_Manager.SetButtonColorState(Page2UiButton, state);
-        if (state == UI_Type_ButtonState.Default)
+        if (state == UI_Type_ButtonState.Enabled)
         {
             Page2ButtonCollider.enabled = true;
         }

@@ -178,7 +178,7 @@ public class UI_CheckIn_Data : UI_Base_Data
     {
 	mClaimBtn.enabled = flag;
 	mClaimBtnCollider.enabled = flag;
-	UI_Manager.SetSpriteColorState(mClaimBtnBackground, flag ? UI_Type_SpriteColorState.Normal : UI_Type_SpriteColorState.Disable);
+	UI_Manager.SetSpriteColorState(mClaimBtnBackground, flag ? UI_Type_SpriteColorState.Default : UI_Type_SpriteColorState.Disabled);
     }
 
     #endregion

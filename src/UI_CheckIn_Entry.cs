@@ -62,7 +62,7 @@ public class UI_CheckIn_Entry : MonoBehaviour {
             }
         }
 
-        UI_Manager.SetSpriteColorState(Background, flag ? UI_Type_SpriteColorState.Disabled : UI_Type_SpriteColorState.Normal);
+        UI_Manager.SetSpriteColorState(Background, flag ? UI_Type_SpriteColorState.Disabled : UI_Type_SpriteColorState.Default);
         // Grey for received entries, white otherwise.
         EntryInfo.GetUILabel().color = flag ? smLabelColorChecked : Color.white;
     }
@@ -80,7 +80,7 @@ public class UI_CheckIn_EntryItem : UI_ItemListN_sub
         BackGround.spriteName = highlight ? "Frame_Share_Equipbase_Red" : "Frame_Share_Panebase_Box";
     }
     public void SetChecked(bool flag) {
-        UI_Type_SpriteColorState colorState = flag ? UI_Type_SpriteColorState.Disabled : UI_Type_SpriteColorState.Normal;
+        UI_Type_SpriteColorState colorState = flag ? UI_Type_SpriteColorState.Disabled : UI_Type_SpriteColorState.Default;
         UI_Manager.SetSpriteColorState(BackGround, colorState);
         UI_Manager.SetSpriteColorState(Sprite_Icon, colorState);
     }

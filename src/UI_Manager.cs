@@ -198,9 +198,9 @@ public class UI_Manager
 	}
 	public static void SetButtonColorState(UIButton Button, UI_Type_ButtonState State)
 	{
-		// Any state other than Normal is treated as disabled, and all four colours are set to the
+		// Any state other than Enabled is treated as disabled, and all four colours are set to the
 		// disabled tint.
-		if (State == UI_Type_ButtonState.Normal)
+		if (State == UI_Type_ButtonState.Enabled)
 		{
 			Button.hover = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f);
 			Button.defaultColor = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f);
@@ -218,7 +218,7 @@ public class UI_Manager
 	}
 	public static void SetButtonColorState(UIButton Button, UI_Type_ButtonState State, float DisabledBrightness)
 	{
-		if (State == UI_Type_ButtonState.Normal)
+		if (State == UI_Type_ButtonState.Enabled)
 		{
 			Button.hover = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f);
 			Button.defaultColor = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f);
@@ -2131,7 +2131,7 @@ public class UI_Manager
 
     #region Sound
 
-	public void UI_Play_Sound(UI_Type_Sound Type, float volume)
+	public void UI_Play_Sound(UI_Type_Sound Type, float volume = 1f)
 	{
 		switch (Type)
 		{

@@ -176,7 +176,7 @@ public class UI_Root_Manager : MonoBehaviour
 		UIStretch_UIReference.Style style = UIStretch_UIReference.Style.None;
 		UIStretch_ClipPanel.Style style2 = UIStretch_ClipPanel.Style.None;
 		float num = 0f;
-		// An explicit lock wins. Otherwise the H800_540 screen type fits by height and every other
+		// An explicit lock wins. Otherwise the BaseOnHeight screen type fits by height and every other
 		// type fits by width.
 		if (this.LockReference == UI_Type_ScreenReference.BaseOnHeight)
 		{
@@ -190,7 +190,7 @@ public class UI_Root_Manager : MonoBehaviour
 			style2 = UIStretch_ClipPanel.Style.BasedOnWidth;
 			num = this.UIReference_Width;
 		}
-		else if (uI_Manager.GetScreenType() == UI_Type_ScreenScale.H800_540)
+		else if (uI_Manager.GetScreenType() == UI_Type_ScreenType.BaseOnHeight)
 		{
 			style = UIStretch_UIReference.Style.BasedOnHeight;
 			style2 = UIStretch_ClipPanel.Style.BasedOnHeight;

@@ -149,7 +149,7 @@ public class UI_WorkerInfo_Employ : MonoBehaviour {
 		mPlanDBtn.enabled = flag;
 		mPlanDCollider.enabled = flag;
 
-		UI_Type_SpriteColorState state = flag ? UI_Type_SpriteColorState.White : UI_Type_SpriteColorState.Gray;
+		UI_Type_SpriteColorState state = flag ? UI_Type_SpriteColorState.Default : UI_Type_SpriteColorState.Disabled;
 		UI_Manager.SetSpriteColorState(mPlanDBackground, state);
 		UI_Manager.SetSpriteColorState(PlanDIcon, state);
 	}
