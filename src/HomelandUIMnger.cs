@@ -2300,7 +2300,7 @@ public static class HomelandUIMnger
         UI_InformationBox_Manager.Set_CM_TitleText(uiConfirm, DataReaderClassEx<inch.dramevo.TextInfo, String_Hits_Reader>.getInstance().getInfo(3001).content.GetValue());
         UI_InformationBox_Manager.Set_CM_InfoText(uiConfirm, DataReaderClassEx<inch.dramevo.TextInfo, String_Hits_Reader>.getInstance().getInfo(3002).content.GetValue());
 
-        int initPeonPrice = BuildingInfoSpot.GetGlobalInfoValue(GlobalInfoDef.BaseHireCost
+        int initPeonPrice = BuildingInfoSpot.GetGlobalInfoValue(GlobalInfoDef.GID_WorkerNeedDiamond1 - 1
             + smUserInfo.GetCastleData(CastleData.PeonTotalCount)
         );
 
@@ -2558,7 +2558,7 @@ public static class HomelandUIMnger
     {
         string name = GetInputPlayerNameText();
         UserInfoManager.ModifyNickNameResult ret = GameManager.UserInfoMgr.ModifyNickName(name);
-        if (ret == UserInfoManager.ModifyNickNameResult.MNNR_BE_CUT)
+        if (ret == UserInfoManager.ModifyNickNameResult.MNNR_CONN_FAIL)
         {
             GameManager.NetMgr.ShowConnectDlg();
             return;

@@ -3234,7 +3234,8 @@ public class UserInfoManager : MonoBehaviour
         MNNR_OK,
         MNNR_NO_CONTENT,
         MNNR_EXCEED_MAX_LENGTH,
-        MNNR_BE_FORBIDDEN
+        MNNR_BE_FORBIDDEN,
+        MNNR_CONN_FAIL
     }
 
     string mNicknameCandidate;
