@@ -1,4 +1,5 @@
 using UnityEngine;
+using inch.dramevo;
 
 /// <summary>
 /// Singleton that UI_Manager and the game scripts use for the screen message overlay. Each call
@@ -83,5 +84,33 @@ public class UI_ScreenMessage_Manager
 		{
 			TargetObject.GetComponent<UI_ScreenMessage_Data>().Set_Info_Text(Text, Duration);
 		}
+	}
+
+	// The overloads with a text id take the text from the hints table, as
+	// GameManager.Show_ScreenMessage_Hint does.
+
+	public void Set_Error_Text(GameObject TargetObject, int TextID, float Duration)
+	{
+		Set_Error_Text(TargetObject, GetHintText(TextID), Duration);
+	}
+
+	public void Set_Hint_Text(GameObject TargetObject, int TextID, float Duration)
+	{
+		Set_Hint_Text(TargetObject, GetHintText(TextID), Duration);
+	}
+
+	public void Set_Hint_Tip_Text(GameObject TargetObject, int TextID, float Duration)
+	{
+		Set_Hint_Tip_Text(TargetObject, GetHintText(TextID), Duration);
+	}
+
+	public void Set_Info_Text(GameObject TargetObject, int TextID, float Duration)
+	{
+		Set_Info_Text(TargetObject, GetHintText(TextID), Duration);
+	}
+
+	private string GetHintText(int TextID)
+	{
+		return DataReaderClassEx<TextInfo, String_Hits_Reader>.getInstance().getInfo(TextID).content.GetValue();
 	}
 }
