@@ -18,7 +18,7 @@ public class JackAtk : SkillScript {
         CanPlacedUnit _caster = context.caster;
         CanPlacedUnit _target = context.target;
         SkillInfoC _skillInfo = context.skillInfo;
-        if (_target.healthState == HealthState.Alive) {
+        if (_target.healthState == HealthStateEnum.HealthState_Alive) {
             float fTime = playEffect(_caster, _target, _skillInfo);
             // The line starts 0.9s after the cast, matching the animation time returned by
             // playEffect. Each enemy it catches takes damage at once through LineOP.
@@ -43,7 +43,7 @@ public class JackAtk : SkillScript {
             // Allies are skipped, and so are enemies this skill's attack type cannot hit.
             if (unit.sideType != caster.sideType && caster.CanAtkByAtkType(unit, info)) {
                 //计算伤口值
-                DamageFactory.DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
+                DamageContext _damageContext = DamageFactory.DamageContextPool.GetObject();
                 _damageContext.srcUnit = caster;
                 _damageContext.target = unit;
                 _damageContext.srcSkillID = info.id.GetValue();

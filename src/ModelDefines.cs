@@ -171,12 +171,6 @@ public struct Benefits
 	public ushort exp;
 }
 
-public struct BuffContext
-{
-	public CanPlacedUnit self;
-	public BuffStatus buffStatus;
-	public DamageContext damageContext;
-}
 /// <summary>
 /// Codes are not in declaration order: TrapTechView (2027) sits among 2010 to 2012, and None and
 /// All take the two highest codes.
@@ -343,26 +337,6 @@ public enum Calc_Type_Enum
 	Mul = 2,
 	Count = 3,
 }
-public enum CameraActCode
-{
-	None = 0,
-	Rotate = 1,
-	MoveAlignGroundPlane = 2,
-	MoveAlignViewPlane = 3,
-	SetMoveInterMethod = 4,
-	SetDistanceInterMethod = 5,
-	SetRotateInterMethod = 6,
-	SetFovInterMethod = 7,
-	AniMoveTo = 8,
-	AniSetLookDir = 9,
-	AniChangeDistance = 10,
-	SetDistanceLimitArea = 11,
-	SetDistanceFlashBackValue = 12,
-	ClearAllDistanceLimit = 13,
-	AniChangeFov = 14,
-	Goto = 15,
-	Clear = 16,
-}
 
 public enum CameraActionFlag
 {
@@ -441,9 +415,30 @@ public enum CastleData
 	LandThreeOpenedSlot = 39,
 	LandThreeTotalSlot = 40,
 	/// <summary>
-	/// Count of the entries 0 to 40.
+	/// The names UserInfoManager writes the same slots under.
 	/// </summary>
-	TotalDataCount = 41,
+	Csti_Diamond = nowMoney,
+	Csti_Gold = nowRes1,
+	Csti_Stone = nowRes2,
+	Csti_Crystal = nowCrystal,
+	Csti_Wine = nowWine,
+	Csti_MaxGoldLoad = StorageRes1Limit,
+	Csti_MaxStoneLoad = StorageRes2Limit,
+	Csti_MaxCrystalLoad = StorageCrystalLimit,
+	Csti_MaxWineLoad = StorageWineLimit,
+	Csti_PeonUse = PeonNowWorking,
+	Csti_PeonCount = PeonTotalCount,
+	Csti_SlotOpenedCount = MainLandOpenedSlot,
+	/// <summary>
+	/// Slots only UpdateHomeland resets; they come after the land slots.
+	/// </summary>
+	Csti_PopulationUse = 41,
+	Csti_PopulationMax = 42,
+	Csti_TechMax = 43,
+	/// <summary>
+	/// Count of the entries 0 to 43.
+	/// </summary>
+	TotalDataCount = 44,
 }
 
 public enum CastleInfo_Type_Enum
@@ -512,6 +507,10 @@ public struct DefUnitTypeAndNum
 	public ushort UnitNowNum;
 	public ushort RecruitMaxNum;
 }
+/// <summary>
+/// Selects which window SetTitleAndContent writes to. Melt, one-item and ten-item windows take no
+/// title or content text.
+/// </summary>
 public enum EConfirmWndType
 {
 	None = 0,

@@ -85,7 +85,11 @@ public class UI_Defense_Data : UI_Base_Data
     public enum DEFENSE_TYPE
     {
         DT_PVP,
-        DT_ARENA
+        DT_ARENA,
+        /// <summary>
+        /// The name GameDefence gives the homeland (PvP) defence.
+        /// </summary>
+        DT_DEF = DT_PVP
     }
 
     /// <summary>
@@ -1230,7 +1234,7 @@ public class UI_Defense_Data : UI_Base_Data
         }
 
         // 将领类型需要特殊处理出来
-        if (unitDepositInfo.unitType.GetValue() == (int)UnitsType_Enum.Types_HERO)
+        if (unitDepositInfo.unitType.GetValue() == (int)UnitsType_Enum.UnitsType_Hero)
         {
             // 自己部队中的将领,特殊读取
             if (viewType == SceneViewerType.Deployer)
