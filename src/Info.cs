@@ -6,10 +6,10 @@ public static class Info
 {
 	public enum Attribute
 	{
-		ATK = EquipBaseAttributeEnum.Atk,
-		DEF = EquipBaseAttributeEnum.Def,
-		MTK = EquipBaseAttributeEnum.Magic,
-		MDF = EquipBaseAttributeEnum.Resist,
-		HP = EquipBaseAttributeEnum.Hp,
+		ATK = (int)EquipBaseAttributeEnum.Atk,
+		DEF = (int)EquipBaseAttributeEnum.Def,
+		MTK = (int)EquipBaseAttributeEnum.Magic,
+		MDF = (int)EquipBaseAttributeEnum.Resist,
+		HP = (int)EquipBaseAttributeEnum.Hp,
 	}
 }

@@ -79,8 +79,4 @@ public class UI_Heroinfo_Data : UI_Base_Data
 		Update.SetButton_Share_Hero_Visable(mParam.isOwnerHero);
 	}
 
-	protected override void HideImp()
-	{
-		this.gameObject.SetActive(false);
-	}
 }
