@@ -1,0 +1,91 @@
+// Stand-in of the game's servers: one client session, the login one or the gate one. The TCP
+// stream is cut into the client's NetMsg frames (ushort size, header included, then ushort id);
+// each is answered with Replies, or logged when the stand-in has no answer for it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public class Connection
+	{
+		// The client's message classes share one registry (CommandFactory), which is not made for
+		// threads: one session at a time builds its replies.
+		private static readonly object s_Lock = new object();
+
+		private TcpClient m_client;
+		private int m_gatePort;
+
+		public Connection(TcpClient client, int gatePort)
+		{
+			this.m_client = client;
+			this.m_gatePort = gatePort;
+		}
+
+		public void Run()
+		{
+			using (this.m_client)
+			{
+				NetworkStream stream = this.m_client.GetStream();
+				byte[] head = new byte[NetMsg.HEAD_SIZE];
+				try
+				{
+					while (Connection.ReadFully(stream, head, head.Length))
+					{
+						int size = head[0] | (head[1] << 8);
+						NetMsg request = new NetMsg();
+						request.ID = (ushort)(head[2] | (head[3] << 8));
+						byte[] body = new byte[size - NetMsg.HEAD_SIZE];
+						if (!Connection.ReadFully(stream, body, body.Length))
+						{
+							break;
+						}
+						request.writeData(body, 0, body.Length);
+						List<ProtocolBase> replies;
+						lock (Connection.s_Lock)
+						{
+							replies = Replies.To(request, this.m_gatePort);
+						}
+						if (replies == null)
+						{
+							Console.WriteLine("GameServer: received {0}, not answered", request.ID);
+							continue;
+						}
+						foreach (ProtocolBase reply in replies)
+						{
+							NetMsg msg = new NetMsg();
+							msg.ID = reply.GetProtoId();
+							lock (Connection.s_Lock)
+							{
+								msg.Write(reply);
+							}
+							byte[] data = msg.getData();
+							stream.Write(data, 0, data.Length);
+							Console.WriteLine("GameServer: received {0}, sent {1}", request.ID, msg.ID);
+						}
+					}
+				}
+				catch (IOException)
+				{
+				}
+			}
+		}
+
+		private static bool ReadFully(NetworkStream stream, byte[] buffer, int count)
+		{
+			int done = 0;
+			while (done < count)
+			{
+				int n = stream.Read(buffer, done, count - done);
+				if (n <= 0)
+				{
+					return false;
+				}
+				done += n;
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,107 @@
+// Stand-in of the game's servers: the answers, in the client's own message classes, to the login
+// sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
+// to what the loading screen asks before the homeland opens (presents, achievements, buildings,
+// defence armies), and to a ping. The player is always the same new player: the character is
+// created each time, and the guide data says the tutorial is done.
+using System;
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public static class Replies
+	{
+		public const uint UserID = 10001;
+		public const uint CharID = 20001;
+		public const ushort ZoneID = 1;
+		public const string ZoneName = "Local";
+		public const uint Score = 120;
+		public const uint Diamond = 500;
+		public const uint Gold = 5000;
+		public const uint Crystal = 3000;
+
+		/// <summary>
+		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
+		/// </summary>
+		public static List<ProtocolBase> To(NetMsg request, int gatePort)
+		{
+			switch (request.ID)
+			{
+			case P_CL_PlatformLogin_Req.PROTO_ID:
+				return Replies.One(Replies.PlatformLogin(request));
+			case P_CL_SelectZone_Req.PROTO_ID:
+				P_LC_SelectZone_Ack zone = new P_LC_SelectZone_Ack();
+				GateServerInfo gate = new GateServerInfo();
+				gate.ip.SetValue("127.0.0.1");
+				gate.port.SetValue((uint)gatePort);
+				zone.gates.Add(gate);
+				return Replies.One(zone);
+			case P_CG_Login_Req.PROTO_ID:
+				P_GC_Login_Ack login = new P_GC_Login_Ack();
+				login.serverTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				return Replies.One(login);
+			case P_CM_CreateChar_Req.PROTO_ID:
+				P_MC_CreateChar_Ack created = new P_MC_CreateChar_Ack();
+				created.charID.SetValue(Replies.CharID);
+				return Replies.One(created);
+			case P_CM_SelectChar_Req.PROTO_ID:
+				P_MC_SelectChar_Ack selected = new P_MC_SelectChar_Ack();
+				selected.baseInfo.score.SetValue(Replies.Score);
+				selected.baseInfo.diamondNum.SetValue(Replies.Diamond);
+				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
+				zoneLogin.sessionHandle.SetValue(1UL);
+				selected.zones.Add(zoneLogin);
+				return Replies.One(selected);
+			case P_CG_EnterHomeland_Req.PROTO_ID:
+				P_GC_EnterHomeland_Ack homeland = new P_GC_EnterHomeland_Ack();
+				homeland.info.score.SetValue(Replies.Score);
+				homeland.info.diamond.SetValue(Replies.Diamond);
+				homeland.info.res1Num.SetValue(Replies.Gold);
+				homeland.info.res2Num.SetValue(Replies.Crystal);
+				return Replies.One(homeland);
+			case P_CZ_LoadGuideData_Req.PROTO_ID:
+				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
+				List<byte> guide = new List<byte>();
+				guide.AddRange(BitConverter.GetBytes(10));
+				guide.AddRange(BitConverter.GetBytes(1));
+				guide.AddRange(BitConverter.GetBytes(true));
+				guide.AddRange(BitConverter.GetBytes(true));
+				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
+				guideData.data.SetValue(guide);
+				return Replies.One(guideData);
+			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
+				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
+			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
+				return Replies.One(new P_ZC_LoadAchievementInfo_Ack());
+			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
+				return Replies.One(new P_ZC_LoadBuildingInfo_Ack());
+			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
+				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+			case P_CG_Ping_Req.PROTO_ID:
+				return Replies.One(new P_GC_Ping_Ack());
+			}
+			return null;
+		}
+
+		private static ProtocolBase PlatformLogin(NetMsg request)
+		{
+			PlatformValidateInfo validate = new PlatformValidateInfo();
+			request.Read(ref validate);
+			string user = validate.body.fcportal != null ? validate.body.fcportal.username.GetValue() : "player";
+			P_LC_PlatformLogin_Ack ack = new P_LC_PlatformLogin_Ack();
+			ack.userID.SetValue(Replies.UserID);
+			ack.username.SetValue(user);
+			ack.password.SetValue(string.Empty);
+			GameZoneInfo zone = new GameZoneInfo();
+			zone.zoneID.SetValue(Replies.ZoneID);
+			zone.desc.SetValue(Replies.ZoneName);
+			ack.zones.Add(zone);
+			return ack;
+		}
+
+		private static List<ProtocolBase> One(ProtocolBase reply)
+		{
+			return new List<ProtocolBase> { reply };
+		}
+	}
+}
