@@ -1,0 +1,145 @@
+// The program's start: the Unity player's part for this game and no more. It sets the engine
+// stand-in's folders under the program's folder, registers the sign-in SDK stand-in, fills the
+// scene table with what each scene of GameManager.sceneName holds (its driver component and the
+// plain named objects that its code finds), loads scene 0 ("GameLogin") and runs frames until
+// Application.Quit or the frame limit given on the command line.
+//
+//   dotnet run --project start [-- FRAMES]
+//
+// Unless GAME_CONF_SERVER is set, it first launches the game server stand-in (stubs/GameServer)
+// on a free port of 127.0.0.1 and points the client at it.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+namespace Start
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			int maxFrames = args.Length > 0 ? int.Parse(args[0]) : -1;
+			Process server = null;
+			if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_CONF_SERVER")))
+			{
+				string address;
+				server = Program.LaunchServer(out address);
+				Environment.SetEnvironmentVariable("GAME_CONF_SERVER", address);
+			}
+			try
+			{
+				Program.Run(maxFrames);
+			}
+			finally
+			{
+				if (server != null)
+				{
+					server.Kill();
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Starts stubs/GameServer (built beside this program) on a free port; its lines are echoed.
+		/// </summary>
+		public static Process LaunchServer(out string address)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("dotnet");
+			info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "GameServer.dll"));
+			info.ArgumentList.Add("--port");
+			info.ArgumentList.Add("0");
+			info.ArgumentList.Add("--stdin");
+			info.RedirectStandardInput = true;
+			info.RedirectStandardOutput = true;
+			info.UseShellExecute = false;
+			Process server = Process.Start(info);
+			string first = server.StandardOutput.ReadLine() ?? string.Empty;
+			Console.WriteLine(first);
+			int at = first.IndexOf("http://");
+			if (at < 0)
+			{
+				server.Kill();
+				throw new InvalidOperationException("the game server stand-in did not start: " + first);
+			}
+			address = first.Substring(at).Split(',')[0];
+			server.OutputDataReceived += (sender, e) =>
+			{
+				if (e.Data != null)
+				{
+					Console.WriteLine(e.Data);
+				}
+			};
+			server.BeginOutputReadLine();
+			return server;
+		}
+
+		/// <summary>
+		/// The player's run: folders, SDK, scenes, scene 0, frames. Returns the number of frames run.
+		/// </summary>
+		public static int Run(int maxFrames)
+		{
+			string root = AppContext.BaseDirectory;
+			EngineHost.SetFolders(Path.Combine(root, "Data"), Path.Combine(root, "PersistentData"),
+				Path.Combine(root, "Cache"), Path.Combine(root, "StreamingAssets"));
+			FCUnitySDK.FCUnityManager.Register();
+
+			Program.Scene("GameLogin");
+			Program.Scene("GameMain");
+			Program.Scene("GameHomeland", Program.HomelandObjects);
+			Program.Scene("GameAttack");
+			Program.Scene("GameDefence");
+			Program.Scene("GameWorldmap", () => new GameObject("Instance"));
+			Program.Scene("GameLoading");
+
+			EngineHost.LoadLevel("GameLogin");
+			return EngineHost.Run(maxFrames);
+		}
+
+		/// <summary>
+		/// A scene: the game's class of the same name drives it; objects adds what else it holds.
+		/// </summary>
+		private static void Scene(string name, Action objects = null)
+		{
+			Type driver = typeof(inch.dramevo.ProtocolBase).Assembly.GetType(name);
+			EngineHost.RegisterScene(name, () =>
+			{
+				Console.WriteLine("Start: scene " + name);
+				if (objects != null)
+				{
+					objects();
+				}
+				new GameObject(name).AddComponent(driver);
+			});
+		}
+
+		/// <summary>
+		/// The homeland scene's objects that GameHomeland finds by name.
+		/// </summary>
+		private static void HomelandObjects()
+		{
+			GameObject scene = new GameObject("SceneObj");
+			Program.Child(scene, "PCM_Ground");
+			Program.Child(scene, "PCM_B_BoxA_A");
+			Program.Child(scene, "PCM_AchievementStatue_a01");
+			Program.Child(scene, "PCM_Castle_A");
+			GameObject wayPoint = new GameObject("WayPoint");
+			Program.Child(wayPoint, "Start");
+			Program.Child(Program.Child(wayPoint, "A"), "A_001");
+			GameObject environment = new GameObject("PCM_Environment_A");
+			Program.Child(environment, "CME_Sky_a").AddComponent<MeshRenderer>();
+			Program.Child(environment, "CME_SkyGround_a").AddComponent<MeshRenderer>();
+			new GameObject("UISpot_Gold");
+			new GameObject("UISpot_Crystal");
+		}
+
+		private static GameObject Child(GameObject parent, string name)
+		{
+			GameObject child = new GameObject(name);
+			child.transform.parent = parent.transform;
+			return child;
+		}
+	}
+}
