@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using inch.dramevo;
+using UniLua;
 
 /**
  * Here we define additional events and retry semantic that is useful in Unity3d environment
@@ -239,7 +240,7 @@ public class UnitySessionC : SessionC
         {
 
         }
-        else if (getError() == SessionError.ERROR_PINGTIMEOUT)
+        else if (getError() == SessionError_Enum.ERROR_PINGTIMEOUT)
         {
             FileLogDebug.WriteLog(
                 FLTEnum.NetLog,
@@ -255,7 +256,7 @@ public class UnitySessionC : SessionC
     {
         MsgHolder pendingMsg = new MsgHolder(pkt);
 
-        if (getLinkState() == LINK_STATE.LS_CLOSED)
+        if (getLinkState() == LINK_STATE.LS_CONNECTED)
             DoSendMsg(pendingMsg);
         else
             DoQueueMsg(pendingMsg);

@@ -6,11 +6,10 @@ namespace UnityEngine
 {
 	public sealed class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 
 		public static void Log(object message)
 		{
-			Console.Out.WriteLine(message);
+			Console.Out.WriteLine(message ?? "Null");
 		}
 
 		public static void Log(object message, Object context)
@@ -20,7 +19,7 @@ namespace UnityEngine
 
 		public static void LogWarning(object message)
 		{
-			Console.Out.WriteLine("Warning: " + message);
+			Console.Out.WriteLine("Warning: " + (message ?? "Null"));
 		}
 
 		public static void LogWarning(object message, Object context)
@@ -30,7 +29,7 @@ namespace UnityEngine
 
 		public static void LogError(object message)
 		{
-			Console.Error.WriteLine("Error: " + message);
+			Console.Error.WriteLine("Error: " + (message ?? "Null"));
 		}
 
 		public static void LogError(object message, Object context)
@@ -57,22 +56,6 @@ namespace UnityEngine
 		}
 
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration)
-		{
-		}
-
-		public static void Break()
 		{
 		}
 	}

@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine: UnityEngine.Input. There is no keyboard, mouse or touch screen
 // here: the state is what EngineHost.SetInput feeds (nothing pressed, no touches until then);
-// the "down"/"up" queries report the changes since the previous frame.
+// the "down"/"up" queries report the changes since the previous frame, inputString the text typed
+// in this frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,32 +16,17 @@ namespace UnityEngine
 
 		internal static Touch[] s_Touches = new Touch[0];
 
+		internal static string s_InputString = string.Empty;
+
 		public static Vector3 mousePosition { get { return Input.s_MousePosition; } }
 
 		public static bool anyKey { get { return Input.s_Keys.Count > 0; } }
 
-		public static bool anyKeyDown
-		{
-			get
-			{
-				foreach (KeyCode k in Input.s_Keys)
-				{
-					if (!Input.s_PrevKeys.Contains(k))
-					{
-						return true;
-					}
-				}
-				return false;
-			}
-		}
+		public static string inputString { get { return Input.s_InputString; } }
 
 		public static int touchCount { get { return Input.s_Touches.Length; } }
 
 		public static Touch[] touches { get { return (Touch[])Input.s_Touches.Clone(); } }
-
-		public static bool multiTouchEnabled { get; set; } = true;
-
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		public static Touch GetTouch(int index)
 		{
@@ -77,15 +63,11 @@ namespace UnityEngine
 			return Input.GetKeyUp(KeyCode.Mouse0 + button);
 		}
 
-		public static float GetAxis(string axisName)
-		{
-			return 0f;
-		}
-
 		// Called by the frame loop: what was held becomes the previous frame's state.
 		internal static void NextFrame()
 		{
 			Input.s_PrevKeys = new HashSet<KeyCode>(Input.s_Keys);
+			Input.s_InputString = string.Empty;
 		}
 	}
 }

@@ -17,24 +17,19 @@ namespace UnityEngine
 
 		internal bool m_DestroyPending;
 
-		private HideFlags m_HideFlags;
-
 		public Object()
 		{
 			this.m_InstanceID = ++Object.s_NextInstanceID;
-			PlayerLoop.RegisterObject(this);
+			if (this is GameObject || this is Component)
+			{
+				PlayerLoop.RegisterObject(this);
+			}
 		}
 
 		public string name
 		{
 			get { return this.GetName(); }
 			set { this.SetName(value); }
-		}
-
-		public HideFlags hideFlags
-		{
-			get { return this.m_HideFlags; }
-			set { this.m_HideFlags = value; }
 		}
 
 		internal virtual string GetName()
@@ -45,11 +40,6 @@ namespace UnityEngine
 		internal virtual void SetName(string value)
 		{
 			this.m_Name = value ?? string.Empty;
-		}
-
-		public int GetInstanceID()
-		{
-			return this.m_InstanceID;
 		}
 
 		internal void NewInstanceID()
@@ -126,11 +116,6 @@ namespace UnityEngine
 				go.transform.rotation = rotation;
 			}
 			return clone;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Cloner.Clone(original, null);
 		}
 
 		public static void Destroy(Object obj)
@@ -215,7 +200,13 @@ namespace UnityEngine
 				}
 				found.Add(o);
 			}
-			return found.ToArray();
+			// as in Unity, the array is of the type asked for (it can be cast to Collider[] and such)
+			Object[] result = (Object[])Array.CreateInstance(type, found.Count);
+			for (int i = 0; i < found.Count; i++)
+			{
+				result[i] = found[i];
+			}
+			return result;
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object
