@@ -26,7 +26,7 @@ public class UILabel_SetContent : MonoBehaviour {
         }
         TryComposeContent();
     }
-    public void SetContentParams(string[] args) {
+    public void SetContentParams(params string[] args) {
         if (mLable == null) {
             mLable = this.gameObject.GetComponent<UILabel>();
         }

@@ -104,7 +104,7 @@ public class UITween_AlphaPanel : MonoBehaviour
 		return MessageListCount;
 	}
 	
-	public void AddEventReceiverList(GameObject fun_target, string fun_name, object fun_par)
+	public void AddEventReceiverList(GameObject fun_target, string fun_name, object fun_par = null)
 	{
 		UI_Struct_ButtonMessage NewMsg = new UI_Struct_ButtonMessage ();
 		
@@ -192,7 +192,7 @@ public class UITween_AlphaPanel : MonoBehaviour
 		PlayStart(isForward);
 	}
 
-	public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay)
+	public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay = 0f)
 	{
 		Duration = _duration;
 		Delay = _delay;

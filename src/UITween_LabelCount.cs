@@ -171,7 +171,7 @@ public class UITween_LabelCount : MonoBehaviour{
         PlayStart(isForward);
     }
 
-    public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay){
+    public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay = 0f){
         Duration = _duration;
         Delay = _delay;
 

@@ -270,7 +270,7 @@ PlayStart(isForward);
 /// <summary>
 /// 재생 시간 / 대기 시간을 기입한 실행
 /// </summary>
-public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay)
+public void Play(bool isForward, bool resetOnPlay, float _duration, float _delay = 0f)
 {
 Duration = _duration;
 Delay = _delay;
@@ -374,7 +374,7 @@ PlayStart(isForward);
 /// 순 / 역방향
 /// </summary>
 /// <param name="isForward">순 / 역방향</param>
-public void Play(bool isForward)
+public void Play(bool isForward = true)
 {
 InitContinueData();
 PlayStart(isForward);

@@ -171,7 +171,7 @@ public class UITween_Shake : MonoBehaviour
 		this.PlayStart();
 	}
 
-	public void Play(bool resetOnPlay, float _duration, float _delay)
+	public void Play(bool resetOnPlay, float _duration, float _delay = 0f)
 	{
 		this.Duration = _duration;
 		this.Delay = _delay;

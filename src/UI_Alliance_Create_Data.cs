@@ -202,7 +202,7 @@ public class UI_Alliance_Create_Data : UI_Base_Data
 	// Button
 	private void ChangeType(bool auto)
 	{
-		allyAcceptType = (auto == true) ? UI_Type_AllianceType.AutoEnter : UI_Type_AllianceType.NeedApprove;
+		allyAcceptType = (auto == true) ? UI_Type_AllianceType.Free : UI_Type_AllianceType.NeedApprove;
 		SetButton_Change_Type_Mask(auto);
 		SetButton_Change_Type(this.gameObject, "ChangeType", !auto);
 	}

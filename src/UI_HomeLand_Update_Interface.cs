@@ -283,7 +283,7 @@ public class UI_HomeLand_Update_Interface : MonoBehaviour
     /// </summary>
     public float GetCameraRate()
     {
-        if (UI_Manager.getInstance().GetScreenType() == UI_Type_ScreenType.Wide)
+        if (UI_Manager.getInstance().GetScreenType() == UI_Type_ScreenType.BaseOnHeight)
         {
             return UI_Manager.getInstance().GetScreenHeight(MainCamera) / Screen.height;
         }

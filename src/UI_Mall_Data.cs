@@ -425,7 +425,7 @@ public class UI_Mall_Data : UI_Base_Data
         for (int index = 0; index < mainPageMallType.Length; index++)
         {
             UI_Type_Mall mallType = mainPageMallType[index];
-            if (mallType == UI_Type_Mall.NONE || mallType == UI_Type_Mall.MainPage)
+            if (mallType == UI_Type_Mall.None || mallType == UI_Type_Mall.MainPage)
                 continue;
             // The diamond tab is left out for the CN package. Its index is skipped too, so that
             // slot is never filled.
@@ -447,7 +447,7 @@ public class UI_Mall_Data : UI_Base_Data
         ShowAdvertisingBtnByArea();
 
         // NONE opens on the main page without switching to any tab.
-        if (GoToTab != UI_Type_Mall.NONE)
+        if (GoToTab != UI_Type_Mall.None)
         {
             SwitchToMallTab(GoToTab);
         }

@@ -356,7 +356,7 @@ public class UI_Manager
 		}
 	}
 	// 播放Tween
-	public static void PlayTween(UITweener tw, bool forward, bool resetOnPlay)
+	public static void PlayTween(UITweener tw, bool forward, bool resetOnPlay = false)
 	{
 		if (tw != null)
 		{

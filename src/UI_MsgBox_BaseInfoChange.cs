@@ -29,7 +29,7 @@ public struct UI_Struct_ComplexItem
     public int m_Count;
 
 
-    public UI_Struct_ComplexItem(inch.dramevo.RewardContentType type, int id, int nameId, int iconId, int count)
+    public UI_Struct_ComplexItem(inch.dramevo.RewardContentType type, int id, int nameId, int iconId, int count = 0)
     {
         this.m_Type = type;
         this.m_ID = id;
