@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using ObraDor;
 
 /// <summary>
 /// Controller of the "GameLoading" scene, which every scene change passes through: ChangeScene

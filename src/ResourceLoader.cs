@@ -240,7 +240,13 @@ public class ResourceLoader
 			// Resources listed in ResLocationCfg.txt are loaded from the patched data root, all
 			// others from streamingAssets.
 			string root = locSet.Contains (path) ? mResRoot : Application.streamingAssetsPath;
-            int pathHash = path.GetHashCode();
+            // The string hash of the player's runtime (h = 31 * h + c): the same in every run, as the
+            // bundle names need it; string.GetHashCode differs from one process to the next here.
+            int pathHash = 0;
+            foreach (char c in path)
+            {
+                pathHash = 31 * pathHash + c;
+            }
             int lastDot = path.LastIndexOf('.');
             path = path.Substring(0, lastDot);
             // Example: "Resources/A.prefab" becomes root + "/Bundles/Resources/A_" + eight hex
