@@ -11,7 +11,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 namespace Start
@@ -65,14 +65,16 @@ namespace Start
 				throw new InvalidOperationException("the game server stand-in did not start: " + first);
 			}
 			address = first.Substring(at).Split(',')[0];
-			server.OutputDataReceived += (sender, e) =>
+			Thread echo = new Thread(() =>
 			{
-				if (e.Data != null)
+				string line;
+				while ((line = server.StandardOutput.ReadLine()) != null)
 				{
-					Console.WriteLine(e.Data);
+					Console.WriteLine(line);
 				}
-			};
-			server.BeginOutputReadLine();
+			});
+			echo.IsBackground = true;
+			echo.Start();
 			return server;
 		}
 
