@@ -114,6 +114,87 @@ public class AllianceGameBuilding : IGameBuilding
 		mLevel = bInfo.level.GetValue();
 	}
 
+	// Alliance stations are built and upgraded by the alliance on the server, so the local build,
+	// work-time and cost members of IGameBuilding do nothing here.
+	public bool BuildMe()
+	{
+		return false;
+	}
+
+	public void UpgradeMeNoCheck()
+	{
+	}
+
+	public void UpdateMe(float timePassed)
+	{
+	}
+
+	public void GetIn()
+	{
+	}
+
+	public BuildingStateType_Enum NowStatus
+	{
+		get { return BuildingStateType_Enum.BuildingStateType_Normal; }
+	}
+
+	public Bounds Bound
+	{
+		get { return new Bounds(); }
+	}
+
+	public void RenderBoundBox()
+	{
+	}
+
+	public void SetupWorkProgress(int remainTime, int totalTime)
+	{
+	}
+
+	public void SetupWorkTime(uint remainTime, int needTime)
+	{
+	}
+
+	public void SetupMeByBrief(BuildingInfo bInfo)
+	{
+		SyncMe(bInfo);
+	}
+
+	public void ChangeModel(BuildingDetailType_Enum typeCode)
+	{
+	}
+
+	public void UpdateDiaCostValue()
+	{
+	}
+
+	public void UpdateDiaCost()
+	{
+	}
+
+	public int DiaCost
+	{
+		get { return 0; }
+	}
+
+	public void SelectMe()
+	{
+	}
+
+	public void UnselectMe()
+	{
+	}
+
+	public int WorkRemainTime
+	{
+		get { return 0; }
+	}
+
+	public float WorkRate
+	{
+		get { return 0f; }
+	}
+
 	/// <summary>
 	/// Always returns false after opening the function panel.
 	/// </summary>
