@@ -197,7 +197,7 @@ public class ActorHero : ActorBase
 
 
         // Self-cast skills ignore the range check.
-        bool IsSelfUsedSkill = (info.OpType.GetValue() == (byte)SOT_SKILLOPTYPE.SELF);
+        bool IsSelfUsedSkill = (info.OpType.GetValue() == (byte)SOT_SKILLOPTYPE.INSTANT);
         if (IsSelfUsedSkill == false && IsRanged == false)
         {
             // 不在范围
@@ -331,7 +331,7 @@ public class ActorHero : ActorBase
 
         foreach (EffectItem item in skillLib.EffectList)
         {
-            if (item.Type.GetValue() == (int)skillEffectRecord.ET_SUMMON_ATTACK)
+            if (item.Type.GetValue() == (int)EffectRule_Type_Enum.Summon)
             {
                 UnitID = (ushort)item.EffectParamList[0].Param.GetValue();
                 break;

@@ -359,6 +359,6 @@ public class BattleLogic
             return false;
         }
 
-        return baseInfo.unitType.GetValue() == (uint)workShopTypeEnum.WorkShopType_Hero;
+        return baseInfo.unitType.GetValue() == (uint)UnitsType_Enum.UnitsType_Hero;
     }
 }

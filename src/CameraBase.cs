@@ -66,7 +66,7 @@ public class CameraBase {
             timeDistanceAni.SetValueArea(0F, 0F);
             flashBackArea = Vector2.zero;
         }
-        else if (typeCode == CameraType.MainCam)
+        else if (typeCode == CameraType.Orbit)
         {
             timeDistanceAni.interPara = 0.1F;
             // MainCam starts at a distance of 10 inside the bounds 5 to 30, with a flash-back band
@@ -103,7 +103,7 @@ public class CameraBase {
             // bounds to zero.
             if (typeCode == value)
                 return;
-            if (typeCode == CameraType.MainCam)
+            if (typeCode == CameraType.Orbit)
             {
 
             }
@@ -553,7 +553,7 @@ public class CameraBase {
         flagLimitY = true;
         baseRotY = cameraTm.rotation.eulerAngles.y;
 
-        if (typeCode == CameraType.MainCam)
+        if (typeCode == CameraType.Orbit)
         {
             // MainCam and the other mode store the two yaw bounds in opposite order around the yaw
             // at the moment of the call, so later turning does not move the bounds.

@@ -180,14 +180,14 @@ public class DeployArea : MonoBehaviour
                     lv = (int)mgr.CastleLv;
                     // Duel reads the player's castle level but still asks for the PvP width.
                     defAtkArea = new Rect((float)BuildingInfoSpot.GetDefLvAtkAreaPos(lv), 0f,
-                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(lv, BattleType.PvP), 12f);
+                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(lv, (int)BattleType.PvP), 12f);
                     
                     break;
 
                 case BattleType.PvP:
                     lv = (int)mgr.DefCastleDefLevel;
                     defAtkArea = new Rect((float)BuildingInfoSpot.GetDefLvAtkAreaPos(lv), 0f,
-                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(lv, BattleType.PvP), 12f);
+                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(lv, (int)BattleType.PvP), 12f);
                     break;
 
                 case BattleType.Instance:
@@ -200,7 +200,7 @@ public class DeployArea : MonoBehaviour
 
                 case BattleType.Tutorial:
                     defAtkArea = new Rect(0f, 0f,
-                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(1, BattleType.PvP), 12f);
+                                            (float)BuildingInfoSpot.GetDefLvAtkAreaWidth(1, (int)BattleType.PvP), 12f);
                     
                     break;
 
@@ -240,8 +240,8 @@ public class DeployArea : MonoBehaviour
                 && GameDefence.DefenceType == UI_Defense_Data.DEFENSE_TYPE.DT_DEF)
             {
                 lv = (int)GameManager.UserInfoMgr.DefenceLevel;
-                Rect defences = new Rect(GameDefence.DefAreaXOffset + (float)BuildingInfoSpot.GetDefLvDefAreaPos(lv, BattleType.PvP), 0f,
-                                            (float)BuildingInfoSpot.GetDefLvDefAreaWidth(lv, BattleType.PvP), 12);
+                Rect defences = new Rect(GameDefence.DefAreaXOffset + (float)BuildingInfoSpot.GetDefLvDefAreaPos(lv, (int)BattleType.PvP), 0f,
+                                            (float)BuildingInfoSpot.GetDefLvDefAreaWidth(lv, (int)BattleType.PvP), 12);
 
                 this.DefenceArea = defences;
             }

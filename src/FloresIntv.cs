@@ -204,7 +204,7 @@ using inch.dramevo;
         /// <param name="info">技能信息</param>
         public void FloresAtkEffect(CanPlacedUnit hero, Vector3 HitPosition, SkillInfoC info)
         {
-            int aniLen = hero.getPerformer().getAnimController().PlaySkill(0,true);
+            hero.getPerformer().getAnimController().PlaySkill(0,true);
             hero.SetRigid(2.3f);
             // Forced move lasts 1400, which appears to be in milliseconds, keeping the hero in
             // place through the cast.

@@ -117,7 +117,7 @@ public class GameAttack : MonoBehaviour
 	{
 		GameManager.BGMPlayer.Stop();
 		GameManager.BGMPlayer.SetAudioClip("Audio/BGM/background_battle_01", ResourceLoader.ResType.mp3Audio);
-		GameManager.BGMPlayer.Play();
+		GameManager.BGMPlayer.Play(0f, 1f, true);
 
 		SetupBtnCustomEnd();
 

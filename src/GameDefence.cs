@@ -369,7 +369,7 @@ public class GameDefence : MonoBehaviour
         {
             UnitsType_Enum unitType = (UnitsType_Enum)unitInfo.unitType.GetValue();
             UnitBaseInfo_Reader.DefUnitType unitDefType = UnitBaseInfo_Reader.GetDefType(unitType);
-            if (unitDefType == UnitBaseInfo_Reader.DefUnitType.Trap || unitDefType == UnitBaseInfo_Reader.DefUnitType.Building)
+            if (unitDefType == UnitBaseInfo_Reader.DefUnitType.Trap || unitDefType == UnitBaseInfo_Reader.DefUnitType.Tower)
                 return true;
         }
         return false;
@@ -667,7 +667,7 @@ public class GameDefence : MonoBehaviour
         }
         if (currentPop > GameManager.UserInfoMgr.DefenceHeroMaxNum)
         {
-            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_5);
+            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_5, GameStateEnum.GameState_None);
             return;
         }
 
@@ -703,7 +703,7 @@ public class GameDefence : MonoBehaviour
         }
         if (currentPop > GameManager.UserInfoMgr.DefenceUnitPopulationMaxNum)
         {
-            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_5);
+            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_5, GameStateEnum.GameState_None);
             return;
         }
 
@@ -852,7 +852,7 @@ public class GameDefence : MonoBehaviour
     void Start()
     {
         if (mCurrentPerspective == SceneViewerType.Owner)
-            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_6);
+            GameManager._GMgr.TryShowMessageWin(MsgDlgType_Enum.MsgDlgType_ScreenMessage_6, GameStateEnum.GameState_None);
 
         // e.g. -- sending tdr tracking messages --
         JokerEventSender.SendEnterDefence();
@@ -1053,7 +1053,8 @@ public class GameDefence : MonoBehaviour
                 Position pos = new Position();
                 // Positions are stored as integers in thousandths of a world unit, so x = 3.5 is
                 // saved as 3500.
-                pos.SetValue((int)(unitPos.x * 1000), (int)(unitPos.z * 1000));
+                pos.m_x = (int)(unitPos.x * 1000);
+                pos.m_y = (int)(unitPos.z * 1000);
                 unitDefNit.vecPos.Add(pos);
 
                 // Units sharing an index are merged into one entry holding a list of positions.
@@ -1077,7 +1078,8 @@ public class GameDefence : MonoBehaviour
         }
         unitDef.vecPos = new List<Position>();
         Position pos2 = new Position();
-        pos2.SetValue((int)(unitPos.x * 1000), (int)(unitPos.z * 1000));
+        pos2.m_x = (int)(unitPos.x * 1000);
+        pos2.m_y = (int)(unitPos.z * 1000);
         unitDef.vecPos.Add(pos2);
 
         unitDefList.Add(unitDef);

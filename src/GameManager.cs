@@ -909,12 +909,12 @@ public class GameManager : MonoBehaviour
         MsgDlgShowState = state;
     }
 
-    public void ClsHintMsgImmediate(float delay)
+    public void ClsHintMsgImmediate(float delay = 0f)
     {
         UI_ScreenMessage_Manager.getInstance().Set_Hint_DisappearImmediate(UI_ScreenMessage);
     }
 
-    public void ClsHintMsg(float delay)
+    public void ClsHintMsg(float delay = 0f)
     {
         // The hint only disappears when flagNeedTurnOffHint is set. Awake clears that flag and
         // nothing here sets it.

@@ -100,7 +100,7 @@ public class IlyinaIntv : SkillScript
 	public void AoeCellOP1(CanPlacedUnit caster, SkillInfoC Info, List<Cell> Cells)
 	{
 		GameGridN gameGridN = GameAttack.gCtl.GetAIManager().GetGameGridN();
-		gameGridN.PrintCells(Cells);
+		GameGridNHelper.PrintCells(gameGridN, Cells);
 	}
 	/// <summary>
 	/// Called once for the units found in the line; allies of the caster are skipped.

@@ -94,7 +94,7 @@ public class IlyinaIntvMonster : SkillScript
 	public void AoeCellOP1(CanPlacedUnit caster, SkillInfoC Info, List<Cell> Cells)
 	{
 		GameGridN gameGridN = GameAttack.gCtl.GetAIManager().GetGameGridN();
-		gameGridN.PrintCells(Cells);
+		GameGridNHelper.PrintCells(gameGridN, Cells);
 	}
 	public void LineOP(CanPlacedUnit caster, SkillInfoC info, List<CanPlacedUnit> Units)
     {

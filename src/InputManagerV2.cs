@@ -455,7 +455,7 @@ public static class InputManagerV2
                 // Sections are updated after the touch count, since UpdateTouch may read it. The
                 // index is passed by ref, so UpdateTouch could change the loop counter.
                 touchSections[i].UpdateTouch(ref i);
-                if (touchSections[i].TouchState != TouchStep.NoTouch)
+                if (touchSections[i].TouchState != TouchStep.None)
                 {
                     flagHaveTouch = true;
                 }

@@ -1225,7 +1225,7 @@ public class LittleWhiteLib
     {
         // This builds the same "skill"/"buff" prefix plus id as the apply methods, for callers
         // that hold only an id and kind.
-        string key = type == AttrChange_Type_Enum.Type_Skill ? "skill" : "buff";
+        string key = type == AttrChange_Type_Enum.Skill ? "skill" : "buff";
 
         Self.RemoveAttrEnhance(key + id.ToString());
     }
@@ -1296,7 +1296,7 @@ public class LittleWhiteLib
                         continue;
                     }
 
-                    if (item.Type.GetValue() == (int)EffectRule_Type_Enum.LDSP)
+                    if (item.Type.GetValue() == (int)EffectRule_Type_Enum.LDSPPlus)
                     {
                         //技能冷却时间降低
                         A = item.EffectParamList[0].Param.GetValue();

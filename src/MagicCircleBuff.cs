@@ -65,8 +65,8 @@ public class MagicCircleHealBuff : BuffScript
         // the buff level.
         basePower = LittleWhiteLib.CalcHeal(self,
                                         binfo,
-                                        direct: false,
-                                        enhanceGenerType: _buffStatus.CurrLv);
+                                        isPhyDmg: false,
+                                        Level: _buffStatus.CurrLv);
         foreach (CanPlacedUnit unit in Units)
         {
             // Only same-side units are healed; units already at full HP still pass this check,

@@ -536,7 +536,7 @@ public class PlaySkillSound : SkillTask
     string aname;
     CanPlacedUnit maker;
 
-    public PlaySkillSound(CanPlacedUnit noiseMaker, string audioname, float delay, float volume)
+    public PlaySkillSound(CanPlacedUnit noiseMaker, string audioname, float delay = 0f, float volume = 1f)
         : base(delay)
     {
         v = volume;

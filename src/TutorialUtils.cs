@@ -69,7 +69,7 @@ internal static class TutorialUtils
     /// The camera, radius and offset are stored in statics because chaseFunc only receives a
     /// position; a second chase replaces the first one's values.
     /// </summary>
-    public static void ShowChasingCameraMask(Camera cam, GameObject obj, float radius, Vector3 offset)
+    public static void ShowChasingCameraMask(Camera cam, GameObject obj, float radius, Vector3 offset = default(Vector3))
     {
         chasingCam = cam;
         chasingRadius = radius;

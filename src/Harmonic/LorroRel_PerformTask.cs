@@ -54,7 +54,7 @@ namespace Harmonic
 			pt.Start();
 		}
 		
-		public void Show(float Delay, GameObject Socket, Vector3 Padding){
+		public void Show(float Delay, GameObject Socket, Vector3 Padding = default(Vector3)){
 			HShow pt	= new HShow(Delay, mSpawner, Socket, Padding, mUnit);
 			pTasks.AddLast(pt);
 			pt.Start();
@@ -93,13 +93,13 @@ namespace Harmonic
 		
 		
 		
-		public void PointAt(float Delay, GameObject Target, Vector3 Padding, float Cache, float Duration){
+		public void PointAt(float Delay, GameObject Target, Vector3 Padding = default(Vector3), float Cache = 0f, float Duration = 0f){
 			HPointAt pt	= new HPointAt(Delay, mSpawner, Target, Padding, Cache, Duration, mUnit);
 			pTasks.AddLast(pt);
 			pt.Start();
 		}
 		
-		public void PointAt(float Delay, Vector3 TargetPos, Vector3 Padding, float Cache, float Duration){
+		public void PointAt(float Delay, Vector3 TargetPos, Vector3 Padding, float Cache, float Duration = 0f){
 			HPointAt pt	= new HPointAt(Delay, mSpawner, TargetPos, Padding, Cache, Duration, mUnit);
 			pTasks.AddLast(pt);
 			pt.Start();
@@ -134,7 +134,7 @@ namespace Harmonic
 			pt.Start();
 		}
 		
-		public void LinearChasing(float Delay, float Duration, GameObject Target, Vector3 Padding, bool bFollowTan){
+		public void LinearChasing(float Delay, float Duration, GameObject Target, Vector3 Padding, bool bFollowTan = false){
 			HLinearChasing pt	= new HLinearChasing(Delay, mSpawner, Duration, Target, Padding, bFollowTan);
 			pTasks.AddLast(pt);
 			pt.Start();
@@ -143,14 +143,14 @@ namespace Harmonic
 		#region Hermite Curvy
 		
 		//follow hermite curve
-		public void HermiteCurve(float Delay, float Duration, GameObject Target, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading)
+		public void HermiteCurve(float Delay, float Duration, GameObject Target, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading = false)
 		{
 			HHermiteCurve pt	= new HHermiteCurve(Delay, Duration, mSpawner, Target, Padding, len1, angle1, len2, angle2, bHeading);
 			pTasks.AddLast(pt);
 			pt.Start();
 		}
 		
-		public void HermiteCurve(float Delay, float Duration, Vector3 TargetPos, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading)
+		public void HermiteCurve(float Delay, float Duration, Vector3 TargetPos, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading = false)
 		{
 			HHermiteCurve pt	= new HHermiteCurve(Delay, Duration, mSpawner, TargetPos, Padding, len1, angle1, len2, angle2, bHeading);
 			pTasks.AddLast(pt);
@@ -158,7 +158,7 @@ namespace Harmonic
 		}
 		
 		//follow hermite curve and updating target pos
-		public void HermiteChasing(float Delay, float Duration, GameObject Target, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading)
+		public void HermiteChasing(float Delay, float Duration, GameObject Target, Vector3 Padding, float len1, float angle1, float len2, float angle2, bool bHeading = false)
 		{
 			HHermiteChasing pt	= new HHermiteChasing(Delay, Duration, mSpawner, Target, Padding, len1, angle1, len2, angle2, bHeading);
 			pTasks.AddLast(pt);
@@ -169,7 +169,7 @@ namespace Harmonic
 		
 		
 		
-		public void ConstraitForward(float Delay, float Duration, GameObject Target, FAxis Axis){
+		public void ConstraitForward(float Delay, float Duration, GameObject Target, FAxis Axis = FAxis.Forward){
 			HConstraitForward pt	= new HConstraitForward(Delay, Duration, mSpawner, Target, Axis);
 			pTasks.AddLast(pt);
 			pt.Start();
