@@ -462,7 +462,7 @@ public class GameBuildingSlot : MonoBehaviour
         }
 
         //调用挂接的建筑物instance的Update函数
-        if (mBuilding != null && mBuilding.Slot == this && perspective == HomelandViewerType.VT_HOMELAND)
+        if (mBuilding != null && mBuilding.Slot == this && perspective == HomelandViewerType.Owner)
         {
             mBuilding.UpdateMe( deltaTime);
         }

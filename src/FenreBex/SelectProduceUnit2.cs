@@ -13,7 +13,7 @@ namespace FenreBex
         {
             mParam = param;
             QuestObjectParam questParam = (QuestObjectParam)param;
-            int unitIndex = questParam.body.unitNum.unitIndex.GetValue();
+            int unitIndex = (int)questParam.body.unitNum.unitIndex.GetValue();
             UI_Build_Barracks_Data barrackData = (UI_Build_Barracks_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_Build_Barracks);
             // The quest holds a unit index, which has to be mapped to the cell position in the
             // barracks list.

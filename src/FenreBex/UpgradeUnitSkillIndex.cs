@@ -18,7 +18,7 @@ namespace FenreBex
 
             UI_Build_Train_Data trainData = (UI_Build_Train_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_Build_Train);
             // An index of 0 is treated as "no list entry to point at", not as the first entry.
-            int unitIndex = trainData.GetUnitIndexById(questParam.body.unitSkill.unitType.GetValue());
+            int unitIndex = trainData.GetUnitIndexById((int)questParam.body.unitSkill.unitType.GetValue());
             if (unitIndex == 0)
             {
                 // With nothing to highlight, the step sends its own completion event, which
