@@ -7,7 +7,7 @@ public class HomelandAction
     public int[] paras;
 
     public HomelandAction() { }
-    public HomelandAction(int ac, float wt)
+    public HomelandAction(int ac, float wt = 0f)
     {
         actionCode = ac;
         waitTime = wt;

@@ -865,8 +865,10 @@ public enum MsgDlgType_Enum
     /// Implicitly 57, one past MsgDlgType_NoneUnitCanFight.
     /// </summary>
     MsgDlgType_HeroIsRest,
+    MsgDlgType_IsNoHeroInputAttackTemplate,
+    MsgDlgType_EvolvingCantUse,
     /// <summary>
-    /// Count marker, implicitly 58; keep it last so it stays one past the highest real type.
+    /// Count marker, implicitly 60; keep it last so it stays one past the highest real type.
     /// </summary>
     MsgDlgType_Num
 }

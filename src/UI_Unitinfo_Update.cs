@@ -151,13 +151,13 @@ public class UI_Unitinfo_Update : MonoBehaviour
 
 		// If Taget matches none of GROUND, AIR or BOTH, the label keeps whatever text it had
 		// before.
-		if(unit_state.Taget == (byte)UI_Unit_State.TargetType.GROUND)
+		if(unit_state.Taget == (byte)Attack_Type_Enum.AttackType_Ground)
 			unittaget.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6205) + 
 				UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3911);
-		if(unit_state.Taget == (byte)UI_Unit_State.TargetType.AIR)
+		if(unit_state.Taget == (byte)Attack_Type_Enum.AttackType_Air)
 			unittaget.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6205) + 
 				UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3910);
-		if(unit_state.Taget == (byte)UI_Unit_State.TargetType.BOTH)
+		if(unit_state.Taget == (byte)Attack_Type_Enum.AttackType_GroundAndAir)
 			unittaget.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6205) + 
 				UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3912);
 		
@@ -165,9 +165,9 @@ public class UI_Unitinfo_Update : MonoBehaviour
 		unitASpd.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6208) + unit_state.ASpeed.ToString();
 		
 		// Only GROUND and AIR are handled. Any other move type leaves the label unchanged.
-		if(unit_state.m_MoveType == (byte)BuildingInfoSpot.UnitMoveType.GROUND)
+		if(unit_state.m_MoveType == (byte)Move_Type_Enum.MoveType_Land)
 			unitMoveType.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6214) + UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3911);
-		if(unit_state.m_MoveType == (byte)BuildingInfoSpot.UnitMoveType.AIR)
+		if(unit_state.m_MoveType == (byte)Move_Type_Enum.MoveType_Fly)
 			unitMoveType.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6214) + UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3910);
 		
 		

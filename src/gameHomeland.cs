@@ -1895,7 +1895,7 @@ private void DoAction()
 			HomelandActCode actCode = HomelandUIMnger.GetUiActionCode(actionList[0].actionCode);
 			int actPara = HomelandUIMnger.GetUiActionPara(actionList[0].actionCode);
 			int[] paras = actionList[0].paras;
-			MyDebug.FmLog(actCode);
+			MyDebug.FmLog(actCode.ToString());
 			switch (actCode)
 			{
 				case HomelandActCode.ShowOwnerHomelandUI:
