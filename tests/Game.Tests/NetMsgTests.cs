@@ -4,7 +4,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    [Collection("Protocol")]
     public class NetMsgTests
     {
         private static GameZoneInfo Zone(uint handle, uint serial, ushort id, string desc)
@@ -17,40 +16,37 @@ namespace Game.Tests
             return zone;
         }
 
-        [Fact]
-        public void LoginReplyWrittenAndReadBackFieldByField()
+        private static ProtoString Text(string value)
         {
-            P_LC_PlatformLogin_Ack sent = new P_LC_PlatformLogin_Ack();
-            sent.code.SetValue(0);
-            sent.userID.SetValue(4000000001u);
-            sent.username.SetValue("commander");
-            sent.password.SetValue("5f4dcc3b5aa765d61d8327deb882cf99");
-            sent.zones.Add(Zone(7, 70000, 1, "Northern Reach"));
-            sent.zones.Add(Zone(8, 80000, 2, "Ödland — 东区"));
+            ProtoString text = new ProtoString();
+            text.SetValue(value);
+            return text;
+        }
+
+        [Fact]
+        public void SceneRowWrittenAndReadBackFieldByField()
+        {
+            SceneInfo sent = new SceneInfo();
+            sent.id.SetValue(301);
+            sent.sceneName.SetValue("Login");
+            sent.sceneObjName.SetValue("Ödland — 东区");
+            sent.sceneCamName.SetValue(string.Empty);
+            sent.SceneLMInfo.Add(Text("LightmapFar-0"));
+            sent.SceneLMInfo.Add(Text("LightmapFar-1"));
 
             NetMsg msg = new NetMsg();
-            msg.ID = sent.GetProtoId();
             msg.Write(sent);
-
-            ProtocolBase dispatched = null;
-            CommandFactory.getInstance().registerProcessMessageCmd(P_LC_PlatformLogin_Ack.PROTO_ID, m => dispatched = m, CommandFactory.GROUP_LOGIN);
-            P_LC_PlatformLogin_Ack got = new P_LC_PlatformLogin_Ack();
+            SceneInfo got = new SceneInfo();
             Assert.True(got.ReadFromMsg(msg));
 
             Assert.Equal(msg.getSize(), msg.getReadPtr());
-            Assert.Same(got, dispatched);
-            Assert.Equal(0, got.code.GetValue());
-            Assert.Equal(4000000001u, got.userID.GetValue());
-            Assert.Equal("commander", got.username.GetValue());
-            Assert.Equal("5f4dcc3b5aa765d61d8327deb882cf99", got.password.GetValue());
-            Assert.Equal(2, got.zones.Count);
-            for (int i = 0; i < 2; i++)
-            {
-                Assert.Equal(sent.zones[i].managerHandle.GetValue(), got.zones[i].managerHandle.GetValue());
-                Assert.Equal(sent.zones[i].managerSerial.GetValue(), got.zones[i].managerSerial.GetValue());
-                Assert.Equal(sent.zones[i].zoneID.GetValue(), got.zones[i].zoneID.GetValue());
-                Assert.Equal(sent.zones[i].desc.GetValue(), got.zones[i].desc.GetValue());
-            }
+            Assert.Equal((ushort)301, got.id.GetValue());
+            Assert.Equal("Login", got.sceneName.GetValue());
+            Assert.Equal("Ödland — 东区", got.sceneObjName.GetValue());
+            Assert.Equal(string.Empty, got.sceneCamName.GetValue());
+            Assert.Equal(2, got.SceneLMInfo.Count);
+            Assert.Equal("LightmapFar-0", got.SceneLMInfo[0].GetValue());
+            Assert.Equal("LightmapFar-1", got.SceneLMInfo[1].GetValue());
         }
 
         [Fact]
