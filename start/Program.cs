@@ -2,7 +2,8 @@
 // stand-in's folders under the program's folder, registers the sign-in SDK stand-in, fills the
 // scene table with what each scene of GameManager.sceneName holds (its driver component and the
 // plain named objects that its code finds), loads scene 0 ("GameLogin") and runs frames until
-// Application.Quit or the frame limit given on the command line.
+// Application.Quit or the frame limit given on the command line. ZonePicker makes the one choice on
+// the way in, the game zone.
 //
 //   dotnet run --project start [-- FRAMES]
 //
@@ -96,6 +97,10 @@ namespace Start
 			Program.Scene("GameWorldmap", () => new GameObject("Instance"));
 			Program.Scene("GameLoading");
 
+			GameObject person = new GameObject("ZonePicker");
+			person.AddComponent<ZonePicker>();
+			UnityEngine.Object.DontDestroyOnLoad(person);
+
 			EngineHost.LoadLevel("GameLogin");
 			return EngineHost.Run(maxFrames);
 		}
@@ -105,7 +110,6 @@ namespace Start
 		/// </summary>
 		private static void Scene(string name, Action objects = null)
 		{
-			Type driver = typeof(inch.dramevo.ProtocolBase).Assembly.GetType(name);
 			EngineHost.RegisterScene(name, () =>
 			{
 				Console.WriteLine("Start: scene " + name);
@@ -113,7 +117,7 @@ namespace Start
 				{
 					objects();
 				}
-				new GameObject(name).AddComponent(driver);
+				new GameObject(name).AddComponent(name);
 			});
 		}
 
@@ -129,12 +133,20 @@ namespace Start
 			Program.Child(scene, "PCM_Castle_A");
 			GameObject wayPoint = new GameObject("WayPoint");
 			Program.Child(wayPoint, "Start");
-			Program.Child(Program.Child(wayPoint, "A"), "A_001");
+			GameObject path = Program.Child(wayPoint, "A");
+			for (int i = 1; i <= 20; i++)
+			{
+				Program.Child(path, string.Format("A_{0:000}", i));
+			}
 			GameObject environment = new GameObject("PCM_Environment_A");
 			Program.Child(environment, "CME_Sky_a").AddComponent<MeshRenderer>();
 			Program.Child(environment, "CME_SkyGround_a").AddComponent<MeshRenderer>();
 			new GameObject("UISpot_Gold");
 			new GameObject("UISpot_Crystal");
+			GameObject camera = new GameObject("Main Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.AddComponent("HomelandCamera");
 		}
 
 		private static GameObject Child(GameObject parent, string name)
