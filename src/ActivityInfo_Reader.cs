@@ -1,4 +1,5 @@
 using inch.dramevo;
+using UnityEngine;
 
 public class ActivityInfo_Reader : DataReaderClassEx<ActivityInfo, ActivityInfo_Reader>
 {
@@ -13,11 +14,12 @@ public class ActivityInfo_Reader : DataReaderClassEx<ActivityInfo, ActivityInfo_
 	
 	
 	/// <summary>
-	/// Ignores the given name and loads from the activity data path as a file URL.
+	/// Ignores the given name and loads from the activity data path, as a file URL on Android,
+	/// where LoadDat reads through WWW, and as a file path elsewhere.
 	/// </summary>
 	public override void LoadDataFile(string fileName)
     {
-		string pathName = "file://" + JokerConfig.ActivityDataControl.datFilePath;
+		string pathName = (Application.platform == RuntimePlatform.Android ? "file://" : string.Empty) + JokerConfig.ActivityDataControl.datFilePath;
         LoadDat(pathName);
     }
 

@@ -24,6 +24,6 @@ public class CharacterStaminaInfo_Reader : DataReaderClassEx<CharacterStaminaInf
 
     public override string getLoadFileName()
     {
-        return "Config/CharacterStaminaInfo.dat";
+        return "/Config/CharacterStaminaInfo.dat";
     }
 }

@@ -24,8 +24,9 @@ namespace JokerConfig
         static string md5 = string.Empty;
 
         /// <summary>
-        /// With no local file, only copies the bundled file and sends no hash; otherwise sends the
-        /// local file's MD5 for the server to compare.
+        /// With no local file, only copies the bundled file (through WWW from the Android package,
+        /// as a file elsewhere) and sends no hash; otherwise sends the local file's MD5 for the
+        /// server to compare.
         /// </summary>
         public static void CheckVersion()
         {
@@ -69,6 +70,10 @@ namespace JokerConfig
                     }
                     www.Dispose();
                     www = null;
+                }
+                else
+                {
+                    File.Copy(temp, datFilePath);
                 }
                 #endregion
             }

@@ -2,7 +2,8 @@
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
 // to what the loading screen asks before the homeland opens (presents, achievements, buildings,
 // defence armies), and to a ping. The player is always the same new player: the character is
-// created each time, and the guide data says the tutorial is done.
+// created each time, its homeland holds the castle at level 1, and the guide data says the
+// tutorial is done.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -19,6 +20,8 @@ namespace GameServer
 		public const uint Diamond = 500;
 		public const uint Gold = 5000;
 		public const uint Crystal = 3000;
+		public const uint CastleID = 1;
+		public const byte CastleLevel = 1;
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -74,7 +77,15 @@ namespace GameServer
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAchievementInfo_Ack());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadBuildingInfo_Ack());
+				// A new player's homeland: the castle at level 1 on its own slot (255).
+				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
+				BuildingInfo castle = new BuildingInfo();
+				castle.id.SetValue(Replies.CastleID);
+				castle.type.SetValue(1);
+				castle.level.SetValue(Replies.CastleLevel);
+				castle.slotIndex.SetValue(255);
+				buildings.vecBuildingInfo.Add(castle);
+				return Replies.One(buildings);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
 			case P_CG_Ping_Req.PROTO_ID:

@@ -6,6 +6,14 @@ using Xunit;
 
 namespace Game.Tests
 {
+    // The start drives the one engine stand-in of the process (scene loads destroy the objects of
+    // other tests), so it runs alone.
+    [CollectionDefinition("Start", DisableParallelization = true)]
+    public class StartCollection
+    {
+    }
+
+    [Collection("Start")]
     public class StartTests
     {
         [Fact]
@@ -17,7 +25,9 @@ namespace Game.Tests
             {
                 Environment.SetEnvironmentVariable("GAME_CONF_SERVER", address);
                 Start.Program.Run(0);
-                for (int frame = 0; frame < 3000 && GameManager.GameState != GameStateEnum.GameState_GameHomeLand; frame++)
+                // The homeland is reached, and its first update has placed the server's castle.
+                for (int frame = 0; frame < 3000 && (GameManager.GameState != GameStateEnum.GameState_GameHomeLand
+                    || GameManager.UserInfoMgr.CastleLv != GameServer.Replies.CastleLevel); frame++)
                 {
                     EngineHost.RunFrame();
                     Thread.Sleep(5);
@@ -29,6 +39,7 @@ namespace Game.Tests
             }
 
             Assert.Equal(GameStateEnum.GameState_GameHomeLand, GameManager.GameState);
+            Assert.Equal(GameServer.Replies.CastleLevel, GameManager.UserInfoMgr.CastleLv);
             Assert.Equal(GameServer.Replies.CharID, GameManager.UserInfoMgr.MyCharID);
             Assert.Equal(GameServer.Replies.Diamond, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal(GameServer.Replies.Gold, GameManager.UserInfoMgr.MyResources.Res1);
