@@ -670,7 +670,7 @@ public class ArmyTemplateGUICtrl : MonoBehaviour
 		// With no hero selected, a message is shown and no prompt or request is sent.
 		if (mCountSelection == 0)
 		{
-			TryShowHeroStateMsg((int)MsgDlgType_Enum.MsgDlgType_IsNoHeroInputAttackTemplate);
+			TryShowHeroStateMsg((int)MsgDlgType_Enum.MsgDlgType_SelectNoArmy);
 			return;
 		}
 		else
@@ -781,7 +781,7 @@ public class ArmyTemplateGUICtrl : MonoBehaviour
 				// Records the current selection slot when an evolving hero is shown.
 				mOperateHeroIndex = nowSelectHeroSlotIndex;
 						UI_Config_Manager.SetHeroList_State(configGameObject, index, UI_Type_ConfigHeroMenuState.Evolutioning, true);
-						UI_Config_Manager.SetHeroList_MainButton(configGameObject, index, gameObject, "TryShowHeroStateMsg", (int)MsgDlgType_Enum.MsgDlgType_EvolvingCantUse);
+						UI_Config_Manager.SetHeroList_MainButton(configGameObject, index, gameObject, "TryShowHeroStateMsg", (int)MsgDlgType_Enum.MsgDlgType_HeroIsInEvolution);
 						break;
 					case HeroState.HS_COLONIZE:
 						UI_Config_Manager.SetHeroList_State(configGameObject, index, UI_Type_ConfigHeroMenuState.Colonying, true);

@@ -143,9 +143,9 @@ public class BuildingModelHelper
 		// The castle gets its own construction effect. Every other type shares the normal one.
 		if( buildType == BuildingDetailType_Enum.BuildingDType_Castle )
 		{
-			index = (int)EffectsName.Construct_Castle;
+			index = (int)EffectsName.ConstructCastle;
 		}else{
-			index = (int)EffectsName.Construct_Normal;
+			index = (int)EffectsName.Construct;
 		}
 		if( smEffectList[index] == null )
 		{

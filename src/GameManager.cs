@@ -1117,7 +1117,7 @@ public class GameManager : MonoBehaviour
             }
             UI_InformationBox_Manager.Display(UI_Obj);
         }
-        else if (type == UI_Type_Message.M)
+        else if (type == UI_Type_Message.Msg)
         {
             UI_Obj = UI_Manager.getInstance().CreateUI(UI_Manager.UI_ObjectType.ResObject_InformationBox);
             UI_InformationBox_Manager.SetType(UI_Obj, type);
@@ -1178,7 +1178,7 @@ public class GameManager : MonoBehaviour
             }
             UI_InformationBox_Manager.Display(UI_Obj);
         }
-        else if (type == UI_Type_Message.M)
+        else if (type == UI_Type_Message.Msg)
         {
             UI_Obj = UI_Manager.getInstance().CreateUI(UI_Manager.UI_ObjectType.ResObject_InformationBox);
             UI_InformationBox_Manager.SetType(UI_Obj, type);

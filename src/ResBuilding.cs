@@ -345,7 +345,7 @@ public class ResBuilding : BaseGameBuilding
             // The warning message is chosen by offset from the first resource type, so the
             // storage-full messages must stay in the same order as ResourceType_Enum, starting at
             // value 1.
-            HomelandMsgEnum msgNum = (HomelandMsgEnum)((int)HomelandMsgEnum.Homeland_StrongRoomFull1 + (int)mResType - 1);
+            HomelandMsgEnum msgNum = (HomelandMsgEnum)((int)HomelandMsgEnum.Res1FullReapError + (int)mResType - 1);
 
             GameManager._GMgr.ShowBuildingWarningInfo(msgNum, 2.0f);
 

@@ -81,7 +81,7 @@ public static class SynthesizationUtility
             // An unknown reward id adds nothing rather than failing.
             if (rewardInfo == null)
                 return;
-            for (int i = 0; i < rewardInfo.rewards.Length; ++i)
+            for (int i = 0; i < rewardInfo.rewards.Count; ++i)
             {
                 RewardDetailInfo_Reader rdir = RewardDetailInfo_Reader.getInstance();
                 RewardDetailInfo rdi = rdir.getInfo((int)rewardInfo.rewards[i].GetValue());

@@ -252,15 +252,15 @@ public class UI_ArenaMatch_Store_Data : UI_Base_Data {
 		uint result = 0;
 		switch(type) {
 		case RewardContentType.RCT_GOLD:
-			currInfo = reader.getInfo((uint)1);
+			currInfo = reader.getInfo(1);
 			result = currInfo.iconID.GetValue();
 			break;
 		case RewardContentType.RCT_CRYSTAL:
-			currInfo = reader.getInfo((uint)2);
+			currInfo = reader.getInfo(2);
 			result = currInfo.iconID.GetValue();
 			break;
 		case RewardContentType.RCT_DIAMOND:
-			currInfo = reader.getInfo((uint)0);
+			currInfo = reader.getInfo(0);
 			result = currInfo.iconID.GetValue();
 			break;
 		case RewardContentType.RCT_HERO:
@@ -270,7 +270,7 @@ public class UI_ArenaMatch_Store_Data : UI_Base_Data {
 			result = info.gain.gainDetails[0].body.item.itemType.GetValue();
 			break;
 		case RewardContentType.RCT_WINERES:
-			currInfo = reader.getInfo((uint)3);
+			currInfo = reader.getInfo(3);
 			result = currInfo.iconID.GetValue();	
 			break;
 		}

@@ -206,7 +206,7 @@ public class UI_Build_Barracks_Data : UI_Base_Data
     {
         SetButton_Close(this.gameObject, "CloseSelf", 0);
 
-        mContent = DataReaderClassEx<inch.dramevo.TextInfo, String_Hits_Reader>.getInstance().getInfo((int)StringReader_Type_Enum.Hints_WaitTimeContent).content.GetValue();
+        mContent = DataReaderClassEx<inch.dramevo.TextInfo, String_Hits_Reader>.getInstance().getInfo((int)HomelandMsgEnum.ConfirmSpdUpSoldierRestoreContent).content.GetValue();
         mAllUnits = BuildingInfoSpot.GetRecruitableAtkUnitList();
 
         // 支持购买钻石按钮默认不被显示
@@ -604,8 +604,8 @@ public class UI_Build_Barracks_Data : UI_Base_Data
         }
 
         mInfoWndSpdMoney = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.CostDiamondWnd, UIOpenOption.None,
-                                                          (int)StringReader_Type_Enum.Buttons_Title_9,
-                                                          (int)StringReader_Type_Enum.Hints_WaitTimeContent,
+                                                          (int)HomelandMsgEnum.ConfirmSpdUpSoldierRestoreTitle,
+                                                          (int)HomelandMsgEnum.ConfirmSpdUpSoldierRestoreContent,
                                                           StringReader_Type_Enum.Hints);
         UpdateConfirmWindow(cost, timeRemain);
     }

@@ -1360,7 +1360,7 @@ public class UI_Build_Store_Data : UI_Base_Data
         chatCt.text.SetValue(strChat);
 
         ChatDataItem chatItem = new ChatDataItem();
-        chatItem.type.SetValue((byte)ChatDataItem.ITEM_TYPE.DIT_ITEM);
+        chatItem.type.SetValue((byte)ChatDataItemType.CDIT_ITEM);
 
         ChatDataItem.BODY._Item body = new ChatDataItem.BODY._Item();
         body.itemData = para.item;

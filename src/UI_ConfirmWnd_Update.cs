@@ -389,7 +389,7 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 		inch.dramevo.ItemInfo ii = DataReaderClassEx<inch.dramevo.ItemInfo, ItemInfo_Reader>.getInstance().getInfo(item.m_ID);
 		// Equipment takes its quality from the equipment table. Other items take it from the item
 		// table.
-		if(ii.category==ItemCategory.IC_EQUIPMENT)
+		if(ii.category.GetValue()==(byte)ItemCategory.IC_EQUIPMENT)
 		{
 			EquipmentInfo ei=DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo(item.m_ID);
 			quality=(ItemQualityEnum)ei.quality.GetValue();
@@ -423,7 +423,7 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 		if(item.m_Type == RewardContentType.RCT_ITEM)
 		{
 			inch.dramevo.ItemInfo ii = DataReaderClassEx<inch.dramevo.ItemInfo, ItemInfo_Reader>.getInstance().getInfo(item.m_ID);
-			if(ii.category==ItemCategory.IC_EQUIPMENT)
+			if(ii.category.GetValue()==(byte)ItemCategory.IC_EQUIPMENT)
 			{
 				inch.dramevo.EquipmentInfo ei=DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo(item.m_ID);
 				quality=(ItemQualityEnum)ei.quality.GetValue();
@@ -693,7 +693,7 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 				case RewardContentType.RCT_CONFRATERNITY_SECRETRUINS:
 						ItemQualityEnum quality = ItemQualityEnum.IQT_COUNT;
 						inch.dramevo.ItemInfo ii = DataReaderClassEx<inch.dramevo.ItemInfo, ItemInfo_Reader>.getInstance().getInfo(item.m_ID);
-						if(ii.category==ItemCategory.IC_EQUIPMENT)
+						if(ii.category.GetValue()==(byte)ItemCategory.IC_EQUIPMENT)
 						{
 							EquipmentInfo ei=DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo(item.m_ID);
 							quality=(ItemQualityEnum)ei.quality.GetValue();
@@ -764,7 +764,7 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 				case RewardContentType.RCT_CONFRATERNITY_SECRETRUINS:
 						ItemQualityEnum quality = ItemQualityEnum.IQT_COUNT;
 						inch.dramevo.ItemInfo ii = DataReaderClassEx<inch.dramevo.ItemInfo, ItemInfo_Reader>.getInstance().getInfo(item.m_ID);
-						if(ii.category==ItemCategory.IC_EQUIPMENT)
+						if(ii.category.GetValue()==(byte)ItemCategory.IC_EQUIPMENT)
 						{
 							EquipmentInfo ei=DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo(item.m_ID);
 							quality=(ItemQualityEnum)ei.quality.GetValue();
@@ -834,7 +834,7 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 		if (item.m_Type == RewardContentType.RCT_ITEM)
 		{
 			inch.dramevo.ItemInfo ii = DataReaderClassEx<inch.dramevo.ItemInfo, ItemInfo_Reader>.getInstance().getInfo(item.m_ID);
-			if(ii.category==ItemCategory.IC_EQUIPMENT)
+			if(ii.category.GetValue()==(byte)ItemCategory.IC_EQUIPMENT)
 			{
 				EquipmentInfo equip_item_info = DataReaderClassEx<inch.dramevo.EquipmentInfo, EquipmentInfo_Reader>.getInstance().getInfo(item.m_ID);
 				

@@ -854,7 +854,7 @@ public class UI_Defense_Data : UI_Base_Data
 
         // Only the deployer gets editable lists and the save, clear and random buttons. Other
         // viewers get the read-only spy layout with no unit data loaded.
-        if (viewType == SceneViewerType.Deployer)
+        if (viewType == SceneViewerType.Owner)
         {
             mAvailableUnits = GameManager.UserInfoMgr.GetAllAvailableDefendUnits();
             SetupDefenceUiForDeploy();
@@ -1237,7 +1237,7 @@ public class UI_Defense_Data : UI_Base_Data
         if (unitDepositInfo.unitType.GetValue() == (int)UnitsType_Enum.UnitsType_Hero)
         {
             // 自己部队中的将领,特殊读取
-            if (viewType == SceneViewerType.Deployer)
+            if (viewType == SceneViewerType.Owner)
             {
                 HeroDetailInfoOpen((ushort)id, true);
             }

@@ -260,7 +260,7 @@ public class UI_InputPlayerName_Data : UI_Base_Data
 	private bool IsCanChangeNickName()
 	{
 		QuestController instance = QuestController.GetInstance();
-		Dictionary<int, QuestClientData> questList = instance.GetQuestList(QuestType.QT_MAIN);
+		SortedList<ushort, QuestClientData> questList = instance.GetQuestList(QuestType.QT_MAIN);
 		foreach (QuestClientData questClientData in questList.Values)
 		{
 			for (int i = 0; i < questClientData.GetData().Count; i++)
@@ -271,7 +271,7 @@ public class UI_InputPlayerName_Data : UI_Base_Data
 				}
 			}
 		}
-		Dictionary<int, QuestClientData> questList2 = instance.GetQuestList(QuestType.QT_EXTEND);
+		SortedList<ushort, QuestClientData> questList2 = instance.GetQuestList(QuestType.QT_EXTEND);
 		foreach (QuestClientData questClientData2 in questList2.Values)
 		{
 			for (int j = 0; j < questClientData2.GetData().Count; j++)

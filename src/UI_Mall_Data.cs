@@ -719,7 +719,7 @@ public class UI_Mall_Data : UI_Base_Data
                         int timeRemain = _Data.GetShieldNextRefreshTime() - GameManager.TimeMgr.GetNowTimeBaseOnServer();
                         if (siteData.IsInGoodCD)
                         {
-                            Set_GoodsList_Shield_Button(false, gameObject, "ShowWarningInfo", (int)HomelandMsgEnum.ShieldRefreshing);
+                            Set_GoodsList_Shield_Button(false, gameObject, "ShowWarningInfo", (int)HomelandMsgEnum.GoodInCoolTime);
                         }
                         else if (Enough)
                         {
@@ -727,7 +727,7 @@ public class UI_Mall_Data : UI_Base_Data
                         }
                         else
                         {
-                            Set_GoodsList_Shield_Button(true, gameObject, "ShowWarningInfo", (int)HomelandMsgEnum.NotEnoughDiamond);
+                            Set_GoodsList_Shield_Button(true, gameObject, "ShowWarningInfo", (int)HomelandMsgEnum.NotEnoughRes);
                         }
                         Set_GoodsList_Shield_Cost(costNumber, Enough);
                         Set_GoodsList_Shield_Pic((int)shieldInfo.GoodIconId.GetValue());

@@ -504,11 +504,11 @@ public class UI_Smithy_Update_Forge : MonoBehaviour
 		
 		int[] All_attri_num = new int[6];
 		// Integer maths truncates after the multiply, e.g. attack 55 at per 120 gives 66.
-		All_attri_num[(int)EquipBaseAttributeEnum.EBA_ATTACK] = (int)EInfo.attack.GetValue() * per / 100;
-		All_attri_num[(int)EquipBaseAttributeEnum.EBA_DEFENCE] = (int)EInfo.defence.GetValue() * per / 100;
-		All_attri_num[(int)EquipBaseAttributeEnum.EBA_MAGIC_A] = (int)EInfo.mAttack.GetValue() * per / 100;
-		All_attri_num[(int)EquipBaseAttributeEnum.EBA_MAGIC_D] = (int)EInfo.mDefence.GetValue() * per / 100;
-		All_attri_num[(int)EquipBaseAttributeEnum.EBA_MAXHP] = (int)EInfo.healthPint.GetValue() * per / 100;
+		All_attri_num[(int)EquipBaseAttributeEnum.Atk] = (int)EInfo.attack.GetValue() * per / 100;
+		All_attri_num[(int)EquipBaseAttributeEnum.Def] = (int)EInfo.defence.GetValue() * per / 100;
+		All_attri_num[(int)EquipBaseAttributeEnum.Magic] = (int)EInfo.mAttack.GetValue() * per / 100;
+		All_attri_num[(int)EquipBaseAttributeEnum.Resist] = (int)EInfo.mDefence.GetValue() * per / 100;
+		All_attri_num[(int)EquipBaseAttributeEnum.Hp] = (int)EInfo.healthPint.GetValue() * per / 100;
 
 		// Only three stat slots exist, so at most three non-zero stats can be shown; Index
 		// reaching 3 would throw.
