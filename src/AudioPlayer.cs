@@ -104,7 +104,7 @@ public class AudioPlayer
 		SetAudioClip (ac);
 	}
 	
-	public void Play (float delay, float volume,  bool loop = false)
+	public void Play (float delay = 0f, float volume = 1f,  bool loop = false)
 	{
 		if (source.clip == null)
 			return;

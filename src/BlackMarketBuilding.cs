@@ -134,7 +134,7 @@ public class BlackMarketBuilding : BaseGameBuilding
         if (nowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade)
         {	// 升级中时，添加"功能"按钮
             GameObject belongUI = HomelandUIMnger.UiOwnerHomeLand;
-            UI_HomeLand_Manager.SetButtonList_ButtonInfo(belongUI, (int)UI_HomeLand_Manager.ButtonFuncType.ResObject_ActBuilding, belongUI,
+            UI_HomeLand_Manager.SetButtonList_ButtonInfo(belongUI, 1, belongUI,
                 "ShowBuildingFunction", mBuildingType, BuildingActBtnName.BlackMarket, UI_Type_Resources.None, 0);
         }
     }

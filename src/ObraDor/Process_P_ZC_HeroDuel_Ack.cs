@@ -47,8 +47,8 @@ namespace ObraDor
                 // The battle type and defence data must be set before StartBattle is queued,
                 // because the battle reads them when it begins.
                 GameAttack.battleType = BattleType.Duel;
-                HomelandActCode tHomelandActCode = HomelandUIMnger.PeekCmd(HomelandActCode.StartBattle);
-                GameHomeland.gCtl.AddAction(new HomelandAction(tHomelandActCode));
+                int tHomelandActCode = HomelandUIMnger.PeekCmd(HomelandActCode.StartBattle);
+                GameHomeland.gCtl.AddAction(new HomelandAction(tHomelandActCode, 0f));
             }
         }
         #endregion
