@@ -495,7 +495,7 @@ public class GameManager : MonoBehaviour
         }
     }
 
-	public void ShowBuildingWarningInfo(HomelandMsgEnum typeEnum, float sec)
+	public void ShowBuildingWarningInfo(HomelandMsgEnum typeEnum, float sec = 2.0f)
 	{
         ScreenMessage_Error(UI_ScreenMessage, string.Empty, (int)typeEnum, sec);
     }

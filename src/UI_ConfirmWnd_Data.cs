@@ -141,12 +141,12 @@ public class UI_ConfirmWnd_Data : UI_Base_Data
         WndUpdate.SetYNWndNoBtn(funcTarget, funcName, funcPara);
     }
 
-    public void SetYNWndYesBtn(GameObject funcTarget, string funcName, object funcPara)
+    public void SetYNWndYesBtn(GameObject funcTarget, string funcName, object funcPara = null)
     {
         WndUpdate.SetYNWndYesBtn(funcTarget, funcName, funcPara);
     }
 
-    public void SetYNWndCancelBtn(GameObject funcTarget, string funcName, object funcPara)
+    public void SetYNWndCancelBtn(GameObject funcTarget, string funcName, object funcPara = null)
     {
         WndUpdate.SetYNWndCancelBtn(funcTarget, funcName, funcPara);
     }

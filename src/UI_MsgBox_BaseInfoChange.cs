@@ -142,7 +142,7 @@ public struct UI_Hero_Starup_State
         // Rebuilds base attributes at the next star level (star + 1, cast to byte) with the same
         // unit level and evolve stage, and then adds equipment and skill bonuses so it matches the
         // current figures.
-        inch.dramevo.BattleAttribute UpLvlAttr = BattleAttributeUtils.GetHeroBaseAttributes((int)serverInfo.unitIndex.GetValue(), (byte)(nHeroStarLvl + 1), serverInfo.unitLevel.GetValue(), Info.evolveStage.GetValue());
+        inch.dramevo.BattleAttribute UpLvlAttr = BattleAttributeUtils.GetHeroBaseAttributes(serverInfo.unitIndex.GetValue(), (byte)(nHeroStarLvl + 1), serverInfo.unitLevel.GetValue(), Info.evolveStage.GetValue());
 
         //英雄装备
         uint heroInstanceID = serverInfo.heroInstanceId.GetValue();
