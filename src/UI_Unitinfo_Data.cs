@@ -283,7 +283,7 @@ public class UI_Unitinfo_Data : UI_Base_Data
 
 		#region 設置兵種種族
 		
-		ushort	race_id = BuildingInfoSpot.getUnitRace(unitID, unit_level);
+		int	race_id = BuildingInfoSpot.getUnitRace(unitID, unit_level);
 
 		string	raceString = DataReaderClassEx<TextInfo, String_UnitText_Reader>.getInstance().getInfo(
 			DataReaderClassEx<UnitRaceInfo, UnitRaceInfo_Reader>.getInstance().getInfo(race_id).raceTypeStrID.GetValue()).content.GetValue();

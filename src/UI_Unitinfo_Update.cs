@@ -165,9 +165,9 @@ public class UI_Unitinfo_Update : MonoBehaviour
 		unitASpd.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6208) + unit_state.ASpeed.ToString();
 		
 		// Only GROUND and AIR are handled. Any other move type leaves the label unchanged.
-		if(unit_state.m_MoveType == (byte)BuildingInfoSpot.UnitMoveType.GROUND)
+		if(unit_state.m_MoveType == (byte)Move_Type_Enum.MoveType_Land)
 			unitMoveType.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6214) + UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3911);
-		if(unit_state.m_MoveType == (byte)BuildingInfoSpot.UnitMoveType.AIR)
+		if(unit_state.m_MoveType == (byte)Move_Type_Enum.MoveType_Fly)
 			unitMoveType.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,6214) + UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface,3910);
 		
 		
