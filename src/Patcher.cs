@@ -69,9 +69,9 @@ public static class Patcher
 		}
 		try
 		{
-			using (System.Net.WebClient client = new System.Net.WebClient())
+			using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
 			{
-				Version ver = ReadVersion(client.DownloadString(PatchServerAddr + "/" + VERSION_FILE));
+				Version ver = ReadVersion(client.GetStringAsync(PatchServerAddr + "/" + VERSION_FILE).Result);
 				if (ver != null)
 				{
 					RemoteVer = ver;
@@ -80,7 +80,7 @@ public static class Patcher
 		}
 		catch (Exception e)
 		{
-			Debug.Log(e.Message);
+			Debug.Log(e.GetBaseException().Message);
 		}
 		return RemoteVer.CompareTo(LocalVer) > 0;
 	}
