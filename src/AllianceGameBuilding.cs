@@ -122,4 +122,99 @@ public class AllianceGameBuilding : IGameBuilding
 		ShowFunction(false);
 		return false;
 	}
+
+	/// <summary>
+	/// Stations are built and levelled through the alliance (BuildComplete), not by the homeland's
+	/// timers, so a station is always in the normal state with no work, cost or progress.
+	/// </summary>
+	public BuildingStateType_Enum NowStatus
+	{
+		get { return BuildingStateType_Enum.BuildingStateType_Normal; }
+	}
+
+	public bool BuildMe()
+	{
+		return false;
+	}
+
+	public void UpgradeMeNoCheck()
+	{
+	}
+
+	public void UpdateMe(float timePassed)
+	{
+	}
+
+	public void GetIn()
+	{
+		ShowFunction(false);
+	}
+
+	public Bounds Bound
+	{
+		get { return mSlot.Bound; }
+	}
+
+	public virtual void RenderBoundBox()
+	{
+		Bounds bnd = mSlot.Bound;
+		JokerConfig.DebugDraw.Bounds(bnd.min, bnd.max, Color.green);
+	}
+
+	public void SetupWorkProgress(int remainTime, int totalTime)
+	{
+	}
+
+	public void SetupWorkTime(uint remainTime, int needTime)
+	{
+	}
+
+	public void SetupMeByBrief(BuildingInfo bInfo)
+	{
+		SyncMe(bInfo);
+		ChangeModel(BuildingTypeCode);
+	}
+
+	/// <summary>
+	/// A station's model follows its station type and level; typeCode names no station.
+	/// </summary>
+	public void ChangeModel(BuildingDetailType_Enum typeCode)
+	{
+		GameObject bModel = BuildingModelHelper.GetBuildingModel(AllianceBuildingType, mLevel);
+		if (bModel != null)
+		{
+			mSlot.ChangeModel(bModel);
+		}
+	}
+
+	public void UpdateDiaCostValue()
+	{
+	}
+
+	public void UpdateDiaCost()
+	{
+	}
+
+	public int DiaCost
+	{
+		get { return 0; }
+	}
+
+	public void SelectMe()
+	{
+	}
+
+	public void UnselectMe()
+	{
+	}
+
+	public int WorkRemainTime
+	{
+		get { return 0; }
+	}
+
+	public float WorkRate
+	{
+		get { return 0; }
+	}
 }
