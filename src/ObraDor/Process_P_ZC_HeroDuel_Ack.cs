@@ -48,7 +48,7 @@ namespace ObraDor
                 // because the battle reads them when it begins.
                 GameAttack.battleType = BattleType.Duel;
                 int tHomelandActCode = HomelandUIMnger.PeekCmd(HomelandActCode.StartBattle);
-                GameHomeland.gCtl.AddAction(new HomelandAction(tHomelandActCode, 0f));
+                GameHomeland.gCtl.AddAction(new HomelandAction(tHomelandActCode));
             }
         }
         #endregion
