@@ -757,16 +757,6 @@ public struct UI_Unit_State
     public float ASpeed;
     public int Taget;
     public int m_MoveType;
-
-    /// <summary>
-    /// Values of Taget (the unit table's attackType), as UI_Heroinfo_Update reads them too.
-    /// </summary>
-    public enum TargetType
-    {
-        GROUND = 1,
-        AIR = 2,
-        BOTH = 3,
-    }
 };
 
 public enum UNIT_STATE : int
