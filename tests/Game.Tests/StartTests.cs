@@ -6,14 +6,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The start drives the one engine stand-in of the process (scene loads destroy the objects of
-    // other tests), so it runs alone.
-    [CollectionDefinition("Start", DisableParallelization = true)]
-    public class StartCollection
-    {
-    }
-
-    [Collection("Start")]
     public class StartTests
     {
         [Fact]
