@@ -94,7 +94,7 @@ namespace Start
 			Program.Scene("GameHomeland", Program.HomelandObjects);
 			Program.Scene("GameAttack");
 			Program.Scene("GameDefence");
-			Program.Scene("GameWorldmap", () => new GameObject("Instance"));
+			Program.Scene("GameWorldmap", Program.WorldmapObjects);
 			Program.Scene("GameLoading");
 
 			GameObject person = new GameObject("ZonePicker");
@@ -148,6 +148,39 @@ namespace Start
 			camera.AddComponent<Camera>();
 			camera.AddComponent("HomelandCamera");
 		}
+
+		/// <summary>
+		/// The world map scene's objects that GameWorldmap finds: under "Instance", one Inst_NN a
+		/// stage of InstanceLevelInfoC (its collider is what a tap on the stage hits), with the
+		/// stage's target and the place of its marker (Loc); the touch input; and the map's camera.
+		/// </summary>
+		private static void WorldmapObjects()
+		{
+			GameObject instance = new GameObject("Instance");
+			for (int i = 1; i <= Program.WorldmapStages; i++)
+			{
+				GameObject stage = Program.Child(instance, string.Format("Inst_{0:00}", i));
+				stage.transform.position = new Vector3(30f * (i - 1), 0f, 0f);
+				stage.AddComponent<BoxCollider>().size = new Vector3(8f, 4f, 8f);
+				Program.Child(stage, string.Format("Target_{0:000}", i)).transform.localPosition = new Vector3(0f, 0f, -5f);
+				Program.Child(stage, "Loc");
+			}
+			new GameObject("InputManager").AddComponent<InputManager>();
+			GameObject camera = new GameObject("Main Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			WorldMapCamera view = camera.AddComponent<WorldMapCamera>();
+			view.StartDistance = 60f;
+			view.MinDistance = 30f;
+			view.MaxDistance = 100f;
+			view.LimitArea = new Rect(-50f, -50f, 100f, 100f);
+			camera.transform.rotation = Quaternion.Euler(50f, 0f, 0f);
+		}
+
+		/// <summary>
+		/// The stages on the world map: as many as the rows of Config/InstanceLevelInfoC.dat.
+		/// </summary>
+		public const int WorldmapStages = 2;
 
 		private static GameObject Child(GameObject parent, string name)
 		{

@@ -1,9 +1,11 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
-// to what the loading screen asks before the homeland opens (presents, achievements, buildings,
-// defence armies), and to a ping. The player is always the same new player: the character is
+// to what the loading screen asks before the homeland opens (presents, the bag, achievements,
+// buildings, unit research and skills, defence armies), and to a ping. The player is always the same new player: the character is
 // created each time, its homeland holds the castle at level 1, and the guide data says the
-// tutorial is done.
+// tutorial is done (and so does the achievement log: the first dungeons' tutorials are finished).
+// With the character comes the server's clock, and with the homeland the player's full PvE and PvP
+// stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -22,6 +24,10 @@ namespace GameServer
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
 		public const byte CastleLevel = 1;
+		public const uint PveStamina = 30;
+		public const uint PvpStamina = 5;
+		public const ushort BagSize = 100;
+		public static readonly ushort[] FinishedTutorials = { 504, 505, 506 };
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -54,14 +60,24 @@ namespace GameServer
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
 				zoneLogin.sessionHandle.SetValue(1UL);
 				selected.zones.Add(zoneLogin);
-				return Replies.One(selected);
+				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();
+				time.time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				time.timeZoneDesc.SetValue("UTC");
+				return new List<ProtocolBase> { selected, time };
 			case P_CG_EnterHomeland_Req.PROTO_ID:
 				P_GC_EnterHomeland_Ack homeland = new P_GC_EnterHomeland_Ack();
 				homeland.info.score.SetValue(Replies.Score);
 				homeland.info.diamond.SetValue(Replies.Diamond);
 				homeland.info.res1Num.SetValue(Replies.Gold);
 				homeland.info.res2Num.SetValue(Replies.Crystal);
-				return Replies.One(homeland);
+				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
+				pve.charStamina.SetValue(Replies.PveStamina);
+				pve.recoverCalcStartTime.SetValue(now);
+				P_ZC_VersusStamina_Ntf pvp = new P_ZC_VersusStamina_Ntf();
+				pvp.pvpStamina.SetValue(Replies.PvpStamina);
+				pvp.recoverCalcStartTime.SetValue(now);
+				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
 				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
 				List<byte> guide = new List<byte>();
@@ -75,7 +91,18 @@ namespace GameServer
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAchievementInfo_Ack());
+				// The finished achievements follow in the log: the tutorials of the first two
+				// dungeons (504, 505) and of the way back from the world map (506).
+				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
+				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
+				foreach (ushort id in Replies.FinishedTutorials)
+				{
+					AchievementID done = new AchievementID();
+					done.SetValue(id);
+					finished.infos.Add(done);
+				}
+				achievements.finishCount.SetValue((ushort)finished.infos.Count);
+				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				// A new player's homeland: the castle at level 1 on its own slot (255).
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
@@ -86,6 +113,17 @@ namespace GameServer
 				castle.slotIndex.SetValue(255);
 				buildings.vecBuildingInfo.Add(castle);
 				return Replies.One(buildings);
+			case P_CZ_ListItemPacket_Req.PROTO_ID:
+				// The player's bag: empty, with room for BagSize items.
+				P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
+				bag.maxCount.SetValue(Replies.BagSize);
+				return Replies.One(bag);
+			case P_CZ_GetTechnologyInfo_Req.PROTO_ID:
+				// No unit researched yet: every unit at level 1.
+				return Replies.One(new P_ZC_GetTechnologyInfo_Ack());
+			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
+				// No unit skill learned yet: every unit's skill at level 1.
+				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
 			case P_CG_Ping_Req.PROTO_ID:

@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: UnityEngine.RaycastHit (there is no physics, so nothing is ever hit).
+// Stand-in of the Unity engine: UnityEngine.RaycastHit, where a ray hit a collider (see Physics).
 namespace UnityEngine
 {
 	public struct RaycastHit
