@@ -4152,7 +4152,9 @@ public class UserInfoManager : MonoBehaviour
         }
         else
         {
-            IDictionaryEnumerator enumerator = InstanceLevelInfoC_Reader.getInstance().getData().GetEnumerator();
+            // The levels are walked in level order (sorted by id), whatever order the table's hash
+            // keeps them in.
+            IDictionaryEnumerator enumerator = new SortedList(InstanceLevelInfoC_Reader.getInstance().getData()).GetEnumerator();
             while (enumerator.MoveNext())
             {
                 InstanceLevelInfoC levelInfo = enumerator.Value as InstanceLevelInfoC;

@@ -128,7 +128,8 @@ namespace Start
 		{
 			GameObject scene = new GameObject("SceneObj");
 			Program.Child(scene, "PCM_Ground");
-			Program.Child(scene, "PCM_B_BoxA_A");
+			// The first land's building slots (the airship stands on the first).
+			Program.Child(Program.Child(scene, "PCM_B_BoxA_A"), "A_001");
 			Program.Child(scene, "PCM_AchievementStatue_a01");
 			Program.Child(scene, "PCM_Castle_A");
 			GameObject wayPoint = new GameObject("WayPoint");

@@ -1,11 +1,11 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
 // to what the loading screen asks before the homeland opens (presents, the bag, achievements,
-// buildings, unit research and skills, defence armies), and to a ping. The player is always the same new player: the character is
-// created each time, its homeland holds the castle at level 1, and the guide data says the
-// tutorial is done (and so does the achievement log: the first dungeons' tutorials are finished).
-// With the character comes the server's clock, and with the homeland the player's full PvE and PvP
-// stamina.
+// buildings, unit research and skills, defence armies), and to a ping. The player is always the
+// same new player: the character is created each time, its homeland holds the castle and the
+// airship at level 1, and the guide data says the tutorial is done (and so does the achievement
+// log: the first dungeons' tutorials are finished). With the character comes the server's clock,
+// and with the homeland the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -24,6 +24,7 @@ namespace GameServer
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
 		public const byte CastleLevel = 1;
+		public const uint AirshipID = 2;
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
@@ -112,6 +113,13 @@ namespace GameServer
 				castle.level.SetValue(Replies.CastleLevel);
 				castle.slotIndex.SetValue(255);
 				buildings.vecBuildingInfo.Add(castle);
+				// and the airship at level 1 on the first building slot.
+				BuildingInfo airship = new BuildingInfo();
+				airship.id.SetValue(Replies.AirshipID);
+				airship.type.SetValue(13);
+				airship.level.SetValue(1);
+				airship.slotIndex.SetValue(0);
+				buildings.vecBuildingInfo.Add(airship);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.

@@ -27,6 +27,18 @@ namespace UnityEngine
 			}
 		}
 
+		// The clips of the component's list (Unity's serialized m_Animations), as a bundle gives them.
+		private AnimationClip[] m_Animations
+		{
+			set
+			{
+				foreach (AnimationClip c in value)
+				{
+					this.AddClip(c, c.name);
+				}
+			}
+		}
+
 		public bool playAutomatically { get; set; } = true;
 
 		public WrapMode wrapMode { get; set; }

@@ -50,7 +50,8 @@ namespace UnityEngine
 				foreach (MethodInfo m in list)
 				{
 					ParameterInfo[] ps = m.GetParameters();
-					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
+					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)
+						|| Messages.Widens(value.GetType(), ps[0].ParameterType)))
 					{
 						return m;
 					}
@@ -75,6 +76,20 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		// A number given to a method that takes a wider number (a ushort to an int), which the
+		// method is called with as Unity does.
+		private static bool Widens(Type from, Type to)
+		{
+			return from.IsPrimitive && to.IsPrimitive && from != typeof(bool) && to != typeof(bool)
+				&& Type.GetTypeCode(from) < Type.GetTypeCode(to)
+				&& (Type.GetTypeCode(to) >= TypeCode.Single || Messages.IsUnsigned(from) || !Messages.IsUnsigned(to));
+		}
+
+		private static bool IsUnsigned(Type t)
+		{
+			return t == typeof(byte) || t == typeof(ushort) || t == typeof(uint) || t == typeof(ulong) || t == typeof(char);
 		}
 
 		internal static MethodInfo FindMethod(Type type, string name, bool hasValue)
