@@ -24,6 +24,6 @@ public class DailyInfo_Reader : DataReaderClassEx<DailyInfo, DailyInfo_Reader>
 
     public override string getLoadFileName()
     {
-        return "Config/DailyInfo.dat";
+        return "/Config/DailyInfo.dat";
     }
 }
