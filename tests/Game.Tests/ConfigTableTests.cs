@@ -18,6 +18,7 @@ namespace Game.Tests
     public class ConfigTableTests : IDisposable
     {
         private readonly string mRoot;
+        private readonly string[] mFolders = { Application.dataPath, Application.persistentDataPath, Application.temporaryCachePath, Application.streamingAssetsPath };
 
         public ConfigTableTests()
         {
@@ -32,6 +33,9 @@ namespace Game.Tests
         {
             new ArenaParamInfo_Reader().Reset();
             Directory.Delete(mRoot, true);
+            // The live game's folders back, for the tests that run after.
+            EngineHost.SetFolders(mFolders[0], mFolders[1], mFolders[2], mFolders[3]);
+            ResourceLoader.getInstance().ResetDatLoc();
         }
 
         private static ArenaParamInfo Row(ushort id, uint value)

@@ -1,35 +1,18 @@
-using System;
-using System.Diagnostics;
-using System.Threading;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
+    [Collection(LiveGame.Name)]
     public class StartTests
     {
-        [Fact]
-        public void StartLogsInThroughTheStandInsAndReachesTheHomelandWithTheServersPlayer()
+        public StartTests(LiveGame game)
         {
-            string address;
-            Process server = Start.Program.LaunchServer(out address);
-            try
-            {
-                Environment.SetEnvironmentVariable("GAME_CONF_SERVER", address);
-                Start.Program.Run(0);
-                // The homeland is reached, and its first update has placed the server's castle.
-                for (int frame = 0; frame < 3000 && (GameManager.GameState != GameStateEnum.GameState_GameHomeLand
-                    || GameManager.UserInfoMgr.CastleLv != GameServer.Replies.CastleLevel); frame++)
-                {
-                    EngineHost.RunFrame();
-                    Thread.Sleep(5);
-                }
-            }
-            finally
-            {
-                server.Kill();
-            }
+        }
 
+        [Fact]
+        public void StartLogsInThroughTheServerAndReachesTheHomelandWithTheServersPlayer()
+        {
+            // LiveGame has run Start.Program to the homeland, whose first update placed the server's castle.
             Assert.Equal(GameStateEnum.GameState_GameHomeLand, GameManager.GameState);
             Assert.Equal(GameServer.Replies.CastleLevel, GameManager.UserInfoMgr.CastleLv);
             Assert.Equal(GameServer.Replies.CharID, GameManager.UserInfoMgr.MyCharID);

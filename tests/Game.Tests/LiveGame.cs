@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The live game's tests: [Collection(LiveGame.Name)] and a LiveGame constructor parameter.
+    /// </summary>
+    [CollectionDefinition(LiveGame.Name)]
+    public class LiveGameCollection : ICollectionFixture<LiveGame>
+    {
+    }
+
+    /// <summary>
+    /// The game as a player runs it, booted once per test run: Start.Program against a TestServer
+    /// until the homeland has placed the server's castle. Each frame pumps the server once, so a
+    /// test sees what the client sent after the frame that sent it, and what it sends arrives in
+    /// the next frames. A test leaves the game in the homeland.
+    /// </summary>
+    public class LiveGame : IDisposable
+    {
+        public const string Name = "LiveGame";
+
+        public readonly TestServer Server = new TestServer();
+
+        public LiveGame()
+        {
+            Environment.SetEnvironmentVariable("GAME_CONF_SERVER", Server.ConfigAddress);
+            Start.Program.Run(0);
+            if (!RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && GameManager.UserInfoMgr.CastleLv == GameServer.Replies.CastleLevel, 3000))
+            {
+                throw new InvalidOperationException("the game did not reach the homeland; state " + GameManager.GameState);
+            }
+        }
+
+        /// <summary>
+        /// Every message the client has sent, in order (a test may clear it).
+        /// </summary>
+        public List<NetMsg> Received
+        {
+            get { return Server.Received; }
+        }
+
+        public void RunFrames(int frames)
+        {
+            for (int i = 0; i < frames; i++)
+            {
+                EngineHost.RunFrame();
+                Server.Pump();
+                Thread.Sleep(2);
+            }
+        }
+
+        /// <summary>
+        /// Runs frames until condition holds, at most maxFrames; whether it holds.
+        /// </summary>
+        public bool RunUntil(Func<bool> condition, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++)
+            {
+                RunFrames(1);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// The last request of T's id the client sent, read through the client's class; null if none.
+        /// </summary>
+        public T Request<T>() where T : ProtocolBase, new()
+        {
+            return Server.Last<T>();
+        }
+
+        /// <summary>
+        /// Sends an answer or a pushed message to the client; it arrives in the next frames.
+        /// </summary>
+        public void Send(ProtocolBase message)
+        {
+            Server.Send(message);
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+        }
+    }
+}
