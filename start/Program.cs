@@ -128,7 +128,12 @@ namespace Start
 		{
 			GameObject scene = new GameObject("SceneObj");
 			Program.Child(scene, "PCM_Ground");
-			Program.Child(scene, "PCM_B_BoxA_A");
+			// The first land's building slots, A_001 to A_018 (the first land holds slots 0 to 17).
+			GameObject slots = Program.Child(scene, "PCM_B_BoxA_A");
+			for (int i = 1; i <= 18; i++)
+			{
+				Program.Child(slots, string.Format("A_{0:000}", i));
+			}
 			Program.Child(scene, "PCM_AchievementStatue_a01");
 			Program.Child(scene, "PCM_Castle_A");
 			GameObject wayPoint = new GameObject("WayPoint");

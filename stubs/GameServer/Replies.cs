@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
-// sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
-// to what the loading screen asks before the homeland opens (presents, achievements, buildings,
+// sequence (platform login, zone, gate login, new character, the server's time and the character,
+// homeland, guide data) and to what the loading screen asks before the homeland opens (presents, achievements, buildings,
 // defence armies), and to a ping. The player is always the same new player: the character is
 // created each time, its homeland holds the castle at level 1, and the guide data says the
 // tutorial is done.
@@ -54,7 +54,10 @@ namespace GameServer
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
 				zoneLogin.sessionHandle.SetValue(1UL);
 				selected.zones.Add(zoneLogin);
-				return Replies.One(selected);
+				// The server's clock comes with the character, as the client's timers count from it.
+				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();
+				time.time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				return new List<ProtocolBase> { time, selected };
 			case P_CG_EnterHomeland_Req.PROTO_ID:
 				P_GC_EnterHomeland_Ack homeland = new P_GC_EnterHomeland_Ack();
 				homeland.info.score.SetValue(Replies.Score);

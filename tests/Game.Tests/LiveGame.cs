@@ -69,6 +69,47 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The active button that calls functionName (with the int parameter par, when given), or null.
+        /// </summary>
+        public UIButtonMessage_Plus Button(string functionName, int? par = null)
+        {
+            foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
+            {
+                if (button.functionName == functionName && button.gameObject.activeInHierarchy && (par == null || button.Par.Int == par))
+                {
+                    return button;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clicks that button, as the player's tap does; whether there was one.
+        /// </summary>
+        public bool Click(string functionName, int? par = null)
+        {
+            UIButtonMessage_Plus button = Button(functionName, par);
+            if (button == null)
+            {
+                return false;
+            }
+            button.gameObject.SendMessage("OnClick");
+            return true;
+        }
+
+        /// <summary>
+        /// Goes into the homeland again, as on coming back from a battle: the loading screen asks the
+        /// server for the homeland again (a test's Server.Answers replace the stand-in's answers).
+        /// </summary>
+        public bool EnterHomeland()
+        {
+            GameManager.ChangeScene(GameStateEnum.GameState_GameHomeLand);
+            return RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameLoading)
+                && RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
+                    && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null);
+        }
+
+        /// <summary>
         /// The last request of T's id the client sent, read through the client's class; null if none.
         /// </summary>
         public T Request<T>() where T : ProtocolBase, new()

@@ -34,6 +34,11 @@ namespace Game.Tests
         /// </summary>
         public readonly List<NetMsg> Received = new List<NetMsg>();
 
+        /// <summary>
+        /// Answers a test gives in place of the stand-in's, by request id, until it removes them.
+        /// </summary>
+        public readonly Dictionary<ushort, ProtocolBase> Answers = new Dictionary<ushort, ProtocolBase>();
+
         public TestServer()
         {
             mConfig.Start();
@@ -87,7 +92,10 @@ namespace Game.Tests
         {
             while (mGame.Pending())
             {
-                mSessions.Add(new Peer { Socket = mGame.AcceptSocket() });
+                // No Nagle delay: a test's messages arrive in the next frame, one after another.
+                Socket socket = mGame.AcceptSocket();
+                socket.NoDelay = true;
+                mSessions.Add(new Peer { Socket = socket });
             }
             foreach (Peer peer in mSessions.ToArray())
             {
@@ -100,7 +108,7 @@ namespace Game.Tests
                     msg.writeData(data.GetRange(NetMsg.HEAD_SIZE, size - NetMsg.HEAD_SIZE).ToArray(), 0, size - NetMsg.HEAD_SIZE);
                     data.RemoveRange(0, size);
                     Received.Add(msg);
-                    List<ProtocolBase> replies = GameServer.Replies.To(Copy(msg), GamePort);
+                    List<ProtocolBase> replies = Answers.ContainsKey(msg.ID) ? new List<ProtocolBase> { Answers[msg.ID] } : GameServer.Replies.To(Copy(msg), GamePort);
                     foreach (ProtocolBase reply in replies ?? new List<ProtocolBase>())
                     {
                         Send(peer, reply);

@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The homeland's buildings as the player works them from the building screen (the homeland's
+    /// Build button): the gold mine built on its slot, the castle upgraded, work sped up with
+    /// diamonds, and gold collected from the mine. Each test enters the homeland with the
+    /// buildings and resources it needs, as the server sends them.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class HomelandBuildingTests : IDisposable
+    {
+        private const ushort Castle = (ushort)BuildingDetailType_Enum.BuildingDType_Castle;
+        private const ushort GoldMine = (ushort)BuildingDetailType_Enum.BuildingDType_MineRes1;
+
+        private readonly LiveGame game;
+
+        public HomelandBuildingTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            // Back to the homeland as the stand-in has it, with no screen open.
+            while (game.Click("CloseSelf"))
+            {
+                game.RunFrames(2);
+            }
+            game.Server.Answers.Clear();
+            game.EnterHomeland();
+            Resources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
+        }
+
+        private static BuildingInfo Building(uint id, ushort type, byte level, ushort slot)
+        {
+            BuildingInfo info = new BuildingInfo();
+            info.id.SetValue(id);
+            info.type.SetValue(type);
+            info.level.SetValue(level);
+            info.slotIndex.SetValue(slot);
+            info.lastActionTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
+            return info;
+        }
+
+        /// <summary>
+        /// Enters the homeland with the server's buildings (and the work in progress on them).
+        /// </summary>
+        private void Homeland(List<BuildingUpgradeInfo> work, params BuildingInfo[] buildings)
+        {
+            P_ZC_LoadBuildingInfo_Ack ack = new P_ZC_LoadBuildingInfo_Ack();
+            ack.vecBuildingInfo.AddRange(buildings);
+            ack.vecBuildingUpgradeInfo.AddRange(work);
+            game.Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = ack;
+            Assert.True(game.EnterHomeland());
+            game.Server.Answers.Clear();
+        }
+
+        /// <summary>
+        /// The server sets the player's gold, crystal and diamonds.
+        /// </summary>
+        private void Resources(uint gold, uint crystal, uint diamond)
+        {
+            uint[] amounts = { diamond, gold, crystal };
+            for (byte type = 0; type < 3; type++)
+            {
+                P_ZC_GMAddRes_Ack ack = new P_ZC_GMAddRes_Ack();
+                ack.resType.SetValue(type);
+                ack.resNum.SetValue(amounts[type]);
+                game.Send(ack);
+            }
+            // They arrive in the next frame (as the amounts may be the ones the player has, the
+            // frames are counted rather than waited for a change).
+            game.RunFrames(3);
+            Assert.Equal(diamond, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal(gold, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(crystal, GameManager.UserInfoMgr.MyResources.Res2);
+        }
+
+        private static IGameBuilding First(ushort type)
+        {
+            return GameHomeland.gCtl.GetFirstBuildingByType((BuildingDetailType_Enum)type);
+        }
+
+        private static UI_Building_Update_Main BuildingScreen()
+        {
+            return UnityEngine.Object.FindObjectOfType<UI_Building_Update_Main>();
+        }
+
+        /// <summary>
+        /// The homeland's Build button opens the building screen on the castle's next level: its
+        /// requirement rows (row 0, the gold mine) and the castle's own board.
+        /// </summary>
+        private void OpenBuildingScreen()
+        {
+            Assert.True(game.Click("ShowBuildingTypeUI"));
+            game.RunFrames(2);
+        }
+
+        [Fact]
+        public void BuildingTheGoldMinePlacesItOnItsFreeSlotAndPaysItsCrystal()
+        {
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255));
+            Resources(5000, 3000, 500);
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(0).BuildingPt);
+            OpenBuildingScreen();
+            game.Received.Clear();
+
+            Assert.True(game.Click("DoConstruct", 0));
+            game.RunFrames(2);
+
+            P_CZ_ConstructBuilding_Req req = game.Request<P_CZ_ConstructBuilding_Req>();
+            Assert.NotNull(req);
+            Assert.Equal(GoldMine, req.buildingType.GetValue());
+            Assert.Equal(0, req.slotIndex.GetValue());
+            P_ZC_ConstructBuilding_Ack ack = new P_ZC_ConstructBuilding_Ack();
+            game.Send(ack);
+            game.RunFrames(2);
+
+            IGameBuilding mine = GameHomeland.gCtl.GetBuildingSlot(0).BuildingPt;
+            Assert.NotNull(mine);
+            Assert.Equal(BuildingDetailType_Enum.BuildingDType_MineRes1, mine.BuildingTypeCode);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, mine.NowStatus);
+            Assert.Equal(2500u, GameManager.UserInfoMgr.MyResources.Res2);
+            Assert.Equal("2500", BuildingScreen().Res_Stone.text);
+            // The row now offers to finish the work with diamonds.
+            Assert.NotNull(game.Button("SpeedUpConstruct", 0));
+        }
+
+        [Fact]
+        public void SpeedingUpTheMinesConstructionWithDiamondsFinishesIt()
+        {
+            // The server has the mine (level 0) five minutes from done: 5 diamonds at 60 s each.
+            int now = GameManager.TimeMgr.GetNowTimeBaseOnServer();
+            BuildingUpgradeInfo work = new BuildingUpgradeInfo();
+            work.id.SetValue(2);
+            work.upgradeStartTime.SetValue(now);
+            work.upgradeEndTime.SetValue(now + 300);
+            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, 0));
+            Resources(5000, 3000, 500);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, First(GoldMine).NowStatus);
+            OpenBuildingScreen();
+            int diamonds = First(GoldMine).DiaCost;
+            Assert.InRange(diamonds, 4, 5);
+            game.Received.Clear();
+
+            Assert.True(game.Click("SpeedUpConstruct", 0));
+            game.RunFrames(2);
+            Assert.True(game.Click("DoSpeedUp"));
+            game.RunFrames(2);
+
+            P_CZ_SpeedupConstructBuilding_Req req = game.Request<P_CZ_SpeedupConstructBuilding_Req>();
+            Assert.NotNull(req);
+            Assert.Equal((uint)GoldMine, req.instID.GetValue());
+            P_ZC_SpeedupConstructBuilding_Ack ack = new P_ZC_SpeedupConstructBuilding_Ack();
+            ack.instID.SetValue(2);
+            game.Send(ack);
+            game.RunFrames(2);
+
+            IGameBuilding mine = First(GoldMine);
+            Assert.Equal(1, mine.Level);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Working, mine.NowStatus);
+            Assert.Equal(500u - (uint)diamonds, GameManager.UserInfoMgr.MyResources.Diamond);
+            // The mine's requirement row is met, so the castle's board offers the upgrade (row 1).
+            Assert.Null(game.Button("SpeedUpConstruct", 0));
+            Assert.NotNull(game.Button("DoConstruct", 1));
+        }
+
+        [Fact]
+        public void UpgradingTheCastleStartsItsWorkAndPaysItsCrystal()
+        {
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, 0));
+            Resources(5000, 3000, 500);
+            OpenBuildingScreen();
+            game.Received.Clear();
+
+            Assert.True(game.Click("DoConstruct", 1));
+            game.RunFrames(2);
+
+            P_CZ_UpgradeBuilding_Req req = game.Request<P_CZ_UpgradeBuilding_Req>();
+            Assert.NotNull(req);
+            Assert.Equal((uint)Castle, req.instID.GetValue());
+            game.Send(new P_ZC_UpgradeBuilding_Ack());
+            game.RunFrames(2);
+
+            IGameBuilding castle = First(Castle);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Upgrade, castle.NowStatus);
+            Assert.Equal(1, castle.Level);
+            Assert.Equal(2000u, GameManager.UserInfoMgr.MyResources.Res2);
+            Assert.Equal("2000", BuildingScreen().Res_Stone.text);
+            // The castle's board now shows the work and its speed-up.
+            Assert.True(game.Click("SpeedUpConstruct", 1));
+            game.RunFrames(2);
+            Assert.True(game.Click("DoSpeedUp"));
+            game.RunFrames(2);
+            Assert.NotNull(game.Request<P_CZ_SpeedupUpgradeBuilding_Req>());
+            Assert.Equal(2, castle.Level);
+            Assert.Equal(2, GameManager.UserInfoMgr.CastleLv);
+        }
+
+        [Fact]
+        public void TappingTheGoldMineCollectsItsGold()
+        {
+            BuildingInfo mine = Building(2, GoldMine, 1, 0);
+            mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
+            Resources(5000, 3000, 500);
+            // The slot shows the gold to collect.
+            Assert.True(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+            game.Received.Clear();
+
+            // The tap on the mine, as the homeland's touch handling passes it on.
+            Assert.False(First(GoldMine).ClickMe());
+            game.RunFrames(2);
+
+            P_CZ_CollectResources_Req req = game.Request<P_CZ_CollectResources_Req>();
+            Assert.NotNull(req);
+            Assert.Equal((uint)GoldMine, req.buildingType.GetValue());
+            Assert.Equal(500u, req.collectResNum.GetValue());
+            Assert.Equal(0u, req.retainNum.GetValue());
+            game.Send(new P_ZC_CollectResources_Ack());
+            game.RunFrames(2);
+
+            Assert.Equal(5500u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.False(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+        }
+
+        private static string ScreenWarning()
+        {
+            UILabel label = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error;
+            return label.gameObject.activeInHierarchy ? label.text : null;
+        }
+
+        private static string Hint(HomelandMsgEnum id)
+        {
+            return DataReaderClassEx<TextInfo, String_Hits_Reader>.getInstance().getInfo((int)id).content.GetValue();
+        }
+
+        [Fact]
+        public void TheCastleUpgradeWaitsForTheMineAndIsRefusedWithoutEnoughCrystal()
+        {
+            // Without the gold mine the castle's requirement is not met: its button does nothing.
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255));
+            Resources(5000, 3000, 500);
+            OpenBuildingScreen();
+            game.Received.Clear();
+            Assert.True(game.Click("DoConstruct", -2));
+            game.RunFrames(2);
+            Assert.Null(game.Request<P_CZ_UpgradeBuilding_Req>());
+
+            // With the mine but 500 crystal of the 1000 the upgrade costs, the player is warned.
+            Assert.True(game.Click("CloseSelf"));
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, 0));
+            Resources(5000, 500, 500);
+            OpenBuildingScreen();
+            game.Received.Clear();
+            Assert.True(game.Click("DoConstruct", -1));
+            game.RunFrames(2);
+
+            Assert.Null(game.Request<P_CZ_UpgradeBuilding_Req>());
+            Assert.Equal(Hint(HomelandMsgEnum.NotEnoughRes), ScreenWarning());
+            Assert.Equal(500u, GameManager.UserInfoMgr.MyResources.Res2);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Normal, First(Castle).NowStatus);
+        }
+
+        [Fact]
+        public void ASpeedUpWithTooFewDiamondsLeavesTheWorkRunning()
+        {
+            int now = GameManager.TimeMgr.GetNowTimeBaseOnServer();
+            BuildingUpgradeInfo work = new BuildingUpgradeInfo();
+            work.id.SetValue(2);
+            work.upgradeStartTime.SetValue(now);
+            work.upgradeEndTime.SetValue(now + 300);
+            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, 0));
+            Resources(5000, 3000, 2);
+            OpenBuildingScreen();
+            game.Received.Clear();
+
+            Assert.True(game.Click("SpeedUpConstruct", 0));
+            game.RunFrames(2);
+            Assert.True(game.Click("DoSpeedUp"));
+            game.RunFrames(2);
+
+            Assert.Null(game.Request<P_CZ_SpeedupConstructBuilding_Req>());
+            Assert.Equal(2u, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, First(GoldMine).NowStatus);
+        }
+
+        [Fact]
+        public void GoldIsNotCollectedIntoAFullStorage()
+        {
+            BuildingInfo mine = Building(2, GoldMine, 1, 0);
+            mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
+            // The castle at level 1 stores 10000 gold.
+            Resources(10000, 3000, 500);
+            game.Received.Clear();
+
+            First(GoldMine).ClickMe();
+            game.RunFrames(2);
+
+            Assert.Null(game.Request<P_CZ_CollectResources_Req>());
+            Assert.Equal(Hint(HomelandMsgEnum.Res1FullReapError), ScreenWarning());
+            Assert.Equal(10000u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.True(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+        }
+    }
+}
