@@ -57,14 +57,30 @@ public class HeroControl {
 	private static HeroControl mInstance = null;
 
 	/// <summary>
-	/// Created lazily on first call, so the gallery reflects the player's heroes at that moment and
-	/// is never rebuilt here.
+	/// Created lazily on first call, with the player's heroes at that moment; RefreshHeroGallery
+	/// collects them again.
 	/// </summary>
 	public static HeroControl GetInstance() {
 		if (mInstance == null) {
 			mInstance = new HeroControl();
 		}
 		return mInstance;
+	}
+
+	/// <summary>
+	/// The gallery in its sorted order, as the hero screen lists it; the GetFirst* positions index
+	/// into it.
+	/// </summary>
+	public List<Hero_Gallery_Unit> GetHeroGallery() {
+		return mHeroGallery;
+	}
+
+	/// <summary>
+	/// Marks the owned groups again (a hero gained or evolved) and sorts the gallery anew.
+	/// </summary>
+	public void RefreshHeroGallery() {
+		ReCollectHeroGalleryData();
+		mHeroGallery.Sort(HeroGallerySorter);
 	}
 
 	private void InitHeroGalleryData() {
