@@ -2,8 +2,8 @@
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
 // to what the loading screen asks before the homeland opens (presents, achievements, buildings,
 // defence armies), and to a ping. The player is always the same new player: the character is
-// created each time, its homeland holds the castle at level 1, and the guide data says the
-// tutorial is done.
+// created each time, its homeland holds the castle and the black market at level 1, and the guide
+// data says the tutorial is done.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -22,6 +22,11 @@ namespace GameServer
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
 		public const byte CastleLevel = 1;
+		public const uint BlackMarketID = 2;
+		public const uint BlackMarketGold = 1000;
+		public const uint BlackMarketGoldPrice = 500;
+		public const uint BlackMarketCrystal = 200;
+		public const uint BlackMarketCrystalPrice = 50;
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -77,7 +82,8 @@ namespace GameServer
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAchievementInfo_Ack());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				// A new player's homeland: the castle at level 1 on its own slot (255).
+				// A new player's homeland: the castle at level 1 on its own slot (255) and the black
+				// market.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
@@ -85,6 +91,7 @@ namespace GameServer
 				castle.level.SetValue(Replies.CastleLevel);
 				castle.slotIndex.SetValue(255);
 				buildings.vecBuildingInfo.Add(castle);
+				buildings.vecBuildingInfo.Add(Replies.BlackMarket());
 				return Replies.One(buildings);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
@@ -92,6 +99,39 @@ namespace GameServer
 				return Replies.One(new P_GC_Ping_Ack());
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The black market at level 1 on slot 0, its goods refreshed now: BlackMarketGold gold for
+		/// BlackMarketGoldPrice crystal, and BlackMarketCrystal crystal for BlackMarketCrystalPrice
+		/// diamonds.
+		/// </summary>
+		private static BuildingInfo BlackMarket()
+		{
+			BuildingInfo market = new BuildingInfo();
+			market.id.SetValue(Replies.BlackMarketID);
+			market.type.SetValue(6);
+			market.level.SetValue(1);
+			market.slotIndex.SetValue(0);
+			market.lastActionTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			// BlackMarketBuilding.SetupMe: a goods count, then each good's id, status (0: on sale),
+			// goods type, goods id, goods count, money type and price.
+			List<byte> goods = new List<byte> { 2 };
+			Replies.Good(goods, 1, (byte)RewardContentType.RCT_GOLD, Replies.BlackMarketGold, (byte)UI_Type_Resources.Crystal, Replies.BlackMarketGoldPrice);
+			Replies.Good(goods, 2, (byte)RewardContentType.RCT_CRYSTAL, Replies.BlackMarketCrystal, (byte)UI_Type_Resources.Diamond, Replies.BlackMarketCrystalPrice);
+			market.data_bin.SetValue(goods);
+			return market;
+		}
+
+		private static void Good(List<byte> goods, uint id, byte type, uint count, byte moneyType, uint price)
+		{
+			goods.AddRange(BitConverter.GetBytes(id));
+			goods.Add(0);
+			goods.Add(type);
+			goods.AddRange(BitConverter.GetBytes(0u));
+			goods.AddRange(BitConverter.GetBytes(count));
+			goods.Add(moneyType);
+			goods.AddRange(BitConverter.GetBytes(price));
 		}
 
 		private static ProtocolBase PlatformLogin(NetMsg request)
