@@ -50,7 +50,7 @@ namespace UnityEngine
 				foreach (MethodInfo m in list)
 				{
 					ParameterInfo[] ps = m.GetParameters();
-					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
+					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : Messages.Takes(ps[0].ParameterType, value)))
 					{
 						return m;
 					}
@@ -75,6 +75,13 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		// A parameter takes a value of its type, and an enum parameter the number of its underlying
+		// type as well (a button's int parameter sent to a method that takes the enum).
+		private static bool Takes(Type parameter, object value)
+		{
+			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType());
 		}
 
 		internal static MethodInfo FindMethod(Type type, string name, bool hasValue)
@@ -115,7 +122,12 @@ namespace UnityEngine
 
 		internal static void Invoke(MonoBehaviour mb, MethodInfo m, object value)
 		{
-			object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
+			ParameterInfo[] ps = m.GetParameters();
+			if (ps.Length == 1 && ps[0].ParameterType.IsEnum && value != null && !ps[0].ParameterType.IsInstanceOfType(value))
+			{
+				value = Enum.ToObject(ps[0].ParameterType, value);
+			}
+			object[] args = ps.Length == 0 ? null : new object[] { value };
 			try
 			{
 				object result = m.Invoke(mb, args);
