@@ -94,17 +94,17 @@ public class TimeManager
 
     public long GetCurTicks()
     {
-        return stopwatch.ElapsedTicks;
+        return stopwatch.Elapsed.Ticks;
     }
 
     public long GetCurSec()
     {
-        return stopwatch.ElapsedTicks / TimeSpan.TicksPerSecond;
+        return stopwatch.Elapsed.Ticks / TimeSpan.TicksPerSecond;
     }
 
     public long GetCurMsTime()
     {
-        return stopwatch.ElapsedTicks / TimeSpan.TicksPerMillisecond;
+        return stopwatch.Elapsed.Ticks / TimeSpan.TicksPerMillisecond;
     }
 
 

@@ -1066,8 +1066,16 @@ public class UserInfoManager : MonoBehaviour
             return army.num.GetValue();
         }
     }
+    /// <summary>
+    /// Takes one unit of the type from the army, as one is sent away (an ally's request).
+    /// </summary>
     public void RemoveArmyUnit(int unitId)
     {
+        ArmyInfo army = MyArmyInfo.Find(s => s.unitIndex.GetValue() == (ushort)unitId);
+        if (army != null && army.num.GetValue() > 0)
+        {
+            army.num.SetValue((ushort)(army.num.GetValue() - 1));
+        }
     }
 
     public void SetEvolvingHeroIndex(ushort heroIndex)

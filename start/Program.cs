@@ -122,13 +122,18 @@ namespace Start
 		}
 
 		/// <summary>
-		/// The homeland scene's objects that GameHomeland finds by name.
+		/// The homeland scene's objects that GameHomeland finds by name; the main land's building slots
+		/// A_001 to A_020 each have the waypoint of the same number.
 		/// </summary>
 		private static void HomelandObjects()
 		{
 			GameObject scene = new GameObject("SceneObj");
 			Program.Child(scene, "PCM_Ground");
-			Program.Child(scene, "PCM_B_BoxA_A");
+			GameObject slots = Program.Child(scene, "PCM_B_BoxA_A");
+			for (int i = 1; i <= 20; i++)
+			{
+				Program.Child(slots, string.Format("A_{0:000}", i));
+			}
 			Program.Child(scene, "PCM_AchievementStatue_a01");
 			Program.Child(scene, "PCM_Castle_A");
 			GameObject wayPoint = new GameObject("WayPoint");

@@ -2,8 +2,8 @@
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
 // to what the loading screen asks before the homeland opens (presents, achievements, buildings,
 // defence armies), and to a ping. The player is always the same new player: the character is
-// created each time, its homeland holds the castle at level 1, and the guide data says the
-// tutorial is done.
+// created each time, its homeland holds the castle and the alliance building at level 1, and the
+// guide data says the tutorial is done.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -22,6 +22,8 @@ namespace GameServer
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
 		public const byte CastleLevel = 1;
+		public const uint AllianceBuildingID = 3;
+		public const uint BarracksID = 4;
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -85,6 +87,20 @@ namespace GameServer
 				castle.level.SetValue(Replies.CastleLevel);
 				castle.slotIndex.SetValue(255);
 				buildings.vecBuildingInfo.Add(castle);
+				// The alliance building at level 1, on slot 1.
+				BuildingInfo alliance = new BuildingInfo();
+				alliance.id.SetValue(Replies.AllianceBuildingID);
+				alliance.type.SetValue(26);
+				alliance.level.SetValue(1);
+				alliance.slotIndex.SetValue(1);
+				buildings.vecBuildingInfo.Add(alliance);
+				// The infantry barracks at level 1, on slot 2.
+				BuildingInfo barracks = new BuildingInfo();
+				barracks.id.SetValue(Replies.BarracksID);
+				barracks.type.SetValue(22);
+				barracks.level.SetValue(1);
+				barracks.slotIndex.SetValue(2);
+				buildings.vecBuildingInfo.Add(barracks);
 				return Replies.One(buildings);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
