@@ -77,8 +77,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A parameter takes a value of its type, and an enum parameter a number of its underlying
-		// type, as Unity passes an int to a method that takes an enum.
+		// A parameter takes a value of its type, and an enum parameter the number of its underlying
+		// type as well (a button's int parameter sent to a method that takes the enum).
 		private static bool Takes(Type parameter, object value)
 		{
 			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType());
@@ -123,7 +123,11 @@ namespace UnityEngine
 		internal static void Invoke(MonoBehaviour mb, MethodInfo m, object value)
 		{
 			ParameterInfo[] ps = m.GetParameters();
-			object[] args = ps.Length == 0 ? null : new object[] { ps[0].ParameterType.IsEnum && value != null ? Enum.ToObject(ps[0].ParameterType, value) : value };
+			if (ps.Length == 1 && ps[0].ParameterType.IsEnum && value != null && !ps[0].ParameterType.IsInstanceOfType(value))
+			{
+				value = Enum.ToObject(ps[0].ParameterType, value);
+			}
+			object[] args = ps.Length == 0 ? null : new object[] { value };
 			try
 			{
 				object result = m.Invoke(mb, args);

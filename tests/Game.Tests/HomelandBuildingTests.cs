@@ -17,6 +17,8 @@ namespace Game.Tests
     {
         private const ushort Castle = (ushort)BuildingDetailType_Enum.BuildingDType_Castle;
         private const ushort GoldMine = (ushort)BuildingDetailType_Enum.BuildingDType_MineRes1;
+        // The gold mine's own slot (BuildingInfoC).
+        private const ushort MineSlot = 3;
 
         private readonly LiveGame game;
 
@@ -107,7 +109,7 @@ namespace Game.Tests
         {
             Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255));
             Resources(5000, 3000, 500);
-            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(0).BuildingPt);
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt);
             OpenBuildingScreen();
             game.Received.Clear();
 
@@ -117,12 +119,12 @@ namespace Game.Tests
             P_CZ_ConstructBuilding_Req req = game.Request<P_CZ_ConstructBuilding_Req>();
             Assert.NotNull(req);
             Assert.Equal(GoldMine, req.buildingType.GetValue());
-            Assert.Equal(0, req.slotIndex.GetValue());
+            Assert.Equal(MineSlot, req.slotIndex.GetValue());
             P_ZC_ConstructBuilding_Ack ack = new P_ZC_ConstructBuilding_Ack();
             game.Send(ack);
             game.RunFrames(2);
 
-            IGameBuilding mine = GameHomeland.gCtl.GetBuildingSlot(0).BuildingPt;
+            IGameBuilding mine = GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt;
             Assert.NotNull(mine);
             Assert.Equal(BuildingDetailType_Enum.BuildingDType_MineRes1, mine.BuildingTypeCode);
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, mine.NowStatus);
@@ -141,7 +143,7 @@ namespace Game.Tests
             work.id.SetValue(2);
             work.upgradeStartTime.SetValue(now);
             work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, 0));
+            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, MineSlot));
             Resources(5000, 3000, 500);
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, First(GoldMine).NowStatus);
             OpenBuildingScreen();
@@ -174,7 +176,7 @@ namespace Game.Tests
         [Fact]
         public void UpgradingTheCastleStartsItsWorkAndPaysItsCrystal()
         {
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, 0));
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, MineSlot));
             Resources(5000, 3000, 500);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -206,12 +208,12 @@ namespace Game.Tests
         [Fact]
         public void TappingTheGoldMineCollectsItsGold()
         {
-            BuildingInfo mine = Building(2, GoldMine, 1, 0);
+            BuildingInfo mine = Building(2, GoldMine, 1, MineSlot);
             mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
             Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
             Resources(5000, 3000, 500);
             // The slot shows the gold to collect.
-            Assert.True(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+            Assert.True(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
             game.Received.Clear();
 
             // The tap on the mine, as the homeland's touch handling passes it on.
@@ -227,7 +229,7 @@ namespace Game.Tests
             game.RunFrames(2);
 
             Assert.Equal(5500u, GameManager.UserInfoMgr.MyResources.Res1);
-            Assert.False(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+            Assert.False(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
         }
 
         private static string ScreenWarning()
@@ -255,7 +257,7 @@ namespace Game.Tests
 
             // With the mine but 500 crystal of the 1000 the upgrade costs, the player is warned.
             Assert.True(game.Click("CloseSelf"));
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, 0));
+            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, MineSlot));
             Resources(5000, 500, 500);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -276,7 +278,7 @@ namespace Game.Tests
             work.id.SetValue(2);
             work.upgradeStartTime.SetValue(now);
             work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, 0));
+            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, MineSlot));
             Resources(5000, 3000, 2);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -294,7 +296,7 @@ namespace Game.Tests
         [Fact]
         public void GoldIsNotCollectedIntoAFullStorage()
         {
-            BuildingInfo mine = Building(2, GoldMine, 1, 0);
+            BuildingInfo mine = Building(2, GoldMine, 1, MineSlot);
             mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
             Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
             // The castle at level 1 stores 10000 gold.
@@ -307,7 +309,7 @@ namespace Game.Tests
             Assert.Null(game.Request<P_CZ_CollectResources_Req>());
             Assert.Equal(Hint(HomelandMsgEnum.Res1FullReapError), ScreenWarning());
             Assert.Equal(10000u, GameManager.UserInfoMgr.MyResources.Res1);
-            Assert.True(GameHomeland.gCtl.GetBuildingSlot(0).FlagIconShowed);
+            Assert.True(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
         }
     }
 }
