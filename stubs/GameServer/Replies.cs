@@ -1,11 +1,11 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
-// sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
-// to what the loading screen asks before the homeland opens (presents, the bag, achievements,
-// buildings, unit research and skills, defence armies), and to a ping. The player is always the
-// same new player: the character is created each time, its homeland holds the castle and the
-// airship at level 1, and the guide data says the tutorial is done (and so does the achievement
-// log: the first dungeons' tutorials are finished). With the character comes the server's clock,
-// and with the homeland the player's full PvE and PvP stamina.
+// sequence (platform login, zone, gate login, new character, the server's time and the character,
+// homeland, guide data) and to what the loading screen asks before the homeland opens (presents,
+// the bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The
+// player is always the same new player: the character is created each time, its homeland holds the
+// castle, the black market, the alliance building, the infantry barracks and the airship at level
+// 1, and the guide data says the tutorial is done (and so does the achievement log: the first
+// dungeons' tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -24,7 +24,14 @@ namespace GameServer
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
 		public const byte CastleLevel = 1;
-		public const uint AirshipID = 2;
+		public const uint BlackMarketID = 2;
+		public const uint BlackMarketGold = 1000;
+		public const uint BlackMarketGoldPrice = 500;
+		public const uint BlackMarketCrystal = 200;
+		public const uint BlackMarketCrystalPrice = 50;
+		public const uint AllianceBuildingID = 3;
+		public const uint BarracksID = 4;
+		public const uint AirshipID = 5;
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
@@ -61,10 +68,10 @@ namespace GameServer
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
 				zoneLogin.sessionHandle.SetValue(1UL);
 				selected.zones.Add(zoneLogin);
+				// The server's clock comes with the character, as the client's timers count from it.
 				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();
 				time.time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
-				time.timeZoneDesc.SetValue("UTC");
-				return new List<ProtocolBase> { selected, time };
+				return new List<ProtocolBase> { time, selected };
 			case P_CG_EnterHomeland_Req.PROTO_ID:
 				P_GC_EnterHomeland_Ack homeland = new P_GC_EnterHomeland_Ack();
 				homeland.info.score.SetValue(Replies.Score);
@@ -105,7 +112,8 @@ namespace GameServer
 				achievements.finishCount.SetValue((ushort)finished.infos.Count);
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				// A new player's homeland: the castle at level 1 on its own slot (255).
+				// A new player's homeland: the castle at level 1 on its own slot (255) and the black
+				// market.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
@@ -113,12 +121,27 @@ namespace GameServer
 				castle.level.SetValue(Replies.CastleLevel);
 				castle.slotIndex.SetValue(255);
 				buildings.vecBuildingInfo.Add(castle);
-				// and the airship at level 1 on the first building slot.
+				buildings.vecBuildingInfo.Add(Replies.BlackMarket());
+				// The alliance building at level 1, on slot 1.
+				BuildingInfo alliance = new BuildingInfo();
+				alliance.id.SetValue(Replies.AllianceBuildingID);
+				alliance.type.SetValue(26);
+				alliance.level.SetValue(1);
+				alliance.slotIndex.SetValue(1);
+				buildings.vecBuildingInfo.Add(alliance);
+				// The infantry barracks at level 1, on slot 2.
+				BuildingInfo barracks = new BuildingInfo();
+				barracks.id.SetValue(Replies.BarracksID);
+				barracks.type.SetValue(22);
+				barracks.level.SetValue(1);
+				barracks.slotIndex.SetValue(2);
+				buildings.vecBuildingInfo.Add(barracks);
+				// The airship at level 1, on slot 3.
 				BuildingInfo airship = new BuildingInfo();
 				airship.id.SetValue(Replies.AirshipID);
 				airship.type.SetValue(13);
 				airship.level.SetValue(1);
-				airship.slotIndex.SetValue(0);
+				airship.slotIndex.SetValue(3);
 				buildings.vecBuildingInfo.Add(airship);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
@@ -138,6 +161,39 @@ namespace GameServer
 				return Replies.One(new P_GC_Ping_Ack());
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The black market at level 1 on slot 0, its goods refreshed now: BlackMarketGold gold for
+		/// BlackMarketGoldPrice crystal, and BlackMarketCrystal crystal for BlackMarketCrystalPrice
+		/// diamonds.
+		/// </summary>
+		private static BuildingInfo BlackMarket()
+		{
+			BuildingInfo market = new BuildingInfo();
+			market.id.SetValue(Replies.BlackMarketID);
+			market.type.SetValue(6);
+			market.level.SetValue(1);
+			market.slotIndex.SetValue(0);
+			market.lastActionTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			// BlackMarketBuilding.SetupMe: a goods count, then each good's id, status (0: on sale),
+			// goods type, goods id, goods count, money type and price.
+			List<byte> goods = new List<byte> { 2 };
+			Replies.Good(goods, 1, (byte)RewardContentType.RCT_GOLD, Replies.BlackMarketGold, (byte)UI_Type_Resources.Crystal, Replies.BlackMarketGoldPrice);
+			Replies.Good(goods, 2, (byte)RewardContentType.RCT_CRYSTAL, Replies.BlackMarketCrystal, (byte)UI_Type_Resources.Diamond, Replies.BlackMarketCrystalPrice);
+			market.data_bin.SetValue(goods);
+			return market;
+		}
+
+		private static void Good(List<byte> goods, uint id, byte type, uint count, byte moneyType, uint price)
+		{
+			goods.AddRange(BitConverter.GetBytes(id));
+			goods.Add(0);
+			goods.Add(type);
+			goods.AddRange(BitConverter.GetBytes(0u));
+			goods.AddRange(BitConverter.GetBytes(count));
+			goods.Add(moneyType);
+			goods.AddRange(BitConverter.GetBytes(price));
 		}
 
 		private static ProtocolBase PlatformLogin(NetMsg request)

@@ -50,8 +50,7 @@ namespace UnityEngine
 				foreach (MethodInfo m in list)
 				{
 					ParameterInfo[] ps = m.GetParameters();
-					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)
-						|| Messages.Widens(value.GetType(), ps[0].ParameterType)))
+					if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : Messages.Takes(ps[0].ParameterType, value)))
 					{
 						return m;
 					}
@@ -78,8 +77,15 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A number given to a method that takes a wider number (a ushort to an int), which the
-		// method is called with as Unity does.
+		// A parameter takes a value of its type, an enum parameter the number of its underlying type
+		// as well (a button's int parameter sent to a method that takes the enum), and a number
+		// parameter a narrower number, widened as Unity does (a ushort to an int).
+		private static bool Takes(Type parameter, object value)
+		{
+			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType())
+				|| Messages.Widens(value.GetType(), parameter);
+		}
+
 		private static bool Widens(Type from, Type to)
 		{
 			return from.IsPrimitive && to.IsPrimitive && from != typeof(bool) && to != typeof(bool)
@@ -130,7 +136,12 @@ namespace UnityEngine
 
 		internal static void Invoke(MonoBehaviour mb, MethodInfo m, object value)
 		{
-			object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
+			ParameterInfo[] ps = m.GetParameters();
+			if (ps.Length == 1 && ps[0].ParameterType.IsEnum && value != null && !ps[0].ParameterType.IsInstanceOfType(value))
+			{
+				value = Enum.ToObject(ps[0].ParameterType, value);
+			}
+			object[] args = ps.Length == 0 ? null : new object[] { value };
 			try
 			{
 				object result = m.Invoke(mb, args);
