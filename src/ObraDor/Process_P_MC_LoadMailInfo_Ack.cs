@@ -34,10 +34,9 @@ namespace ObraDor
 			{
 				length++;
 			}
-			// The length includes the terminator, so the decoded string ends with a null
-			// character.
+			// The length includes the terminator, which the decoded string leaves out.
 			length++;
-			string senderName = System.Text.Encoding.UTF8.GetString(bytes, index, length);
+			string senderName = System.Text.Encoding.UTF8.GetString(bytes, index, length - 1);
 			normalMergeMailData.senderName.SetValue(senderName);
 			// For example, "ab" followed by 0 gives length 3, and index moves past the terminator.
 			index = index + length;
@@ -47,7 +46,7 @@ namespace ObraDor
 				length++;
 			}
 			length++;
-			string title = System.Text.Encoding.UTF8.GetString(bytes, index, length);
+			string title = System.Text.Encoding.UTF8.GetString(bytes, index, length - 1);
 			normalMergeMailData.title.SetValue(title);
 			index = index + length;
 			length = 0;
@@ -56,7 +55,7 @@ namespace ObraDor
 				length++;
 			}
 			length++;
-			string content = System.Text.Encoding.UTF8.GetString(bytes, index, length);
+			string content = System.Text.Encoding.UTF8.GetString(bytes, index, length - 1);
 			normalMergeMailData.content.SetValue(content);
 			index = index + length;
 			// One count byte follows the strings, so there can be at most 255 rewards.
