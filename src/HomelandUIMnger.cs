@@ -217,6 +217,9 @@ public static class HomelandUIMnger
         }
 
         smUIStack.AddFirst(uiData);
+        // The pushed UI is the top, shown whatever flag it kept from an earlier time under a
+        // HideParent push (popped with its child by Pop(n) or ShowHomelandBaseUI).
+        uiData.BeHidden = false;
         
         // Parameter is set after the UI goes on the stack and before the visibility pass, so Show
         // sees the new value.

@@ -1,0 +1,495 @@
+using System;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The alliance as a player uses it: the homeland's building list, the alliance building, the
+    /// alliance list, search, founding and main screens, and the troops donated to an ally's
+    /// request. The test answers as the alliance server.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class AllianceTests
+    {
+        private const uint LeaderID = 555;
+        private const ushort Soldier = 101;
+        private const uint FoundingItem = 1002;
+
+        private readonly LiveGame mGame;
+
+        public AllianceTests(LiveGame game)
+        {
+            mGame = game;
+        }
+
+        [Fact]
+        public void APlayerSearchesAnAllianceByNameJoinsItAndSeesItsScreen()
+        {
+            try
+            {
+                NotInAlliance();
+                UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                Assert.NotNull(mGame.Request<P_CM_ListConfraternity_Req>());
+                AnswerList(Brief(7, "Knights"), Brief(8, "Rogues"));
+                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
+                Assert.Equal("Rogues", list.Update.Alliance_date_List[1].name);
+
+                ChatTests.Click(list.Update.Button_Search);
+                mGame.RunFrames(2);
+                UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
+                search.Update.Input_Obj.value = "Rogues";
+                ChatTests.Click(search.Update.Button_Search);
+                mGame.RunFrames(2);
+                Assert.Equal("Rogues", mGame.Request<P_CM_QueryConfraternity_Req>().name.GetValue());
+
+                P_MC_QueryConfraternity_Ack found = new P_MC_QueryConfraternity_Ack();
+                found.briefInfo = Brief(8, "Rogues");
+                mGame.Send(found);
+                Assert.True(mGame.RunUntil(() => search.Update.Button_Join.gameObject.activeSelf));
+                Assert.Equal("We fight", search.Update.AllianceBroadCast.text);
+                Assert.Equal("3/20", search.Update.Alliance_Member.text);
+
+                ChatTests.Click(search.Update.Button_Join);
+                mGame.RunFrames(2);
+                Assert.Equal(8u, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
+                mGame.Send(new P_MC_JoinConfraternity_Ack());
+                Assert.True(mGame.RunUntil(() => search == null));
+
+                // The alliance takes the player in: its notices, then the member list the client asks for.
+                mGame.Received.Clear();
+                mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
+                mGame.Send(new P_MC_JoinedConfraternity_Ntf());
+                Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
+                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+
+                UI_Alliance_Main_Data main = null;
+                Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
+                    && main.gameObject.activeSelf));
+                Assert.True(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
+                Assert.Equal("Rogues", main.Update.AllianceName.text);
+                Assert.Equal("Welcome", main.Update.AllianceBroadCast.text);
+                Assert.Equal("2/20", main.Update.Alliance_Member.text);
+                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Boss" && m.Player_Job == "Leader");
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void APlayerWithTheFoundingItemFoundsAnAllianceAndLeadsIt()
+        {
+            try
+            {
+                NotInAlliance();
+                GiveFoundingItems(1);
+                UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                AnswerList();
+
+                ChatTests.Click(list.Update.Button_ToAlliance);
+                mGame.RunFrames(2);
+                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
+                create.Update.Input_Name.value = "Dragons";
+                create.Update.Input_Intro.value = "Fire";
+                create.Update.Input_BroadCast.value = "Meet at dawn";
+                ChatTests.Click(create.Update.Button_Create);
+                mGame.RunFrames(2);
+                P_CM_CreateConfraternity_Req request = mGame.Request<P_CM_CreateConfraternity_Req>();
+                Assert.Equal("Dragons", request.name.GetValue());
+                Assert.Equal(1u, request.icon.GetValue());
+                Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, request.autoJoin.GetValue());
+
+                P_MC_CreateConfraternity_Ack created = new P_MC_CreateConfraternity_Ack();
+                created.confraternityID.SetValue(9);
+                mGame.Send(created);
+                Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
+                Assert.Equal("Fire", mGame.Request<P_CM_ModifyConfraternityDesc_Req>().desc.GetValue());
+                Assert.Equal("Meet at dawn", mGame.Request<P_CM_ModifyConfraternityNotice_Req>().notice.GetValue());
+                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 3, true));
+
+                UI_Alliance_Main_Data main = null;
+                Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
+                    && main.gameObject.activeSelf));
+                UserInfoManager.UserAllianceInfo alliance = GameManager.UserInfoMgr.GetUserAllianceInfo();
+                Assert.True(alliance.hasConfraternity);
+                Assert.Equal(9u, alliance.briefInfo.id.GetValue());
+                Assert.Equal(3, GameManager.UserInfoMgr.GetUserGradation());
+                Assert.Equal("Dragons", main.Update.AllianceName.text);
+                Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
+                Assert.Equal("1/20", main.Update.Alliance_Member.text);
+                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Me" && m.Player_Job == "Leader");
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void AMemberDonatesASoldierToAnAllysRequest()
+        {
+            try
+            {
+                InAlliance();
+                int soldiers = GameManager.UserInfoMgr.GetUnitCount(Soldier);
+                Assert.True(soldiers > 0);
+                UI_Alliance_Donate_Data donate = OpenDonations();
+
+                UI_Alliance_DonateList_Sub request = Request(donate);
+                Assert.Equal("Boss", request.Label2.text);
+                ChatTests.Click(request.Button);
+                mGame.RunFrames(2);
+                UI_Alliance_Donate_Sub slot = donate.Update.ConfigList_Send[0];
+                Assert.Equal("DonateUnit", slot.Button.functionName);
+                ChatTests.Click(slot.Button);
+                mGame.RunFrames(2);
+                P_CZ_ConfraternityContributeArmy_Req sent = mGame.Request<P_CZ_ConfraternityContributeArmy_Req>();
+                Assert.Equal(LeaderID, sent.charID.GetValue());
+                Assert.Equal(Soldier, sent.items[0].unitIndex.GetValue());
+                Assert.Equal((byte)0, sent.items[0].index.GetValue());
+
+                mGame.Send(new P_ZC_ConfraternityContributeArmy_Ack());
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUnitCount(Soldier) == soldiers - 1));
+                Assert.Equal("Troops sent", GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void FoundingIsRefusedWithoutTheItemAndForAnEmptyForbiddenOrOverlongName()
+        {
+            try
+            {
+                NotInAlliance();
+                GiveFoundingItems(0);
+                UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                AnswerList();
+                ChatTests.Click(list.Update.Button_ToAlliance);
+                mGame.RunFrames(2);
+                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
+                create.Update.Input_Name.value = "Dragons";
+                create.Update.Input_Intro.value = "Fire";
+                create.Update.Input_BroadCast.value = "Meet at dawn";
+                ChatTests.Click(create.Update.Button_Create);
+                Assert.Equal("Not enough to found an alliance", ChatTests.ErrorText());
+
+                GiveFoundingItems(1);
+                ChatTests.Click(create.Update.Button_Close);
+                mGame.RunFrames(2);
+                ChatTests.Click(list.Update.Button_ToAlliance);
+                mGame.RunFrames(2);
+                create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
+                create.Update.Input_Intro.value = "Fire";
+                create.Update.Input_BroadCast.value = "Meet at dawn";
+                create.Update.Input_Name.value = string.Empty;
+                ChatTests.Click(create.Update.Button_Create);
+                Assert.Equal("Enter a name", ChatTests.ErrorText());
+                create.Update.Input_Name.value = "Xbadword";
+                ChatTests.Click(create.Update.Button_Create);
+                Assert.Equal("That name is not allowed", ChatTests.ErrorText());
+                create.Update.Input_Name.value = "SeventeenLetters1";
+                ChatTests.Click(create.Update.Button_Create);
+                Assert.Equal("Name too long", ChatTests.ErrorText());
+
+                mGame.RunFrames(2);
+                Assert.Null(mGame.Request<P_CM_CreateConfraternity_Req>());
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void TheServersRefusalsOfASearchAJoinAndAFoundingLeaveThePlayerOutside()
+        {
+            try
+            {
+                NotInAlliance();
+                GiveFoundingItems(1);
+                UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                AnswerList(Brief(8, "Rogues"));
+                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 1));
+
+                ChatTests.Click(list.Update.Button_Search);
+                mGame.RunFrames(2);
+                UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
+                search.Update.Input_Obj.value = "Nobody";
+                ChatTests.Click(search.Update.Button_Search);
+                P_MC_QueryConfraternity_Ack none = new P_MC_QueryConfraternity_Ack();
+                none.code.SetValue(1);
+                mGame.Send(none);
+                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "No such alliance"));
+                Assert.False(search.Update.Button_Join.gameObject.activeSelf);
+                ChatTests.Click(search.Update.Button_Close);
+                mGame.RunFrames(2);
+
+                // A row of the list opens that alliance's page; the alliance is gone when the player asks.
+                ChatTests.Click(list.Update.AllianceList_grid.transform.GetChild(0).GetComponent<UI_Alliance_List_Sub>().botton);
+                mGame.RunFrames(2);
+                search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
+                ChatTests.Click(search.Update.Button_Join);
+                P_MC_JoinConfraternity_Ack gone = new P_MC_JoinConfraternity_Ack();
+                gone.code.SetValue(106);
+                mGame.Send(gone);
+                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "That alliance no longer exists"));
+                Assert.True(search.gameObject.activeSelf);
+                ChatTests.Click(search.Update.Button_Close);
+                mGame.RunFrames(2);
+
+                ChatTests.Click(list.Update.Button_ToAlliance);
+                mGame.RunFrames(2);
+                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
+                create.Update.Input_Name.value = "Dragons";
+                create.Update.Input_Intro.value = "Fire";
+                create.Update.Input_BroadCast.value = "Meet at dawn";
+                ChatTests.Click(create.Update.Button_Create);
+                mGame.RunFrames(2);
+                Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
+                P_MC_CreateConfraternity_Ack taken = new P_MC_CreateConfraternity_Ack();
+                taken.code.SetValue(1);
+                mGame.Send(taken);
+                mGame.RunFrames(4);
+                Assert.False(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
+                Assert.Equal(string.Empty, GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.name.GetValue() ?? string.Empty);
+                Assert.Null(mGame.Request<P_CM_ModifyConfraternityDesc_Req>());
+                Assert.True(create.gameObject.activeSelf);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ADonationTheServerRefusesKeepsTheSoldierAndASecondClickWaitsForTheAnswer()
+        {
+            try
+            {
+                InAlliance();
+                int soldiers = GameManager.UserInfoMgr.GetUnitCount(Soldier);
+                UI_Alliance_Donate_Data donate = OpenDonations();
+                ChatTests.Click(Request(donate).Button);
+                mGame.RunFrames(2);
+                UI_Alliance_Donate_Sub slot = donate.Update.ConfigList_Send[0];
+                ChatTests.Click(slot.Button);
+                ChatTests.Click(slot.Button);
+                mGame.RunFrames(2);
+                Assert.Single(mGame.Received, m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
+
+                P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
+                busy.code.SetValue(66);
+                mGame.Send(busy);
+                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "Cannot send troops now"));
+                Assert.Equal(soldiers, GameManager.UserInfoMgr.GetUnitCount(Soldier));
+
+                // The answer came: the next click asks again; this time the request is over.
+                ChatTests.Click(slot.Button);
+                mGame.RunFrames(2);
+                Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID).Count);
+                P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
+                over.code.SetValue(22);
+                mGame.Send(over);
+                UI_InformationBox_Data box = null;
+                Assert.True(mGame.RunUntil(() => (box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data) != null
+                    && box.gameObject.activeSelf));
+                Assert.Equal("The request is over", box.Component_Update.BM.Label.text);
+                Assert.Equal(soldiers, GameManager.UserInfoMgr.GetUnitCount(Soldier));
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        /// <summary>
+        /// The homeland's building list, the alliance building's entry: the screen it opens.
+        /// </summary>
+        private T OpenAllianceBuilding<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
+        {
+            HomelandUIMnger.ShowHomelandBaseUI();
+            // Screens closed for good go at the end of the frame, as a player's next touch comes later.
+            mGame.RunFrames(1);
+            mGame.Received.Clear();
+            UI_HomeLand_Update_Interface home = ((UI_HomeLand_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_HomeLand)).Update_Interface;
+            Func<UI_HomeLand_BuildingList_Sub> entry = () =>
+            {
+                foreach (UI_HomeLand_BuildingList_Sub sub in home.BuildingSubList)
+                {
+                    if (sub.Button.Par.Obj is int building && building == (int)BuildingDetailType_Enum.BuildingDType_Alliance
+                        && sub.gameObject.activeInHierarchy)
+                    {
+                        return sub;
+                    }
+                }
+                return null;
+            };
+            if (entry() == null)
+            {
+                ChatTests.Click(home.Button_Open_BuildingList);
+                mGame.RunFrames(2);
+            }
+            ChatTests.Click(entry().Button);
+            mGame.RunFrames(2);
+            return Shown<T>(type);
+        }
+
+        private UI_Alliance_Donate_Data OpenDonations()
+        {
+            UI_Alliance_Main_Data main = OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
+            ChatTests.Click(main.Update.Button_Donate);
+            mGame.RunFrames(2);
+            UI_Alliance_Donate_Data donate = Shown<UI_Alliance_Donate_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donate);
+            Assert.NotNull(mGame.Request<P_CM_ListConfraternityContributeArmyInfo_Req>());
+
+            // The ally's request: one soldier, open for an hour.
+            ConfraternityContributeArmyInfo ask = new ConfraternityContributeArmyInfo();
+            ask.charID.SetValue(LeaderID);
+            ask.deadline.SetValue(GameManager.TimeMgr.GetNowTime() + 3600);
+            ConfraternityContributeArmyItem item = new ConfraternityContributeArmyItem();
+            item.unitIndex.SetValue(Soldier);
+            ask.items.Add(item);
+            P_MC_ListConfraternityContributeArmyInfo_Ack count = new P_MC_ListConfraternityContributeArmyInfo_Ack();
+            count.total.SetValue(1);
+            mGame.Send(count);
+            P_MC_ListConfraternityContributeArmyInfo_Ntf body = new P_MC_ListConfraternityContributeArmyInfo_Ntf();
+            body.infos.Add(ask);
+            mGame.Send(body);
+            Assert.True(mGame.RunUntil(() => Request(donate) != null));
+            return donate;
+        }
+
+        /// <summary>
+        /// The donation screen's shown request that takes a donation; null while there is none.
+        /// </summary>
+        private static UI_Alliance_DonateList_Sub Request(UI_Alliance_Donate_Data donate)
+        {
+            foreach (Transform row in donate.Update.DonateList.DonateList_grid.transform)
+            {
+                UI_Alliance_DonateList_Sub sub = row.GetComponent<UI_Alliance_DonateList_Sub>();
+                if (row.gameObject.activeSelf && sub.Button.functionName == "DonateArmy")
+                {
+                    return sub;
+                }
+            }
+            return null;
+        }
+
+        private T Shown<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
+        {
+            T screen = HomelandUIMnger.GetUIData(type) as T;
+            Assert.True(screen != null && screen.gameObject.activeSelf, type + " is not shown");
+            return screen;
+        }
+
+        /// <summary>
+        /// The server's notice that the player is in no alliance.
+        /// </summary>
+        private void NotInAlliance()
+        {
+            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
+            mGame.Send(info);
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo != null
+                && !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
+        }
+
+        /// <summary>
+        /// The server's notices that the player is a member of Rogues, led by Boss.
+        /// </summary>
+        private void InAlliance()
+        {
+            mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
+            AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity
+                && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 2));
+        }
+
+        /// <summary>
+        /// The server's notice of the player's bag: count founding items.
+        /// </summary>
+        private void GiveFoundingItems(ushort count)
+        {
+            if (GameManager.UserInfoMgr.getUserItemPacket() == null)
+            {
+                // The bag the client asked for on its way in: empty.
+                P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
+                bag.maxCount.SetValue(50);
+                mGame.Send(bag);
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemPacket() != null));
+            }
+            P_ZC_ItemChanged_Ntf changed = new P_ZC_ItemChanged_Ntf();
+            changed.bag.type.SetValue((byte)ItemPacketType.IPT_CHARACTER);
+            changed.bag.id.SetValue(GameManager.UserInfoMgr.MyCharID);
+            Item item = new Item();
+            item.typeID.SetValue(FoundingItem);
+            item.count.SetValue(count);
+            changed.infos.Add(item);
+            mGame.Send(changed);
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(FoundingItem) == count));
+        }
+
+        private void AnswerList(params ConfraternityBrief[] alliances)
+        {
+            P_MC_ListConfraternity_Ack count = new P_MC_ListConfraternity_Ack();
+            count.total.SetValue((ushort)alliances.Length);
+            mGame.Send(count);
+            if (alliances.Length > 0)
+            {
+                P_MC_ListConfraternityBody_Ntf body = new P_MC_ListConfraternityBody_Ntf();
+                body.infos.AddRange(alliances);
+                mGame.Send(body);
+            }
+            mGame.RunFrames(2);
+        }
+
+        private void AnswerMembers(params ConfraternityMember[] members)
+        {
+            P_MC_ListConfraternityMember_Ack count = new P_MC_ListConfraternityMember_Ack();
+            count.total.SetValue((ushort)members.Length);
+            mGame.Send(count);
+            P_MC_ListConfraternityMemberBody_Ntf body = new P_MC_ListConfraternityMemberBody_Ntf();
+            body.infos.AddRange(members);
+            mGame.Send(body);
+        }
+
+        private static P_MC_ConfraternityInfo_Ntf Info(ConfraternityBrief brief, string notice)
+        {
+            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
+            info.hasConfraternity.SetValue(1);
+            info.briefInfo = brief;
+            info.detailInfo.id.SetValue(brief.id.GetValue());
+            info.detailInfo.notice.SetValue(notice);
+            return info;
+        }
+
+        private static ConfraternityBrief Brief(uint id, string name)
+        {
+            ConfraternityBrief brief = new ConfraternityBrief();
+            brief.id.SetValue(id);
+            brief.name.SetValue(name);
+            brief.desc.SetValue("We fight");
+            brief.icon.SetValue(1);
+            brief.autoJoin.SetValue((byte)UI_Type_AllianceType.Free);
+            brief.currentMemeber.SetValue(3);
+            brief.maxMember.SetValue(20);
+            return brief;
+        }
+
+        private static ConfraternityMember Member(uint charID, string name, byte grade, bool online)
+        {
+            ConfraternityMember member = new ConfraternityMember();
+            member.charID.SetValue(charID);
+            member.name.SetValue(name);
+            member.gradation.SetValue(grade);
+            member.isOnline.SetValue((byte)(online ? 1 : 0));
+            member.castleLevel.SetValue(1);
+            return member;
+        }
+    }
+}
