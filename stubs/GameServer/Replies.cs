@@ -87,8 +87,8 @@ namespace GameServer
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAchievementInfo_Ack());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				// A new player's homeland: the castle at level 1 on its own slot (255) and the black
-				// market.
+				// A new player's homeland: the castle at level 1 on its own slot (255), the black
+				// market, the alliance building and the infantry barracks.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
