@@ -1,11 +1,12 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
+// Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, the server's time and the character,
-// homeland, guide data) and to what the loading screen asks before the homeland opens (presents,
-// the bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The
-// player is always the same new player: the character is created each time, its homeland holds the
-// castle, the black market, the alliance building, the infantry barracks and the airship at level
-// 1, and the guide data says the tutorial is done (and so does the achievement log: the first
-// dungeons' tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
+// homeland, guide data) and to what the loading screen asks before the homeland opens (presents, the
+// bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The player
+// is always the same new player: the character is created each time, its homeland holds the castle,
+// the black market, the alliance building, the infantry barracks and the airship at level 1, and the
+// guide data says the tutorial is done (and so does the achievement log: the first dungeons'
+// tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -71,6 +72,7 @@ namespace GameServer
 				// The server's clock comes with the character, as the client's timers count from it.
 				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();
 				time.time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				time.timeZoneDesc.SetValue("UTC");
 				return new List<ProtocolBase> { time, selected };
 			case P_CG_EnterHomeland_Req.PROTO_ID:
 				P_GC_EnterHomeland_Ack homeland = new P_GC_EnterHomeland_Ack();
@@ -112,8 +114,8 @@ namespace GameServer
 				achievements.finishCount.SetValue((ushort)finished.infos.Count);
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				// A new player's homeland: the castle at level 1 on its own slot (255) and the black
-				// market.
+				// A new player's homeland: the castle at level 1 on its own slot (255), the black
+				// market, the alliance building, the infantry barracks and the airship.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
@@ -136,7 +138,7 @@ namespace GameServer
 				barracks.level.SetValue(1);
 				barracks.slotIndex.SetValue(2);
 				buildings.vecBuildingInfo.Add(barracks);
-				// The airship at level 1, on slot 3.
+				// The airship at level 1 on slot 3.
 				BuildingInfo airship = new BuildingInfo();
 				airship.id.SetValue(Replies.AirshipID);
 				airship.type.SetValue(13);

@@ -77,9 +77,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A parameter takes a value of its type, an enum parameter the number of its underlying type
-		// as well (a button's int parameter sent to a method that takes the enum), and a number
-		// parameter a narrower number, widened as Unity does (a ushort to an int).
+		// A parameter takes a value of its type, an enum parameter the number of its underlying type as
+		// well (a button's int parameter sent to a method that takes the enum), and a number parameter a
+		// narrower number (a ushort to an int), as reflection calls the method.
 		private static bool Takes(Type parameter, object value)
 		{
 			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType())
