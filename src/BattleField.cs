@@ -124,9 +124,8 @@ public class BattleField
             foreach (Position pos in data.vecPos)
             {
                 POS2D_L position = pos.GetValue();
-                // Positions are stored in thousandths; an integer division here drops the fraction
-                // before the float conversion, so 12500 becomes 12.
-                float posX = position.m_x / 1000;
+                // Positions are stored in thousandths: 12500 is 12.5.
+                float posX = position.m_x / 1000f;
                 //中轴线对称
                 if (mirror)
                 {
@@ -135,7 +134,7 @@ public class BattleField
                     posX = (45 - posX) - volume / 2;
                 }
                 posX += mapOffsetX;
-                float posY = position.m_y / 1000;
+                float posY = position.m_y / 1000f;
                 mSpawner.SpawnArmyUnit(new Vector3(posX, 0, posY), (ushort)unitIndex, level, side);
             }
 

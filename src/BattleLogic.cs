@@ -180,14 +180,13 @@ public class BattleLogic
                     // 条件判断胜利
                     if (condition.cmpConType.GetValue() == (uint)CompConditionType.CompConditionType_Comp)
                     {
-                        // Every listed defender unit must have exactly the required dead count;
-                        // one with more deaths than required does not count as reached.
+                        // Every listed defender unit must have at least the required dead count.
                         int pendingReachCount = 0;
                         foreach (var item in condition.conditonParams)
                         {
                             ushort requiredIndex = item.conditonParamUnit.GetValue();
                             inch.dramevo.ArmyInfo armyInfo = mDeadDefenders.Find(s => s.unitIndex.GetValue() == requiredIndex);
-                            if (armyInfo != null && armyInfo.num.GetValue() == item.conditonParamValue.GetValue())
+                            if (armyInfo != null && armyInfo.num.GetValue() >= item.conditonParamValue.GetValue())
                             {
                                 ++pendingReachCount;
                             }

@@ -1,12 +1,12 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
-// Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, the server's time and the character,
 // homeland, guide data) and to what the loading screen asks before the homeland opens (presents, the
-// bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The player
-// is always the same new player: the character is created each time, its homeland holds the castle,
-// the black market, the alliance building, the infantry barracks and the airship at level 1, and the
-// guide data says the tutorial is done (and so does the achievement log: the first dungeons'
-// tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
+// bag, achievements, buildings, unit research and skills, defence armies), to the homeland's question
+// for the last army taken to war, and to a ping. The player is always the same new player: the
+// character is created each time, its homeland holds the castle, the black market, the alliance
+// building, the infantry barracks and the airship at level 1, and the guide data says the tutorial is
+// done (and so does the achievement log: the first dungeons' tutorials are finished). With the
+// homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -138,12 +138,12 @@ namespace GameServer
 				barracks.level.SetValue(1);
 				barracks.slotIndex.SetValue(2);
 				buildings.vecBuildingInfo.Add(barracks);
-				// The airship at level 1 on slot 3.
+				// The airship at level 1 on its own slot (4).
 				BuildingInfo airship = new BuildingInfo();
 				airship.id.SetValue(Replies.AirshipID);
 				airship.type.SetValue(13);
 				airship.level.SetValue(1);
-				airship.slotIndex.SetValue(3);
+				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
@@ -157,6 +157,9 @@ namespace GameServer
 			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
 				// No unit skill learned yet: every unit's skill at level 1.
 				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
+			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
+				// No army taken to war yet: no template.
+				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
 			case P_CG_Ping_Req.PROTO_ID:

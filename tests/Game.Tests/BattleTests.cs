@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// An instance battle as the player fights it: entered from the world map, Roy taken on the
+    /// airship, put on the field with a tap, the fight simulated on the client, its end sent to the
+    /// server and the server's result shown and credited. The fight runs on fixed 50 ms frames and
+    /// is bounded by a frame count.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class BattleTests : IDisposable
+    {
+        // Where the player taps to put Roy down: inside instance 1's deploy zone (x 0-10, z 0-12).
+        private static readonly Vector3 DeployAt = new Vector3(5f, 0f, 6f);
+        private const uint SurviveGold = 50;
+        private const uint RewardGold = 100;
+
+        private readonly LiveGame game;
+
+        public BattleTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            game.Server.Answers.Clear();
+            game.Send(new P_ZC_LoadHeroInfo_Ack());
+            game.EnterHomeland();
+            SetGold(GameServer.Replies.Gold);
+        }
+
+        private void SetGold(uint gold)
+        {
+            P_ZC_GMAddRes_Ack ack = new P_ZC_GMAddRes_Ack();
+            ack.resType.SetValue(1);
+            ack.resNum.SetValue(gold);
+            game.Send(ack);
+            game.RunFrames(3);
+        }
+
+        /// <summary>
+        /// From the homeland into instance 1 against the crusaders at xz, with Roy on the field.
+        /// </summary>
+        private void EnterWithRoy(params int[] xz)
+        {
+            WarPath.GiveRoy(game);
+            SetGold(GameServer.Replies.Gold);
+            WarPath.OpenWorldMap(game, WarPath.Progress());
+            WarPath.TapStage(game, 1);
+            WarPath.Enter(game, WarPath.Defenders(xz));
+            WarPath.TakeRoyAndAttack(game, SurviveGold);
+            game.Received.Clear();
+            WarPath.DeployRoy(game, DeployAt);
+        }
+
+        private P_ZC_InstanceResult_Ntf Result(bool won)
+        {
+            P_ZC_InstanceResult_Ntf result = new P_ZC_InstanceResult_Ntf();
+            result.score.SetValue((byte)(won ? 3 : 0));
+            result.progressRate.SetValue((byte)(won ? 100 : 50));
+            if (won)
+            {
+                RewardContentInfo gold = new RewardContentInfo();
+                gold.rewardType.SetValue((byte)RewardContentType.RCT_GOLD);
+                gold.body.gold = new RewardContentInfo.BODY.Gold();
+                gold.body.gold.count.SetValue(RewardGold);
+                result.vecRewardInfo.Add(gold);
+            }
+            return result;
+        }
+
+        [Fact]
+        public void RoyDeployedWithATapBeatsTheDefendersAndTheWonResultIsCredited()
+        {
+            EnterWithRoy(25500, 6500, 27500, 4500);
+
+            CanPlacedUnit roy = WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == WarPath.Roy);
+            Assert.NotNull(roy);
+            P_CZ_BattleRecord_Ntf put = game.Request<P_CZ_BattleRecord_Ntf>();
+            Assert.Equal(77u, put.serialNo.GetValue());
+            Assert.Equal(WarPath.Roy, put.record.body.putArmy.unitIndex.GetValue());
+            Assert.InRange(put.record.body.putArmy.pos.m_x, 0, 10000);
+
+            // Roy's first blow: (attack - defence) times his attack's cooldown (1.2).
+            List<CanPlacedUnit> crusaders = WarPath.Units(SideTypeEnum.SideType_Defence);
+            Assert.True(WarPath.Fight(game, () => crusaders.Exists(c => c.unitAttribute.HP < WarPath.CrusaderHp), 1200));
+            Assert.Contains(crusaders, c => c.unitAttribute.HP == WarPath.CrusaderHp - (WarPath.RoyAttack - WarPath.CrusaderDefence) * 1.2f);
+
+            Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 1200));
+            P_CZ_BattleEnd_Ntf end = game.Request<P_CZ_BattleEnd_Ntf>();
+            Assert.Empty(end.aliveDefenders);
+            Assert.Empty(end.deadAttackers);
+
+            P_ZC_BattleResult_Ntf won = new P_ZC_BattleResult_Ntf();
+            won.isWin.SetValue(1);
+            game.Send(won);
+            game.Send(Result(true));
+            Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 200));
+            WarPath.Fight(game, () => false, 80);
+
+            UI_InstanceAccount_Update account = UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Update>();
+            Assert.True(account.WinObj.activeSelf);
+            Assert.Equal(GameServer.Replies.Gold + RewardGold + SurviveGold, GameManager.UserInfoMgr.MyResources.Res1);
+
+            // On to the world map, which asks for the progress again, and home.
+            game.Server.Answers[P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID] = WarPath.Progress(1);
+            Assert.True(game.Click("CloseAccountScore"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap && GameWorldmap.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_WorldMap_Data>() != null, 1200));
+            Assert.Equal(2, GameManager.UserInfoMgr.GetInstanceLevelSoFar());
+            Assert.True(game.Click("GoBackToHomeLand"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200));
+        }
+
+        [Fact]
+        public void RoyFallingToTooManyDefendersSendsTheLossAndTakesNoSurviveReward()
+        {
+            EnterWithRoy(20000, 2000, 20000, 4000, 20000, 6000, 20000, 8000, 20000, 10000,
+                22000, 2000, 22000, 4000, 22000, 6000, 22000, 8000, 22000, 10000);
+
+            Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 2400));
+            P_CZ_BattleEnd_Ntf end = game.Request<P_CZ_BattleEnd_Ntf>();
+            ArmyInfo dead = Assert.Single(end.deadAttackers);
+            Assert.Equal(WarPath.Roy, dead.unitIndex.GetValue());
+            Assert.Equal(1, dead.num.GetValue());
+            ArmyInfo alive = Assert.Single(end.aliveDefenders);
+            Assert.Equal(WarPath.Crusader, alive.unitIndex.GetValue());
+            Assert.InRange(alive.num.GetValue(), 1, 10);
+
+            game.Send(new P_ZC_BattleResult_Ntf());
+            game.Send(Result(false));
+            Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 200));
+            WarPath.Fight(game, () => false, 80);
+
+            UI_InstanceAccount_Update account = UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Update>();
+            Assert.True(account.FailObj.activeSelf);
+            Assert.Equal(GameServer.Replies.Gold, GameManager.UserInfoMgr.MyResources.Res1);
+
+            // Back on the world map, the defeat screen tells how to get stronger.
+            game.Server.Answers[P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID] = WarPath.Progress();
+            Assert.True(game.Click("CloseAccountScore"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap
+                && UnityEngine.Object.FindObjectOfType<UI_WorldMap_Lost_Update>() != null, 1200));
+            UI_WorldMap_Lost_Update lost = UnityEngine.Object.FindObjectOfType<UI_WorldMap_Lost_Update>();
+            Assert.Equal("Stronger heroes win harder stages.", lost.Label_Lost_Desc.text);
+            Assert.True(lost.Intensify[0].activeSelf);
+            Assert.True(game.Click("CloseInstanceLostGuideUI"));
+            game.RunFrames(2);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<UI_WorldMap_Lost_Update>());
+        }
+
+        private static ArmyInfo Army(ushort unit, ushort num)
+        {
+            ArmyInfo army = new ArmyInfo();
+            army.unitIndex.SetValue(unit);
+            army.num.SetValue(num);
+            return army;
+        }
+
+        [Fact]
+        public void AnInstanceWonByKillsEndsWhenEachListedUnitHasAtLeastItsDeaths()
+        {
+            // Win by killing one crusader and one Roy of the defence, which has three crusaders.
+            InstanceBaseInfoC instance = new InstanceBaseInfoC();
+            instance.CompleteCondition.cmpConType.SetValue((byte)CompConditionType.CompConditionType_Comp);
+            foreach (ushort unit in new[] { WarPath.Crusader, WarPath.Roy })
+            {
+                CompConditionParam kill = new CompConditionParam();
+                kill.conditonParamUnit.SetValue(unit);
+                kill.conditonParamValue.SetValue(1);
+                instance.CompleteCondition.conditonParams.Add(kill);
+            }
+            BattleLogic battle = new BattleLogic(BattleType.Instance);
+            battle.SetInstanceInfo(instance);
+            battle.SetAttackers(new List<ArmyInfo> { Army(WarPath.Roy, 1) });
+            battle.SetDefenders(new List<ArmyInfo> { Army(WarPath.Crusader, 3), Army(WarPath.Roy, 1) });
+            game.Received.Clear();
+
+            // All three crusaders fall before the defending Roy does.
+            for (int i = 0; i < 3; i++)
+            {
+                battle.RemoveUnit(SideTypeEnum.SideType_Defence, WarPath.Crusader);
+            }
+            game.RunFrames(2);
+            Assert.Null(game.Request<P_CZ_BattleEnd_Ntf>());
+            battle.RemoveUnit(SideTypeEnum.SideType_Defence, WarPath.Roy);
+            game.RunFrames(2);
+
+            P_CZ_BattleEnd_Ntf end = game.Request<P_CZ_BattleEnd_Ntf>();
+            Assert.NotNull(end);
+            Assert.Empty(end.aliveDefenders);
+            Assert.Empty(end.deadAttackers);
+        }
+    }
+}
