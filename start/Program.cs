@@ -93,7 +93,7 @@ namespace Start
 			Program.Scene("GameMain");
 			Program.Scene("GameHomeland", Program.HomelandObjects);
 			Program.Scene("GameAttack");
-			Program.Scene("GameDefence");
+			Program.Scene("GameDefence", null, Program.DefenceEffects);
 			Program.Scene("GameWorldmap", Program.WorldmapObjects);
 			Program.Scene("GameLoading");
 
@@ -106,9 +106,10 @@ namespace Start
 		}
 
 		/// <summary>
-		/// A scene: the game's class of the same name drives it; objects adds what else it holds.
+		/// A scene: the game's class of the same name drives it; objects adds what else it holds,
+		/// and driver sets what the driver's own fields hold.
 		/// </summary>
-		private static void Scene(string name, Action objects = null)
+		private static void Scene(string name, Action objects = null, Action<Component> driver = null)
 		{
 			EngineHost.RegisterScene(name, () =>
 			{
@@ -117,7 +118,11 @@ namespace Start
 				{
 					objects();
 				}
-				new GameObject(name).AddComponent(name);
+				Component component = new GameObject(name).AddComponent(name);
+				if (driver != null)
+				{
+					driver(component);
+				}
 			});
 		}
 
@@ -128,7 +133,8 @@ namespace Start
 		private static void HomelandObjects()
 		{
 			GameObject scene = new GameObject("SceneObj");
-			Program.Child(scene, "PCM_Ground");
+			// The ground with its model, which an evolving castle replaces.
+			Program.Child(Program.Child(scene, "PCM_Ground"), "Ground_1");
 			GameObject slots = Program.Child(scene, "PCM_B_BoxA_A");
 			for (int i = 1; i <= 20; i++)
 			{
@@ -180,6 +186,19 @@ namespace Start
 			view.MaxDistance = 100f;
 			view.LimitArea = new Rect(-50f, -50f, 100f, 100f);
 			camera.transform.rotation = Quaternion.Euler(50f, 0f, 0f);
+		}
+
+		/// <summary>
+		/// The effects (blank, kept inactive) that the defence scene's driver shows where a unit is
+		/// put, for units of one cell and of two.
+		/// </summary>
+		private static void DefenceEffects(Component driver)
+		{
+			GameDefence defence = (GameDefence)driver;
+			defence.DefenceSpawnEffect = new GameObject("DefenceSpawnEffect");
+			defence.DefenceSpawnEffect.SetActive(false);
+			defence.DefenceSpawnEffect_2x = new GameObject("DefenceSpawnEffect_2x");
+			defence.DefenceSpawnEffect_2x.SetActive(false);
 		}
 
 		/// <summary>

@@ -4,9 +4,9 @@
 // bag, achievements, buildings, unit research and skills, defence armies), to the homeland's question
 // for the last army taken to war, and to a ping. The player is always the same new player: the
 // character is created each time, its homeland holds the castle, the black market, the alliance
-// building, the infantry barracks and the airship at level 1, and the guide data says the tutorial is
-// done (and so does the achievement log: the first dungeons' tutorials are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// building, the infantry barracks, the airship and the fort at level 1, and the guide data says the tutorial is
+// done (and so does the achievement log: the tutorials of the first dungeons and the arena are
+// finished). With the homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -33,10 +33,11 @@ namespace GameServer
 		public const uint AllianceBuildingID = 3;
 		public const uint BarracksID = 4;
 		public const uint AirshipID = 5;
+		public const uint FortID = 6;
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506 };
+		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -102,7 +103,7 @@ namespace GameServer
 				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				// The finished achievements follow in the log: the tutorials of the first two
-				// dungeons (504, 505) and of the way back from the world map (506).
+				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
 				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
 				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
 				foreach (ushort id in Replies.FinishedTutorials)
@@ -115,7 +116,7 @@ namespace GameServer
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				// A new player's homeland: the castle at level 1 on its own slot (255), the black
-				// market, the alliance building, the infantry barracks and the airship.
+				// market, the alliance building, the infantry barracks, the airship and the fort.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
@@ -145,6 +146,13 @@ namespace GameServer
 				airship.level.SetValue(1);
 				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
+				// The fort (the defence) at level 1 on its own slot (5).
+				BuildingInfo fort = new BuildingInfo();
+				fort.id.SetValue(Replies.FortID);
+				fort.type.SetValue(2);
+				fort.level.SetValue(1);
+				fort.slotIndex.SetValue(5);
+				buildings.vecBuildingInfo.Add(fort);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.

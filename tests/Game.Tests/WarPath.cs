@@ -157,13 +157,15 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Roy picked on the combat bar and put on the field with a tap in the deploy zone.
+        /// Roy picked on the combat bar and put on the field with a tap in the deploy zone; he joins
+        /// the fight at its next tick.
         /// </summary>
         public static void DeployRoy(LiveGame game, Vector3 at)
         {
             Assert.True(game.Click("SelectUnitFromGUI"));
             game.RunFrames(1);
             Tap(game, at);
+            Fight(game, () => false, 1);
         }
 
         /// <summary>
