@@ -13,6 +13,8 @@ namespace Game.Tests
     public static class WarPath
     {
         public const ushort Roy = 2001;
+        // Roy's own id among the player's heroes (what a lineup names him by).
+        public const uint RoyInstance = 7001;
         public const ushort Crusader = 1101;
         // A crusader's figures (UnitExclusiveInfo) and Roy's (the hero the server sends).
         public const int CrusaderHp = 100;
@@ -27,7 +29,7 @@ namespace Game.Tests
         {
             P_ZC_LoadHeroInfo_Ack heroes = new P_ZC_LoadHeroInfo_Ack();
             Hero roy = new Hero();
-            roy.heroInstanceId.SetValue(7001);
+            roy.heroInstanceId.SetValue(RoyInstance);
             roy.unitIndex.SetValue(Roy);
             roy.unitLevel.SetValue(1);
             roy.starLevel.SetValue(1);
@@ -193,6 +195,82 @@ namespace Game.Tests
                 }
             }
             return units;
+        }
+
+        /// <summary>
+        /// The homeland again (as on coming back), its castle at level 5 (the arena opens there),
+        /// with the arena defence lineup the server keeps for the player: Roy at xz.
+        /// </summary>
+        public static void ArenaHomeland(LiveGame game, params int[] royAt)
+        {
+            P_ZC_LoadBuildingInfo_Ack buildings = (P_ZC_LoadBuildingInfo_Ack)GameServer.Replies.To(Request(new P_CZ_LoadBuildingInfo_Req()), 0)[0];
+            buildings.vecBuildingInfo.Find(b => b.type.GetValue() == (ushort)BuildingDetailType_Enum.BuildingDType_Castle).level.SetValue(5);
+            game.Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = buildings;
+            P_ZC_QueryArenaArmy_Ack lineup = new P_ZC_QueryArenaArmy_Ack();
+            if (royAt.Length > 0)
+            {
+                UnitDefendInfo roy = new UnitDefendInfo();
+                roy.unitType.SetValue((byte)UnitsType_Enum.UnitsType_Hero);
+                roy.unitIndex.SetValue(RoyInstance);
+                Position p = new Position();
+                p.m_x = royAt[0];
+                p.m_y = royAt[1];
+                roy.vecPos.Add(p);
+                lineup.units.Add(roy);
+            }
+            game.Server.Answers[P_CZ_QueryArenaArmy_Req.PROTO_ID] = lineup;
+            Assert.True(game.EnterHomeland());
+            game.Server.Answers.Remove(P_CZ_LoadBuildingInfo_Req.PROTO_ID);
+            game.Server.Answers.Remove(P_CZ_QueryArenaArmy_Req.PROTO_ID);
+            Assert.Equal(5, GameManager.UserInfoMgr.CastleLv);
+        }
+
+        private static NetMsg Request(ProtocolBase request)
+        {
+            NetMsg msg = new NetMsg();
+            msg.ID = request.GetProtoId();
+            request.WriteToMsg(msg);
+            NetMsg copy = new NetMsg();
+            copy.ID = msg.ID;
+            copy.writeData(msg.getData(), NetMsg.HEAD_SIZE, msg.getSize() - NetMsg.HEAD_SIZE);
+            return copy;
+        }
+
+        /// <summary>
+        /// The player's arena standing as the server keeps it, and the opponents it matches: their
+        /// character ids and ranks.
+        /// </summary>
+        public static void ArenaServer(LiveGame game, uint rank, byte challengesLeft, params uint[] opponents)
+        {
+            P_MC_QueryArenaData_Ack data = new P_MC_QueryArenaData_Ack();
+            data.rankData.rank.SetValue(rank);
+            data.rankData.leftChallengeCount.SetValue(challengesLeft);
+            data.rankData.level.SetValue(5);
+            game.Server.Answers[P_CM_QueryArenaData_Req.PROTO_ID] = data;
+            P_MC_MatchArenaOpponents_Ack match = new P_MC_MatchArenaOpponents_Ack();
+            for (int i = 0; i < opponents.Length; i += 2)
+            {
+                ArenaOpponentBirefData opponent = new ArenaOpponentBirefData();
+                opponent.charID.SetValue(opponents[i]);
+                opponent.charNickName.SetValue("Rival " + opponents[i]);
+                opponent.rank.SetValue(opponents[i + 1]);
+                opponent.level.SetValue(5);
+                match.opponents.Add(opponent);
+            }
+            game.Server.Answers[P_CM_MatchArenaOpponents_Req.PROTO_ID] = match;
+        }
+
+        /// <summary>
+        /// From the homeland: the attack button, then the arena, which asks for the player's
+        /// standing and matches opponents.
+        /// </summary>
+        public static void OpenArena(LiveGame game)
+        {
+            Assert.True(game.Click("PrepareAttack"));
+            game.RunFrames(2);
+            Assert.True(game.Click("QueryArenaData"));
+            Assert.True(game.RunUntil(() => Object.FindObjectOfType<UI_ArenaMatch_Data>() != null, 60));
+            game.RunFrames(2);
         }
     }
 }
