@@ -3,7 +3,8 @@
 // to what the loading screen asks before the homeland opens (presents, achievements, buildings,
 // defence armies), and to a ping. The player is always the same new player: the character is
 // created each time, its homeland holds the castle, the black market, the alliance building and the
-// infantry barracks at level 1, and the guide data says the tutorial is done.
+// infantry barracks at level 1 and the smithy at level 2, and the guide data says the tutorial is
+// done.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -29,6 +30,8 @@ namespace GameServer
 		public const uint BlackMarketCrystalPrice = 50;
 		public const uint AllianceBuildingID = 3;
 		public const uint BarracksID = 4;
+		public const uint SmithyID = 5;
+		public const byte SmithyLevel = 2;
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -108,6 +111,13 @@ namespace GameServer
 				barracks.level.SetValue(1);
 				barracks.slotIndex.SetValue(2);
 				buildings.vecBuildingInfo.Add(barracks);
+				// The smithy at level 2 (the level that opens strengthening), on slot 10.
+				BuildingInfo smithy = new BuildingInfo();
+				smithy.id.SetValue(Replies.SmithyID);
+				smithy.type.SetValue(8);
+				smithy.level.SetValue(Replies.SmithyLevel);
+				smithy.slotIndex.SetValue(10);
+				buildings.vecBuildingInfo.Add(smithy);
 				return Replies.One(buildings);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
