@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, character, homeland, guide data) and
-// to what the loading screen asks before the homeland opens (presents, achievements, buildings,
-// defence armies), and to a ping. The player is always the same new player: the character is
+// to what the loading screen asks before the homeland opens (presents, the bag, achievements,
+// buildings, defence armies), and to a ping. The player is always the same new player: the character is
 // created each time, its homeland holds the castle, the black market, the alliance building and the
 // infantry barracks at level 1 and the smithy at level 2, and the guide data says the tutorial is
 // done.
@@ -30,8 +30,9 @@ namespace GameServer
 		public const uint BlackMarketCrystalPrice = 50;
 		public const uint AllianceBuildingID = 3;
 		public const uint BarracksID = 4;
-		public const uint SmithyID = 5;
+		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
+		public const ushort BagSize = 100;
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -119,6 +120,11 @@ namespace GameServer
 				smithy.slotIndex.SetValue(10);
 				buildings.vecBuildingInfo.Add(smithy);
 				return Replies.One(buildings);
+			case P_CZ_ListItemPacket_Req.PROTO_ID:
+				// The player's bag: empty, with room for BagSize items.
+				P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
+				bag.maxCount.SetValue(Replies.BagSize);
+				return Replies.One(bag);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
 			case P_CG_Ping_Req.PROTO_ID:
