@@ -109,6 +109,197 @@ namespace Game.Tests
             Assert.Empty(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
         }
 
+        [Fact]
+        public void StarButton_RefusesWithTooFewStonesAndAtTheTopStar()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 1, 1));
+            SetItems(Stack(4, 6051, 19));
+            UI_Hero_Data tavern = OpenTavern();
+            int requests = mGame.Received.Count;
+
+            Click(ListEntry(tavern, Row(HeroB)).AddStoneBtn);
+            Assert.Equal("Not enough stones.", Confirm.OKWndContent.text);
+            Click(Confirm.OKWndOkBtn);
+
+            // At the top star the button is off.
+            Hero top = NewHero(OwnedHero, HeroB, 1, 1);
+            top.starLevel.SetValue(3);
+            OwnHero(top);
+            SetItems(Stack(4, 6051, 99));
+            Assert.False(ListEntry(tavern, Row(HeroB)).AddStoneBtn.enabled);
+            Click(ListEntry(tavern, Row(HeroB)).AddStoneBtn);
+            Assert.DoesNotContain(mGame.Received.GetRange(requests, mGame.Received.Count - requests),
+                msg => msg.ID == P_CZ_UpgradeStarLevel_Req.PROTO_ID || msg.ID == P_CZ_ExchangeHero_Req.PROTO_ID);
+        }
+
+        [Fact]
+        public void StarUp_CostsTheStonesOfTheHerosStarAndShowsTheStarTheServerGives()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 1, 1));
+            SetItems(Stack(4, 6051, 25));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).AddStoneBtn);
+            UI_Hero_Star_Data star = (UI_Hero_Star_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_HeroStar);
+            Assert.Equal("x20", star.CostLabel.text);
+            Assert.Equal(64, star.HeroStar.width);
+            Click(star.Button_Yes);
+            Assert.Equal(OwnedHero, mGame.Request<P_CZ_UpgradeStarLevel_Req>().heroID.GetValue());
+
+            Hero starred = NewHero(OwnedHero, HeroB, 1, 1);
+            starred.starLevel.SetValue(2);
+            SetItems(Stack(4, 6051, 5));
+            mGame.Send(HeroChange(starred));
+            mGame.Send(new P_ZC_UpgradeStarLevel_Ack());
+            UI_HeroList_Sub entry = ListEntry(tavern, Row(HeroB));
+            Assert.True(mGame.RunUntil(() => entry.StarsSprite.width == 64));
+            Assert.Equal("5/40", entry.StoneLabel.text);
+        }
+
+        [Fact]
+        public void SkillAndGifts_WaitForTheHerosStageAndTheGoldAndAGiftRisesOnTheReply()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 1, 2));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Skill);
+            int requests = mGame.Received.Count;
+
+            // Skill level 2 needs the second stage; the second gift too; the first costs 200 gold.
+            UILabel warning = Warning;
+            Click(tavern.Button_SkillLvUp.GetComponent<UIButtonMessage_Plus>());
+            Assert.Equal("The skill needs the hero to advance.", warning.text);
+            warning = Warning;
+            Click(tavern.Button_UpgradeSkill[1].GetComponent<UIButtonMessage_Plus>());
+            Assert.Equal("The hero's stage is too low.", warning.text);
+            SetGold(199);
+            warning = Warning;
+            Click(tavern.Button_UpgradeSkill[0].GetComponent<UIButtonMessage_Plus>());
+            Assert.Equal("Not enough resources", warning.text);
+            Assert.DoesNotContain(mGame.Received.GetRange(requests, mGame.Received.Count - requests),
+                msg => msg.ID == P_CZ_UpgradeActiveSkill_Req.PROTO_ID || msg.ID == P_CZ_HeroGiftChange_Req.PROTO_ID);
+
+            SetGold(1000);
+            Click(tavern.Button_UpgradeSkill[0].GetComponent<UIButtonMessage_Plus>());
+            Click(Confirm.COWndYesBtn);
+            P_CZ_HeroGiftChange_Req gift = mGame.Request<P_CZ_HeroGiftChange_Req>();
+            Assert.Equal(HeroB, gift.heroTypeIndex.GetValue());
+            Assert.Equal(1, gift.gift.GiftID.GetValue());
+            Assert.Equal(1, gift.gift.GiftLevel.GetValue());
+
+            mGame.Send(new P_ZC_HeroGiftChange_Ack());
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == 800));
+            Assert.Equal(1, GameManager.UserInfoMgr.GetHeroGiftLevleByUnitIndexAndGiftID(HeroB, 1));
+            Assert.Equal("Lv.1", tavern.Label_TalentLv[0].text);
+        }
+
+        [Fact]
+        public void Evolve_NeedsTheHerosLevelThenRunsInTheTavernUntilTheEvolvedHeroComes()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 9, 1));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Assert.False(tavern.Update_Advance.ButtonCollider.enabled);
+            Click(tavern.Update_Advance.AdvanceButton);
+            Assert.Null(mGame.Request<P_CZ_EvolveHero_Req>());
+
+            OwnHero(NewHero(OwnedHero, HeroB, 10, 1));
+            Click(tavern.Update_HeroList.BackButton);
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Assert.True(tavern.Update_Advance.ButtonCollider.enabled);
+            Click(tavern.Update_Advance.AdvanceButton);
+            Click(Confirm.YNWndYesBtn);
+            Assert.Equal(HeroB, mGame.Request<P_CZ_EvolveHero_Req>().heroIndex.GetValue());
+            P_ZC_EvolveHero_Ack started = new P_ZC_EvolveHero_Ack();
+            started.heroIndex.SetValue(HeroB);
+            mGame.Send(started);
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetEvolvingHeroIndex() == HeroB));
+            Assert.Equal(GameServer.Replies.Gold - 1000, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.False(tavern.Update_Advance.ButtonCollider.enabled);
+
+            // The evolve takes 600 seconds; then the client asks for the evolved hero.
+            float maxDelta = Time.maximumDeltaTime;
+            Time.maximumDeltaTime = 601f;
+            EngineHost.RunFrame(601f);
+            Time.maximumDeltaTime = maxDelta;
+            Assert.True(mGame.RunUntil(() => mGame.Request<P_CZ_CompleteHeroEvolve_Req>() != null));
+            P_CZ_CompleteHeroEvolve_Req complete = mGame.Request<P_CZ_CompleteHeroEvolve_Req>();
+            Assert.Equal(HeroB, complete.oldHeroIndex.GetValue());
+            Assert.Equal(HeroB + 1, complete.newHeroIndex.GetValue());
+            mGame.Send(HeroChange(NewHero(OwnedHero, (ushort)(HeroB + 1), 10, 1)));
+            mGame.Send(new P_ZC_CompleteHeroEvolve_Ack());
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetEvolvingHeroIndex() == 0));
+            Assert.Equal("Head_2052_Middle", tavern.Update_HeroList.HeroHead.spriteName);
+        }
+
+        [Fact]
+        public void EquipmentSlot_OffersTheBagsEquipmentOfItsTypeAndTakesOffWhatTheHeroWears()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 1, 1));
+            SetHeroItems(OwnedHero, Equip(1, 3002));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Equip);
+            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
+            Assert.Equal("Long sword", swordSlot.EquipName.text);
+
+            Click(swordSlot.EquipButton);
+            UILabel warning = Warning;
+            Click(tavern.Update_HeroEquip.ToolbarChangeBtn);
+            Assert.Equal("No equipment to wear.", warning.text);
+            Assert.False(tavern.Update_HeroEquip.SelectEquipUI.activeSelf);
+
+            Click(swordSlot.EquipButton);
+            Click(tavern.Update_HeroEquip.ToolbarUnloadBtn);
+            P_CZ_TakeOffEquip_Req takeOff = mGame.Request<P_CZ_TakeOffEquip_Req>();
+            Assert.Equal(OwnedHero, takeOff.heroID.GetValue());
+            Assert.Equal(1, takeOff.equipPos.GetValue());
+            SetHeroItems(OwnedHero, Gone(Equip(1, 3002)));
+            SetItems(Equip(7, 3002));
+            mGame.Send(new P_ZC_TakeOffEquip_Ack());
+            Assert.True(mGame.RunUntil(() => swordSlot.NoneObj.activeSelf));
+            SetItems(Gone(Equip(7, 3002)));
+        }
+
+        [Fact]
+        public void Strengthen_IsRefusedWithoutTheGoldAndChargedOnlyWhenTheServerAgrees()
+        {
+            SetItems(Equip(8, 3001), Equip(9, 3002));
+            SetGold(1199);
+            UI_Smithy_Data smithy = OpenSmithy();
+            Click(smithy.Update_Main.ButtonStrengthen);
+            UI_Smithy_Update_Strengthen page = smithy.UpdateStrengthen;
+            UI_HeroEquip_SlotSub target = StrengthenEntry(page, "Sword");
+            UI_HeroEquip_SlotSub fodder = StrengthenEntry(page, "Long sword");
+            Click(target.EquipButton);
+            Click(fodder.EquipButton);
+            // The long sword feeds 120 experience at 10 gold each: the sword reaches level 2.
+            Assert.Equal("1200", page.Label_Cost.text);
+            Assert.Equal("Lv.3", page.Label_LvAfter.text);
+
+            UILabel warning = Warning;
+            Click(page.Button_Strengthen);
+            Assert.Equal("Not enough resources", warning.text);
+            Assert.Null(mGame.Request<P_CZ_EnhenceEquip_Req>());
+
+            SetGold(2000);
+            Click(fodder.EquipButton);
+            Click(fodder.EquipButton);
+            Click(page.Button_Strengthen);
+            P_CZ_EnhenceEquip_Req enhance = mGame.Request<P_CZ_EnhenceEquip_Req>();
+            Assert.Equal(8, enhance.destEquipPos.body.characterPacket.pos.GetValue());
+            Assert.Equal(9, Assert.Single(enhance.srcEquipPos).body.characterPacket.pos.GetValue());
+
+            P_ZC_EnhenceEquip_Ack refused = new P_ZC_EnhenceEquip_Ack();
+            refused.code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL);
+            mGame.Send(refused);
+            mGame.RunFrames(5);
+            Assert.Equal(2000u, GameManager.UserInfoMgr.MyResources.Res1);
+
+            mGame.Send(new P_ZC_EnhenceEquip_Ack());
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == 800));
+            SetItems(Gone(Equip(8, 3001)), Gone(Equip(9, 3002)));
+        }
+
         #region the player and the server
         private static List<HeroControl.Hero_Gallery_Unit> Gallery
         {
@@ -165,6 +356,32 @@ namespace Game.Tests
         private static UI_HeroEquip_SlotSub SelectEntry(UI_Hero_Data tavern, int index)
         {
             return tavern.Update_HeroEquip.SelectEquipGrid.transform.Find("Equip_" + index).GetComponent<UI_HeroEquip_SlotSub>();
+        }
+
+        private static UI_HeroEquip_SlotSub StrengthenEntry(UI_Smithy_Update_Strengthen page, string name)
+        {
+            foreach (Transform entry in page.Grid_EquipList.transform)
+            {
+                UI_HeroEquip_SlotSub slot = entry.GetComponent<UI_HeroEquip_SlotSub>();
+                if (entry.gameObject.activeSelf && slot.EquipName.text == name)
+                {
+                    return slot;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The screen message's warning line, emptied so that what the test does next shows in it.
+        /// </summary>
+        private static UILabel Warning
+        {
+            get
+            {
+                UILabel warning = GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Error;
+                warning.text = string.Empty;
+                return warning;
+            }
         }
 
         private static UI_ConfirmWnd_Update Confirm
