@@ -300,6 +300,83 @@ namespace Game.Tests
             SetItems(Gone(Equip(8, 3001)), Gone(Equip(9, 3002)));
         }
 
+        [Fact]
+        public void LeadershipWash_PaysOnTheReplyAndKeepsTheWashedSkillsOnlyWhenSaved()
+        {
+            Hero hero = NewHero(OwnedHero, HeroB, 1, 1);
+            hero.leadershipSkillVec.Add(Leadership(1, 1, 1));
+            hero.leadershipSkillVec.Add(Leadership(2, 2, 1));
+            OwnHero(hero);
+            SetItems(Stack(10, 7001, 1));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Leader);
+            UI_Hero_Update_HeroLeader leader = tavern.Update_HeroLeader;
+            Click(leader.Passive_button_wash);
+            Click(leader.pop_reset_normal_button);
+            Assert.Equal("500", leader.pop_save_button_reset_label.text);
+
+            // The first skill is locked (for a lucky stone), so the wash keeps it.
+            Click(leader.AbilityListB_Grid.transform.GetChild(0).GetComponent<UI_Hero_Update_HeroLeader_subL>().Button);
+            Assert.Equal("x1", leader.LockCost.text);
+            Click(leader.pop_save_button_reset);
+            P_CZ_HeroPassiveSkillReset_Req wash = mGame.Request<P_CZ_HeroPassiveSkillReset_Req>();
+            Assert.Equal(HeroB, wash.heroTypeIndex.GetValue());
+            Assert.Equal(1, wash.lockSlotID.GetValue());
+            Assert.Equal(1, wash.costType.GetValue());
+
+            P_ZC_HeroPassiveSkillReset_Ack washed = new P_ZC_HeroPassiveSkillReset_Ack();
+            washed.heroTypeIndex.SetValue(HeroB);
+            washed.PSkillVec.Add(Leadership(1, 1, 1));
+            washed.PSkillVec.Add(Leadership(2, 2, 3));
+            mGame.Send(washed);
+            Assert.True(mGame.RunUntil(() => leader.pop_save_button_save.gameObject.activeSelf));
+            Assert.Equal(GameServer.Replies.Gold - 500, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(1, Hero(OwnedHero).leadershipSkillVec[1].skillLevel.GetValue());
+
+            Click(leader.pop_save_button_save);
+            Assert.Equal(1, mGame.Request<P_CZ_HeroVerifyPassiveSkillReset_Req>().isVerify.GetValue());
+            P_ZC_HeroVerifyPassiveSkillReset_Ack saved = new P_ZC_HeroVerifyPassiveSkillReset_Ack();
+            saved.heroTypeIndex.SetValue(HeroB);
+            mGame.Send(saved);
+            Assert.True(mGame.RunUntil(() => !leader.PopuUp.activeSelf));
+            Assert.Equal(3, Hero(OwnedHero).leadershipSkillVec[1].skillLevel.GetValue());
+        }
+
+        [Fact]
+        public void ExclusiveSkill_NeedsItsStageAndRisesWithTheServersHero()
+        {
+            OwnHero(NewHero(OwnedHero, HeroB, 1, 1));
+            SetItems(Stack(11, 7002, 12));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroB)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_ExclusiveEquip);
+            UI_Hero_ExclusiveEquip page = tavern.Update_ExclusiveEquip;
+            Assert.Equal("5", page.LvupCost[0].text);
+
+            // The second skill needs the second stage.
+            UILabel warning = Warning;
+            Click(page.SkillLvupBtns[1]);
+            Assert.Equal("The hero's stage is too low.", warning.text);
+            Assert.Null(mGame.Request<P_CZ_UpgradeExEquipPassiveSkill_Req>());
+
+            Click(page.SkillLvupBtns[0]);
+            P_CZ_UpgradeExEquipPassiveSkill_Req upgrade = mGame.Request<P_CZ_UpgradeExEquipPassiveSkill_Req>();
+            Assert.Equal(OwnedHero, upgrade.heroInstanceID.GetValue());
+            Assert.Equal(1, upgrade.slotID.GetValue());
+            Hero raised = NewHero(OwnedHero, HeroB, 1, 1);
+            PassiveSkillData skill = new PassiveSkillData();
+            skill.slotID.SetValue(1);
+            skill.skillID.SetValue(2);
+            skill.skillLevel.SetValue(1);
+            raised.exEquipPassiveSkills.Add(skill);
+            mGame.Send(HeroChange(raised));
+            SetItems(Stack(11, 7002, 7));
+            mGame.Send(new P_ZC_UpgradeExEquipPassiveSkill_Ack());
+            Assert.True(mGame.RunUntil(() => page.UnlockObjs[0].activeSelf));
+            Assert.True(page.MaxIcon[0].gameObject.activeSelf);
+        }
+
         #region the player and the server
         private static List<HeroControl.Hero_Gallery_Unit> Gallery
         {
@@ -468,6 +545,15 @@ namespace Game.Tests
             hero.battleAttribute.attack.SetValue(120);
             hero.battleAttribute.maxHP.SetValue(900);
             return hero;
+        }
+
+        private static LeadershipAttr Leadership(byte slot, ushort skill, byte level)
+        {
+            LeadershipAttr attr = new LeadershipAttr();
+            attr.slotID.SetValue(slot);
+            attr.skillID.SetValue(skill);
+            attr.skillLevel.SetValue(level);
+            return attr;
         }
 
         private static P_ZC_HeroInfoChange_Ntf HeroChange(Hero hero)
