@@ -16,9 +16,9 @@ using inch.dramevo;
 public class UI_Hero_Data : UI_Base_Data
 {
 	/// <summary>
-	/// Opening parameter: showType picks the page (0 the hero list, 1 one hero's card, 2 the
-	/// equipment page with customPar as the item), heroIndex is the hero's unit index and index
-	/// its position in the player's hero list.
+	/// Opening parameter: showType picks the page (0 the hero list, 1 one hero's page, 2 the list
+	/// with the experience item customPar to use on a hero), heroIndex is the hero's unit index and
+	/// index its position in the player's hero list.
 	/// </summary>
 	public class UI_Tavern_Param
 	{
