@@ -229,6 +229,6 @@ public class BarrackBuilding : BaseGameBuilding
 
 	public override void ShowFunction(bool bFromUI)
     {
-		HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_House, this, bFromUI ? UIOpenOption.HideParent : UIOpenOption.None);
+		HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Build_Barracks, this, bFromUI ? UIOpenOption.HideParent : UIOpenOption.None);
     }
 }

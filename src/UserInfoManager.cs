@@ -1033,9 +1033,19 @@ public class UserInfoManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The recruited units join the army; a type not in it yet gets its entry.
+    /// </summary>
     public void AddNewUnit(ushort unitIndex, ushort num)
     {
-        
+        ArmyInfo army = MyArmyInfo.Find(s => s.unitIndex.GetValue() == unitIndex);
+        if (army == null)
+        {
+            army = new ArmyInfo();
+            army.unitIndex.SetValue(unitIndex);
+            MyArmyInfo.Add(army);
+        }
+        army.num.SetValue((ushort)(army.num.GetValue() + num));
     }
 
     /// <summary>

@@ -15,8 +15,8 @@ namespace Game.Tests
     [Collection(LiveGame.Name)]
     public class HomelandBuildingTests : IDisposable
     {
-        private const ushort Castle = (ushort)BuildingDetailType_Enum.BuildingDType_Castle;
-        private const ushort GoldMine = (ushort)BuildingDetailType_Enum.BuildingDType_MineRes1;
+        private const BuildingDetailType_Enum Castle = BuildingDetailType_Enum.BuildingDType_Castle;
+        private const BuildingDetailType_Enum GoldMine = BuildingDetailType_Enum.BuildingDType_MineRes1;
         // The gold mine's own slot (BuildingInfoC).
         private const ushort MineSlot = 3;
 
@@ -29,25 +29,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            // Back to the homeland as the stand-in has it, with no screen open.
-            while (game.Click("CloseSelf"))
-            {
-                game.RunFrames(2);
-            }
-            game.Server.Answers.Clear();
-            game.EnterHomeland();
-            Resources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
-        }
-
-        private static BuildingInfo Building(uint id, ushort type, byte level, ushort slot)
-        {
-            BuildingInfo info = new BuildingInfo();
-            info.id.SetValue(id);
-            info.type.SetValue(type);
-            info.level.SetValue(level);
-            info.slotIndex.SetValue(slot);
-            info.lastActionTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
-            return info;
+            game.ResetHomeland();
         }
 
         /// <summary>
@@ -58,9 +40,7 @@ namespace Game.Tests
             P_ZC_LoadBuildingInfo_Ack ack = new P_ZC_LoadBuildingInfo_Ack();
             ack.vecBuildingInfo.AddRange(buildings);
             ack.vecBuildingUpgradeInfo.AddRange(work);
-            game.Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = ack;
-            Assert.True(game.EnterHomeland());
-            game.Server.Answers.Clear();
+            Assert.True(game.EnterHomeland(ack));
         }
 
         /// <summary>
@@ -68,25 +48,15 @@ namespace Game.Tests
         /// </summary>
         private void Resources(uint gold, uint crystal, uint diamond)
         {
-            uint[] amounts = { diamond, gold, crystal };
-            for (byte type = 0; type < 3; type++)
-            {
-                P_ZC_GMAddRes_Ack ack = new P_ZC_GMAddRes_Ack();
-                ack.resType.SetValue(type);
-                ack.resNum.SetValue(amounts[type]);
-                game.Send(ack);
-            }
-            // They arrive in the next frame (as the amounts may be the ones the player has, the
-            // frames are counted rather than waited for a change).
-            game.RunFrames(3);
+            game.SetResources(gold, crystal, diamond);
             Assert.Equal(diamond, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal(gold, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal(crystal, GameManager.UserInfoMgr.MyResources.Res2);
         }
 
-        private static IGameBuilding First(ushort type)
+        private static IGameBuilding First(BuildingDetailType_Enum type)
         {
-            return GameHomeland.gCtl.GetFirstBuildingByType((BuildingDetailType_Enum)type);
+            return GameHomeland.gCtl.GetFirstBuildingByType(type);
         }
 
         private static UI_Building_Update_Main BuildingScreen()
@@ -107,7 +77,7 @@ namespace Game.Tests
         [Fact]
         public void BuildingTheGoldMinePlacesItOnItsFreeSlotAndPaysItsCrystal()
         {
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255));
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255));
             Resources(5000, 3000, 500);
             Assert.Null(GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt);
             OpenBuildingScreen();
@@ -118,7 +88,7 @@ namespace Game.Tests
 
             P_CZ_ConstructBuilding_Req req = game.Request<P_CZ_ConstructBuilding_Req>();
             Assert.NotNull(req);
-            Assert.Equal(GoldMine, req.buildingType.GetValue());
+            Assert.Equal((ushort)GoldMine, req.buildingType.GetValue());
             Assert.Equal(MineSlot, req.slotIndex.GetValue());
             P_ZC_ConstructBuilding_Ack ack = new P_ZC_ConstructBuilding_Ack();
             game.Send(ack);
@@ -143,7 +113,7 @@ namespace Game.Tests
             work.id.SetValue(2);
             work.upgradeStartTime.SetValue(now);
             work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, MineSlot));
+            Homeland(new List<BuildingUpgradeInfo> { work }, LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 0, MineSlot));
             Resources(5000, 3000, 500);
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, First(GoldMine).NowStatus);
             OpenBuildingScreen();
@@ -176,7 +146,7 @@ namespace Game.Tests
         [Fact]
         public void UpgradingTheCastleStartsItsWorkAndPaysItsCrystal()
         {
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, MineSlot));
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 1, MineSlot));
             Resources(5000, 3000, 500);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -208,9 +178,9 @@ namespace Game.Tests
         [Fact]
         public void TappingTheGoldMineCollectsItsGold()
         {
-            BuildingInfo mine = Building(2, GoldMine, 1, MineSlot);
+            BuildingInfo mine = LiveGame.Building(2, GoldMine, 1, MineSlot);
             mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255), mine);
             Resources(5000, 3000, 500);
             // The slot shows the gold to collect.
             Assert.True(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
@@ -232,12 +202,6 @@ namespace Game.Tests
             Assert.False(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
         }
 
-        private static string ScreenWarning()
-        {
-            UILabel label = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error;
-            return label.gameObject.activeInHierarchy ? label.text : null;
-        }
-
         private static string Hint(HomelandMsgEnum id)
         {
             return DataReaderClassEx<TextInfo, String_Hits_Reader>.getInstance().getInfo((int)id).content.GetValue();
@@ -247,7 +211,7 @@ namespace Game.Tests
         public void TheCastleUpgradeWaitsForTheMineAndIsRefusedWithoutEnoughCrystal()
         {
             // Without the gold mine the castle's requirement is not met: its button does nothing.
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255));
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255));
             Resources(5000, 3000, 500);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -257,7 +221,7 @@ namespace Game.Tests
 
             // With the mine but 500 crystal of the 1000 the upgrade costs, the player is warned.
             Assert.True(game.Click("CloseSelf"));
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), Building(2, GoldMine, 1, MineSlot));
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 1, MineSlot));
             Resources(5000, 500, 500);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -265,7 +229,7 @@ namespace Game.Tests
             game.RunFrames(2);
 
             Assert.Null(game.Request<P_CZ_UpgradeBuilding_Req>());
-            Assert.Equal(Hint(HomelandMsgEnum.NotEnoughRes), ScreenWarning());
+            Assert.Equal(Hint(HomelandMsgEnum.NotEnoughRes), game.ErrorMessage());
             Assert.Equal(500u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Normal, First(Castle).NowStatus);
         }
@@ -278,7 +242,7 @@ namespace Game.Tests
             work.id.SetValue(2);
             work.upgradeStartTime.SetValue(now);
             work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, Building(1, Castle, 1, 255), Building(2, GoldMine, 0, MineSlot));
+            Homeland(new List<BuildingUpgradeInfo> { work }, LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 0, MineSlot));
             Resources(5000, 3000, 2);
             OpenBuildingScreen();
             game.Received.Clear();
@@ -296,9 +260,9 @@ namespace Game.Tests
         [Fact]
         public void GoldIsNotCollectedIntoAFullStorage()
         {
-            BuildingInfo mine = Building(2, GoldMine, 1, MineSlot);
+            BuildingInfo mine = LiveGame.Building(2, GoldMine, 1, MineSlot);
             mine.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(500u)));
-            Homeland(new List<BuildingUpgradeInfo>(), Building(1, Castle, 1, 255), mine);
+            Homeland(new List<BuildingUpgradeInfo>(), LiveGame.Building(1, Castle, 1, 255), mine);
             // The castle at level 1 stores 10000 gold.
             Resources(10000, 3000, 500);
             game.Received.Clear();
@@ -307,7 +271,7 @@ namespace Game.Tests
             game.RunFrames(2);
 
             Assert.Null(game.Request<P_CZ_CollectResources_Req>());
-            Assert.Equal(Hint(HomelandMsgEnum.Res1FullReapError), ScreenWarning());
+            Assert.Equal(Hint(HomelandMsgEnum.Res1FullReapError), game.ErrorMessage());
             Assert.Equal(10000u, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.True(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
         }

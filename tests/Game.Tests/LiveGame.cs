@@ -69,13 +69,15 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The active button that calls functionName (with the int parameter par, when given), or null.
+        /// The active button that calls functionName (with the parameter par, an int or an object,
+        /// when given), or null.
         /// </summary>
-        public UIButtonMessage_Plus Button(string functionName, int? par = null)
+        public UIButtonMessage_Plus Button(string functionName, object par = null)
         {
             foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
             {
-                if (button.functionName == functionName && button.gameObject.activeInHierarchy && (par == null || button.Par.Int == par))
+                object value = button.ParType == UI_Type_Variable.Obj ? button.Par.Obj : button.Par.Int;
+                if (button.functionName == functionName && button.gameObject.activeInHierarchy && (par == null || par.Equals(value)))
                 {
                     return button;
                 }
@@ -86,7 +88,7 @@ namespace Game.Tests
         /// <summary>
         /// Clicks that button, as the player's tap does; whether there was one.
         /// </summary>
-        public bool Click(string functionName, int? par = null)
+        public bool Click(string functionName, object par = null)
         {
             UIButtonMessage_Plus button = Button(functionName, par);
             if (button == null)
@@ -99,14 +101,73 @@ namespace Game.Tests
 
         /// <summary>
         /// Goes into the homeland again, as on coming back from a battle: the loading screen asks the
-        /// server for the homeland again (a test's Server.Answers replace the stand-in's answers).
+        /// server for the buildings again, and gets these (the stand-in's when none are given).
         /// </summary>
-        public bool EnterHomeland()
+        public bool EnterHomeland(P_ZC_LoadBuildingInfo_Ack buildings = null)
         {
+            if (buildings != null)
+            {
+                Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = buildings;
+            }
             GameManager.ChangeScene(GameStateEnum.GameState_GameHomeLand);
-            return RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameLoading)
+            bool entered = RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameLoading)
                 && RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
                     && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null);
+            Server.Answers.Remove(P_CZ_LoadBuildingInfo_Req.PROTO_ID);
+            return entered;
+        }
+
+        /// <summary>
+        /// A building as the server lists it, its last action now.
+        /// </summary>
+        public static BuildingInfo Building(uint id, BuildingDetailType_Enum type, byte level, ushort slot)
+        {
+            BuildingInfo info = new BuildingInfo();
+            info.id.SetValue(id);
+            info.type.SetValue((ushort)type);
+            info.level.SetValue(level);
+            info.slotIndex.SetValue(slot);
+            info.lastActionTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
+            return info;
+        }
+
+        /// <summary>
+        /// The server sets the player's gold, crystal and diamonds (the GM tool's answer); they
+        /// arrive in the next frame.
+        /// </summary>
+        public void SetResources(uint gold, uint crystal, uint diamond)
+        {
+            uint[] amounts = { diamond, gold, crystal };
+            for (byte type = 0; type < 3; type++)
+            {
+                P_ZC_GMAddRes_Ack ack = new P_ZC_GMAddRes_Ack();
+                ack.resType.SetValue(type);
+                ack.resNum.SetValue(amounts[type]);
+                Send(ack);
+            }
+            RunFrames(3);
+        }
+
+        /// <summary>
+        /// The error message the screen shows, or null.
+        /// </summary>
+        public string ErrorMessage()
+        {
+            UILabel label = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error;
+            return label.gameObject.activeInHierarchy ? label.text : null;
+        }
+
+        /// <summary>
+        /// Closes the open screens and goes back into the stand-in's homeland with its resources.
+        /// </summary>
+        public void ResetHomeland()
+        {
+            while (Click("CloseSelf"))
+            {
+                RunFrames(2);
+            }
+            EnterHomeland();
+            SetResources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
         }
 
         /// <summary>
