@@ -77,11 +77,25 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A parameter takes a value of its type, and an enum parameter the number of its underlying
-		// type as well (a button's int parameter sent to a method that takes the enum).
+		// A parameter takes a value of its type, an enum parameter the number of its underlying type as
+		// well (a button's int parameter sent to a method that takes the enum), and a number parameter a
+		// narrower number (a ushort to an int), as reflection calls the method.
 		private static bool Takes(Type parameter, object value)
 		{
-			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType());
+			return parameter.IsInstanceOfType(value) || (parameter.IsEnum && Enum.GetUnderlyingType(parameter) == value.GetType())
+				|| Messages.Widens(value.GetType(), parameter);
+		}
+
+		private static bool Widens(Type from, Type to)
+		{
+			return from.IsPrimitive && to.IsPrimitive && from != typeof(bool) && to != typeof(bool)
+				&& Type.GetTypeCode(from) < Type.GetTypeCode(to)
+				&& (Type.GetTypeCode(to) >= TypeCode.Single || Messages.IsUnsigned(from) || !Messages.IsUnsigned(to));
+		}
+
+		private static bool IsUnsigned(Type t)
+		{
+			return t == typeof(byte) || t == typeof(ushort) || t == typeof(uint) || t == typeof(ulong) || t == typeof(char);
 		}
 
 		internal static MethodInfo FindMethod(Type type, string name, bool hasValue)

@@ -18,7 +18,7 @@ namespace Game.Tests
         private const BuildingDetailType_Enum Castle = BuildingDetailType_Enum.BuildingDType_Castle;
         private const BuildingDetailType_Enum GoldMine = BuildingDetailType_Enum.BuildingDType_MineRes1;
         // The gold mine's own slot (BuildingInfoC).
-        private const ushort MineSlot = 3;
+        private const ushort MineSlot = 5;
 
         private readonly LiveGame game;
 
