@@ -162,7 +162,7 @@ namespace Game.Tests
         /// </summary>
         public void ResetHomeland()
         {
-            while (Click("CloseSelf"))
+            for (int i = 0; i < 10 && Click("CloseSelf"); i++)
             {
                 RunFrames(2);
             }
