@@ -138,12 +138,12 @@ namespace GameServer
 				barracks.level.SetValue(1);
 				barracks.slotIndex.SetValue(2);
 				buildings.vecBuildingInfo.Add(barracks);
-				// The airship at level 1 on slot 3.
+				// The airship at level 1 on slot 4.
 				BuildingInfo airship = new BuildingInfo();
 				airship.id.SetValue(Replies.AirshipID);
 				airship.type.SetValue(13);
 				airship.level.SetValue(1);
-				airship.slotIndex.SetValue(3);
+				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:

@@ -104,6 +104,31 @@ namespace Game.Tests
             game.RunFrames(2);
         }
 
+        /// <summary>
+        /// The building screen's entry (its DoConstruct parameter) of a building type: the castle
+        /// comes after the list the screen built from the tables.
+        /// </summary>
+        private static int Entry(ushort type)
+        {
+            UI_Building_Data screen = UnityEngine.Object.FindObjectOfType<UI_Building_Data>();
+            System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            int count = (int)typeof(UI_Building_Data).GetField("mCacheCount", own).GetValue(screen);
+            if (type == Castle)
+            {
+                return count;
+            }
+            Array cache = (Array)typeof(UI_Building_Data).GetField("mDataCache", own).GetValue(screen);
+            for (int i = 0; i < count; i++)
+            {
+                object entry = cache.GetValue(i);
+                if ((int)(BuildingDetailType_Enum)entry.GetType().GetField("buildType").GetValue(entry) == type)
+                {
+                    return i;
+                }
+            }
+            return -3;
+        }
+
         [Fact]
         public void BuildingTheGoldMinePlacesItOnItsFreeSlotAndPaysItsCrystal()
         {
@@ -113,7 +138,7 @@ namespace Game.Tests
             OpenBuildingScreen();
             game.Received.Clear();
 
-            Assert.True(game.Click("DoConstruct", 0));
+            Assert.True(game.Click("DoConstruct", Entry(GoldMine)));
             game.RunFrames(2);
 
             P_CZ_ConstructBuilding_Req req = game.Request<P_CZ_ConstructBuilding_Req>();
@@ -170,7 +195,7 @@ namespace Game.Tests
             Assert.Equal(500u - (uint)diamonds, GameManager.UserInfoMgr.MyResources.Diamond);
             // The mine's requirement row is met, so the castle's board offers the upgrade (row 1).
             Assert.Null(game.Button("SpeedUpConstruct", 0));
-            Assert.NotNull(game.Button("DoConstruct", 1));
+            Assert.NotNull(game.Button("DoConstruct", Entry(Castle)));
         }
 
         [Fact]
@@ -181,7 +206,7 @@ namespace Game.Tests
             OpenBuildingScreen();
             game.Received.Clear();
 
-            Assert.True(game.Click("DoConstruct", 1));
+            Assert.True(game.Click("DoConstruct", Entry(Castle)));
             game.RunFrames(2);
 
             P_CZ_UpgradeBuilding_Req req = game.Request<P_CZ_UpgradeBuilding_Req>();
