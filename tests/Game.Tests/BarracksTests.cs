@@ -46,7 +46,7 @@ namespace Game.Tests
             ack.vecBuildingInfo.Add(barracks);
             if (house)
             {
-                ack.vecBuildingInfo.Add(LiveGame.Building(5, BuildingDetailType_Enum.BuildingDType_House, 1, 4));
+                ack.vecBuildingInfo.Add(LiveGame.Building(5, BuildingDetailType_Enum.BuildingDType_House, 1, 6));
             }
             Assert.True(game.EnterHomeland(ack));
         }

@@ -74,6 +74,30 @@ namespace Game.Tests
             game.RunFrames(2);
         }
 
+        /// <summary>
+        /// The building screen's entry of a building type (its buttons' parameter): the shown row
+        /// that names the building, or for the castle its board, which comes after the rows.
+        /// </summary>
+        private static int Entry(BuildingDetailType_Enum type)
+        {
+            string name = UI_Manager.getInstance().Get_BuildingInfo_BuildingName((int)type);
+            Transform grid = UnityEngine.Object.FindObjectOfType<UI_Building_Update_List>().Grid_UpgradeBuilding.transform;
+            int rows = 0;
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                UI_Building_Update_UpgradeList_Button row = grid.GetChild(i).GetComponent<UI_Building_Update_UpgradeList_Button>();
+                if (row.gameObject.activeInHierarchy)
+                {
+                    rows++;
+                    if (row.Name.text == name)
+                    {
+                        return row.InfoMessage.Par.Int;
+                    }
+                }
+            }
+            return type == Castle ? rows : -3;
+        }
+
         [Fact]
         public void BuildingTheGoldMinePlacesItOnItsFreeSlotAndPaysItsCrystal()
         {
@@ -83,7 +107,7 @@ namespace Game.Tests
             OpenBuildingScreen();
             game.Received.Clear();
 
-            Assert.True(game.Click("DoConstruct", 0));
+            Assert.True(game.Click("DoConstruct", Entry(GoldMine)));
             game.RunFrames(2);
 
             P_CZ_ConstructBuilding_Req req = game.Request<P_CZ_ConstructBuilding_Req>();
@@ -101,7 +125,7 @@ namespace Game.Tests
             Assert.Equal(2500u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.Equal("2500", BuildingScreen().Res_Stone.text);
             // The row now offers to finish the work with diamonds.
-            Assert.NotNull(game.Button("SpeedUpConstruct", 0));
+            Assert.NotNull(game.Button("SpeedUpConstruct", Entry(GoldMine)));
         }
 
         [Fact]
@@ -121,7 +145,7 @@ namespace Game.Tests
             Assert.InRange(diamonds, 4, 5);
             game.Received.Clear();
 
-            Assert.True(game.Click("SpeedUpConstruct", 0));
+            Assert.True(game.Click("SpeedUpConstruct", Entry(GoldMine)));
             game.RunFrames(2);
             Assert.True(game.Click("DoSpeedUp"));
             game.RunFrames(2);
@@ -139,8 +163,8 @@ namespace Game.Tests
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Working, mine.NowStatus);
             Assert.Equal(500u - (uint)diamonds, GameManager.UserInfoMgr.MyResources.Diamond);
             // The mine's requirement row is met, so the castle's board offers the upgrade (row 1).
-            Assert.Null(game.Button("SpeedUpConstruct", 0));
-            Assert.NotNull(game.Button("DoConstruct", 1));
+            Assert.Null(game.Button("SpeedUpConstruct", Entry(GoldMine)));
+            Assert.NotNull(game.Button("DoConstruct", Entry(Castle)));
         }
 
         [Fact]
@@ -151,7 +175,7 @@ namespace Game.Tests
             OpenBuildingScreen();
             game.Received.Clear();
 
-            Assert.True(game.Click("DoConstruct", 1));
+            Assert.True(game.Click("DoConstruct", Entry(Castle)));
             game.RunFrames(2);
 
             P_CZ_UpgradeBuilding_Req req = game.Request<P_CZ_UpgradeBuilding_Req>();
@@ -166,7 +190,7 @@ namespace Game.Tests
             Assert.Equal(2000u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.Equal("2000", BuildingScreen().Res_Stone.text);
             // The castle's board now shows the work and its speed-up.
-            Assert.True(game.Click("SpeedUpConstruct", 1));
+            Assert.True(game.Click("SpeedUpConstruct", Entry(Castle)));
             game.RunFrames(2);
             Assert.True(game.Click("DoSpeedUp"));
             game.RunFrames(2);
@@ -247,7 +271,7 @@ namespace Game.Tests
             OpenBuildingScreen();
             game.Received.Clear();
 
-            Assert.True(game.Click("SpeedUpConstruct", 0));
+            Assert.True(game.Click("SpeedUpConstruct", Entry(GoldMine)));
             game.RunFrames(2);
             Assert.True(game.Click("DoSpeedUp"));
             game.RunFrames(2);
