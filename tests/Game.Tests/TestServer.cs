@@ -87,7 +87,10 @@ namespace Game.Tests
         {
             while (mGame.Pending())
             {
+                // Each message goes out at once (no Nagle delay): several sent in a row arrive in the
+                // client's next frame.
                 mSessions.Add(new Peer { Socket = mGame.AcceptSocket() });
+                mSessions[mSessions.Count - 1].Socket.NoDelay = true;
             }
             foreach (Peer peer in mSessions.ToArray())
             {

@@ -1,0 +1,71 @@
+using inch.dramevo;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// What the shop, quest and mail tests do as the player and as the server around the live game:
+    /// a click on a button, the player's resources set by the server, the screens closed.
+    /// </summary>
+    public static class Player
+    {
+        /// <summary>
+        /// A click on button as NGUI's UICamera gives it, then the frames that follow.
+        /// </summary>
+        public static void Click(LiveGame game, Component button)
+        {
+            button.gameObject.SendMessage("OnClick");
+            game.RunFrames(3);
+        }
+
+        /// <summary>
+        /// The server sets the player's diamonds, gold and crystal (as it answers a GM command).
+        /// </summary>
+        public static void SetResources(LiveGame game, uint diamond, uint gold, uint crystal)
+        {
+            uint[] amounts = { diamond, gold, crystal };
+            for (byte type = 0; type < 3; type++)
+            {
+                P_ZC_GMAddRes_Ack set = new P_ZC_GMAddRes_Ack();
+                set.resType.SetValue(type);
+                set.resNum.SetValue(amounts[type]);
+                game.Send(set);
+            }
+            game.RunFrames(3);
+            game.RunUntil(() => GameManager.UserInfoMgr.HaveMoney((int)diamond) && !GameManager.UserInfoMgr.HaveMoney((int)diamond + 1)
+                && GameManager.UserInfoMgr.MyResources.Res1 == gold && GameManager.UserInfoMgr.MyResources.Res2 == crystal, 100);
+        }
+
+        /// <summary>
+        /// Back to the homeland with the server's new player's resources.
+        /// </summary>
+        public static void Leave(LiveGame game)
+        {
+            HomelandUIMnger.ShowHomelandBaseUI();
+            SetResources(game, GameServer.Replies.Diamond, GameServer.Replies.Gold, GameServer.Replies.Crystal);
+        }
+
+        public static UI_HomeLand_Update_Interface Homeland
+        {
+            get { return ((UI_HomeLand_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_HomeLand)).Update_Interface; }
+        }
+
+        /// <summary>
+        /// The screen message's warning line, emptied so that what a test does next shows in it.
+        /// </summary>
+        public static UILabel Warning
+        {
+            get
+            {
+                UILabel warning = GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Error;
+                warning.text = string.Empty;
+                return warning;
+            }
+        }
+
+        public static T Screen<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
+        {
+            return (T)HomelandUIMnger.GetUIData(type);
+        }
+    }
+}
