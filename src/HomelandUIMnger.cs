@@ -161,9 +161,10 @@ public static class HomelandUIMnger
             GameHomeland.gCtl.UnselectSlot();
         }
 
-        // Chat is closed by every push except mail and the information box, so those two can open
-        // over a running chat.
-        if (uiType != UI_Manager.UI_ObjectType.ResObject_Mail && uiType != UI_Manager.UI_ObjectType.ResObject_InformationBox)
+        // Chat is closed by every push except mail, the information box and the confirm window, so
+        // those can open over a running chat (the chat's mail page asks before deleting a mail).
+        if (uiType != UI_Manager.UI_ObjectType.ResObject_Mail && uiType != UI_Manager.UI_ObjectType.ResObject_InformationBox
+            && uiType != UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd)
         {
             HomelandUIMnger.Pop(UI_Manager.UI_ObjectType.ResObject_Chat);
         }

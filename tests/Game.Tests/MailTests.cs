@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using inch.dramevo;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The mail page of the chat screen: a mail the server sends, read, its attachment taken, then
+    /// deleted. Each test's mail has its own id.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class MailTests : IDisposable
+    {
+        private readonly LiveGame mGame;
+
+        public MailTests(LiveGame game)
+        {
+            mGame = game;
+            Player.SetResources(game, 500, 5000, 3000);
+            game.Received.Clear();
+        }
+
+        public void Dispose()
+        {
+            Player.Leave(mGame);
+        }
+
+        /// <summary>
+        /// A normal mail (type 0) as the server sends it: the sender's id, the sender's name, the
+        /// title and the content, each ended by a zero byte, then the rewards (a count, each reward's
+        /// type and amount).
+        /// </summary>
+        private void SendMail(ulong id, string title, RewardContentType reward, uint amount)
+        {
+            List<byte> data = new List<byte>(BitConverter.GetBytes(1u));
+            foreach (string text in new[] { "Admin", title, "A gift for you" })
+            {
+                data.AddRange(Encoding.UTF8.GetBytes(text));
+                data.Add(0);
+            }
+            data.Add(1);
+            data.Add((byte)reward);
+            data.AddRange(BitConverter.GetBytes(amount));
+            MailInfo mail = new MailInfo();
+            mail.id.SetValue(id);
+            mail.receiverID.SetValue(GameServer.Replies.CharID);
+            mail.data.SetValue(data);
+            mail.sendTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
+            P_MC_NewMail_Ntf newMail = new P_MC_NewMail_Ntf();
+            newMail.infos.Add(mail);
+            mGame.Send(newMail);
+            mGame.RunFrames(3);
+        }
+
+        private UI_Mail_Sub OpenMailRow(ulong id)
+        {
+            Player.Click(mGame, Player.Homeland.ChatButton);
+            UI_Chat_Update chat = Player.Screen<UI_Chat_Data>(UI_Manager.UI_ObjectType.ResObject_Chat).chatUpdate;
+            Player.Click(mGame, chat.Page3Button);
+            foreach (UnityEngine.Transform row in chat.SystemGridObj.transform)
+            {
+                UI_Mail_Sub mail = row.GetComponent<UI_Mail_Sub>();
+                if (mail != null && row.gameObject.activeSelf && mail.MailId == id)
+                {
+                    return mail;
+                }
+            }
+            return null;
+        }
+
+        private static UI_Mail_Update MailScreen
+        {
+            get { return Player.Screen<UI_Mail_Data>(UI_Manager.UI_ObjectType.ResObject_Mail).MailUpdate; }
+        }
+
+        [Fact]
+        public void AMailIsReadItsAttachmentTakenAndItIsDeleted()
+        {
+            SendMail(7001, "Welcome", RewardContentType.RCT_DIAMOND, 50);
+            UI_Mail_Sub row = OpenMailRow(7001);
+            Assert.Equal("Welcome", row.MailName.text);
+            Assert.True(row.GiftIcon.gameObject.activeSelf);
+
+            Player.Click(mGame, row.ButtonMail);
+            Assert.Equal("Welcome", MailScreen.MailName.text);
+            Assert.Equal(7001u, mGame.Request<P_CM_SetMailReadFlag_Req>().vecReadMail[0].GetValue());
+
+            Player.Click(mGame, MailScreen.TakeButton);
+            Assert.Equal(7001ul, mGame.Request<P_CM_GetAttachedItem_Req>().id.GetValue());
+            P_MC_GetAttachedItem_Ack taken = new P_MC_GetAttachedItem_Ack();
+            taken.id.SetValue(7001);
+            mGame.Send(taken);
+            mGame.RunFrames(3);
+            Assert.Equal(550u, GameManager.UserInfoMgr.MyResources.Diamond);
+
+            Player.Click(mGame, MailScreen.CloseButton);
+            Assert.True(row.ReceiveObj.activeSelf);
+            // Read and taken, the mail is deleted without asking.
+            Player.Click(mGame, row.ButtonDel);
+            Assert.Equal(7001ul, mGame.Request<P_CM_DeleteMail_Req>().id.GetValue());
+            P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
+            deleted.id.SetValue(7001);
+            mGame.Send(deleted);
+            mGame.RunFrames(3);
+
+            Assert.False(row.gameObject.activeSelf);
+            Assert.DoesNotContain(MailCtrl.GetInstance().GetMailList(), mail => mail.MailID == 7001);
+        }
+
+        [Fact]
+        public void AnAttachmentTheServerRefusesGivesNothing()
+        {
+            SendMail(7002, "Crystal", RewardContentType.RCT_CRYSTAL, 300);
+            Player.Click(mGame, OpenMailRow(7002).ButtonMail);
+            Player.Click(mGame, MailScreen.TakeButton);
+            P_MC_GetAttachedItem_Ack refused = new P_MC_GetAttachedItem_Ack();
+            refused.code.SetValue(1);
+            refused.id.SetValue(7002);
+            mGame.Send(refused);
+            mGame.RunFrames(3);
+
+            Assert.Equal(3000u, GameManager.UserInfoMgr.MyResources.Res2);
+            Assert.False(MailCtrl.GetInstance().GetMailList().Find(mail => mail.MailID == 7002).IsToken);
+        }
+
+        [Fact]
+        public void AnUnreadMailIsDeletedOnlyOnceThePlayerAgrees()
+        {
+            SendMail(7003, "Gold", RewardContentType.RCT_GOLD, 1000);
+            Player.Click(mGame, OpenMailRow(7003).ButtonDel);
+            Assert.Null(mGame.Request<P_CM_DeleteMail_Req>());
+
+            UI_ConfirmWnd_Update confirm = Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
+            Player.Click(mGame, confirm.YNWndYesBtn);
+            Assert.Equal(7003ul, mGame.Request<P_CM_DeleteMail_Req>().id.GetValue());
+        }
+    }
+}
