@@ -28,11 +28,11 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A normal mail (type 0) as the server sends it: the sender's id, the sender's name, the
+        /// A normal mail (type 0) as the server keeps it: the sender's id, the sender's name, the
         /// title and the content, each ended by a zero byte, then the rewards (a count, each reward's
         /// type and amount).
         /// </summary>
-        private void SendMail(ulong id, string title, RewardContentType reward, uint amount)
+        private static MailInfo Mail(ulong id, string title, RewardContentType reward, uint amount)
         {
             List<byte> data = new List<byte>(BitConverter.GetBytes(1u));
             foreach (string text in new[] { "Admin", title, "A gift for you" })
@@ -48,8 +48,16 @@ namespace Game.Tests
             mail.receiverID.SetValue(GameServer.Replies.CharID);
             mail.data.SetValue(data);
             mail.sendTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
+            return mail;
+        }
+
+        /// <summary>
+        /// The server pushes a new mail.
+        /// </summary>
+        private void SendMail(ulong id, string title, RewardContentType reward, uint amount)
+        {
             P_MC_NewMail_Ntf newMail = new P_MC_NewMail_Ntf();
-            newMail.infos.Add(mail);
+            newMail.infos.Add(Mail(id, title, reward, amount));
             mGame.Send(newMail);
             mGame.RunFrames(3);
         }
@@ -78,7 +86,23 @@ namespace Game.Tests
         [Fact]
         public void AMailIsReadItsAttachmentTakenAndItIsDeleted()
         {
-            SendMail(7001, "Welcome", RewardContentType.RCT_DIAMOND, 50);
+            // The server answers the mailbox list the client asked for on entering the homeland:
+            // one box of normal mails, whose mails the client then asks for.
+            P_MC_LoadMail_Ack boxes = new P_MC_LoadMail_Ack();
+            MailBoxBriefItem normal = new MailBoxBriefItem();
+            normal.mailNum.SetValue(1);
+            boxes.briefInfos.Add(normal);
+            mGame.Send(boxes);
+            mGame.RunFrames(3);
+            Assert.Equal(0, (int)mGame.Request<P_CM_LoadMailInfo_Req>().type.GetValue());
+            P_MC_LoadMailInfo_Ack count = new P_MC_LoadMailInfo_Ack();
+            count.total.SetValue(1);
+            mGame.Send(count);
+            P_MC_LoadMailInfoBody_Ntf mails = new P_MC_LoadMailInfoBody_Ntf();
+            mails.infos.Add(Mail(7001, "Welcome", RewardContentType.RCT_DIAMOND, 50));
+            mGame.Send(mails);
+            mGame.RunFrames(3);
+
             UI_Mail_Sub row = OpenMailRow(7001);
             Assert.Equal("Welcome", row.MailName.text);
             Assert.True(row.GiftIcon.gameObject.activeSelf);
