@@ -1,4 +1,3 @@
-using System;
 using inch.dramevo;
 using UnityEngine;
 using Xunit;
@@ -36,11 +35,11 @@ namespace Game.Tests
                 Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
                 Assert.Equal("Rogues", list.Update.Alliance_date_List[1].name);
 
-                ChatTests.Click(list.Update.Button_Search);
+                Assert.True(mGame.Click("ShowSearchUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
                 search.Update.Input_Obj.value = "Rogues";
-                ChatTests.Click(search.Update.Button_Search);
+                Assert.True(mGame.Click("SearchFun"));
                 mGame.RunFrames(2);
                 Assert.Equal("Rogues", mGame.Request<P_CM_QueryConfraternity_Req>().name.GetValue());
 
@@ -51,7 +50,7 @@ namespace Game.Tests
                 Assert.Equal("We fight", search.Update.AllianceBroadCast.text);
                 Assert.Equal("3/20", search.Update.Alliance_Member.text);
 
-                ChatTests.Click(search.Update.Button_Join);
+                Assert.True(mGame.Click("JoinFun"));
                 mGame.RunFrames(2);
                 Assert.Equal(8u, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
                 mGame.Send(new P_MC_JoinConfraternity_Ack());
@@ -89,13 +88,13 @@ namespace Game.Tests
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 AnswerList();
 
-                ChatTests.Click(list.Update.Button_ToAlliance);
+                Assert.True(mGame.Click("ShowAllianceMainUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
                 create.Update.Input_Name.value = "Dragons";
                 create.Update.Input_Intro.value = "Fire";
                 create.Update.Input_BroadCast.value = "Meet at dawn";
-                ChatTests.Click(create.Update.Button_Create);
+                Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 P_CM_CreateConfraternity_Req request = mGame.Request<P_CM_CreateConfraternity_Req>();
                 Assert.Equal("Dragons", request.name.GetValue());
@@ -138,13 +137,10 @@ namespace Game.Tests
                 Assert.True(soldiers > 0);
                 UI_Alliance_Donate_Data donate = OpenDonations();
 
-                UI_Alliance_DonateList_Sub request = Request(donate);
-                Assert.Equal("Boss", request.Label2.text);
-                ChatTests.Click(request.Button);
+                Assert.Equal("Boss", Request(donate).Label2.text);
+                Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
-                UI_Alliance_Donate_Sub slot = donate.Update.ConfigList_Send[0];
-                Assert.Equal("DonateUnit", slot.Button.functionName);
-                ChatTests.Click(slot.Button);
+                Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 P_CZ_ConfraternityContributeArmy_Req sent = mGame.Request<P_CZ_ConfraternityContributeArmy_Req>();
                 Assert.Equal(LeaderID, sent.charID.GetValue());
@@ -170,32 +166,32 @@ namespace Game.Tests
                 GiveFoundingItems(0);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 AnswerList();
-                ChatTests.Click(list.Update.Button_ToAlliance);
+                Assert.True(mGame.Click("ShowAllianceMainUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
                 create.Update.Input_Name.value = "Dragons";
                 create.Update.Input_Intro.value = "Fire";
                 create.Update.Input_BroadCast.value = "Meet at dawn";
-                ChatTests.Click(create.Update.Button_Create);
-                Assert.Equal("Not enough to found an alliance", ChatTests.ErrorText());
+                Assert.True(mGame.Click("ShowErrMsg"));
+                Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
 
                 GiveFoundingItems(1);
-                ChatTests.Click(create.Update.Button_Close);
+                create.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
-                ChatTests.Click(list.Update.Button_ToAlliance);
+                Assert.True(mGame.Click("ShowAllianceMainUI"));
                 mGame.RunFrames(2);
                 create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
                 create.Update.Input_Intro.value = "Fire";
                 create.Update.Input_BroadCast.value = "Meet at dawn";
                 create.Update.Input_Name.value = string.Empty;
-                ChatTests.Click(create.Update.Button_Create);
-                Assert.Equal("Enter a name", ChatTests.ErrorText());
+                Assert.True(mGame.Click("Create"));
+                Assert.Equal("Enter a name", mGame.ErrorMessage());
                 create.Update.Input_Name.value = "Xbadword";
-                ChatTests.Click(create.Update.Button_Create);
-                Assert.Equal("That name is not allowed", ChatTests.ErrorText());
+                Assert.True(mGame.Click("Create"));
+                Assert.Equal("That name is not allowed", mGame.ErrorMessage());
                 create.Update.Input_Name.value = "SeventeenLetters1";
-                ChatTests.Click(create.Update.Button_Create);
-                Assert.Equal("Name too long", ChatTests.ErrorText());
+                Assert.True(mGame.Click("Create"));
+                Assert.Equal("Name too long", mGame.ErrorMessage());
 
                 mGame.RunFrames(2);
                 Assert.Null(mGame.Request<P_CM_CreateConfraternity_Req>());
@@ -217,39 +213,39 @@ namespace Game.Tests
                 AnswerList(Brief(8, "Rogues"));
                 Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 1));
 
-                ChatTests.Click(list.Update.Button_Search);
+                Assert.True(mGame.Click("ShowSearchUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
                 search.Update.Input_Obj.value = "Nobody";
-                ChatTests.Click(search.Update.Button_Search);
+                Assert.True(mGame.Click("SearchFun"));
                 P_MC_QueryConfraternity_Ack none = new P_MC_QueryConfraternity_Ack();
                 none.code.SetValue(1);
                 mGame.Send(none);
-                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "No such alliance"));
+                Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "No such alliance"));
                 Assert.False(search.Update.Button_Join.gameObject.activeSelf);
-                ChatTests.Click(search.Update.Button_Close);
+                search.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
 
                 // A row of the list opens that alliance's page; the alliance is gone when the player asks.
-                ChatTests.Click(list.Update.AllianceList_grid.transform.GetChild(0).GetComponent<UI_Alliance_List_Sub>().botton);
+                Assert.True(mGame.Click("ShowChooseListItemFun"));
                 mGame.RunFrames(2);
                 search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
-                ChatTests.Click(search.Update.Button_Join);
+                Assert.True(mGame.Click("JoinFun"));
                 P_MC_JoinConfraternity_Ack gone = new P_MC_JoinConfraternity_Ack();
                 gone.code.SetValue(106);
                 mGame.Send(gone);
-                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "That alliance no longer exists"));
+                Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "That alliance no longer exists"));
                 Assert.True(search.gameObject.activeSelf);
-                ChatTests.Click(search.Update.Button_Close);
+                search.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
 
-                ChatTests.Click(list.Update.Button_ToAlliance);
+                Assert.True(mGame.Click("ShowAllianceMainUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
                 create.Update.Input_Name.value = "Dragons";
                 create.Update.Input_Intro.value = "Fire";
                 create.Update.Input_BroadCast.value = "Meet at dawn";
-                ChatTests.Click(create.Update.Button_Create);
+                Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
                 P_MC_CreateConfraternity_Ack taken = new P_MC_CreateConfraternity_Ack();
@@ -275,22 +271,21 @@ namespace Game.Tests
                 InAlliance();
                 int soldiers = GameManager.UserInfoMgr.GetUnitCount(Soldier);
                 UI_Alliance_Donate_Data donate = OpenDonations();
-                ChatTests.Click(Request(donate).Button);
+                Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
-                UI_Alliance_Donate_Sub slot = donate.Update.ConfigList_Send[0];
-                ChatTests.Click(slot.Button);
-                ChatTests.Click(slot.Button);
+                Assert.True(mGame.Click("DonateUnit"));
+                Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Single(mGame.Received, m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
 
                 P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
                 busy.code.SetValue(66);
                 mGame.Send(busy);
-                Assert.True(mGame.RunUntil(() => ChatTests.ErrorText() == "Cannot send troops now"));
+                Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "Cannot send troops now"));
                 Assert.Equal(soldiers, GameManager.UserInfoMgr.GetUnitCount(Soldier));
 
                 // The answer came: the next click asks again; this time the request is over.
-                ChatTests.Click(slot.Button);
+                Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID).Count);
                 P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
@@ -317,25 +312,12 @@ namespace Game.Tests
             // Screens closed for good go at the end of the frame, as a player's next touch comes later.
             mGame.RunFrames(1);
             mGame.Received.Clear();
-            UI_HomeLand_Update_Interface home = ((UI_HomeLand_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_HomeLand)).Update_Interface;
-            Func<UI_HomeLand_BuildingList_Sub> entry = () =>
+            if (!mGame.Click("ClickBuilding", (int)BuildingDetailType_Enum.BuildingDType_Alliance))
             {
-                foreach (UI_HomeLand_BuildingList_Sub sub in home.BuildingSubList)
-                {
-                    if (sub.Button.Par.Obj is int building && building == (int)BuildingDetailType_Enum.BuildingDType_Alliance
-                        && sub.gameObject.activeInHierarchy)
-                    {
-                        return sub;
-                    }
-                }
-                return null;
-            };
-            if (entry() == null)
-            {
-                ChatTests.Click(home.Button_Open_BuildingList);
+                Assert.True(mGame.Click("OpenBuildingList"));
                 mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickBuilding", (int)BuildingDetailType_Enum.BuildingDType_Alliance));
             }
-            ChatTests.Click(entry().Button);
             mGame.RunFrames(2);
             return Shown<T>(type);
         }
@@ -343,7 +325,7 @@ namespace Game.Tests
         private UI_Alliance_Donate_Data OpenDonations()
         {
             UI_Alliance_Main_Data main = OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
-            ChatTests.Click(main.Update.Button_Donate);
+            Assert.True(mGame.Click("DonateFun"));
             mGame.RunFrames(2);
             UI_Alliance_Donate_Data donate = Shown<UI_Alliance_Donate_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donate);
             Assert.NotNull(mGame.Request<P_CM_ListConfraternityContributeArmyInfo_Req>());
@@ -415,14 +397,6 @@ namespace Game.Tests
         /// </summary>
         private void GiveFoundingItems(ushort count)
         {
-            if (GameManager.UserInfoMgr.getUserItemPacket() == null)
-            {
-                // The bag the client asked for on its way in: empty.
-                P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
-                bag.maxCount.SetValue(50);
-                mGame.Send(bag);
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemPacket() != null));
-            }
             P_ZC_ItemChanged_Ntf changed = new P_ZC_ItemChanged_Ntf();
             changed.bag.type.SetValue((byte)ItemPacketType.IPT_CHARACTER);
             changed.bag.id.SetValue(GameManager.UserInfoMgr.MyCharID);

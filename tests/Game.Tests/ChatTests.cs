@@ -26,7 +26,7 @@ namespace Game.Tests
             {
                 UI_Chat_Data chat = OpenChat();
                 chat.chatUpdate.PlayerInput.value = "Hello, zone";
-                Click(chat.chatUpdate.SendButton);
+                Assert.True(mGame.Click("SendPlayerMessage"));
                 mGame.RunFrames(2);
 
                 P_CZ_ZoneChat_Req sent = mGame.Request<P_CZ_ZoneChat_Req>();
@@ -66,18 +66,18 @@ namespace Game.Tests
                 mGame.Received.Clear();
 
                 chat.chatUpdate.PlayerInput.value = string.Empty;
-                Click(chat.chatUpdate.SendButton);
+                Assert.True(mGame.Click("SendPlayerMessage"));
                 // 101 three-byte characters are 303 bytes.
                 chat.chatUpdate.PlayerInput.value = new string('\u00e9', 100) + new string('\u4e2d', 101);
-                Click(chat.chatUpdate.SendButton);
+                Assert.True(mGame.Click("SendPlayerMessage"));
                 mGame.RunFrames(2);
                 Assert.Null(mGame.Request<P_CZ_ZoneChat_Req>());
-                Assert.Equal("Message too long", ErrorText());
+                Assert.Equal("Message too long", mGame.ErrorMessage());
 
                 // 100 three-byte characters are 300 bytes: sent.
                 string longest = new string('\u4e2d', 100);
                 chat.chatUpdate.PlayerInput.value = longest;
-                Click(chat.chatUpdate.SendButton);
+                Assert.True(mGame.Click("SendPlayerMessage"));
                 mGame.RunFrames(2);
                 Assert.Equal(longest, mGame.Request<P_CZ_ZoneChat_Req>().content.text.GetValue());
             }
@@ -126,8 +126,7 @@ namespace Game.Tests
         {
             HomelandUIMnger.ShowHomelandBaseUI();
             mGame.RunFrames(1);
-            UI_HomeLand_Data home = (UI_HomeLand_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_HomeLand);
-            Click(home.Update_Interface.ChatButton);
+            Assert.True(mGame.Click("ShowChatUI"));
             // Rows destroyed on the way (the oldest, past 64) go at the end of the frame.
             mGame.RunFrames(2);
             UI_Chat_Data chat = (UI_Chat_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Chat);
@@ -153,16 +152,6 @@ namespace Game.Tests
             brd.content.text.SetValue(text);
             brd.content.dataItems.Add(item);
             return brd;
-        }
-
-        internal static void Click(UIButtonMessage button)
-        {
-            button.gameObject.SendMessage("OnClick");
-        }
-
-        internal static string ErrorText()
-        {
-            return GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Error.text;
         }
     }
 }
