@@ -69,6 +69,108 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The active button that calls functionName (with the parameter par, an int or an object,
+        /// when given), or null.
+        /// </summary>
+        public UIButtonMessage_Plus Button(string functionName, object par = null)
+        {
+            foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
+            {
+                object value = button.ParType == UI_Type_Variable.Obj ? button.Par.Obj : button.Par.Int;
+                if (button.functionName == functionName && button.gameObject.activeInHierarchy && (par == null || par.Equals(value)))
+                {
+                    return button;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clicks that button, as the player's tap does; whether there was one.
+        /// </summary>
+        public bool Click(string functionName, object par = null)
+        {
+            UIButtonMessage_Plus button = Button(functionName, par);
+            if (button == null)
+            {
+                return false;
+            }
+            button.gameObject.SendMessage("OnClick");
+            return true;
+        }
+
+        /// <summary>
+        /// Goes into the homeland again, as on coming back from a battle: the loading screen asks the
+        /// server for the buildings again, and gets these (the stand-in's when none are given).
+        /// </summary>
+        public bool EnterHomeland(P_ZC_LoadBuildingInfo_Ack buildings = null)
+        {
+            if (buildings != null)
+            {
+                Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = buildings;
+            }
+            GameManager.ChangeScene(GameStateEnum.GameState_GameHomeLand);
+            bool entered = RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameLoading)
+                && RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
+                    && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null);
+            Server.Answers.Remove(P_CZ_LoadBuildingInfo_Req.PROTO_ID);
+            return entered;
+        }
+
+        /// <summary>
+        /// A building as the server lists it, its last action now.
+        /// </summary>
+        public static BuildingInfo Building(uint id, BuildingDetailType_Enum type, byte level, ushort slot)
+        {
+            BuildingInfo info = new BuildingInfo();
+            info.id.SetValue(id);
+            info.type.SetValue((ushort)type);
+            info.level.SetValue(level);
+            info.slotIndex.SetValue(slot);
+            info.lastActionTime.SetValue(GameManager.TimeMgr.GetNowTimeBaseOnServer());
+            return info;
+        }
+
+        /// <summary>
+        /// The server sets the player's gold, crystal and diamonds (the GM tool's answer); they
+        /// arrive in the next frame.
+        /// </summary>
+        public void SetResources(uint gold, uint crystal, uint diamond)
+        {
+            uint[] amounts = { diamond, gold, crystal };
+            for (byte type = 0; type < 3; type++)
+            {
+                P_ZC_GMAddRes_Ack ack = new P_ZC_GMAddRes_Ack();
+                ack.resType.SetValue(type);
+                ack.resNum.SetValue(amounts[type]);
+                Send(ack);
+            }
+            RunFrames(3);
+        }
+
+        /// <summary>
+        /// The error message the screen shows, or null.
+        /// </summary>
+        public string ErrorMessage()
+        {
+            UILabel label = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error;
+            return label.gameObject.activeInHierarchy ? label.text : null;
+        }
+
+        /// <summary>
+        /// Closes the open screens and goes back into the stand-in's homeland with its resources.
+        /// </summary>
+        public void ResetHomeland()
+        {
+            for (int i = 0; i < 10 && Click("CloseSelf"); i++)
+            {
+                RunFrames(2);
+            }
+            EnterHomeland();
+            SetResources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
+        }
+
+        /// <summary>
         /// The last request of T's id the client sent, read through the client's class; null if none.
         /// </summary>
         public T Request<T>() where T : ProtocolBase, new()
