@@ -655,8 +655,7 @@ public class UI_Hero_Data : UI_Base_Data
 	private int mExpHeroIndex = -1;
 	// The hero an exchange was asked for; 0 when none is pending.
 	private ushort mExchangeUnitIndex;
-	// The equipment page: the slot chosen, the player's equipment of its type and the one chosen.
-	private int mEquipSlot = -1;
+	// The equipment page: the player's equipment of the slot's type and the one chosen.
 	private List<Item> mSelectEquipList = new List<Item>();
 	private int mSelectEquipIndex = -1;
 	// The leadership wash: the cost type (0 normal, 1 high), the slot kept, the reply, and whether
@@ -1195,7 +1194,6 @@ public class UI_Hero_Data : UI_Base_Data
 			}
 		}
 
-		UI_Manager ui = UI_Manager.getInstance();
 		ItemInfo equip = ItemInfo_Reader.getInstance().getInfo((int)evolveInfo.needExclusiveEquips[0].GetValue());
 		Update_Advance.SetAdvanceNeedEquip((int)equip.iconID.GetValue(), (int)equip.name.GetValue(), !mAllInfo.CheckAdvanceCondEquip());
 		Update_Advance.SetAdvanceNeedHero((int)mAllInfo.baseInfoC.headIcon.GetValue(), evolveInfo.needHeroLv.GetValue(), !mAllInfo.CheckAdvanceCondLv());
@@ -1697,7 +1695,6 @@ public class UI_Hero_Data : UI_Base_Data
 	void ShowSelectEquip(int slot)
 	{
 		Update_HeroEquip.HideToolbar();
-		mEquipSlot = slot;
 		mSelectEquipIndex = -1;
 		mSelectEquipList = new List<Item>(UserEquipPacket.getInstance().getEquipList((EquipTypeEnum)slot));
 		if (mSelectEquipList.Count == 0)
