@@ -1,38 +1,15 @@
 namespace inch.dramevo
 {
     /// <summary>
-    /// A time or a duration in seconds, 4 bytes on the wire.
+    /// A time or a duration in seconds, 4 bytes on the wire; the same wire form as ProtoInt.
     /// </summary>
-    public class TIME_SEC : NetMessageTrans
+    public class TIME_SEC : ProtoInt
     {
-        private int m_val;
-
-        public int GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(int v)
-        {
-            this.m_val = v;
-        }
-
-        public TIME_SEC DeepClone()
+        public new TIME_SEC DeepClone()
         {
             TIME_SEC v = new TIME_SEC();
-            v.SetValue(this.m_val);
+            v.SetValue(this.GetValue());
             return v;
-        }
-
-        public void WriteToMsg(NetMsg msg)
-        {
-            msg.Write(this.m_val);
-        }
-
-        public bool ReadFromMsg(NetMsg msg)
-        {
-            msg.Read(ref this.m_val);
-            return true;
         }
     }
 }

@@ -1,38 +1,15 @@
 namespace inch.dramevo
 {
     /// <summary>
-    /// A point in time in seconds since 1970 (UTC), 8 bytes on the wire.
+    /// A point in time in seconds since 1970 (UTC), 8 bytes on the wire; the same wire form as Long.
     /// </summary>
-    public class time_t : NetMessageTrans
+    public class time_t : Long
     {
-        private long m_val;
-
-        public long GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(long v)
-        {
-            this.m_val = v;
-        }
-
-        public time_t DeepClone()
+        public new time_t DeepClone()
         {
             time_t v = new time_t();
-            v.SetValue(this.m_val);
+            v.SetValue(this.GetValue());
             return v;
-        }
-
-        public void WriteToMsg(NetMsg msg)
-        {
-            msg.Write(this.m_val);
-        }
-
-        public bool ReadFromMsg(NetMsg msg)
-        {
-            msg.Read(ref this.m_val);
-            return true;
         }
     }
 }
