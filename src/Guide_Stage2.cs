@@ -1,27 +1,9 @@
-using inch.dramevo;
-
 /// <summary>
-/// Stage 2 of the main guide, loaded in the homeland: the quest guide from the attack button into
-/// instance 1 (QuestGuider.PushInstanceAction). The stage is saved as passed when it starts,
-/// and the next stage waits for the player's return to the homeland.
+/// Stage 2 of the main guide, loaded in the homeland: the quest guide into instance 1.
 /// </summary>
-public class Guide_Stage2 : QScript
+public class Guide_Stage2 : Guide_InstanceStage
 {
-    private const uint InstanceID = 1;
-
-    protected override void Plan()
+    public Guide_Stage2() : base(1)
     {
-        PushQTask(new QInstantCall(GuideToInstance));
-    }
-
-    private void GuideToInstance()
-    {
-        Guide_Controller.GoNextMainGuideStage();
-
-        QuestObjectParam param = new QuestObjectParam();
-        param.type.SetValue((int)QuestObjectType.QOT_INSTANCEPASS);
-        param.body.instancePass = new QuestObjectParam.BODY.InstancePass();
-        param.body.instancePass.instanceID.SetValue(InstanceID);
-        FenreBex.GuideInstance<FenreBex.QuestGuider>.getInstance().PushInstanceAction(param);
     }
 }
