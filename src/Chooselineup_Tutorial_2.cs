@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using UnityEngine;
-using JokerEvent;
 
 /// <summary>
 /// The lineup guide of the second instance, run until tutorial achievement 505 is finished, on the
@@ -8,54 +6,26 @@ using JokerEvent;
 /// attack button.
 /// Added to the lineup screen by UI_ChooseLineup_Data; forced (masks) until its last step is done.
 /// </summary>
-public class Chooselineup_Tutorial_2 : MonoBehaviour, JokerEventListener
+public class Chooselineup_Tutorial_2 : MonoBehaviour
 {
-    private Queue<FenreBex.GuideAction> actionQueue = new Queue<FenreBex.GuideAction>();
+    private GuideSteps steps = new GuideSteps();
 
     void Start()
     {
-        TutorialUtils.forceGuide = true;
-        JokerEventDispatcher.Subscribe(Joker_Event_Type.All, this);
-
-        actionQueue.Enqueue(FenreBex.GuideInstance<FenreBex.SoldierListButton>.getInstance());
-        actionQueue.Enqueue(FenreBex.GuideInstance<FenreBex.SentMaxCountSoldiers>.getInstance());
-        actionQueue.Enqueue(FenreBex.GuideInstance<FenreBex.AttackButton>.getInstance());
-
-        actionQueue.Peek().EnterAction(null);
-    }
-
-    public void ProcessJokerEvent(JEvent evt)
-    {
-        if (actionQueue.Count == 0)
-        {
-            return;
-        }
-        FenreBex.GuideAction act = actionQueue.Peek();
-        if (!act.CheckEvent(evt))
-        {
-            return;
-        }
-        object param = act.ExitAction();
-        actionQueue.Dequeue();
-        if (actionQueue.Count > 0)
-        {
-            actionQueue.Peek().EnterAction(param);
-        }
-        else
-        {
-            this.enabled = false;
-        }
+        this.steps.Finished = delegate { this.enabled = false; };
+        this.steps.Begin(
+            FenreBex.GuideInstance<FenreBex.SoldierListButton>.getInstance(),
+            FenreBex.GuideInstance<FenreBex.SentMaxCountSoldiers>.getInstance(),
+            FenreBex.GuideInstance<FenreBex.AttackButton>.getInstance());
     }
 
     void OnDisable()
     {
-        TutorialUtils.forceGuide = false;
-        JokerEventDispatcher.UnSubscribe(Joker_Event_Type.All, this);
+        this.steps.Stop();
     }
 
     void OnDestroy()
     {
-        TutorialUtils.forceGuide = false;
-        JokerEventDispatcher.UnSubscribe(Joker_Event_Type.All, this);
+        this.steps.Stop();
     }
 }
