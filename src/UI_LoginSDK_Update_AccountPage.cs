@@ -1,80 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Account page of the login screen: account name and password, the login, register and back buttons, and the network line.
+/// Account page of the login screen: the account form and the back button.
 /// </summary>
-public class UI_LoginSDK_Update_AccountPage : MonoBehaviour
+public class UI_LoginSDK_Update_AccountPage : UI_Login_Update_AccountForm
 {
-    public GameObject page;
-    public UIButtonMessage_Plus Button_Login;
-    public UIButtonMessage_Plus Button_Register;
     public UIButtonMessage_Plus Button_Back;
-    public UIInput Input_Name;
-    public UIInput Input_Password;
-    public UILabel Net_Info;
-
-    public void open_page()
-    {
-        page.SetActive(true);
-    }
-
-    public void hide_page()
-    {
-        page.SetActive(false);
-    }
-
-    public void SetButton_Login(GameObject fun_target, string fun_name, int fun_par)
-    {
-        Login_Manager.SetButtonFunction(Button_Login, fun_target, fun_name, fun_par);
-    }
-
-    public void SetButton_Register(GameObject fun_target, string fun_name, int fun_par)
-    {
-        Login_Manager.SetButtonFunction(Button_Register, fun_target, fun_name, fun_par);
-    }
 
     public void SetButton_Back(GameObject fun_target, string fun_name, int fun_par)
     {
         Login_Manager.SetButtonFunction(Button_Back, fun_target, fun_name, fun_par);
-    }
-
-    /// <summary>
-    /// The same texts as the upgrade page: string 7 without network, string 4 followed by 6 on a
-    /// mobile network or 5 on wifi.
-    /// </summary>
-    public void SetNetInfo(UI_Type_NetType type)
-    {
-        switch (type)
-        {
-            case UI_Type_NetType.None:
-                Net_Info.text = Login_Manager.getInstance().Get_String(7);
-                break;
-            case UI_Type_NetType.threeG:
-                Net_Info.text = Login_Manager.getInstance().Get_String(4) + Login_Manager.getInstance().Get_String(6);
-                break;
-            case UI_Type_NetType.Wifi:
-                Net_Info.text = Login_Manager.getInstance().Get_String(4) + Login_Manager.getInstance().Get_String(5);
-                break;
-        }
-    }
-
-    public string Get_Player_name()
-    {
-        return Input_Name.value;
-    }
-
-    public string Get_Player_Password()
-    {
-        return Input_Password.value;
-    }
-
-    public void Set_Player_name(string name)
-    {
-        Input_Name.value = name;
-    }
-
-    public void Set_Player_Password(string password)
-    {
-        Input_Password.value = password;
     }
 }

@@ -110,24 +110,9 @@ public class UI_LoginSDK_Update_LoginPage : MonoBehaviour
         GoAccountButton.SetActive(active);
     }
 
-    /// <summary>
-    /// The same texts as the upgrade page: string 7 without network, string 4 followed by 6 on a
-    /// mobile network or 5 on wifi.
-    /// </summary>
     public void SetNetInfo(UI_Type_NetType type)
     {
-        switch (type)
-        {
-            case UI_Type_NetType.None:
-                Net_Info.text = Login_Manager.getInstance().Get_String(7);
-                break;
-            case UI_Type_NetType.threeG:
-                Net_Info.text = Login_Manager.getInstance().Get_String(4) + Login_Manager.getInstance().Get_String(6);
-                break;
-            case UI_Type_NetType.Wifi:
-                Net_Info.text = Login_Manager.getInstance().Get_String(4) + Login_Manager.getInstance().Get_String(5);
-                break;
-        }
+        UI_Login_Update_AccountForm.SetNetInfo(Net_Info, type);
     }
 
     public void SetVersions_Label(string Version)
