@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIGrid : MonoBehaviour
+public class UIGrid : UIWidgetContainer
 {
 	public enum Arrangement
 	{
@@ -15,49 +15,12 @@ public class UIGrid : MonoBehaviour
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool repositionNow = false;
-
-	protected bool mStarted = false;
-
-	protected virtual void Start()
-	{
-		mStarted = true;
-		Reposition();
-	}
-
-	protected virtual void Update()
-	{
-		if (repositionNow)
-		{
-			repositionNow = false;
-			Reposition();
-		}
-	}
 
 	/// <summary>
-	/// Children are placed in the order of their names (the callers name them with zero-padded
-	/// indices); inactive children are skipped. Before Start the layout waits for Start.
+	/// The callers name the children with zero-padded indices.
 	/// </summary>
-	public virtual void Reposition()
+	protected override void Layout(List<Transform> list)
 	{
-		if (!mStarted)
-		{
-			repositionNow = true;
-			return;
-		}
-
-		Transform myTrans = transform;
-		List<Transform> list = new List<Transform>();
-		for (int i = 0; i < myTrans.childCount; ++i)
-		{
-			Transform t = myTrans.GetChild(i);
-			if (t != null && t.gameObject.activeSelf)
-			{
-				list.Add(t);
-			}
-		}
-		list.Sort(delegate(Transform a, Transform b) { return string.Compare(a.name, b.name); });
-
 		int x = 0;
 		int y = 0;
 		for (int i = 0; i < list.Count; ++i)

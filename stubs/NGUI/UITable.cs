@@ -3,54 +3,17 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UITable : MonoBehaviour
+public class UITable : UIWidgetContainer
 {
 	public int columns = 0;
 	public Vector2 padding = Vector2.zero;
-	public bool repositionNow = false;
-
-	protected bool mStarted = false;
-
-	protected virtual void Start()
-	{
-		mStarted = true;
-		Reposition();
-	}
-
-	protected virtual void Update()
-	{
-		if (repositionNow)
-		{
-			repositionNow = false;
-			Reposition();
-		}
-	}
 
 	/// <summary>
-	/// Children are placed in the order of their names; inactive children are skipped. Each cell
-	/// is as wide as the widest child of its column and as tall as the tallest child of its row,
-	/// and each child's top left corner is put at the top left of its cell.
+	/// Each cell is as wide as the widest child of its column and as tall as the tallest child of
+	/// its row, and each child's top left corner is put at the top left of its cell.
 	/// </summary>
-	public virtual void Reposition()
+	protected override void Layout(List<Transform> list)
 	{
-		if (!mStarted)
-		{
-			repositionNow = true;
-			return;
-		}
-
-		Transform myTrans = transform;
-		List<Transform> list = new List<Transform>();
-		for (int i = 0; i < myTrans.childCount; ++i)
-		{
-			Transform t = myTrans.GetChild(i);
-			if (t != null && t.gameObject.activeSelf)
-			{
-				list.Add(t);
-			}
-		}
-		list.Sort(delegate(Transform a, Transform b) { return string.Compare(a.name, b.name); });
-
 		int count = list.Count;
 		int cols = (columns > 0) ? columns : Mathf.Max(count, 1);
 		int rows = (count + cols - 1) / cols;
