@@ -12,11 +12,8 @@ public class Process_P_ZC_CharacterDonation_Ack : Process_Base
     public override void OnProcessSerMsg(ProtocolBase NetMsg)
     {
         P_ZC_CharacterDonation_Ack message = (P_ZC_CharacterDonation_Ack)NetMsg;
-        // Result is checked, but no branch acts on it.
-        if (message.code.GetValue() == 0)
-        {
-
-        }
+        // The donation screen charges the pending item on success and shows the refusal otherwise.
+        HomelandUIMnger.BroadCast("OnDonationAck", message.code.GetValue());
 
     }
 }
