@@ -4,9 +4,10 @@
 // bag, achievements, buildings, unit research and skills, defence armies), to the homeland's question
 // for the last army taken to war, and to a ping. The player is always the same new player: the
 // character is created each time, its homeland holds the castle, the black market, the alliance
-// building, the infantry barracks, the airship and the fort at level 1, and the guide data says the tutorial is
-// done (and so does the achievement log: the tutorials of the first dungeons and the arena are
-// finished). With the homeland comes the player's full PvE and PvP stamina.
+// building, the infantry barracks, the airship and the fort at level 1 and the smithy at level 2,
+// and the guide data says the tutorial is done (and so does the achievement log: the tutorials of
+// the first dungeons and the arena are finished). With the homeland comes the player's full PvE and
+// PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -33,10 +34,12 @@ namespace GameServer
 		public const uint AllianceBuildingID = 3;
 		public const uint BarracksID = 4;
 		public const uint AirshipID = 5;
-		public const uint FortID = 6;
+		public const uint FortID = 7;
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
+		public const uint SmithyID = 6;
+		public const byte SmithyLevel = 2;
 		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
 
 		/// <summary>
@@ -139,20 +142,27 @@ namespace GameServer
 				barracks.level.SetValue(1);
 				barracks.slotIndex.SetValue(2);
 				buildings.vecBuildingInfo.Add(barracks);
-				// The airship at level 1 on its own slot (4).
+				// The airship at level 1 on slot 4.
 				BuildingInfo airship = new BuildingInfo();
 				airship.id.SetValue(Replies.AirshipID);
 				airship.type.SetValue(13);
 				airship.level.SetValue(1);
 				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
-				// The fort (the defence) at level 1 on its own slot (5).
+				// The fort (the defence) at level 1 on slot 7.
 				BuildingInfo fort = new BuildingInfo();
 				fort.id.SetValue(Replies.FortID);
 				fort.type.SetValue(2);
 				fort.level.SetValue(1);
-				fort.slotIndex.SetValue(5);
+				fort.slotIndex.SetValue(7);
 				buildings.vecBuildingInfo.Add(fort);
+				// The smithy at level 2 (the level that opens strengthening), on slot 10.
+				BuildingInfo smithy = new BuildingInfo();
+				smithy.id.SetValue(Replies.SmithyID);
+				smithy.type.SetValue(8);
+				smithy.level.SetValue(Replies.SmithyLevel);
+				smithy.slotIndex.SetValue(10);
+				buildings.vecBuildingInfo.Add(smithy);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.

@@ -268,8 +268,10 @@ namespace Game.Tests
         {
             Assert.True(game.Click("PrepareAttack"));
             game.RunFrames(2);
+            game.Received.Clear();
             Assert.True(game.Click("QueryArenaData"));
-            Assert.True(game.RunUntil(() => Object.FindObjectOfType<UI_ArenaMatch_Data>() != null, 60));
+            Assert.True(game.RunUntil(() => game.Request<P_CM_MatchArenaOpponents_Req>() != null
+                && Object.FindObjectOfType<UI_ArenaMatch_Data>() != null && game.Button("OpenDefenceUI") != null, 60));
             game.RunFrames(2);
         }
     }
