@@ -19,6 +19,8 @@ namespace Game.Tests
         private static readonly Vector3 DeployAt = new Vector3(5f, 0f, 6f);
         private const uint SurviveGold = 50;
         private const uint RewardGold = 100;
+        // The holy light's stun (BuffInfoC and BuffLibInfoC rows, HolyLightStunBuff's script).
+        private const ushort HolyLightStun = 2008;
 
         private readonly LiveGame game;
 
@@ -196,6 +198,31 @@ namespace Game.Tests
             Assert.NotNull(end);
             Assert.Empty(end.aliveDefenders);
             Assert.Empty(end.deadAttackers);
+        }
+
+        [Fact]
+        public void AStunnedRoyStrikesNoBlowUntilTheStunWearsOffWhileTheCrusaderKeepsHittingHim()
+        {
+            EnterWithRoy(15500, 6500);
+            CanPlacedUnit roy = WarPath.Units(SideTypeEnum.SideType_Attack)[0];
+            CanPlacedUnit crusader = Assert.Single(WarPath.Units(SideTypeEnum.SideType_Defence));
+            Assert.True(WarPath.Fight(game, () => crusader.unitAttribute.HP < WarPath.CrusaderHp, 600));
+            float crusaderHp = crusader.unitAttribute.HP;
+            float royHp = roy.unitAttribute.HP;
+
+            // The holy light's stun (3 s) on Roy, as his foe's skill would lay it.
+            BuffInfoC stun = DataReaderClassEx<BuffInfoC, BuffInfoC_Reader>.getInstance().getInfo(HolyLightStun);
+            Assert.Equal(3f, stun.LifeSpan.GetValue());
+            roy.GetBuffController().TryAddBuff(crusader, stun, 1);
+            Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
+
+            WarPath.Fight(game, () => false, 50);
+            Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
+            Assert.Equal(crusaderHp, crusader.unitAttribute.HP);
+            Assert.True(roy.unitAttribute.HP < royHp);
+
+            Assert.True(WarPath.Fight(game, () => !roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN), 20));
+            Assert.True(WarPath.Fight(game, () => crusader.unitAttribute.HP < crusaderHp, 60));
         }
     }
 }
