@@ -119,7 +119,8 @@ namespace GameServer
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				// A new player's homeland: the castle at level 1 on its own slot (255), the black
-				// market, the alliance building, the infantry barracks, the airship and the fort.
+				// market, the alliance building, the infantry barracks, the airship, the fort and the
+				// smithy.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
