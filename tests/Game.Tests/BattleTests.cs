@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using inch.dramevo;
 using UnityEngine;
 using Xunit;
@@ -19,8 +20,8 @@ namespace Game.Tests
         private static readonly Vector3 DeployAt = new Vector3(5f, 0f, 6f);
         private const uint SurviveGold = 50;
         private const uint RewardGold = 100;
-        // The holy light's stun (BuffInfoC and BuffLibInfoC rows, HolyLightStunBuff's script).
-        private const ushort HolyLightStun = 2008;
+        // The holy light's stun: its buff and its script's (HolyLightStunBuff) number.
+        private const ushort HolyLightStunId = 2008;
 
         private readonly LiveGame game;
 
@@ -200,6 +201,44 @@ namespace Game.Tests
             Assert.Empty(end.deadAttackers);
         }
 
+        /// <summary>
+        /// The holy light's stun (3 s, acting at once, HolyLightStunBuff's script), its effect row
+        /// written beside the live game's tables for the test's length (the game's tables hold no
+        /// buff yet).
+        /// </summary>
+        private static BuffInfoC HolyLightStun()
+        {
+            BuffLibInfoC lib = new BuffLibInfoC();
+            lib.id.SetValue(HolyLightStunId);
+            EffectItem stun = new EffectItem();
+            stun.id.SetValue(1);
+            stun.Type.SetValue((byte)EffectRule_Type_Enum.Stun);
+            lib.EffectList.Add(stun);
+            NetMsg msg = new NetMsg();
+            lib.WriteToMsg(msg);
+            byte[] data = msg.getData();
+            using (FileStream fs = File.Create(BuffLibTable))
+            {
+                fs.Write(BitConverter.GetBytes(1), 0, 4);
+                fs.Write(data, NetMsg.HEAD_SIZE, data.Length - NetMsg.HEAD_SIZE);
+            }
+            BuffLibInfoC_Reader.getInstance().Reset();
+
+            BuffInfoC info = new BuffInfoC();
+            info.id.SetValue(HolyLightStunId);
+            info.MaxLv.SetValue(1);
+            info.LifeSpan.SetValue(3f);
+            info.ActOnAwake.SetValue(1);
+            info.ActTiming.SetValue((byte)Act_Timing_Enum.SelfAct);
+            info.LibId.SetValue(HolyLightStunId);
+            return info;
+        }
+
+        private static string BuffLibTable
+        {
+            get { return Application.streamingAssetsPath + BuffLibInfoC_Reader.getInstance().getLoadFileName(); }
+        }
+
         [Fact]
         public void AStunnedRoyStrikesNoBlowUntilTheStunWearsOffWhileTheCrusaderKeepsHittingHim()
         {
@@ -210,19 +249,24 @@ namespace Game.Tests
             float crusaderHp = crusader.unitAttribute.HP;
             float royHp = roy.unitAttribute.HP;
 
-            // The holy light's stun (3 s) on Roy, as his foe's skill would lay it.
-            BuffInfoC stun = DataReaderClassEx<BuffInfoC, BuffInfoC_Reader>.getInstance().getInfo(HolyLightStun);
-            Assert.Equal(3f, stun.LifeSpan.GetValue());
-            roy.GetBuffController().TryAddBuff(crusader, stun, 1);
-            Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
+            try
+            {
+                roy.GetBuffController().TryAddBuff(crusader, HolyLightStun(), 1);
+                Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
 
-            WarPath.Fight(game, () => false, 50);
-            Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
-            Assert.Equal(crusaderHp, crusader.unitAttribute.HP);
-            Assert.True(roy.unitAttribute.HP < royHp);
+                WarPath.Fight(game, () => false, 50);
+                Assert.True(roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN));
+                Assert.Equal(crusaderHp, crusader.unitAttribute.HP);
+                Assert.True(roy.unitAttribute.HP < royHp);
 
-            Assert.True(WarPath.Fight(game, () => !roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN), 20));
-            Assert.True(WarPath.Fight(game, () => crusader.unitAttribute.HP < crusaderHp, 60));
+                Assert.True(WarPath.Fight(game, () => !roy.getUnitStateCtrl().hasState(UNIT_STATE.US_STUN), 20));
+                Assert.True(WarPath.Fight(game, () => crusader.unitAttribute.HP < crusaderHp, 60));
+            }
+            finally
+            {
+                File.Delete(BuffLibTable);
+                BuffLibInfoC_Reader.getInstance().Reset();
+            }
         }
     }
 }
