@@ -14,19 +14,6 @@ namespace UnityEngine
 
 		private AnimationClip m_Clip;
 
-		public AnimationClip clip
-		{
-			get { return this.m_Clip; }
-			set
-			{
-				this.m_Clip = value;
-				if ((object)value != null && this.GetState(value.name) == null)
-				{
-					this.AddClip(value, value.name);
-				}
-			}
-		}
-
 		// The clips of the component's list (Unity's serialized m_Animations), as a bundle gives them.
 		private AnimationClip[] m_Animations
 		{
@@ -164,11 +151,6 @@ namespace UnityEngine
 			this.Play(animation);
 		}
 
-		public void CrossFade(string animation, float fadeLength, PlayMode mode)
-		{
-			this.Play(animation, mode);
-		}
-
 		private AnimationState PlayQueued(string animation, QueueMode queue)
 		{
 			AnimationState s = this.CurrentState(animation);
@@ -217,20 +199,6 @@ namespace UnityEngine
 				s.enabled = false;
 				s.time = 0f;
 			}
-		}
-
-		public void Stop(string name)
-		{
-			AnimationState s = this.GetState(name);
-			if (s != null)
-			{
-				s.enabled = false;
-				s.time = 0f;
-			}
-		}
-
-		public void Sample()
-		{
 		}
 
 		internal override void CopiedFrom(Component original)

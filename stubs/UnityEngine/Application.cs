@@ -19,9 +19,7 @@ namespace UnityEngine
 
 		internal static string s_StreamingAssetsPath = string.Empty;
 
-		internal static RuntimePlatform s_Platform = RuntimePlatform.WindowsPlayer;
-
-		public static RuntimePlatform platform { get { return Application.s_Platform; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 
 		public static bool isPlaying { get { return true; } }
 

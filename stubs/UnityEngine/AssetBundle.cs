@@ -48,11 +48,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool Contains(string name)
-		{
-			return (object)this.Load(name) != null;
-		}
-
 		public Object Load(string name)
 		{
 			return this.Load(name, typeof(Object));

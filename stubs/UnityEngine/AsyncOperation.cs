@@ -6,9 +6,5 @@ namespace UnityEngine
 		internal bool m_IsDone;
 
 		public bool isDone { get { return this.m_IsDone; } }
-
-		public float progress { get { return this.m_IsDone ? 1f : 0f; } }
-
-		public int priority { get; set; }
 	}
 }

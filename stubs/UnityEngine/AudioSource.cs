@@ -24,8 +24,6 @@ namespace UnityEngine
 
 		internal bool playOnAwake { get; set; } = true;
 
-		public int priority { get; set; } = 128;
-
 		public float time
 		{
 			get
@@ -71,12 +69,6 @@ namespace UnityEngine
 			this.m_Playing = true;
 			this.m_Paused = false;
 			this.m_StartTime = Time.realtimeSinceStartup;
-		}
-
-		public void Play(ulong delay)
-		{
-			this.Play();
-			this.m_StartTime += (float)delay / 44100f;
 		}
 
 		public void PlayDelayed(float delay)

@@ -36,13 +36,6 @@ namespace UnityEngine
 			this.SetMinMax(Vector3.Min(this.min, point), Vector3.Max(this.max, point));
 		}
 
-		public bool Contains(Vector3 point)
-		{
-			Vector3 mn = this.min;
-			Vector3 mx = this.max;
-			return point.x >= mn.x && point.x <= mx.x && point.y >= mn.y && point.y <= mx.y && point.z >= mn.z && point.z <= mx.z;
-		}
-
 		public bool IntersectRay(Ray ray)
 		{
 			float distance;

@@ -72,11 +72,6 @@ namespace UnityEngine
 			get { return Camera.main; }
 		}
 
-		public static Camera current
-		{
-			get { return null; }
-		}
-
 		public static Camera[] allCameras
 		{
 			get

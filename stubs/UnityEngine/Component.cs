@@ -72,44 +72,14 @@ namespace UnityEngine
 			return this.m_GameObject.CompareTag(tag);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return this.m_GameObject.GetComponent(type);
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
 			return this.m_GameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return this.m_GameObject.GetComponent(type);
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return this.m_GameObject.GetComponents(type);
-		}
-
-		public T[] GetComponents<T>() where T : Component
-		{
-			return this.m_GameObject.GetComponents<T>();
-		}
-
-		public Component GetComponentInChildren(Type t)
-		{
-			return this.m_GameObject.GetComponentInChildren(t);
-		}
-
 		public T GetComponentInChildren<T>() where T : Component
 		{
 			return this.m_GameObject.GetComponentInChildren<T>();
-		}
-
-		public Component[] GetComponentsInChildren(Type t)
-		{
-			return this.m_GameObject.GetComponentsInChildren(t, false);
 		}
 
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive)
@@ -127,11 +97,6 @@ namespace UnityEngine
 			return this.m_GameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public void SendMessage(string methodName)
-		{
-			this.m_GameObject.SendMessage(methodName);
-		}
-
 		public void SendMessage(string methodName, object value)
 		{
 			this.m_GameObject.SendMessage(methodName, value);
@@ -145,26 +110,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			this.m_GameObject.SendMessage(methodName, options);
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			this.m_GameObject.BroadcastMessage(methodName);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			this.m_GameObject.BroadcastMessage(methodName, parameter);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			this.m_GameObject.BroadcastMessage(methodName, parameter, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			this.m_GameObject.BroadcastMessage(methodName, options);
 		}
 	}
 }

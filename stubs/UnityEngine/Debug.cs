@@ -12,19 +12,9 @@ namespace UnityEngine
 			Console.Out.WriteLine(message ?? "Null");
 		}
 
-		public static void Log(object message, Object context)
-		{
-			Debug.Log(message);
-		}
-
 		public static void LogWarning(object message)
 		{
 			Console.Out.WriteLine("Warning: " + (message ?? "Null"));
-		}
-
-		public static void LogWarning(object message, Object context)
-		{
-			Debug.LogWarning(message);
 		}
 
 		public static void LogError(object message)
@@ -40,23 +30,6 @@ namespace UnityEngine
 		public static void LogException(Exception exception)
 		{
 			Console.Error.WriteLine(exception);
-		}
-
-		public static void LogException(Exception exception, Object context)
-		{
-			Debug.LogException(exception);
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-		{
 		}
 	}
 }

@@ -3,8 +3,6 @@
 //
 //   EngineHost.SetFolders(dataPath, persistentDataPath, temporaryCachePath, streamingAssetsPath)
 //       the folders that Application reports (PlayerPrefs lives in persistentDataPath).
-//   EngineHost.SetScreen(width, height, dpi)         what Screen reports (default 1280x720, 160 dpi).
-//   EngineHost.SetPlatform(platform)                 what Application.platform reports (default WindowsPlayer).
 //   EngineHost.RegisterScene(name, build)            adds a scene to the build list (its index is the
 //       order of registration); build creates the scene's objects when the scene loads.
 //   EngineHost.LoadLevel(name)                       as Application.LoadLevel: the scene is built at the
@@ -15,7 +13,6 @@
 //   EngineHost.Run(maxFrames)                        runs frames at Application.targetFrameRate (60 when
 //       unset) until Application.Quit is called or maxFrames have run (-1: no limit); then saves
 //       PlayerPrefs. Returns the number of frames run.
-//   EngineHost.QuitRequested                         whether Application.Quit was called.
 //   EngineHost.RegisterJavaClass(className, handler) answers AndroidJavaClass(className).CallStatic:
 //       handler(methodName, args) returns the call's result (null for a void method).
 //   EngineHost.SetInput(mousePosition, keysHeld, touches, typed)  what Input reports in the next frame
@@ -37,18 +34,6 @@ namespace UnityEngine
 			Application.s_PersistentDataPath = persistentDataPath;
 			Application.s_TemporaryCachePath = temporaryCachePath;
 			Application.s_StreamingAssetsPath = streamingAssetsPath;
-		}
-
-		public static void SetScreen(int width, int height, float dpi)
-		{
-			Screen.s_Width = width;
-			Screen.s_Height = height;
-			Screen.s_Dpi = dpi;
-		}
-
-		public static void SetPlatform(RuntimePlatform platform)
-		{
-			Application.s_Platform = platform;
 		}
 
 		public static void RegisterScene(string name, Action build)
@@ -76,11 +61,6 @@ namespace UnityEngine
 			Input.s_MousePosition = mousePosition;
 			Input.s_Keys = new HashSet<KeyCode>(keysHeld ?? new KeyCode[0]);
 			Input.s_Touches = touches ?? new Touch[0];
-		}
-
-		public static bool QuitRequested
-		{
-			get { return PlayerLoop.s_QuitRequested; }
 		}
 
 		public static void RunFrame()

@@ -6,10 +6,6 @@ namespace UnityEngine
 	{
 		public static Color color { get; set; } = Color.white;
 
-		public static bool enabled { get; set; } = true;
-
-		public static int depth { get; set; }
-
 		public static bool Button(Rect position, string text)
 		{
 			return false;
@@ -21,11 +17,6 @@ namespace UnityEngine
 		}
 
 		public static string TextField(Rect position, string text)
-		{
-			return text;
-		}
-
-		public static string TextField(Rect position, string text, int maxLength)
 		{
 			return text;
 		}

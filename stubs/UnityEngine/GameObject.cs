@@ -28,15 +28,6 @@ namespace UnityEngine
 			this.Init(name);
 		}
 
-		public GameObject(string name, params Type[] components)
-		{
-			this.Init(name);
-			foreach (Type t in components)
-			{
-				this.AddComponent(t);
-			}
-		}
-
 		private void Init(string name)
 		{
 			base.name = name;
@@ -215,11 +206,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() where T : Component
 		{
 			return this.GetComponentInChildren(typeof(T)) as T;
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return this.GetComponentsInChildren(type, false);
 		}
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)

@@ -3,15 +3,8 @@ namespace UnityEngine
 {
 	public sealed class Graphics
 	{
-		public static void Blit(Texture source, RenderTexture dest)
-		{
-		}
 
 		public static void Blit(Texture source, RenderTexture dest, Material mat)
-		{
-		}
-
-		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass)
 		{
 		}
 	}

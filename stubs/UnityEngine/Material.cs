@@ -27,19 +27,9 @@ namespace UnityEngine
 			base.name = source.name;
 		}
 
-		public Material(string contents) : this(Shader.Find(contents))
-		{
-		}
-
 		public Shader shader { get; set; }
 
 		public string[] shaderKeywords { get; set; } = new string[0];
-
-		public Color color
-		{
-			get { return this.GetColor("_Color"); }
-			set { this.SetColor("_Color", value); }
-		}
 
 		public Texture mainTexture
 		{
@@ -100,16 +90,6 @@ namespace UnityEngine
 		public float GetFloat(string propertyName)
 		{
 			return this.Get<float>(propertyName, 0f);
-		}
-
-		public void SetInt(string propertyName, int value)
-		{
-			this.SetFloat(propertyName, (float)value);
-		}
-
-		public int GetInt(string propertyName)
-		{
-			return (int)this.GetFloat(propertyName);
 		}
 
 		public void SetTexture(string propertyName, Texture texture)

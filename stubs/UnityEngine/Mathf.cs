@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public const float Rad2Deg = 57.29578f;
 
-		public static readonly float Epsilon = float.Epsilon;
-
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 
 		public static float Cos(float f) { return (float)Math.Cos(f); }
@@ -33,91 +31,17 @@ namespace UnityEngine
 
 		public static float Min(float a, float b) { return a < b ? a : b; }
 
-		public static float Min(params float[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0f;
-			}
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				if (values[i] < m)
-				{
-					m = values[i];
-				}
-			}
-			return m;
-		}
-
 		public static int Min(int a, int b) { return a < b ? a : b; }
-
-		public static int Min(params int[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0;
-			}
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				if (values[i] < m)
-				{
-					m = values[i];
-				}
-			}
-			return m;
-		}
 
 		public static float Max(float a, float b) { return a > b ? a : b; }
 
-		public static float Max(params float[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0f;
-			}
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				if (values[i] > m)
-				{
-					m = values[i];
-				}
-			}
-			return m;
-		}
-
 		public static int Max(int a, int b) { return a > b ? a : b; }
-
-		public static int Max(params int[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0;
-			}
-			int m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				if (values[i] > m)
-				{
-					m = values[i];
-				}
-			}
-			return m;
-		}
 
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
 		public static float Exp(float power) { return (float)Math.Exp(power); }
 
-		public static float Log(float f, float p) { return (float)Math.Log(f, p); }
-
-		public static float Log(float f) { return (float)Math.Log(f); }
-
 		public static float Floor(float f) { return (float)Math.Floor(f); }
-
-		public static float Round(float f) { return (float)Math.Round(f); }
 
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 
@@ -166,12 +90,6 @@ namespace UnityEngine
 		public static float Repeat(float t, float length)
 		{
 			return t - Mathf.Floor(t / length) * length;
-		}
-
-		public static float PingPong(float t, float length)
-		{
-			t = Mathf.Repeat(t, length * 2f);
-			return length - Mathf.Abs(t - length);
 		}
 	}
 }

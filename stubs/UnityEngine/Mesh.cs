@@ -35,14 +35,5 @@ namespace UnityEngine
 			}
 			this.bounds = b;
 		}
-
-		public void Clear()
-		{
-			this.m_Vertices = new Vector3[0];
-			this.triangles = new int[0];
-			this.uv = new Vector2[0];
-			this.normals = new Vector3[0];
-			this.colors = new Color[0];
-		}
 	}
 }

@@ -111,11 +111,6 @@ namespace UnityEngine
 			return list.Count > 0 ? list[0] : null;
 		}
 
-		internal static bool Has(MonoBehaviour mb, string name)
-		{
-			return Messages.FindMethod(mb.GetType(), name, false, null) != null;
-		}
-
 		// Calls the method on the script; a method that returns IEnumerator starts as a coroutine.
 		// An exception is logged, as Unity does, and the loop goes on.
 		internal static bool Call(MonoBehaviour mb, string name, bool hasValue, object value)

@@ -45,19 +45,6 @@ namespace UnityEngine
 			PlayerLoop.StopCoroutines(this, methodName, null);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			PlayerLoop.StopCoroutines(this, null, routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null)
-			{
-				routine.Stop();
-			}
-		}
-
 		public void StopAllCoroutines()
 		{
 			PlayerLoop.StopCoroutines(this, null, null);

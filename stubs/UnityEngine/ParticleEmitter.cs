@@ -5,7 +5,5 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit { get; set; } = true;
-
-		public bool enabled { get; set; } = true;
 	}
 }

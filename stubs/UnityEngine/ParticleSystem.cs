@@ -80,11 +80,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Pause()
-		{
-			this.Pause(true);
-		}
-
 		public void Pause(bool withChildren)
 		{
 			foreach (ParticleSystem p in this.Children(withChildren))
@@ -94,10 +89,6 @@ namespace UnityEngine
 		}
 
 		public void Clear()
-		{
-		}
-
-		public void Clear(bool withChildren)
 		{
 		}
 

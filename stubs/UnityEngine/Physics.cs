@@ -9,32 +9,9 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = ~(1 << 2);
 
-		public static bool Raycast(Ray ray)
-		{
-			RaycastHit hitInfo;
-			return Physics.Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, float distance)
-		{
-			RaycastHit hitInfo;
-			return Physics.Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, float distance, int layerMask)
-		{
-			RaycastHit hitInfo;
-			return Physics.Raycast(ray, out hitInfo, distance, layerMask);
-		}
-
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			return Physics.Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			return Physics.Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
@@ -57,22 +34,6 @@ namespace UnityEngine
 				}
 			}
 			return hit;
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
-		{
-			return Physics.Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-		{
-			return Physics.Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance)
-		{
-			RaycastHit hitInfo;
-			return Physics.Raycast(new Ray(origin, direction), out hitInfo, distance, DefaultRaycastLayers);
 		}
 	}
 }

@@ -90,11 +90,6 @@ namespace UnityEngine
 			return list;
 		}
 
-		internal static List<GameObject> GameObjects()
-		{
-			return new List<GameObject>(PlayerLoop.s_GameObjects);
-		}
-
 		internal static T[] Cast<T>(Component[] components) where T : Component
 		{
 			T[] result = new T[components.Length];
@@ -440,11 +435,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			PlayerLoop.s_Invokes.RemoveAll((InvokeEntry e) => (object)e.owner == (object)owner && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return PlayerLoop.s_Invokes.Exists((InvokeEntry e) => (object)e.owner == (object)owner && (method == null || e.method == method));
 		}
 
 		private static void RunInvokes()

@@ -71,32 +71,16 @@ namespace UnityEngine
 			PlayerPrefs.Data.floats[key] = value;
 		}
 
-		public static float GetFloat(string key, float defaultValue)
-		{
-			float v;
-			return PlayerPrefs.Data.floats.TryGetValue(key, out v) ? v : defaultValue;
-		}
-
 		public static float GetFloat(string key)
 		{
-			return PlayerPrefs.GetFloat(key, 0f);
+			float v;
+			return PlayerPrefs.Data.floats.TryGetValue(key, out v) ? v : 0f;
 		}
 
 		public static void SetString(string key, string value)
 		{
 			PlayerPrefs.Remove(key);
 			PlayerPrefs.Data.strings[key] = value;
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
-			string v;
-			return PlayerPrefs.Data.strings.TryGetValue(key, out v) ? v : defaultValue;
-		}
-
-		public static string GetString(string key)
-		{
-			return PlayerPrefs.GetString(key, string.Empty);
 		}
 
 		public static bool HasKey(string key)

@@ -33,14 +33,6 @@ namespace UnityEngine
 			set { this = Quaternion.Euler(value); }
 		}
 
-		public void Set(float new_x, float new_y, float new_z, float new_w)
-		{
-			this.x = new_x;
-			this.y = new_y;
-			this.z = new_z;
-			this.w = new_w;
-		}
-
 		public static Quaternion Euler(float x, float y, float z)
 		{
 			return Quaternion.AngleAxis(y, Vector3.up) * Quaternion.AngleAxis(x, Vector3.right) * Quaternion.AngleAxis(z, Vector3.forward);

@@ -6,8 +6,6 @@ namespace UnityEngine
 	{
 		private static System.Random s_Random = new System.Random();
 
-		private static int s_Seed;
-
 		public static float value
 		{
 			get { return (float)Random.s_Random.NextDouble(); }

@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public Vector3 point { get { return this.m_Point; } set { this.m_Point = value; } }
 
-		public Vector3 normal { get { return this.m_Normal; } set { this.m_Normal = value; } }
-
 		public float distance { get { return this.m_Distance; } set { this.m_Distance = value; } }
 
 		public Collider collider { get { return this.m_Collider; } }

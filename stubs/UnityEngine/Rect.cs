@@ -22,11 +22,6 @@ namespace UnityEngine
 			this.m_Height = height;
 		}
 
-		public Rect(Rect source)
-		{
-			this = source;
-		}
-
 		public float x { get { return this.m_XMin; } set { this.m_XMin = value; } }
 
 		public float y { get { return this.m_YMin; } set { this.m_YMin = value; } }
@@ -34,16 +29,6 @@ namespace UnityEngine
 		public float width { get { return this.m_Width; } set { this.m_Width = value; } }
 
 		public float height { get { return this.m_Height; } set { this.m_Height = value; } }
-
-		public Vector2 center
-		{
-			get { return new Vector2(this.x + this.m_Width / 2f, this.y + this.m_Height / 2f); }
-			set
-			{
-				this.m_XMin = value.x - this.m_Width / 2f;
-				this.m_YMin = value.y - this.m_Height / 2f;
-			}
-		}
 
 		public Vector2 size
 		{
@@ -89,20 +74,7 @@ namespace UnityEngine
 			set { this.m_Height = value - this.m_YMin; }
 		}
 
-		public void Set(float left, float top, float width, float height)
-		{
-			this.m_XMin = left;
-			this.m_YMin = top;
-			this.m_Width = width;
-			this.m_Height = height;
-		}
-
 		public bool Contains(Vector2 point)
-		{
-			return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
-		}
-
-		public bool Contains(Vector3 point)
 		{
 			return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
 		}

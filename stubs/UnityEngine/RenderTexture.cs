@@ -3,12 +3,5 @@ namespace UnityEngine
 {
 	public class RenderTexture : Texture
 	{
-
-		public int depth { get; set; }
-
-		public bool Create()
-		{
-			return true;
-		}
 	}
 }

@@ -10,11 +10,6 @@ namespace UnityEngine
 
 		public bool enabled { get; set; } = true;
 
-		public bool isVisible
-		{
-			get { return this.enabled && this.gameObject.activeInHierarchy; }
-		}
-
 		public Material sharedMaterial
 		{
 			get { return this.m_SharedMaterials.Length > 0 ? this.m_SharedMaterials[0] : null; }

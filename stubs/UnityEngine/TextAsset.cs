@@ -12,11 +12,6 @@ namespace UnityEngine
 			get { return Encoding.UTF8.GetString(this.m_Bytes); }
 		}
 
-		public byte[] bytes
-		{
-			get { return this.m_Bytes; }
-		}
-
 		public override string ToString()
 		{
 			return this.text;

@@ -9,10 +9,6 @@ namespace UnityEngine
 
 		internal Vector2 m_PositionDelta;
 
-		internal float m_TimeDelta;
-
-		internal int m_TapCount;
-
 		internal TouchPhase m_Phase;
 
 		public int fingerId { get { return this.m_FingerId; } }
@@ -20,8 +16,6 @@ namespace UnityEngine
 		public Vector2 position { get { return this.m_Position; } }
 
 		public Vector2 deltaPosition { get { return this.m_PositionDelta; } }
-
-		public float deltaTime { get { return this.m_TimeDelta; } }
 
 		public TouchPhase phase { get { return this.m_Phase; } }
 	}

@@ -218,11 +218,6 @@ namespace UnityEngine
 			return this.position + this.rotation * Vector3.Scale(this.lossyScale, position);
 		}
 
-		public Vector3 TransformPoint(float x, float y, float z)
-		{
-			return this.TransformPoint(new Vector3(x, y, z));
-		}
-
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 s = this.lossyScale;
@@ -252,28 +247,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Translate(float x, float y, float z)
-		{
-			this.Translate(new Vector3(x, y, z), Space.Self);
-		}
-
-		public void Translate(float x, float y, float z, Space relativeTo)
-		{
-			this.Translate(new Vector3(x, y, z), relativeTo);
-		}
-
-		public void Translate(Vector3 translation, Transform relativeTo)
-		{
-			if ((object)relativeTo != null)
-			{
-				this.position += relativeTo.TransformDirection(translation);
-			}
-			else
-			{
-				this.position += translation;
-			}
-		}
-
 		public void Rotate(Vector3 eulerAngles)
 		{
 			this.Rotate(eulerAngles, Space.Self);
@@ -295,16 +268,6 @@ namespace UnityEngine
 		public void Rotate(float xAngle, float yAngle, float zAngle)
 		{
 			this.Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-		}
-
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
-		{
-			this.Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-		}
-
-		public void Rotate(Vector3 axis, float angle)
-		{
-			this.Rotate(axis, angle, Space.Self);
 		}
 
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
@@ -337,14 +300,6 @@ namespace UnityEngine
 			if ((object)target != null)
 			{
 				this.LookAt(target.position, Vector3.up);
-			}
-		}
-
-		public void LookAt(Transform target, Vector3 worldUp)
-		{
-			if ((object)target != null)
-			{
-				this.LookAt(target.position, worldUp);
 			}
 		}
 

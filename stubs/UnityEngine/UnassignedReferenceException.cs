@@ -5,9 +5,6 @@ namespace UnityEngine
 {
 	public class UnassignedReferenceException : SystemException
 	{
-		public UnassignedReferenceException()
-		{
-		}
 
 		public UnassignedReferenceException(string message) : base(message)
 		{

@@ -18,35 +18,9 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-				case 0: return this.x;
-				case 1: return this.y;
-				default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-				case 0: this.x = value; break;
-				case 1: this.y = value; break;
-				default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
-				}
-			}
-		}
-
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
 		public static Vector2 one { get { return new Vector2(1f, 1f); } }
-
-		public static Vector2 up { get { return new Vector2(0f, 1f); } }
-
-		public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y); } }
 
@@ -91,32 +65,6 @@ namespace UnityEngine
 			return lhs.x * rhs.x + lhs.y * rhs.y;
 		}
 
-		public static float Angle(Vector2 from, Vector2 to)
-		{
-			return (float)Math.Acos(Mathf.Clamp(Vector2.Dot(from.normalized, to.normalized), -1f, 1f)) * Mathf.Rad2Deg;
-		}
-
-		public static Vector2 Lerp(Vector2 from, Vector2 to, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t);
-		}
-
-		public static Vector2 Scale(Vector2 a, Vector2 b)
-		{
-			return new Vector2(a.x * b.x, a.y * b.y);
-		}
-
-		public static Vector2 Min(Vector2 lhs, Vector2 rhs)
-		{
-			return new Vector2(Mathf.Min(lhs.x, rhs.x), Mathf.Min(lhs.y, rhs.y));
-		}
-
-		public static Vector2 Max(Vector2 lhs, Vector2 rhs)
-		{
-			return new Vector2(Mathf.Max(lhs.x, rhs.x), Mathf.Max(lhs.y, rhs.y));
-		}
-
 		public static float SqrMagnitude(Vector2 a)
 		{
 			return a.sqrMagnitude;
@@ -130,11 +78,6 @@ namespace UnityEngine
 		public static Vector2 operator -(Vector2 a, Vector2 b)
 		{
 			return new Vector2(a.x - b.x, a.y - b.y);
-		}
-
-		public static Vector2 operator -(Vector2 a)
-		{
-			return new Vector2(-a.x, -a.y);
 		}
 
 		public static Vector2 operator *(Vector2 a, float d)
@@ -160,16 +103,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector2 lhs, Vector2 rhs)
 		{
 			return !(lhs == rhs);
-		}
-
-		public static implicit operator Vector2(Vector4 v)
-		{
-			return new Vector2(v.x, v.y);
-		}
-
-		public static implicit operator Vector4(Vector2 v)
-		{
-			return new Vector4(v.x, v.y, 0f, 0f);
 		}
 
 		public override bool Equals(object other)

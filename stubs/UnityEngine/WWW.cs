@@ -35,11 +35,6 @@ namespace UnityEngine
 		{
 		}
 
-		public WWW(string url, byte[] postData)
-			: this(url, postData, null)
-		{
-		}
-
 		public WWW(string url, byte[] postData, System.Collections.Hashtable headers)
 		{
 			this.m_Url = url;

@@ -15,11 +15,6 @@ namespace UnityEngine
 			this.m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty));
 		}
 
-		public void AddField(string fieldName, int i)
-		{
-			this.AddField(fieldName, i.ToString());
-		}
-
 		public Hashtable headers
 		{
 			get
