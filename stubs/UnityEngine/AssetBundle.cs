@@ -48,11 +48,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Object Load(string name)
-		{
-			return this.Load(name, typeof(Object));
-		}
-
 		public Object Load(string name, Type type)
 		{
 			foreach (Object o in this.m_Assets)

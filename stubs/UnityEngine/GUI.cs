@@ -11,18 +11,9 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static bool Button(Rect position, Texture image)
-		{
-			return false;
-		}
-
 		public static string TextField(Rect position, string text)
 		{
 			return text;
-		}
-
-		public static void Label(Rect position, string text)
-		{
 		}
 
 		public static void DrawTexture(Rect position, Texture image)

@@ -151,18 +151,6 @@ namespace UnityEngine
 			return this.GetComponent(typeof(T)) as T;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in this.m_Components)
-			{
-				if (Object.IsAlive(c) && c.GetType().Name == type)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
 		public Component[] GetComponents(Type type)
 		{
 			List<Component> list = new List<Component>();
@@ -258,24 +246,9 @@ namespace UnityEngine
 			Messages.Send(this, methodName, null, false, options);
 		}
 
-		public void BroadcastMessage(string methodName)
-		{
-			Messages.Broadcast(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			Messages.Broadcast(this, methodName, parameter, true, SendMessageOptions.RequireReceiver);
-		}
-
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
 			Messages.Broadcast(this, methodName, parameter, true, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			Messages.Broadcast(this, methodName, null, false, options);
 		}
 
 		public Animation animation { get { return ((Animation)this.GetComponent(typeof(Animation))); } }

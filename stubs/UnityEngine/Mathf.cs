@@ -39,8 +39,6 @@ namespace UnityEngine
 
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
-		public static float Exp(float power) { return (float)Math.Exp(power); }
-
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }

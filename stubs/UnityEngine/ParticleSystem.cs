@@ -80,14 +80,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Pause(bool withChildren)
-		{
-			foreach (ParticleSystem p in this.Children(withChildren))
-			{
-				p.m_Paused = true;
-			}
-		}
-
 		public void Clear()
 		{
 		}

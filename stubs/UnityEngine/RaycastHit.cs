@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		internal Vector3 m_Point;
 
-		internal Vector3 m_Normal;
-
 		internal float m_Distance;
 
 		internal Collider m_Collider;

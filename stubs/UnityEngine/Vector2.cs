@@ -26,16 +26,6 @@ namespace UnityEngine
 
 		public float sqrMagnitude { get { return this.x * this.x + this.y * this.y; } }
 
-		public Vector2 normalized
-		{
-			get
-			{
-				Vector2 v = new Vector2(this.x, this.y);
-				v.Normalize();
-				return v;
-			}
-		}
-
 		public void Set(float new_x, float new_y)
 		{
 			this.x = new_x;
@@ -58,11 +48,6 @@ namespace UnityEngine
 		public static float Distance(Vector2 a, Vector2 b)
 		{
 			return (a - b).magnitude;
-		}
-
-		public static float Dot(Vector2 lhs, Vector2 rhs)
-		{
-			return lhs.x * rhs.x + lhs.y * rhs.y;
 		}
 
 		public static float SqrMagnitude(Vector2 a)

@@ -32,15 +32,6 @@ namespace UnityEngine
 
 		public float sqrMagnitude { get { return Vector4.Dot(this, this); } }
 
-		public Vector4 normalized
-		{
-			get
-			{
-				float m = this.magnitude;
-				return m > kEpsilon ? this / m : Vector4.zero;
-			}
-		}
-
 		public static float Dot(Vector4 a, Vector4 b)
 		{
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
