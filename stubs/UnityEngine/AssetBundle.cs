@@ -48,18 +48,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Object Load(string name, Type type)
-		{
-			foreach (Object o in this.m_Assets)
-			{
-				if (Object.IsAlive(o) && o.name == name && type.IsInstanceOfType(o))
-				{
-					return o;
-				}
-			}
-			return null;
-		}
-
 		public Object[] LoadAll()
 		{
 			return this.LoadAll(typeof(Object));

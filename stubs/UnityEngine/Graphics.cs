@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public sealed class Graphics
 	{
-
 		public static void Blit(Texture source, RenderTexture dest, Material mat)
 		{
 		}

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public class UnassignedReferenceException : SystemException
 	{
-
 		public UnassignedReferenceException(string message) : base(message)
 		{
 		}

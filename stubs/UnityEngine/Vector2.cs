@@ -6,8 +6,6 @@ namespace UnityEngine
 	[Serializable]
 	public struct Vector2
 	{
-		public const float kEpsilon = 1E-05f;
-
 		public float x;
 
 		public float y;
@@ -30,19 +28,6 @@ namespace UnityEngine
 		{
 			this.x = new_x;
 			this.y = new_y;
-		}
-
-		public void Normalize()
-		{
-			float m = this.magnitude;
-			if (m > kEpsilon)
-			{
-				this = this / m;
-			}
-			else
-			{
-				this = Vector2.zero;
-			}
 		}
 
 		public static float Distance(Vector2 a, Vector2 b)

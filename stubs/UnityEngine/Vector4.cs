@@ -6,8 +6,6 @@ namespace UnityEngine
 	[Serializable]
 	public struct Vector4
 	{
-		public const float kEpsilon = 1E-05f;
-
 		public float x;
 
 		public float y;
@@ -27,8 +25,6 @@ namespace UnityEngine
 		public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
 
 		public static Vector4 one { get { return new Vector4(1f, 1f, 1f, 1f); } }
-
-		public float magnitude { get { return (float)Math.Sqrt(Vector4.Dot(this, this)); } }
 
 		public float sqrMagnitude { get { return Vector4.Dot(this, this); } }
 
