@@ -1,12 +1,11 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
-// Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, the server's time and the character,
 // homeland, guide data) and to what the loading screen asks before the homeland opens (presents, the
 // bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The player
 // is always the same new player: the character is created each time, its homeland holds the castle,
-// the black market, the alliance building, the infantry barracks and the airship at level 1, and the
-// guide data says the tutorial is done (and so does the achievement log: the first dungeons'
-// tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
+// the black market, the alliance building, the infantry barracks and the airship at level 1 and the
+// smithy at level 2, and the guide data says the tutorial is done (and so does the achievement log:
+// the first dungeons' tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -36,6 +35,8 @@ namespace GameServer
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
+		public const uint SmithyID = 6;
+		public const byte SmithyLevel = 2;
 		public static readonly ushort[] FinishedTutorials = { 504, 505, 506 };
 
 		/// <summary>
@@ -145,6 +146,13 @@ namespace GameServer
 				airship.level.SetValue(1);
 				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
+				// The smithy at level 2 (the level that opens strengthening), on slot 10.
+				BuildingInfo smithy = new BuildingInfo();
+				smithy.id.SetValue(Replies.SmithyID);
+				smithy.type.SetValue(8);
+				smithy.level.SetValue(Replies.SmithyLevel);
+				smithy.slotIndex.SetValue(10);
+				buildings.vecBuildingInfo.Add(smithy);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.
