@@ -247,14 +247,6 @@ public class UI_Attack_Manager
 		}
 	}
 
-	public void SetCombatTime(GameObject TargetObject, string time)
-	{
-		if (TargetObject != null)
-		{
-			TargetObject.GetComponent<UI_Combat_Lineup_Data>().SetTime(time);
-		}
-	}
-
 	public void SetCombatTime(GameObject TargetObject, int time)
 	{
 		if (TargetObject != null)

@@ -57,7 +57,6 @@ public class UI_Hero_Data : UI_Base_Data
 
 	public class SpeedUpEvolveReqParam
 	{
-		public HeroAllInfo allInfo;
 	}
 
 	/// <summary>

@@ -17,14 +17,6 @@ public class UI_LoginUpdate_Manager
 		return ms_this;
 	}
 
-	/// <summary>
-	/// Called by UI_Manager right after the screen is instantiated. Its widgets come set up from
-	/// the prefab, so there is nothing to prepare here.
-	/// </summary>
-	public void InitData(GameObject TargetObject)
-	{
-	}
-
 	public void Change_To_UpgradePage(GameObject TargetObject)
 	{
 		if (TargetObject != null)

@@ -23,11 +23,6 @@ namespace inch.dramevo
             this.m_y = v.m_y;
         }
 
-        public POS2D_L DeepClone()
-        {
-            return this.GetValue();
-        }
-
         public void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_x);

@@ -5,11 +5,5 @@ namespace inch.dramevo
     /// </summary>
     public class RoleHandle : QWORD
     {
-        public RoleHandle DeepClone()
-        {
-            RoleHandle v = new RoleHandle();
-            v.SetValue(this.GetValue());
-            return v;
-        }
     }
 }
