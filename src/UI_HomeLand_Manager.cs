@@ -11,14 +11,6 @@ using inch.dramevo;
 public class UI_HomeLand_Manager
 {
     /// <summary>
-    /// Slots of the building button list; slot 1 takes the building's own action, as AirShipBuilding passes it.
-    /// </summary>
-    public enum ButtonFuncType
-    {
-        ResObject_ActBuilding = 1
-    }
-
-    /// <summary>
     /// Static, so it is shared by every TargetObject and keeps its value across scene loads until
     /// the domain reloads. Only SetButtonList_Open reads it.
     /// </summary>
