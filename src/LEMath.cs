@@ -1,36 +1,23 @@
+using UnityEngine;
+
 /// <summary>
-/// The battle's own clamps for HP and percentages (UnitAttribute, CanPlacedUnit, AnimController).
+/// The battle's own clamps for HP and percentages (UnitAttribute, CanPlacedUnit, AnimController),
+/// as the engine's.
 /// </summary>
 public static class LEMath
 {
 	public static int Clamp(int value, int min, int max)
 	{
-		if (value < min)
-		{
-			return min;
-		}
-		if (value > max)
-		{
-			return max;
-		}
-		return value;
+		return Mathf.Clamp(value, min, max);
 	}
 
 	public static float Clamp(float value, float min, float max)
 	{
-		if (value < min)
-		{
-			return min;
-		}
-		if (value > max)
-		{
-			return max;
-		}
-		return value;
+		return Mathf.Clamp(value, min, max);
 	}
 
 	public static float Min(float a, float b)
 	{
-		return a < b ? a : b;
+		return Mathf.Min(a, b);
 	}
 }
