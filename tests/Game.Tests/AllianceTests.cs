@@ -88,12 +88,7 @@ namespace Game.Tests
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 AnswerList();
 
-                Assert.True(mGame.Click("ShowAllianceMainUI"));
-                mGame.RunFrames(2);
-                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
-                create.Update.Input_Name.value = "Dragons";
-                create.Update.Input_Intro.value = "Fire";
-                create.Update.Input_BroadCast.value = "Meet at dawn";
+                UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 P_CM_CreateConfraternity_Req request = mGame.Request<P_CM_CreateConfraternity_Req>();
@@ -166,23 +161,14 @@ namespace Game.Tests
                 GiveFoundingItems(0);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 AnswerList();
-                Assert.True(mGame.Click("ShowAllianceMainUI"));
-                mGame.RunFrames(2);
-                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
-                create.Update.Input_Name.value = "Dragons";
-                create.Update.Input_Intro.value = "Fire";
-                create.Update.Input_BroadCast.value = "Meet at dawn";
+                UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("ShowErrMsg"));
                 Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
 
                 GiveFoundingItems(1);
                 create.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
-                Assert.True(mGame.Click("ShowAllianceMainUI"));
-                mGame.RunFrames(2);
-                create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
-                create.Update.Input_Intro.value = "Fire";
-                create.Update.Input_BroadCast.value = "Meet at dawn";
+                create = OpenFoundingForm();
                 create.Update.Input_Name.value = string.Empty;
                 Assert.True(mGame.Click("Create"));
                 Assert.Equal("Enter a name", mGame.ErrorMessage());
@@ -239,12 +225,7 @@ namespace Game.Tests
                 search.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
 
-                Assert.True(mGame.Click("ShowAllianceMainUI"));
-                mGame.RunFrames(2);
-                UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
-                create.Update.Input_Name.value = "Dragons";
-                create.Update.Input_Intro.value = "Fire";
-                create.Update.Input_BroadCast.value = "Meet at dawn";
+                UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
@@ -361,6 +342,20 @@ namespace Game.Tests
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Opens the founding screen from the alliance list and fills in the name, intro and notice.
+        /// </summary>
+        private UI_Alliance_Create_Data OpenFoundingForm()
+        {
+            Assert.True(mGame.Click("ShowAllianceMainUI"));
+            mGame.RunFrames(2);
+            UI_Alliance_Create_Data create = Shown<UI_Alliance_Create_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Create);
+            create.Update.Input_Name.value = "Dragons";
+            create.Update.Input_Intro.value = "Fire";
+            create.Update.Input_BroadCast.value = "Meet at dawn";
+            return create;
         }
 
         private T Shown<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
