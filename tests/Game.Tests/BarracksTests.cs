@@ -62,6 +62,18 @@ namespace Game.Tests
             game.RunFrames(2);
         }
 
+        /// <summary>
+        /// Opens the barracks and recruits a soldier, which the client refuses without asking the server.
+        /// </summary>
+        private void RecruitingAsksTheServerNothing()
+        {
+            OpenBarracks();
+            game.Received.Clear();
+            Assert.True(game.Click("RecruitSoldier", (int)Soldier));
+            game.RunFrames(2);
+            Assert.Null(game.Request<P_CZ_EmployUnit_Req>());
+        }
+
         private static UI_Build_Barracks_Update_UnitListSub SoldierRow()
         {
             foreach (UI_Build_Barracks_Update_UnitListSub row in UnityEngine.Object.FindObjectsOfType<UI_Build_Barracks_Update_UnitListSub>())
@@ -114,11 +126,7 @@ namespace Game.Tests
             // 40 gold of the 50 a soldier costs.
             Homeland(3, true);
             game.SetResources(40, 3000, 500);
-            OpenBarracks();
-            game.Received.Clear();
-            Assert.True(game.Click("RecruitSoldier", (int)Soldier));
-            game.RunFrames(2);
-            Assert.Null(game.Request<P_CZ_EmployUnit_Req>());
+            RecruitingAsksTheServerNothing();
             Assert.Equal(Hint(HomelandMsgEnum.BarrackErrorMsg), game.ErrorMessage());
             Assert.Equal(40u, GameManager.UserInfoMgr.MyResources.Res1);
 
@@ -126,22 +134,14 @@ namespace Game.Tests
             Assert.True(game.Click("CloseSelf"));
             Homeland(3, false);
             game.SetResources(5000, 3000, 500);
-            OpenBarracks();
-            game.Received.Clear();
-            Assert.True(game.Click("RecruitSoldier", (int)Soldier));
-            game.RunFrames(2);
-            Assert.Null(game.Request<P_CZ_EmployUnit_Req>());
+            RecruitingAsksTheServerNothing();
             Assert.Equal(Hint(HomelandMsgEnum.BarrackPopLimitReach), game.ErrorMessage());
             Assert.Equal(5000u, GameManager.UserInfoMgr.MyResources.Res1);
 
             // An empty stock.
             Assert.True(game.Click("CloseSelf"));
             Homeland(0, true);
-            OpenBarracks();
-            game.Received.Clear();
-            Assert.True(game.Click("RecruitSoldier", (int)Soldier));
-            game.RunFrames(2);
-            Assert.Null(game.Request<P_CZ_EmployUnit_Req>());
+            RecruitingAsksTheServerNothing();
             Assert.Equal(0, GameManager.UserInfoMgr.GetAtkUnitPool(Soldier).UnitNum);
             Assert.Equal(5000u, GameManager.UserInfoMgr.MyResources.Res1);
         }

@@ -44,6 +44,19 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The castle, and the mine (level 0) whose construction ends in five minutes.
+        /// </summary>
+        private void HomelandWithTheMineFiveMinutesFromDone()
+        {
+            int now = GameManager.TimeMgr.GetNowTimeBaseOnServer();
+            BuildingUpgradeInfo work = new BuildingUpgradeInfo();
+            work.id.SetValue(2);
+            work.upgradeStartTime.SetValue(now);
+            work.upgradeEndTime.SetValue(now + 300);
+            Homeland(new List<BuildingUpgradeInfo> { work }, LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 0, MineSlot));
+        }
+
+        /// <summary>
         /// The server sets the player's gold, crystal and diamonds.
         /// </summary>
         private void Resources(uint gold, uint crystal, uint diamond)
@@ -132,12 +145,7 @@ namespace Game.Tests
         public void SpeedingUpTheMinesConstructionWithDiamondsFinishesIt()
         {
             // The server has the mine (level 0) five minutes from done: 5 diamonds at 60 s each.
-            int now = GameManager.TimeMgr.GetNowTimeBaseOnServer();
-            BuildingUpgradeInfo work = new BuildingUpgradeInfo();
-            work.id.SetValue(2);
-            work.upgradeStartTime.SetValue(now);
-            work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 0, MineSlot));
+            HomelandWithTheMineFiveMinutesFromDone();
             Resources(5000, 3000, 500);
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, First(GoldMine).NowStatus);
             OpenBuildingScreen();
@@ -261,12 +269,7 @@ namespace Game.Tests
         [Fact]
         public void ASpeedUpWithTooFewDiamondsLeavesTheWorkRunning()
         {
-            int now = GameManager.TimeMgr.GetNowTimeBaseOnServer();
-            BuildingUpgradeInfo work = new BuildingUpgradeInfo();
-            work.id.SetValue(2);
-            work.upgradeStartTime.SetValue(now);
-            work.upgradeEndTime.SetValue(now + 300);
-            Homeland(new List<BuildingUpgradeInfo> { work }, LiveGame.Building(1, Castle, 1, 255), LiveGame.Building(2, GoldMine, 0, MineSlot));
+            HomelandWithTheMineFiveMinutesFromDone();
             Resources(5000, 3000, 2);
             OpenBuildingScreen();
             game.Received.Clear();
