@@ -51,7 +51,6 @@ public class NetManager : UnitySessionC.ConnectionListener
     private Dictionary<ushort, MsgSendInfoEnum> m_sendRevMsgState = new Dictionary<ushort, MsgSendInfoEnum>();
     private bool m_isAutoReconnectSrv;
     private float m_lastReconnectTime;
-    private uint m_taskMsgSendID;
 
     private NetManager()
     {
@@ -88,7 +87,7 @@ public class NetManager : UnitySessionC.ConnectionListener
 
     public void ResetTaskMsgSendID()
     {
-        this.m_taskMsgSendID = 0;
+        // No message the client sends carries a task send id, so there is none to keep or reset.
     }
 
     public bool ConnectToLoginServer()

@@ -12,8 +12,6 @@ namespace UnityEngine
 
 		private List<AnimationState> m_Queue = new List<AnimationState>();
 
-		private AnimationClip m_Clip;
-
 		// The clips of the component's list (Unity's serialized m_Animations), as a bundle gives them.
 		private AnimationClip[] m_Animations
 		{
@@ -67,11 +65,8 @@ namespace UnityEngine
 		{
 			if (name == null)
 			{
-				if ((object)this.m_Clip == null)
-				{
-					return null;
-				}
-				name = this.m_Clip.name;
+				// No default clip: the bundles give none.
+				return null;
 			}
 			AnimationState s = this.GetState(name);
 			if (s == null)
@@ -219,15 +214,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator()
 		{
 			return new List<AnimationState>(this.m_States).GetEnumerator();
-		}
-
-		// Called when the component first wakes: plays the default clip if playAutomatically is set.
-		internal override void EngineAwake()
-		{
-			if (this.playAutomatically && (object)this.m_Clip != null)
-			{
-				this.Play();
-			}
 		}
 	}
 }
