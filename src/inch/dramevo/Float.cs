@@ -3,20 +3,8 @@ namespace inch.dramevo
     /// <summary>
     /// 32-bit IEEE float wire value, 4 bytes.
     /// </summary>
-    public class Float : NetMessageTrans
+    public class Float : ProtoValue<float>
     {
-        private float m_val;
-
-        public float GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(float v)
-        {
-            this.m_val = v;
-        }
-
         public Float DeepClone()
         {
             Float v = new Float();
@@ -24,12 +12,12 @@ namespace inch.dramevo
             return v;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;

@@ -4,31 +4,19 @@ namespace inch.dramevo
     /// An unsigned 8-bit wire value, 1 byte; the base of BYTE. It converts to byte where a
     /// caller compares it with one.
     /// </summary>
-    public class ProtoByte : NetMessageTrans
+    public class ProtoByte : ProtoValue<byte>
     {
-        private byte m_val;
-
-        public byte GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(byte v)
-        {
-            this.m_val = v;
-        }
-
         public static implicit operator byte(ProtoByte v)
         {
             return v.m_val;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;

@@ -5,18 +5,11 @@ namespace inch.dramevo
     /// <summary>
     /// A block of bytes: a ushort byte count followed by the bytes.
     /// </summary>
-    public class ProtoTinyBinary : NetMessageTrans
+    public class ProtoTinyBinary : ProtoValue<List<byte>>
     {
-        private List<byte> m_val = new List<byte>();
-
-        public List<byte> GetValue()
+        public ProtoTinyBinary()
         {
-            return this.m_val;
-        }
-
-        public void SetValue(List<byte> v)
-        {
-            this.m_val = v;
+            this.m_val = new List<byte>();
         }
 
         public ProtoTinyBinary DeepClone()
@@ -26,12 +19,12 @@ namespace inch.dramevo
             return v;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;

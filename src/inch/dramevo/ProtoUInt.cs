@@ -4,31 +4,19 @@ namespace inch.dramevo
     /// An unsigned 32-bit wire value, 4 bytes; the base of DWORD. It converts to uint where a
     /// caller compares it with one.
     /// </summary>
-    public class ProtoUInt : NetMessageTrans
+    public class ProtoUInt : ProtoValue<uint>
     {
-        private uint m_val;
-
-        public uint GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(uint v)
-        {
-            this.m_val = v;
-        }
-
         public static implicit operator uint(ProtoUInt v)
         {
             return v.m_val;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;

@@ -3,20 +3,8 @@ namespace inch.dramevo
     /// <summary>
     /// Unsigned 64-bit wire value, 8 bytes.
     /// </summary>
-    public class QWORD : NetMessageTrans
+    public class QWORD : ProtoValue<ulong>
     {
-        private ulong m_val;
-
-        public ulong GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(ulong v)
-        {
-            this.m_val = v;
-        }
-
         public QWORD DeepClone()
         {
             QWORD v = new QWORD();
@@ -24,12 +12,12 @@ namespace inch.dramevo
             return v;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;

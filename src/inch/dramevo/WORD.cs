@@ -3,20 +3,8 @@ namespace inch.dramevo
     /// <summary>
     /// Unsigned 16-bit wire value, 2 bytes.
     /// </summary>
-    public class WORD : NetMessageTrans
+    public class WORD : ProtoValue<ushort>
     {
-        private ushort m_val;
-
-        public ushort GetValue()
-        {
-            return this.m_val;
-        }
-
-        public void SetValue(ushort v)
-        {
-            this.m_val = v;
-        }
-
         public static implicit operator ushort(WORD v)
         {
             return v.m_val;
@@ -29,12 +17,12 @@ namespace inch.dramevo
             return v;
         }
 
-        public void WriteToMsg(NetMsg msg)
+        public override void WriteToMsg(NetMsg msg)
         {
             msg.Write(this.m_val);
         }
 
-        public bool ReadFromMsg(NetMsg msg)
+        public override bool ReadFromMsg(NetMsg msg)
         {
             msg.Read(ref this.m_val);
             return true;
