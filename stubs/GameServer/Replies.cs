@@ -1,11 +1,13 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes, to the login
 // sequence (platform login, zone, gate login, new character, the server's time and the character,
 // homeland, guide data) and to what the loading screen asks before the homeland opens (presents, the
-// bag, achievements, buildings, unit research and skills, defence armies), and to a ping. The player
-// is always the same new player: the character is created each time, its homeland holds the castle,
-// the black market, the alliance building, the infantry barracks and the airship at level 1 and the
-// smithy at level 2, and the guide data says the tutorial is done (and so does the achievement log:
-// the first dungeons' tutorials are finished). With the homeland comes the player's full PvE and PvP stamina.
+// bag, achievements, buildings, unit research and skills, defence armies), to the homeland's question
+// for the last army taken to war, and to a ping. The player is always the same new player: the
+// character is created each time, its homeland holds the castle, the black market, the alliance
+// building, the infantry barracks, the airship and the fort at level 1 and the smithy at level 2,
+// and the guide data says the tutorial is done (and so does the achievement log: the tutorials of
+// the first dungeons and the arena are finished). With the homeland comes the player's full PvE and
+// PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -32,12 +34,13 @@ namespace GameServer
 		public const uint AllianceBuildingID = 3;
 		public const uint BarracksID = 4;
 		public const uint AirshipID = 5;
+		public const uint FortID = 7;
 		public const uint PveStamina = 30;
 		public const uint PvpStamina = 5;
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506 };
+		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
 
 		/// <summary>
 		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
@@ -103,7 +106,7 @@ namespace GameServer
 				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				// The finished achievements follow in the log: the tutorials of the first two
-				// dungeons (504, 505) and of the way back from the world map (506).
+				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
 				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
 				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
 				foreach (ushort id in Replies.FinishedTutorials)
@@ -116,7 +119,7 @@ namespace GameServer
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				// A new player's homeland: the castle at level 1 on its own slot (255), the black
-				// market, the alliance building, the infantry barracks and the airship.
+				// market, the alliance building, the infantry barracks, the airship and the fort.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				BuildingInfo castle = new BuildingInfo();
 				castle.id.SetValue(Replies.CastleID);
@@ -146,6 +149,13 @@ namespace GameServer
 				airship.level.SetValue(1);
 				airship.slotIndex.SetValue(4);
 				buildings.vecBuildingInfo.Add(airship);
+				// The fort (the defence) at level 1 on slot 7.
+				BuildingInfo fort = new BuildingInfo();
+				fort.id.SetValue(Replies.FortID);
+				fort.type.SetValue(2);
+				fort.level.SetValue(1);
+				fort.slotIndex.SetValue(7);
+				buildings.vecBuildingInfo.Add(fort);
 				// The smithy at level 2 (the level that opens strengthening), on slot 10.
 				BuildingInfo smithy = new BuildingInfo();
 				smithy.id.SetValue(Replies.SmithyID);
@@ -165,6 +175,9 @@ namespace GameServer
 			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
 				// No unit skill learned yet: every unit's skill at level 1.
 				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
+			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
+				// No army taken to war yet: no template.
+				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
 			case P_CG_Ping_Req.PROTO_ID:
