@@ -12,21 +12,6 @@ namespace UnityEngine
 
 		private List<AnimationState> m_Queue = new List<AnimationState>();
 
-		private AnimationClip m_Clip;
-
-		public AnimationClip clip
-		{
-			get { return this.m_Clip; }
-			set
-			{
-				this.m_Clip = value;
-				if ((object)value != null && this.GetState(value.name) == null)
-				{
-					this.AddClip(value, value.name);
-				}
-			}
-		}
-
 		// The clips of the component's list (Unity's serialized m_Animations), as a bundle gives them.
 		private AnimationClip[] m_Animations
 		{
@@ -80,11 +65,8 @@ namespace UnityEngine
 		{
 			if (name == null)
 			{
-				if ((object)this.m_Clip == null)
-				{
-					return null;
-				}
-				name = this.m_Clip.name;
+				// No default clip: the bundles give none.
+				return null;
 			}
 			AnimationState s = this.GetState(name);
 			if (s == null)
@@ -164,11 +146,6 @@ namespace UnityEngine
 			this.Play(animation);
 		}
 
-		public void CrossFade(string animation, float fadeLength, PlayMode mode)
-		{
-			this.Play(animation, mode);
-		}
-
 		private AnimationState PlayQueued(string animation, QueueMode queue)
 		{
 			AnimationState s = this.CurrentState(animation);
@@ -219,20 +196,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Stop(string name)
-		{
-			AnimationState s = this.GetState(name);
-			if (s != null)
-			{
-				s.enabled = false;
-				s.time = 0f;
-			}
-		}
-
-		public void Sample()
-		{
-		}
-
 		internal override void CopiedFrom(Component original)
 		{
 			this.m_States = new List<AnimationState>();
@@ -251,15 +214,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator()
 		{
 			return new List<AnimationState>(this.m_States).GetEnumerator();
-		}
-
-		// Called when the component first wakes: plays the default clip if playAutomatically is set.
-		internal override void EngineAwake()
-		{
-			if (this.playAutomatically && (object)this.m_Clip != null)
-			{
-				this.Play();
-			}
 		}
 	}
 }

@@ -6,16 +6,7 @@ namespace UnityEngine
 	{
 		public static Color color { get; set; } = Color.white;
 
-		public static bool enabled { get; set; } = true;
-
-		public static int depth { get; set; }
-
 		public static bool Button(Rect position, string text)
-		{
-			return false;
-		}
-
-		public static bool Button(Rect position, Texture image)
 		{
 			return false;
 		}
@@ -23,15 +14,6 @@ namespace UnityEngine
 		public static string TextField(Rect position, string text)
 		{
 			return text;
-		}
-
-		public static string TextField(Rect position, string text, int maxLength)
-		{
-			return text;
-		}
-
-		public static void Label(Rect position, string text)
-		{
 		}
 
 		public static void DrawTexture(Rect position, Texture image)

@@ -28,15 +28,6 @@ namespace UnityEngine
 			this.Init(name);
 		}
 
-		public GameObject(string name, params Type[] components)
-		{
-			this.Init(name);
-			foreach (Type t in components)
-			{
-				this.AddComponent(t);
-			}
-		}
-
 		private void Init(string name)
 		{
 			base.name = name;
@@ -160,18 +151,6 @@ namespace UnityEngine
 			return this.GetComponent(typeof(T)) as T;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in this.m_Components)
-			{
-				if (Object.IsAlive(c) && c.GetType().Name == type)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
 		public Component[] GetComponents(Type type)
 		{
 			List<Component> list = new List<Component>();
@@ -215,11 +194,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() where T : Component
 		{
 			return this.GetComponentInChildren(typeof(T)) as T;
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return this.GetComponentsInChildren(type, false);
 		}
 
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
@@ -272,24 +246,9 @@ namespace UnityEngine
 			Messages.Send(this, methodName, null, false, options);
 		}
 
-		public void BroadcastMessage(string methodName)
-		{
-			Messages.Broadcast(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			Messages.Broadcast(this, methodName, parameter, true, SendMessageOptions.RequireReceiver);
-		}
-
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
 			Messages.Broadcast(this, methodName, parameter, true, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			Messages.Broadcast(this, methodName, null, false, options);
 		}
 
 		public Animation animation { get { return ((Animation)this.GetComponent(typeof(Animation))); } }

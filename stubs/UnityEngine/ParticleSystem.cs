@@ -80,24 +80,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void Pause()
-		{
-			this.Pause(true);
-		}
-
-		public void Pause(bool withChildren)
-		{
-			foreach (ParticleSystem p in this.Children(withChildren))
-			{
-				p.m_Paused = true;
-			}
-		}
-
 		public void Clear()
-		{
-		}
-
-		public void Clear(bool withChildren)
 		{
 		}
 

@@ -5,15 +5,11 @@ namespace UnityEngine
 	{
 		internal Vector3 m_Point;
 
-		internal Vector3 m_Normal;
-
 		internal float m_Distance;
 
 		internal Collider m_Collider;
 
 		public Vector3 point { get { return this.m_Point; } set { this.m_Point = value; } }
-
-		public Vector3 normal { get { return this.m_Normal; } set { this.m_Normal = value; } }
 
 		public float distance { get { return this.m_Distance; } set { this.m_Distance = value; } }
 
