@@ -70,7 +70,8 @@ namespace Game.Tests
             mGame.RunFrames(5);
 
             Assert.Equal(400u, GameManager.UserInfoMgr.MyResources.Diamond);
-            Assert.Equal(shieldTime + 86400, GameManager.UserInfoMgr.MyResources.shieldTime);
+            // The homeland counts the shield down once a second, so a second may pass during the frames.
+            Assert.InRange(GameManager.UserInfoMgr.MyResources.shieldTime, shieldTime + 86399, shieldTime + 86400);
             Assert.Equal("400", mall.Update_Resources.Label_Diamond.text);
             Assert.Equal("You bought Shield, 1 day.", ConfirmWindow.OKWndContent.text);
             // Bought once, the shield now sells at its normal price.
