@@ -1,20 +1,19 @@
-// Stand-in of the game's servers: the answers, in the client's own message classes, to the login
-// sequence (platform login, zone, gate login, new character, the server's time and the character,
-// homeland, guide data) and to what the loading screen asks before the homeland opens (presents, the
-// bag, achievements, buildings, unit research and skills, defence armies), to the homeland's question
-// for the last army taken to war, and to a ping. The player is always the same new player: the
-// character is created each time, its homeland holds the castle, the black market, the alliance
-// building, the infantry barracks, the airship and the fort at level 1 and the smithy at level 2,
-// and the guide data says the tutorial is done (and so does the achievement log: the tutorials of
-// the first dungeons and the arena are finished). With the homeland comes the player's full PvE and
-// PvP stamina.
+// Stand-in of the game's servers: the answers, in the client's own message classes. Each group of
+// jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
+// This file holds the login sequence (platform login, zone, gate login, new character, the server's
+// time and the character, homeland, guide data), what the loading screen asks before the homeland
+// opens (presents, the bag, achievements, buildings, unit research and skills, defence armies, the
+// client's saved custom data), the homeland's question for the last army taken to war, and a ping.
+// The character is created each time; the guide data says the tutorial is done (and so does the
+// achievement log: the tutorials of the first dungeons and the arena are finished). With the
+// homeland comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
 
 namespace GameServer
 {
-	public static class Replies
+	public static partial class Replies
 	{
 		public const uint UserID = 10001;
 		public const uint CharID = 20001;
@@ -25,7 +24,7 @@ namespace GameServer
 		public const uint Gold = 5000;
 		public const uint Crystal = 3000;
 		public const uint CastleID = 1;
-		public const byte CastleLevel = 1;
+		public const byte CastleLevel = 5;
 		public const uint BlackMarketID = 2;
 		public const uint BlackMarketGold = 1000;
 		public const uint BlackMarketGoldPrice = 500;
@@ -43,9 +42,47 @@ namespace GameServer
 		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
 
 		/// <summary>
-		/// The messages that answer request, in order; null when the stand-in doesn't answer it.
+		/// What the player holds and has changed in this run.
+		/// </summary>
+		public static World World = new World();
+
+		/// <summary>
+		/// A new run's player: what earlier requests changed is forgotten.
+		/// </summary>
+		public static void Reset()
+		{
+			Replies.World = new World();
+		}
+
+		/// <summary>
+		/// The messages that answer request, in order; null when the stand-in doesn't answer it. Each
+		/// group of jobs answers in a file of its own; the first group that answers wins.
 		/// </summary>
 		public static List<ProtocolBase> To(NetMsg request, int gatePort)
+		{
+			List<ProtocolBase> replies = Replies.Login(request, gatePort);
+			Replies.Homeland(request, ref replies);
+			Replies.Army(request, ref replies);
+			Replies.Shops(request, ref replies);
+			Replies.Battles(request, ref replies);
+			Replies.Alliance(request, ref replies);
+			Replies.Social(request, ref replies);
+			return replies;
+		}
+
+		static partial void Homeland(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Army(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Shops(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Battles(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Alliance(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Social(NetMsg request, ref List<ProtocolBase> replies);
+
+		private static List<ProtocolBase> Login(NetMsg request, int gatePort)
 		{
 			switch (request.ID)
 			{
@@ -118,52 +155,8 @@ namespace GameServer
 				achievements.finishCount.SetValue((ushort)finished.infos.Count);
 				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
-				// A new player's homeland: the castle at level 1 on its own slot (255), the black
-				// market, the alliance building, the infantry barracks, the airship, the fort and the
-				// smithy.
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
-				BuildingInfo castle = new BuildingInfo();
-				castle.id.SetValue(Replies.CastleID);
-				castle.type.SetValue(1);
-				castle.level.SetValue(Replies.CastleLevel);
-				castle.slotIndex.SetValue(255);
-				buildings.vecBuildingInfo.Add(castle);
-				buildings.vecBuildingInfo.Add(Replies.BlackMarket());
-				// The alliance building at level 1, on slot 1.
-				BuildingInfo alliance = new BuildingInfo();
-				alliance.id.SetValue(Replies.AllianceBuildingID);
-				alliance.type.SetValue(26);
-				alliance.level.SetValue(1);
-				alliance.slotIndex.SetValue(1);
-				buildings.vecBuildingInfo.Add(alliance);
-				// The infantry barracks at level 1, on slot 2.
-				BuildingInfo barracks = new BuildingInfo();
-				barracks.id.SetValue(Replies.BarracksID);
-				barracks.type.SetValue(22);
-				barracks.level.SetValue(1);
-				barracks.slotIndex.SetValue(2);
-				buildings.vecBuildingInfo.Add(barracks);
-				// The airship at level 1 on slot 4.
-				BuildingInfo airship = new BuildingInfo();
-				airship.id.SetValue(Replies.AirshipID);
-				airship.type.SetValue(13);
-				airship.level.SetValue(1);
-				airship.slotIndex.SetValue(4);
-				buildings.vecBuildingInfo.Add(airship);
-				// The fort (the defence) at level 1 on slot 7.
-				BuildingInfo fort = new BuildingInfo();
-				fort.id.SetValue(Replies.FortID);
-				fort.type.SetValue(2);
-				fort.level.SetValue(1);
-				fort.slotIndex.SetValue(7);
-				buildings.vecBuildingInfo.Add(fort);
-				// The smithy at level 2 (the level that opens strengthening), on slot 10.
-				BuildingInfo smithy = new BuildingInfo();
-				smithy.id.SetValue(Replies.SmithyID);
-				smithy.type.SetValue(8);
-				smithy.level.SetValue(Replies.SmithyLevel);
-				smithy.slotIndex.SetValue(10);
-				buildings.vecBuildingInfo.Add(smithy);
+				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.
@@ -181,6 +174,26 @@ namespace GameServer
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+			case P_CZ_LoadCustomData_Req.PROTO_ID:
+				// What the client saved under the key; a key never saved holds nothing (the guide
+				// marker, key 16, a mark of 0: no marker passed).
+				P_CZ_LoadCustomData_Req load = new P_CZ_LoadCustomData_Req();
+				request.Read(ref load);
+				byte key = load.key.GetValue();
+				List<byte> saved;
+				if (!Replies.World.CustomData.TryGetValue(key, out saved))
+				{
+					saved = key == 16 ? new List<byte>(BitConverter.GetBytes(0)) : new List<byte>();
+				}
+				P_ZC_LoadCustomData_Ack loaded = new P_ZC_LoadCustomData_Ack();
+				loaded.key.SetValue(key);
+				loaded.data.SetValue(new List<byte>(saved));
+				return Replies.One(loaded);
+			case P_CZ_SaveCustomData_Req.PROTO_ID:
+				P_CZ_SaveCustomData_Req save = new P_CZ_SaveCustomData_Req();
+				request.Read(ref save);
+				Replies.World.CustomData[save.key.GetValue()] = new List<byte>(save.data.GetValue());
+				return Replies.One(new P_ZC_SaveCustomData_Ack());
 			case P_CG_Ping_Req.PROTO_ID:
 				return Replies.One(new P_GC_Ping_Ack());
 			}
@@ -192,7 +205,7 @@ namespace GameServer
 		/// BlackMarketGoldPrice crystal, and BlackMarketCrystal crystal for BlackMarketCrystalPrice
 		/// diamonds.
 		/// </summary>
-		private static BuildingInfo BlackMarket()
+		internal static BuildingInfo BlackMarket()
 		{
 			BuildingInfo market = new BuildingInfo();
 			market.id.SetValue(Replies.BlackMarketID);
@@ -236,7 +249,7 @@ namespace GameServer
 			return ack;
 		}
 
-		private static List<ProtocolBase> One(ProtocolBase reply)
+		internal static List<ProtocolBase> One(ProtocolBase reply)
 		{
 			return new List<ProtocolBase> { reply };
 		}
