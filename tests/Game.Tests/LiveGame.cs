@@ -158,7 +158,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Closes the open screens and goes back into the stand-in's homeland with its resources.
+        /// Closes the open screens and goes back into the stand-in's homeland, as a new player's, with
+        /// its resources.
         /// </summary>
         public void ResetHomeland()
         {
@@ -166,6 +167,7 @@ namespace Game.Tests
             {
                 RunFrames(2);
             }
+            GameServer.Replies.Reset();
             EnterHomeland();
             SetResources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
         }
