@@ -64,7 +64,9 @@ namespace GameServer
 			Replies.Homeland(request, ref replies);
 			Replies.Army(request, ref replies);
 			Replies.Shops(request, ref replies);
+			Replies.Progress(request, ref replies);
 			Replies.Battles(request, ref replies);
+			Replies.Raids(request, ref replies);
 			Replies.Alliance(request, ref replies);
 			Replies.Social(request, ref replies);
 			return replies;
@@ -76,7 +78,11 @@ namespace GameServer
 
 		static partial void Shops(NetMsg request, ref List<ProtocolBase> replies);
 
+		static partial void Progress(NetMsg request, ref List<ProtocolBase> replies);
+
 		static partial void Battles(NetMsg request, ref List<ProtocolBase> replies);
+
+		static partial void Raids(NetMsg request, ref List<ProtocolBase> replies);
 
 		static partial void Alliance(NetMsg request, ref List<ProtocolBase> replies);
 

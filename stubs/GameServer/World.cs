@@ -35,7 +35,9 @@ namespace GameServer
 			this.SeedHomeland();
 			this.SeedArmy();
 			this.SeedShops();
+			this.SeedProgress();
 			this.SeedBattles();
+			this.SeedRaids();
 			this.SeedAlliance();
 			this.SeedSocial();
 		}
@@ -46,7 +48,11 @@ namespace GameServer
 
 		partial void SeedShops();
 
+		partial void SeedProgress();
+
 		partial void SeedBattles();
+
+		partial void SeedRaids();
 
 		partial void SeedAlliance();
 
