@@ -9,7 +9,9 @@
 // launch it so). The first line it prints is "GameServer: config http://127.0.0.1:N", then one
 // line for each message received and sent.
 using System;
+using System.IO;
 using System.Threading;
+using UnityEngine;
 
 namespace GameServer
 {
@@ -30,6 +32,11 @@ namespace GameServer
 					untilStdinCloses = true;
 				}
 			}
+			// The client's tables, read through the client's own readers: the StreamingAssets that the
+			// start ships, copied beside this program.
+			string root = AppContext.BaseDirectory;
+			EngineHost.SetFolders(Path.Combine(root, "Data"), Path.Combine(root, "PersistentData"),
+				Path.Combine(root, "Cache"), Path.Combine(root, "StreamingAssets"));
 			StandInServer server = new StandInServer();
 			server.Start(port);
 			Console.WriteLine("GameServer: config http://127.0.0.1:{0}, login and gate 127.0.0.1:{1}", server.ConfigPort, server.GamePort);
