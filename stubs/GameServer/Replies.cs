@@ -163,6 +163,7 @@ namespace GameServer
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
+				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.

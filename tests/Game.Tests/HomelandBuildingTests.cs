@@ -33,14 +33,17 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Enters the homeland with the server's buildings (and the work in progress on them).
+        /// Enters the homeland with these buildings (and the work in progress on them) held by the
+        /// stand-in's player.
         /// </summary>
         private void Homeland(List<BuildingUpgradeInfo> work, params BuildingInfo[] buildings)
         {
-            P_ZC_LoadBuildingInfo_Ack ack = new P_ZC_LoadBuildingInfo_Ack();
-            ack.vecBuildingInfo.AddRange(buildings);
-            ack.vecBuildingUpgradeInfo.AddRange(work);
-            Assert.True(game.EnterHomeland(ack));
+            GameServer.World world = GameServer.Replies.World;
+            world.Buildings.Clear();
+            world.Buildings.AddRange(buildings);
+            world.BuildingWork.Clear();
+            world.BuildingWork.AddRange(work);
+            Assert.True(game.EnterHomeland());
         }
 
         /// <summary>
@@ -127,9 +130,6 @@ namespace Game.Tests
             Assert.NotNull(req);
             Assert.Equal((ushort)GoldMine, req.buildingType.GetValue());
             Assert.Equal(MineSlot, req.slotIndex.GetValue());
-            P_ZC_ConstructBuilding_Ack ack = new P_ZC_ConstructBuilding_Ack();
-            game.Send(ack);
-            game.RunFrames(2);
 
             IGameBuilding mine = GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt;
             Assert.NotNull(mine);
@@ -139,6 +139,11 @@ namespace Game.Tests
             Assert.Equal("2500", BuildingScreen().Res_Stone.text);
             // The row now offers to finish the work with diamonds.
             Assert.NotNull(game.Button("SpeedUpConstruct", Entry(GoldMine)));
+
+            // The server keeps the mine and its work: the homeland entered again shows it being built.
+            Assert.True(game.Click("CloseSelf"));
+            Assert.True(game.EnterHomeland());
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt.NowStatus);
         }
 
         [Fact]
@@ -161,10 +166,6 @@ namespace Game.Tests
             P_CZ_SpeedupConstructBuilding_Req req = game.Request<P_CZ_SpeedupConstructBuilding_Req>();
             Assert.NotNull(req);
             Assert.Equal((uint)GoldMine, req.instID.GetValue());
-            P_ZC_SpeedupConstructBuilding_Ack ack = new P_ZC_SpeedupConstructBuilding_Ack();
-            ack.instID.SetValue(2);
-            game.Send(ack);
-            game.RunFrames(2);
 
             IGameBuilding mine = First(GoldMine);
             Assert.Equal(1, mine.Level);
@@ -189,7 +190,6 @@ namespace Game.Tests
             P_CZ_UpgradeBuilding_Req req = game.Request<P_CZ_UpgradeBuilding_Req>();
             Assert.NotNull(req);
             Assert.Equal((uint)Castle, req.instID.GetValue());
-            game.Send(new P_ZC_UpgradeBuilding_Ack());
             game.RunFrames(2);
 
             IGameBuilding castle = First(Castle);
@@ -227,7 +227,6 @@ namespace Game.Tests
             Assert.Equal((uint)GoldMine, req.buildingType.GetValue());
             Assert.Equal(500u, req.collectResNum.GetValue());
             Assert.Equal(0u, req.retainNum.GetValue());
-            game.Send(new P_ZC_CollectResources_Ack());
             game.RunFrames(2);
 
             Assert.Equal(5500u, GameManager.UserInfoMgr.MyResources.Res1);

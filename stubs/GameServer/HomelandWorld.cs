@@ -1,0 +1,51 @@
+// Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
+// progress on the homeland's buildings (construction or upgrade, from its start to its end as the
+// client's building table times it), listed with the buildings when the homeland loads.
+using System;
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public partial class World
+	{
+		/// <summary>
+		/// The buildings' work in progress, by building id.
+		/// </summary>
+		public readonly List<BuildingUpgradeInfo> BuildingWork = new List<BuildingUpgradeInfo>();
+
+		partial void SeedHomeland()
+		{
+		}
+
+		/// <summary>
+		/// The homeland's first building of that type (the client names a building by its type), or null.
+		/// </summary>
+		public BuildingInfo FindBuildingByType(uint type)
+		{
+			return this.Buildings.Find(b => b.type.GetValue() == type);
+		}
+
+		/// <summary>
+		/// Starts work on building for seconds from now.
+		/// </summary>
+		public void StartWork(BuildingInfo building, int seconds)
+		{
+			this.EndWork(building);
+			int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			BuildingUpgradeInfo work = new BuildingUpgradeInfo();
+			work.id.SetValue(building.id.GetValue());
+			work.upgradeStartTime.SetValue(now);
+			work.upgradeEndTime.SetValue(now + seconds);
+			this.BuildingWork.Add(work);
+		}
+
+		/// <summary>
+		/// Ends building's work; whether it had any.
+		/// </summary>
+		public bool EndWork(BuildingInfo building)
+		{
+			return this.BuildingWork.RemoveAll(w => w.id.GetValue() == building.id.GetValue()) > 0;
+		}
+	}
+}
