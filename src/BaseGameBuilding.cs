@@ -792,13 +792,22 @@ public class BaseGameBuilding : IGameBuilding
             oOwner,
             "SpeedUpConstruct", mBuildingType,
             BuildingActBtnName.SpdUp, UI_Type_Resources.Diamond, DiaCost);
+        // The third button calls the work off, or demolishes the building when it is idle.
+        bool working = nowStatus == BuildingStateType_Enum.BuildingStateType_Build || nowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade;
+        HomelandActCode third = !working ? HomelandActCode.ShowDestroyConfirmWnd
+            : nowStatus == BuildingStateType_Enum.BuildingStateType_Build ? HomelandActCode.ShowCancelBuildWnd : HomelandActCode.ShowCancelUpgradeWnd;
+        UI_HomeLand_Manager.SetButtonList_ButtonInfo(oOwner,
+            3,
+            GameHomeland.gCtl.gameObject,
+            "SendHomelandAct", HomelandUIMnger.PeekCmd(third, (int)id),
+            working ? BuildingActBtnName.CancelNowOp : BuildingActBtnName.Sell, UI_Type_Resources.None, 0);
         UI_HomeLand_Manager.SetButtonList_Open(oOwner);
     }
 
     public virtual void SetButtonList_Icon(UnityEngine.GameObject go)
     {
         int nIconID = DataReaderClassEx<BuildingInfoC, BuildingInfoC_Reader>.getInstance().getInfo(mBuildingType).IconID.GetValue();
-        UI_HomeLand_Manager.SetButtonList_Init(go, 2, nIconID);
+        UI_HomeLand_Manager.SetButtonList_Init(go, 3, nIconID);
     }
 
     public void SetSpdUpButton(int pos)

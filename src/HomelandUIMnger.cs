@@ -476,7 +476,7 @@ public static class HomelandUIMnger
             // Upgrade 
             UI_HomeLand_Manager.SetButtonList_ButtonInfo(UiOwnerHomeLand, 2,
                 GameHomeland.gCtl.gameObject,
-                "1",
+                "ChangeUiState",
                 10008,
                 BuildingActBtnName.Upgrade,
                 UI_Type_Resources.None,
@@ -519,7 +519,7 @@ public static class HomelandUIMnger
                 // Upgrade
                 UI_HomeLand_Manager.SetButtonList_ButtonInfo(UiOwnerHomeLand, 2,
                     GameHomeland.gCtl.gameObject,
-                    "1",
+                    "ChangeUiState",
                     10008,
                     BuildingActBtnName.Upgrade,
                     UI_Type_Resources.None,
@@ -534,11 +534,153 @@ public static class HomelandUIMnger
         }
     }
 
+    /// <summary>
+    /// Opens the screen or window a homeland state names (GameHomeland.DoAction's actions). The
+    /// building windows act on the selected slot's building; a building's own screen opens through
+    /// its ShowFunction, as a tap on it does.
+    /// </summary>
     public static void ChangeToUiState(
         HomeLandUiState newState,
         int para
     )
     {
+        GameBuildingSlot slot = GameHomeland.gCtl.nowSelectedSlot;
+        IGameBuilding selected = slot != null ? slot.BuildingPt : null;
+        BuildingDetailType_Enum function = BuildingDetailType_Enum.BuildingDType_None;
+        switch (newState)
+        {
+            case HomeLandUiState.OwnerHomeland:
+                CloseConfirmWnd();
+                ShowHomelandBaseUI();
+                break;
+            case HomeLandUiState.AttackerView:
+                uiPlunderUI = Push(UI_Manager.UI_ObjectType.ResObject_Plunder).gameObject;
+                break;
+            case HomeLandUiState.SlotSelected:
+                ShowMenuItem(slot);
+                break;
+            case HomeLandUiState.BuildingTypeMenu:
+                Push(UI_Manager.UI_ObjectType.ResObject_Building, 1, UIOpenOption.None);
+                break;
+            case HomeLandUiState.BuildSelectMenu:
+                ShowBuildingListUI(para);
+                break;
+            case HomeLandUiState.ConfirmCancelBuild:
+                ShowConfirmCancelBuild();
+                break;
+            case HomeLandUiState.ConfirmCancelUpgrade:
+                ShowConfirmCancelUpgrade();
+                break;
+            case HomeLandUiState.ConfirmSell:
+                ShowDestroyConfirmWnd(HomelandMsgEnum.DestroyBuildingTitle, HomelandMsgEnum.DestroyBuildingContent);
+                break;
+            case HomeLandUiState.ConfirmUpgrade:
+                // The building screen shows the next level's cost and requirements and its upgrade button.
+                Push(UI_Manager.UI_ObjectType.ResObject_Building, 1, UIOpenOption.None);
+                break;
+            case HomeLandUiState.ShowBuildingInfoWnd:
+                if (selected != null)
+                {
+                    ShowBuildingInfo((int)selected.BuildingTypeCode);
+                }
+                break;
+            case HomeLandUiState.ConfirmSpendMoney:
+            case HomeLandUiState.ConfirmNerdWndBuildSpdUp:
+                if (selected != null)
+                {
+                    BroadCast("SpeedUpConstruct", (int)selected.BuildingTypeCode);
+                }
+                break;
+            case HomeLandUiState.ConfirmBuyNerd:
+            case HomeLandUiState.ConfirmNerdWndSpendMoney:
+                ShowConfirmBuyNerd();
+                break;
+            case HomeLandUiState.ShowWorkInfo:
+                ShowWorkInfoUI();
+                break;
+            case HomeLandUiState.ShowHeroBar:
+            case HomeLandUiState.ShowHeroGift:
+                function = BuildingDetailType_Enum.BuildingDType_Tavern;
+                break;
+            case HomeLandUiState.ShowSmithy:
+                function = BuildingDetailType_Enum.BuildingDType_Smithy;
+                break;
+            case HomeLandUiState.ShowHouse:
+                function = BuildingDetailType_Enum.BuildingDType_House;
+                break;
+            case HomeLandUiState.ShowBarrack:
+                if (BarrackBuilding.nowSelectedBarrack != null)
+                {
+                    BarrackBuilding.nowSelectedBarrack.ShowFunction(false);
+                }
+                else if (selected != null)
+                {
+                    selected.ShowFunction(false);
+                }
+                break;
+            case HomeLandUiState.ShowAtkTech:
+                function = BuildingDetailType_Enum.BuildingDType_AttackTechnology;
+                break;
+            case HomeLandUiState.ShowDefTech:
+                function = BuildingDetailType_Enum.BuildingDType_DefenceTechnology;
+                break;
+            case HomeLandUiState.ShowTrapTech:
+                function = BuildingDetailType_Enum.BuildingDType_TrapTechnology;
+                break;
+            case HomeLandUiState.ShowBlackMarket:
+                function = BuildingDetailType_Enum.BuildingDType_BlackMarket;
+                break;
+            case HomeLandUiState.ShowCasinoBd:
+                function = BuildingDetailType_Enum.BuildingDType_GamblingHouse;
+                break;
+            case HomeLandUiState.ShowAlchemyDlg:
+                function = BuildingDetailType_Enum.BuildingDType_AlchemyFactory;
+                break;
+            case HomeLandUiState.ShowAccountScore:
+                Push(UI_Manager.UI_ObjectType.ResObject_Account_challenge);
+                break;
+            case HomeLandUiState.ShowChallenge:
+                Push(UI_Manager.UI_ObjectType.ResObject_Challenge);
+                break;
+            case HomeLandUiState.ShowEvolutionMenu:
+                ShowEvoMenu();
+                break;
+            case HomeLandUiState.ShowConfigMenu:
+                Push(UI_Manager.UI_ObjectType.ResObject_Settings);
+                break;
+            case HomeLandUiState.ShowAchievement:
+                ShowAchievementUI();
+                break;
+            case HomeLandUiState.ShowBuildingTechTree:
+                Push(UI_Manager.UI_ObjectType.ResObject_Build_Info);
+                break;
+            case HomeLandUiState.ShowGiftDlg:
+                Push(UI_Manager.UI_ObjectType.ResObject_Gift, UIOpenOption.HideParent);
+                break;
+            case HomeLandUiState.ShowMailDlg:
+                Push(UI_Manager.UI_ObjectType.ResObject_MailList);
+                break;
+            case HomeLandUiState.ShowQuestDlg:
+                Push(UI_Manager.UI_ObjectType.ResObject_Quest);
+                break;
+            case HomeLandUiState.ShowAchieveIconUI:
+                ShowAchIconInfo();
+                break;
+            case HomeLandUiState.TryShowMallDlg:
+                Push(UI_Manager.UI_ObjectType.ResObject_Mall, para);
+                break;
+            case HomeLandUiState.ShowEnemyList:
+                Push(UI_Manager.UI_ObjectType.ResObject_MailList);
+                break;
+        }
+        if (function != BuildingDetailType_Enum.BuildingDType_None)
+        {
+            IGameBuilding building = selected != null && selected.BuildingTypeCode == function ? selected : GameHomeland.gCtl.GetFirstBuildingByType(function);
+            if (building != null)
+            {
+                building.ShowFunction(false);
+            }
+        }
     }
     #endregion
 
@@ -2218,6 +2360,7 @@ public static class HomelandUIMnger
 
     private static void ShowWorkInfoUI()
     {
+        Push(UI_Manager.UI_ObjectType.ResObject_WorkerInfo);
     }
 
     private static void ShowConfirmCancelBuild()
@@ -2485,6 +2628,7 @@ public static class HomelandUIMnger
     #region"成就"
     public static void ShowAchievementUI()
     {
+        achievementUI = Push(UI_Manager.UI_ObjectType.ResObject_Achieve).gameObject;
     }
 
     private static void CloseAchievementUI()
@@ -2500,6 +2644,7 @@ public static class HomelandUIMnger
     #region"成就等级显示"
     public static void ShowAchIconInfo()
     {
+        achieveIconUI = Push(UI_Manager.UI_ObjectType.ResObject_AchieveUnlock).gameObject;
     }
 
     public static void CloseAchIconInfo()

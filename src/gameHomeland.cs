@@ -1121,6 +1121,15 @@ public bool ShowNowButtonList()
 	return false;
 }
 
+/// <summary>
+/// The slot menu's buttons bound to "ChangeUiState": the code is 10000 + the state to go to
+/// (10004 the building type menu, 10008 the upgrade confirm).
+/// </summary>
+public void ChangeUiState(int code)
+{
+	HomelandUIMnger.ChangeToUiState((HomeLandUiState)(code - 10000), 0);
+}
+
 public void ShowHomelandUI()
 {
 	AddAction(new HomelandAction(HomelandUIMnger.PeekCmd(HomelandActCode.ShowOwnerHomelandUI, 0), 0f));
@@ -1183,6 +1192,52 @@ public void ReqNowSlotDestroy()
 {
 	ReqNowSlotBuildingDestroy((uint)actionPara1);
 	ShowHomelandUI();
+}
+
+/// <summary>
+/// The cancel window's yes: the selected building's construction is called off (it leaves its
+/// slot) or its upgrade stopped (it stays at its level), as the construction and the speed-up
+/// act on the client right after their requests.
+/// </summary>
+public void CancelNowBuildOp()
+{
+	IGameBuilding building = nowSelectedSlot != null ? nowSelectedSlot.BuildingPt : null;
+	if (building != null && building.NowStatus == BuildingStateType_Enum.BuildingStateType_Build)
+	{
+		P_CZ_CancelConstructBuilding_Req req = new P_CZ_CancelConstructBuilding_Req();
+		req.instID.SetValue((uint)building.BuildingTypeCode);
+		GameManager.NetMgr.SendNetMessage(req, false, false);
+		RemoveBuilding(building);
+	}
+	else if (building != null && building.NowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade)
+	{
+		P_CZ_CancelUpgradeBuilding_Req req = new P_CZ_CancelUpgradeBuilding_Req();
+		req.instID.SetValue((uint)building.BuildingTypeCode);
+		GameManager.NetMgr.SendNetMessage(req, false, false);
+		GameBuildingSlot slot = building.Slot;
+		BuildingInfo info = uim.MyBuildInfo.Find(b => b.type.GetValue() == (ushort)building.BuildingTypeCode);
+		building.SetupWorkTime(0, 0);
+		buildings.Remove(building);
+		IGameBuilding idle = GameBuildingSlot.CreateBuildingInstance(building.BuildingTypeCode, 0);
+		idle.SyncMe(info);
+		buildings.Add(idle);
+		slot.BuildingPt = idle;
+		idle.SetupMe(info, null);
+	}
+	UI_HomeLand_Manager.SetButtonList_Close(HomelandUIMnger.UiOwnerHomeLand);
+	ShowHomelandUI();
+}
+
+/// <summary>
+/// Takes the building off its slot, which shows its empty slot again.
+/// </summary>
+private void RemoveBuilding(IGameBuilding building)
+{
+	building.SetupWorkTime(0, 0);
+	building.Slot.BuildingPt = null;
+	buildings.Remove(building);
+	uim.MyBuildInfo.RemoveAll(b => b.type.GetValue() == (ushort)building.BuildingTypeCode);
+	SetUnbuiltSlot();
 }
 
 /// <summary>
@@ -1948,6 +2003,13 @@ private void DoAction()
 				case HomelandActCode.NowSelectedSlotBuild:
 					HomelandUIMnger.ChangeToUiState(HomeLandUiState.OwnerHomeland, 0);
 					BuildTo((uint)paras[0]);
+					break;
+				case HomelandActCode.NowSelectedSlotDestroy:
+					flagHaveOperate = false;
+					if (GetBuildingByID((uint)actionPara1) != null)
+					{
+						RemoveBuilding(GetBuildingByID((uint)actionPara1));
+					}
 					break;
 				case HomelandActCode.ReqNowSelectedSlotDestroy:
 					actionTakePlaceSlot = nowSelectedSlotIndex;
@@ -3385,7 +3447,7 @@ private void UpdateSelectSlot()
 	int selectSlotType = -1;
 	GameBuildingSlot slotDescriptor = null;
 	// 使用射线检查与slot, function slot和统计雕像的碰撞。
-	bool hit1 = Physics.Raycast(ray, out hit);
+	bool hit1 = Physics.Raycast(ray, out hit); 
 	if (hit1)
 	{
 		mHitPos = hit.collider.transform.position;

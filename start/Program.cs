@@ -130,18 +130,22 @@ namespace Start
 		/// The homeland scene's objects that GameHomeland finds by name; the main land's building slots
 		/// A_001 to A_020 each have the waypoint of the same number.
 		/// </summary>
+		private static readonly Vector3 Land = new Vector3(0f, 0f, 1000f);
+
 		private static void HomelandObjects()
 		{
 			GameObject scene = new GameObject("SceneObj");
 			// The ground with its model, which an evolving castle replaces.
 			Program.Child(Program.Child(scene, "PCM_Ground"), "Ground_1");
 			GameObject slots = Program.Child(scene, "PCM_B_BoxA_A");
+			// The land lies away from the screens (which stand at the origin): its slots on a grid of 5
+			// a row, 20 units apart, so that a tap finds the one building under it.
 			for (int i = 1; i <= 20; i++)
 			{
-				Program.Child(slots, string.Format("A_{0:000}", i));
+				Program.Child(slots, string.Format("A_{0:000}", i)).transform.position = Program.Land + new Vector3(20f * ((i - 1) % 5) - 40f, 0f, 20f * ((i - 1) / 5));
 			}
-			Program.Child(scene, "PCM_AchievementStatue_a01");
-			Program.Child(scene, "PCM_Castle_A");
+			Program.Child(scene, "PCM_AchievementStatue_a01").transform.position = Program.Land + new Vector3(-80f, 0f, -40f);
+			Program.Child(scene, "PCM_Castle_A").transform.position = Program.Land + new Vector3(0f, 0f, -20f);
 			GameObject wayPoint = new GameObject("WayPoint");
 			Program.Child(wayPoint, "Start");
 			GameObject path = Program.Child(wayPoint, "A");
@@ -157,7 +161,13 @@ namespace Start
 			GameObject camera = new GameObject("Main Camera");
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
-			camera.AddComponent("HomelandCamera");
+			HomelandCamera view = camera.AddComponent<HomelandCamera>();
+			view.OriginalLookAt = Program.Land + new Vector3(0f, 0f, 20f);
+			view.OriginalEuler = new Vector3(45f, 0f, 0f);
+			view.OriginalDistance = 80f;
+			view.EulerRangeX = new Vector2(10f, 80f);
+			view.RotDampDuration = 0.5f;
+			new GameObject("InputManager").AddComponent<InputManager>();
 		}
 
 		/// <summary>

@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The homeland as the player touches it: a tap on a building selects it and opens its menu,
+    /// a drag moves the camera; the building menu's cancel and demolish, with the stand-in's
+    /// player keeping what they change.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class HomelandTests : System.IDisposable
+    {
+        private const BuildingDetailType_Enum House = BuildingDetailType_Enum.BuildingDType_House;
+        // The house's own slot (BuildingInfoC).
+        private const ushort HouseSlot = 6;
+
+        private readonly LiveGame game;
+
+        public HomelandTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            game.ResetHomeland();
+        }
+
+        /// <summary>
+        /// The stand-in's player has the house on its slot (at level; level 0 with work in
+        /// progress: being built), and the homeland is entered again.
+        /// </summary>
+        private IGameBuilding HomelandWithTheHouse(byte level, bool working)
+        {
+            GameServer.World world = GameServer.Replies.World;
+            BuildingInfo built = LiveGame.Building(world.NewId(), House, level, HouseSlot);
+            world.Buildings.Add(built);
+            if (working)
+            {
+                world.StartWork(built, 600);
+            }
+            Assert.True(game.EnterHomeland());
+            return GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt;
+        }
+
+        /// <summary>
+        /// A tap on the building, where the main camera shows it.
+        /// </summary>
+        private void Tap(IGameBuilding building)
+        {
+            WarPath.Tap(game, building.Slot.transform.Find("C/Collider").position);
+        }
+
+        private static UI_HomeLand_Update_FunctionButton Menu()
+        {
+            return Object.FindObjectOfType<UI_HomeLand_Update_FunctionButton>();
+        }
+
+        [Fact]
+        public void ATapOnABuildingBeingBuiltSelectsItAndOpensItsMenu()
+        {
+            IGameBuilding house = HomelandWithTheHouse(0, true);
+
+            Tap(house);
+
+            Assert.Same(house.Slot, GameHomeland.gCtl.nowSelectedSlot);
+            Assert.NotNull(game.Button("ShowBuildingInfo", (int)House));
+            Assert.NotNull(game.Button("SpeedUpConstruct", (int)House));
+            Assert.NotNull(game.Button("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelBuildWnd, (int)house.ID)));
+
+            // Its info button opens the building's card.
+            Assert.True(game.Click("ShowBuildingInfo", (int)House));
+            game.RunFrames(2);
+            UI_Build_Info_Update card = Object.FindObjectOfType<UI_Build_Info_Update>();
+            Assert.True(card.gameObject.activeInHierarchy);
+            Assert.Equal(UI_Manager.getInstance().Get_BuildingInfo_BuildingName((int)House), card.Label_f.text);
+        }
+    
+        [Fact]
+        public void ADragAcrossTheHomelandTurnsTheCameraAndSelectsNothing()
+        {
+            // The camera's opening zoom (0.3 s) is over.
+            EngineHost.RunFrame(0.5f);
+            Transform camera = Camera.main.transform;
+            Vector3 before = camera.eulerAngles;
+            Vector3 at = new Vector3(640f, 360f, 0f);
+            for (int i = 0; i <= 10; i++)
+            {
+                EngineHost.SetInput(at + new Vector3(20f * i, 0f, 0f), new[] { KeyCode.Mouse0 }, new Touch[0], string.Empty);
+                game.RunFrames(1);
+            }
+            EngineHost.SetInput(at + new Vector3(200f, 0f, 0f), new KeyCode[0], new Touch[0], string.Empty);
+            game.RunFrames(3);
+
+            Assert.NotEqual(before.y, camera.eulerAngles.y);
+            Assert.Null(GameHomeland.gCtl.nowSelectedSlot);
+        }
+    }
+}
