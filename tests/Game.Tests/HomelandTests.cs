@@ -98,5 +98,91 @@ namespace Game.Tests
             Assert.NotEqual(before.y, camera.eulerAngles.y);
             Assert.Null(GameHomeland.gCtl.nowSelectedSlot);
         }
+    
+        private static string Hint(int id)
+        {
+            return DataReaderClassEx<TextInfo, String_Hits_Reader>.getInstance().getInfo(id).content.GetValue();
+        }
+
+        [Fact]
+        public void CancellingAConstructionFromItsMenuTakesTheBuildingOffItsSlot()
+        {
+            IGameBuilding house = HomelandWithTheHouse(0, true);
+            Tap(house);
+            game.Received.Clear();
+
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelBuildWnd, (int)house.ID)));
+            game.RunFrames(2);
+            Assert.Equal(Hint(2007), Object.FindObjectOfType<UI_InformationBox_Data>().Component_Update.YN.Label.text);
+            Assert.True(game.Click("CancelNowBuildOp"));
+            game.RunFrames(2);
+
+            Assert.Equal((uint)House, game.Request<P_CZ_CancelConstructBuilding_Req>().instID.GetValue());
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
+            Assert.Null(GameHomeland.gCtl.GetFirstBuildingByType(House));
+            // The server has dropped it too: the homeland entered again has no house.
+            Assert.True(game.EnterHomeland());
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
+        }
+
+        [Fact]
+        public void CancellingAnUpgradeLeavesTheBuildingIdleAtItsLevel()
+        {
+            IGameBuilding house = HomelandWithTheHouse(1, true);
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Upgrade, house.NowStatus);
+            Tap(house);
+            game.Received.Clear();
+
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelUpgradeWnd, (int)house.ID)));
+            game.RunFrames(2);
+            Assert.Equal(Hint(2011), Object.FindObjectOfType<UI_InformationBox_Data>().Component_Update.YN.Label.text);
+            Assert.True(game.Click("CancelNowBuildOp"));
+            game.RunFrames(2);
+
+            Assert.Equal((uint)House, game.Request<P_CZ_CancelUpgradeBuilding_Req>().instID.GetValue());
+            IGameBuilding idle = GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt;
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Normal, idle.NowStatus);
+            Assert.Equal(1, idle.Level);
+            Assert.True(game.EnterHomeland());
+            Assert.Equal(BuildingStateType_Enum.BuildingStateType_Normal, GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt.NowStatus);
+        }
+    
+        [Fact]
+        public void DemolishingAnIdleBuildingFromItsMenuRemovesItOnTheServersAnswer()
+        {
+            IGameBuilding house = HomelandWithTheHouse(1, false);
+            // The selected slot's menu (the building's own, as after its work is done).
+            GameHomeland.gCtl.nowSelectedSlot = house.Slot;
+            HomelandUIMnger.ChangeToUiState(HomeLandUiState.SlotSelected, 0);
+            game.Received.Clear();
+
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowDestroyConfirmWnd, (int)house.ID)));
+            game.RunFrames(2);
+            Assert.Equal(Hint(2009), Object.FindObjectOfType<UI_InformationBox_Data>().Component_Update.YN.Label.text);
+            Assert.True(game.Click("ReqNowSlotDestroy"));
+            game.RunFrames(3);
+
+            Assert.Equal(house.ID, game.Request<P_CZ_DestroyBuilding_Req>().instID.GetValue());
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
+            Assert.True(game.EnterHomeland());
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
+        }
+
+        [Fact]
+        public void ARefusedDemolitionLeavesTheBuilding()
+        {
+            IGameBuilding house = HomelandWithTheHouse(1, false);
+            P_ZC_DestroyBuilding_Ack refusal = new P_ZC_DestroyBuilding_Ack();
+            refusal.code.SetValue(1);
+            game.Server.Answers[P_CZ_DestroyBuilding_Req.PROTO_ID] = refusal;
+
+            GameHomeland.gCtl.SendHomelandAct(HomelandUIMnger.PeekCmd(HomelandActCode.ShowDestroyConfirmWnd, (int)house.ID));
+            game.RunFrames(2);
+            Assert.True(game.Click("ReqNowSlotDestroy"));
+            game.RunFrames(3);
+            game.Server.Answers.Remove(P_CZ_DestroyBuilding_Req.PROTO_ID);
+
+            Assert.Same(house, GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
+        }
     }
 }
