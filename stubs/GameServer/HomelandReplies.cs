@@ -3,7 +3,8 @@
 // a building by its type in these requests (one building a type); the stand-in keeps in its World
 // what each request changed: a new building (a new id, level 0, on the slot asked for) and its
 // work, as long as the client's building table says; the level raised when the work is done; the
-// mine's gold left after a collection. It checks no costs and keeps no timers.
+// mine's gold left after a collection. A worker hired (a commodity of CommodityInfoC) gives its
+// buff for the plan's days, added to what is left of it. It checks no costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -114,6 +115,27 @@ namespace GameServer
 					mine.lastActionTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
 				}
 				replies = Replies.One(new P_ZC_CollectResources_Ack());
+				break;
+			case P_CZ_BuyCommdity_Req.PROTO_ID:
+				P_CZ_BuyCommdity_Req hire = new P_CZ_BuyCommdity_Req();
+				request.Read(ref hire);
+				replies = new List<ProtocolBase> { new P_ZC_BuyCommdity_Ack() };
+				foreach (System.Collections.DictionaryEntry row in DataReaderClassEx<CommodityInfoC, CommodityInfoC_Reader>.getInstance().getData())
+				{
+					CommodityInfoC worker = (CommodityInfoC)row.Value;
+					CharBuffInfo plan = worker.infos.Find(p => p.commodityId.GetValue() == hire.commdityID.GetValue());
+					if (plan != null)
+					{
+						int type = worker.id.GetValue();
+						long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+						world.WorkerBuffEnds[type] = Math.Max(now, world.WorkerBuffEnds[type]) + plan.days.GetValue() * 86400L;
+						P_ZC_UpdateCharacterBuff_Ntf buff = new P_ZC_UpdateCharacterBuff_Ntf();
+						buff.characterBuff.buffType.SetValue((byte)type);
+						buff.characterBuff.value.SetValue(worker.value.GetValue());
+						buff.characterBuff.endtime.SetValue(world.WorkerBuffEnds[type]);
+						replies.Add(buff);
+					}
+				}
 				break;
 			}
 		}

@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
-// client's building table times it), listed with the buildings when the homeland loads.
+// client's building table times it), listed with the buildings when the homeland loads, and the
+// hired workers' buffs.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -13,6 +14,11 @@ namespace GameServer
 		/// The buildings' work in progress, by building id.
 		/// </summary>
 		public readonly List<BuildingUpgradeInfo> BuildingWork = new List<BuildingUpgradeInfo>();
+
+		/// <summary>
+		/// When each hired worker's buff ends (by CharacterBuffType), 0 for none.
+		/// </summary>
+		public readonly long[] WorkerBuffEnds = new long[(int)CharacterBuffType.CBT_COUNT];
 
 		partial void SeedHomeland()
 		{

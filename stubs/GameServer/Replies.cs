@@ -39,7 +39,8 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
+		// 501: the first tutorial, which opens the workers.
+		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
