@@ -4,7 +4,8 @@
 // what each request changed: a new building (a new id, level 0, on the slot asked for) and its
 // work, as long as the client's building table says; the level raised when the work is done; the
 // mine's gold left after a collection. A worker hired (a commodity of CommodityInfoC) gives its
-// buff for the plan's days, added to what is left of it. It checks no costs and keeps no timers.
+// buff for the plan's days, added to what is left of it; a new nickname and the achievement whose
+// icon the player shows are kept. It checks no costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -115,6 +116,18 @@ namespace GameServer
 					mine.lastActionTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
 				}
 				replies = Replies.One(new P_ZC_CollectResources_Ack());
+				break;
+			case P_CZ_ModifyCharNickName_Req.PROTO_ID:
+				P_CZ_ModifyCharNickName_Req name = new P_CZ_ModifyCharNickName_Req();
+				request.Read(ref name);
+				world.NickName = name.nickName.GetValue();
+				replies = Replies.One(new P_ZC_ModifyCharNickName_Ack());
+				break;
+			case P_CZ_SetCharAchievementIcon_Req.PROTO_ID:
+				P_CZ_SetCharAchievementIcon_Req icon = new P_CZ_SetCharAchievementIcon_Req();
+				request.Read(ref icon);
+				world.AchievementIcon = icon.achievementID.GetValue();
+				replies = Replies.One(new P_ZC_SetCharAchievementIcon_Ack());
 				break;
 			case P_CZ_BuyCommdity_Req.PROTO_ID:
 				P_CZ_BuyCommdity_Req hire = new P_CZ_BuyCommdity_Req();

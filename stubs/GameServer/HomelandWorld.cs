@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
 // client's building table times it), listed with the buildings when the homeland loads, and the
-// hired workers' buffs.
+// hired workers' buffs, the nickname and icon chosen.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -19,6 +19,13 @@ namespace GameServer
 		/// When each hired worker's buff ends (by CharacterBuffType), 0 for none.
 		/// </summary>
 		public readonly long[] WorkerBuffEnds = new long[(int)CharacterBuffType.CBT_COUNT];
+
+		/// <summary>
+		/// The nickname the player chose (null: none yet), and the achievement whose icon the
+		/// player shows (0: none).
+		/// </summary>
+		public string NickName;
+		public uint AchievementIcon;
 
 		partial void SeedHomeland()
 		{
