@@ -16,6 +16,11 @@ namespace ObraDor
         {
             P_MC_CampaignEnd_Ntf obj = (P_MC_CampaignEnd_Ntf)NetMsg;
             MyDebug.FmLogW("Process_Homeland.P_MC_CampaignEnd_Ntf====>");
+            // The attack on the homeland is over: the player is no longer locked, and the client
+            // asks what the attacks took.
+            GameManager.UserInfoMgr.isBeingAttack = false;
+            GameManager.UserInfoMgr.BegingAtkOver = true;
+            GameManager.NetMgr.SendNetMessage(new P_CM_BeAttackedStatisticsInfo_Req(), false);
         }
     }
 

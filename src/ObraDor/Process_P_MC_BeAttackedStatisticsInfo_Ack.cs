@@ -21,7 +21,10 @@ namespace ObraDor
 			GameManager.NetMgr.Set_SendRevMsgState(236, ((ushort)(msg.code) == (ushort)Proto_Error_Enum.Proto_Error_None));
 			if( (ushort)(msg.code) == (ushort)Proto_Error_Enum.Proto_Error_None )
 			{
-				
+				// The attacks are summed up in the homeland's robbery notice, shown with the mail
+				// count's next update.
+				GameManager.UserInfoMgr.mCampainMailData.AddRange(msg.vecBeAttackedInfo);
+				GameManager.UserInfoMgr.needUpdateMailInfo = true;
 			}
 			else
 			{

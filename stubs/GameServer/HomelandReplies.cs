@@ -5,7 +5,8 @@
 // work, as long as the client's building table says; the level raised when the work is done; the
 // mine's gold left after a collection. A worker hired (a commodity of CommodityInfoC) gives its
 // buff for the plan's days, added to what is left of it; a new nickname and the achievement whose
-// icon the player shows are kept. It checks no costs and keeps no timers.
+// icon the player shows are kept; the attacks on the homeland are reported once when asked. It
+// checks no costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -128,6 +129,13 @@ namespace GameServer
 				request.Read(ref icon);
 				world.AchievementIcon = icon.achievementID.GetValue();
 				replies = Replies.One(new P_ZC_SetCharAchievementIcon_Ack());
+				break;
+			case P_CM_BeAttackedStatisticsInfo_Req.PROTO_ID:
+				// The attacks on the homeland since the player last asked.
+				P_MC_BeAttackedStatisticsInfo_Ack attacks = new P_MC_BeAttackedStatisticsInfo_Ack();
+				attacks.vecBeAttackedInfo.AddRange(world.DefendCampaigns);
+				world.DefendCampaigns.Clear();
+				replies = Replies.One(attacks);
 				break;
 			case P_CZ_BuyCommdity_Req.PROTO_ID:
 				P_CZ_BuyCommdity_Req hire = new P_CZ_BuyCommdity_Req();

@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
 // client's building table times it), listed with the buildings when the homeland loads, and the
-// hired workers' buffs, the nickname and icon chosen.
+// hired workers' buffs, the nickname and icon chosen, the attacks not yet reported.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -26,6 +26,11 @@ namespace GameServer
 		/// </summary>
 		public string NickName;
 		public uint AchievementIcon;
+
+		/// <summary>
+		/// The attacks on the homeland (other players' raids) not yet reported to the player.
+		/// </summary>
+		public readonly List<DefendCampaignMailData> DefendCampaigns = new List<DefendCampaignMailData>();
 
 		partial void SeedHomeland()
 		{

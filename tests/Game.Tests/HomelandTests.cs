@@ -184,5 +184,31 @@ namespace Game.Tests
 
             Assert.Same(house, GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
         }
+    
+        [Fact]
+        public void WhenAnAttackOnTheHomelandEndsThePlayerIsShownWhatItTook()
+        {
+            // Another player's raid, lost by the defence: 300 gold and 100 crystal taken, 10 points.
+            DefendCampaignMailData raid = new DefendCampaignMailData();
+            raid.campaignResult.SetValue(2);
+            raid.snatchRes1Num.SetValue(300);
+            raid.snatchRes2Num.SetValue(100);
+            raid.scoreAlterType.SetValue(1);
+            raid.scoreAlterNum.SetValue(10);
+            GameServer.Replies.World.DefendCampaigns.Add(raid);
+            game.Received.Clear();
+
+            game.Send(new P_MC_CampaignEnd_Ntf());
+            game.RunFrames(4);
+
+            Assert.NotNull(game.Request<P_CM_BeAttackedStatisticsInfo_Req>());
+            UI_Root_AttackMessage_Update notice = Object.FindObjectOfType<UI_Root_AttackMessage_Update>();
+            Assert.True(notice.gameObject.activeInHierarchy);
+            Assert.Equal("-300", notice.Label_Res1.text);
+            Assert.Equal("-100", notice.Label_Res2.text);
+            Assert.Equal("-10", notice.Label_Star.text);
+            // Its button leads to the defence mails.
+            Assert.NotNull(game.Button("ShowDefMail"));
+        }
     }
 }
