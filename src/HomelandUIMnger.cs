@@ -551,6 +551,7 @@ public static class HomelandUIMnger
         {
             case HomeLandUiState.OwnerHomeland:
                 CloseConfirmWnd();
+                CloseEvoMenu();
                 ShowHomelandBaseUI();
                 break;
             case HomeLandUiState.AttackerView:
@@ -575,8 +576,9 @@ public static class HomelandUIMnger
                 ShowDestroyConfirmWnd(HomelandMsgEnum.DestroyBuildingTitle, HomelandMsgEnum.DestroyBuildingContent);
                 break;
             case HomeLandUiState.ConfirmUpgrade:
-                // The building screen shows the next level's cost and requirements and its upgrade button.
-                Push(UI_Manager.UI_ObjectType.ResObject_Building, 1, UIOpenOption.None);
+            case HomeLandUiState.ShowEvolutionMenu:
+                // The homeland's upgrade: the castle's evolution window, whose button opens the next land.
+                ShowEvoMenu();
                 break;
             case HomeLandUiState.ShowBuildingInfoWnd:
                 if (selected != null)
@@ -641,9 +643,6 @@ public static class HomelandUIMnger
                 break;
             case HomeLandUiState.ShowChallenge:
                 Push(UI_Manager.UI_ObjectType.ResObject_Challenge);
-                break;
-            case HomeLandUiState.ShowEvolutionMenu:
-                ShowEvoMenu();
                 break;
             case HomeLandUiState.ShowConfigMenu:
                 Push(UI_Manager.UI_ObjectType.ResObject_Settings);

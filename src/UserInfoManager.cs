@@ -523,7 +523,9 @@ public class UserInfoManager : MonoBehaviour
 
     public void AddLandInfo(LandInfo newInfo)
     {
-        MyLandInfo.Add(newInfo);
+        // The list has a place for each of the four lands (SetLandInfo): the opened land takes
+        // its own, so the list never grows past the homeland's grounds.
+        MyLandInfo[newInfo.landID.GetValue()] = newInfo;
     }
 
     public byte MyLandID

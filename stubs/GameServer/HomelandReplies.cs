@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: the homeland's building answers (construct, complete, upgrade,
-// speed up, cancel, demolish, collect) and the land's (open a land, open a slot). The client names
+// speed up, cancel, demolish, collect), a new land, the workers, the nickname and icon, and the
+// attacks on the homeland. The client names
 // a building by its type in these requests (one building a type); the stand-in keeps in its World
 // what each request changed: a new building (a new id, level 0, on the slot asked for) and its
 // work, as long as the client's building table says; the level raised when the work is done; the
@@ -129,6 +130,16 @@ namespace GameServer
 				request.Read(ref icon);
 				world.AchievementIcon = icon.achievementID.GetValue();
 				replies = Replies.One(new P_ZC_SetCharAchievementIcon_Ack());
+				break;
+			case P_CZ_OpenNewLand_Req.PROTO_ID:
+				// The land opens with every slot of it open, and no building on it yet.
+				P_CZ_OpenNewLand_Req open = new P_CZ_OpenNewLand_Req();
+				request.Read(ref open);
+				LandInfo land = World.Land(open.landID.GetValue());
+				world.Lands.Add(land);
+				P_ZC_OpenNewLand_Ntf opened = new P_ZC_OpenNewLand_Ntf();
+				opened.landInfo = land.DeepClone();
+				replies = new List<ProtocolBase> { new P_ZC_OpenNewLand_Ack(), opened };
 				break;
 			case P_CM_BeAttackedStatisticsInfo_Req.PROTO_ID:
 				// The attacks on the homeland since the player last asked.

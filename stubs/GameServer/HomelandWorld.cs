@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
 // client's building table times it), listed with the buildings when the homeland loads, and the
-// hired workers' buffs, the nickname and icon chosen, the attacks not yet reported.
+// lands opened, the hired workers' buffs, the nickname and icon chosen, the attacks not yet
+// reported.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -32,8 +33,25 @@ namespace GameServer
 		/// </summary>
 		public readonly List<DefendCampaignMailData> DefendCampaigns = new List<DefendCampaignMailData>();
 
+		/// <summary>
+		/// The lands opened, the main land (0) first, as the homeland lists them.
+		/// </summary>
+		public readonly List<LandInfo> Lands = new List<LandInfo>();
+
 		partial void SeedHomeland()
 		{
+			this.Lands.Add(World.Land(0));
+		}
+
+		/// <summary>
+		/// A land with every slot of it open.
+		/// </summary>
+		public static LandInfo Land(byte id)
+		{
+			LandInfo land = new LandInfo();
+			land.landID.SetValue(id);
+			land.slotInfoMask.SetValue(uint.MaxValue);
+			return land;
 		}
 
 		/// <summary>

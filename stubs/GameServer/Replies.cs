@@ -128,6 +128,7 @@ namespace GameServer
 				homeland.info.diamond.SetValue(Replies.Diamond);
 				homeland.info.res1Num.SetValue(Replies.Gold);
 				homeland.info.res2Num.SetValue(Replies.Crystal);
+				homeland.vecLandInfo.AddRange(Replies.World.Lands);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
 				pve.charStamina.SetValue(Replies.PveStamina);

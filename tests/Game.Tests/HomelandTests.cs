@@ -210,5 +210,39 @@ namespace Game.Tests
             // Its button leads to the defence mails.
             Assert.NotNull(game.Button("ShowDefMail"));
         }
+    
+        [Fact]
+        public void TheCastlesSlotMenuOpensTheBuildingScreen()
+        {
+            GameHomeland.gCtl.nowSelectedSlot = GameHomeland.gCtl.GetBuildingSlot(255);
+            HomelandUIMnger.ChangeToUiState(HomeLandUiState.SlotSelected, 0);
+
+            Assert.True(game.Click("ChangeUiState", 10004));
+            game.RunFrames(2);
+
+            Assert.True(Object.FindObjectOfType<UI_Building_Update_Main>().gameObject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void TheCastlesEvolutionOpensTheNextLand()
+        {
+            // The evolution window of land 1, as the homeland's action opens it.
+            GameHomeland.gCtl.SendHomelandAct(HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, 1));
+            game.RunFrames(2);
+            Assert.True(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>().gameObject.activeInHierarchy);
+            game.Received.Clear();
+
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ReqOpenGround, 0)));
+            game.RunFrames(4);
+
+            Assert.Equal(1, game.Request<P_CZ_OpenNewLand_Req>().landID.GetValue());
+            Assert.Null(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>());
+            // The land takes its place among the homeland's four, its slots open.
+            Assert.Equal(4, GameManager.UserInfoMgr.MyLandInfo.Count);
+            Assert.Equal(uint.MaxValue, GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue());
+            // The homeland entered again sets its grounds up from the four.
+            Assert.True(game.EnterHomeland());
+            Assert.Equal(uint.MaxValue, GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue());
+        }
     }
 }
