@@ -1,13 +1,12 @@
-// Stand-in of the game's servers: the homeland's building answers (construct, complete, upgrade,
-// speed up, cancel, demolish, collect), a new land, the workers, the nickname and icon, and the
-// attacks on the homeland. The client names
-// a building by its type in these requests (one building a type); the stand-in keeps in its World
-// what each request changed: a new building (a new id, level 0, on the slot asked for) and its
-// work, as long as the client's building table says; the level raised when the work is done; the
-// mine's gold left after a collection. A worker hired (a commodity of CommodityInfoC) gives its
-// buff for the plan's days, added to what is left of it; a new nickname and the achievement whose
-// icon the player shows are kept; the attacks on the homeland are reported once when asked. It
-// checks no costs and keeps no timers.
+// Stand-in of the game's servers: the homeland's answers. The buildings (construct, complete,
+// upgrade, speed up, cancel, demolish, collect): the client names a building by its type in these
+// requests (one building a type); the stand-in keeps in its World what each request changed: a new
+// building (a new id, level 0, on the slot asked for) and its work, as long as the client's building
+// table says; the level raised when the work is done; the mine's gold left after a collection. A new
+// land, opened with all its slots. A worker hired (a commodity of CommodityInfoC) gives its buff for
+// the plan's days, added to what is left of it. The new nickname and the achievement whose icon the
+// player shows are kept; the attacks on the homeland are reported once when asked. It checks no
+// costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
