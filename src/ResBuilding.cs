@@ -200,7 +200,8 @@ public class ResBuilding : BaseGameBuilding
     {
         // When the player's storage has no room left, a dark time of 3 is passed, otherwise 0.
         float DARKTIME = GameManager.UserInfoMgr.GetResStorageMargin(mResType) > 0 ? 0 : 3;
-        bool canReap = mResource >= mSmallThreshold;
+        // An empty mine (one being built has no threshold) has nothing to reap.
+        bool canReap = mResource > 0 && mResource >= mSmallThreshold;
         // The winery uses icon type 9; the mine types pass their enum value unchanged.
         int type = mResType == ResourceType_Enum.ResourceType_Wine ? 9 : (int)mResType;
         GameHomeland.gCtl.SetSlotIcon(slotIndex, canReap, type, DARKTIME, 0);

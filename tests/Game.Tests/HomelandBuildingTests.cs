@@ -140,10 +140,12 @@ namespace Game.Tests
             // The row now offers to finish the work with diamonds.
             Assert.NotNull(game.Button("SpeedUpConstruct", Entry(GoldMine)));
 
-            // The server keeps the mine and its work: the homeland entered again shows it being built.
+            // The server keeps the mine and its work: the homeland entered again shows it being
+            // built, with nothing to collect yet.
             Assert.True(game.Click("CloseSelf"));
             Assert.True(game.EnterHomeland());
             Assert.Equal(BuildingStateType_Enum.BuildingStateType_Build, GameHomeland.gCtl.GetBuildingSlot(MineSlot).BuildingPt.NowStatus);
+            Assert.False(GameHomeland.gCtl.GetBuildingSlot(MineSlot).FlagIconShowed);
         }
 
         [Fact]

@@ -51,6 +51,8 @@ namespace Game.Tests
         /// </summary>
         private void Tap(IGameBuilding building)
         {
+            // The camera's opening zoom (0.3 s) is over.
+            EngineHost.RunFrame(0.5f);
             WarPath.Tap(game, building.Slot.transform.Find("C/Collider").position);
         }
 
