@@ -1,0 +1,71 @@
+// Stand-in of the game's servers: the answers of the progression jobs (quests, achievements,
+// presents, activities, ranking), from what the World keeps and the client's shipped tables.
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public static partial class Replies
+	{
+		static partial void Progress(NetMsg request, ref List<ProtocolBase> replies)
+		{
+			if (replies != null)
+			{
+				return;
+			}
+			switch (request.ID)
+			{
+			case P_CZ_LoadQuestInfo_Req.PROTO_ID:
+				P_ZC_LoadQuestInfo_Ack quests = new P_ZC_LoadQuestInfo_Ack();
+				quests.vecQuestInfo.AddRange(Replies.World.Quests.Values);
+				replies = Replies.One(quests);
+				break;
+			case P_CZ_TakeQuestReward_Req.PROTO_ID:
+				// The client adds the reward itself, from the quest table.
+				P_CZ_TakeQuestReward_Req take = new P_CZ_TakeQuestReward_Req();
+				request.Read(ref take);
+				Quest taken;
+				if (Replies.World.Quests.TryGetValue(take.questID.GetValue(), out taken))
+				{
+					taken.isTakeReward.SetValue(1);
+				}
+				P_ZC_TakeQuestReward_Ack reward = new P_ZC_TakeQuestReward_Ack();
+				reward.questID.SetValue(take.questID.GetValue());
+				replies = Replies.One(reward);
+				break;
+			case P_CZ_UpdateQuest_Req.PROTO_ID:
+				// The client's own count of a quest it tracks (a share, a bound account): kept, sent
+				// back as the quest's progress, and the quest finished when the client says so.
+				P_CZ_UpdateQuest_Req update = new P_CZ_UpdateQuest_Req();
+				request.Read(ref update);
+				ushort id = update.questID.GetValue();
+				P_ZC_UpdateQuest_Ack updated = new P_ZC_UpdateQuest_Ack();
+				updated.questID.SetValue(id);
+				P_ZC_UpdateQuest_Ntf progress = new P_ZC_UpdateQuest_Ntf();
+				progress.questID.SetValue(id);
+				progress.objectIndex.SetValue(update.objectIndex.GetValue());
+				progress.finished.SetValue(update.finished.GetValue());
+				progress.data = update.data;
+				progress.time.SetValue(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				replies = new List<ProtocolBase> { updated, progress };
+				Quest quest = null;
+				if (Replies.World.Quests.TryGetValue(id, out quest) && update.objectIndex.GetValue() < quest.objects.Count)
+				{
+					quest.objects[update.objectIndex.GetValue()].data = update.data;
+					quest.objects[update.objectIndex.GetValue()].finished.SetValue(update.finished.GetValue());
+				}
+				if (update.finished.GetValue() != 0)
+				{
+					P_ZC_FinishQuest_Ntf finish = new P_ZC_FinishQuest_Ntf();
+					finish.questID.SetValue(id);
+					replies.Add(finish);
+					if (quest != null)
+					{
+						quest.finished.SetValue(1);
+					}
+				}
+				break;
+			}
+		}
+	}
+}
