@@ -33,6 +33,31 @@ namespace GameServer
 				reward.questID.SetValue(take.questID.GetValue());
 				replies = Replies.One(reward);
 				break;
+			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
+				P_ZC_LoadPresentInfo_Ack presents = new P_ZC_LoadPresentInfo_Ack();
+				presents.presents.AddRange(Replies.World.Presents.Values);
+				replies = Replies.One(presents);
+				break;
+			case P_CZ_TakePresent_Req.PROTO_ID:
+				// The client adds the rewards itself; the presents leave the inbox.
+				P_CZ_TakePresent_Req takePresents = new P_CZ_TakePresent_Req();
+				request.Read(ref takePresents);
+				P_ZC_TakePresent_Ack tookPresents = new P_ZC_TakePresent_Ack();
+				foreach (PresentID present in takePresents.vecPresentID)
+				{
+					Replies.World.Presents.Remove(present.GetValue());
+					tookPresents.vecPresentID.Add(present);
+				}
+				replies = Replies.One(tookPresents);
+				break;
+			case P_CZ_RemovePresent_Req.PROTO_ID:
+				P_CZ_RemovePresent_Req remove = new P_CZ_RemovePresent_Req();
+				request.Read(ref remove);
+				Replies.World.Presents.Remove(remove.id.GetValue());
+				P_ZC_RemovePresent_Ack removed = new P_ZC_RemovePresent_Ack();
+				removed.id.SetValue(remove.id.GetValue());
+				replies = Replies.One(removed);
+				break;
 			case P_CZ_UpdateQuest_Req.PROTO_ID:
 				// The client's own count of a quest it tracks (a share, a bound account): kept, sent
 				// back as the quest's progress, and the quest finished when the client says so.

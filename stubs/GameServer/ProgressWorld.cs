@@ -1,5 +1,5 @@
-// Stand-in of the game's servers: what the progression jobs keep for the run (the quests as the
-// server holds them), and the player's start in them.
+// Stand-in of the game's servers: what the progression jobs keep for the run (the quests and the
+// presents in the inbox as the server holds them), and the player's start in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,8 +19,20 @@ namespace GameServer
 		/// </summary>
 		public readonly SortedDictionary<ushort, Quest> Quests = new SortedDictionary<ushort, Quest>();
 
+		/// <summary>
+		/// The presents in the player's inbox, by id, as LoadPresentInfo lists them.
+		/// </summary>
+		public readonly SortedDictionary<uint, PresentData> Presents = new SortedDictionary<uint, PresentData>();
+
 		partial void SeedProgress()
 		{
+			// The inbox: main quest 1's reward (sent a day ago), a present of the game (sent now) and
+			// one sent 31 days ago, which the client drops as past its 30 days.
+			long day = 24 * 60 * 60;
+			this.AddPresent(Present_Type_Enum.QUEST, 1601, 1, 1, -day);
+			this.AddPresent(Present_Type_Enum.SYSTEM, 1602, 0, 1602, 0);
+			this.AddPresent(Present_Type_Enum.SYSTEM, 1602, 0, 1602, -31 * day);
+
 			// Each quest of the shipped table that no other quest leads to, none of it done.
 			Hashtable table = DataReaderClassEx<QuestInfo, QuestInfo_Reader>.getInstance().getData();
 			if (table == null)
@@ -40,6 +52,27 @@ namespace GameServer
 				login.finished.SetValue(1);
 				login.objects[0].finished.SetValue(1);
 			}
+		}
+
+		/// <summary>
+		/// A present whose reward is the first of that reward detail row, sent age seconds from now.
+		/// </summary>
+		private void AddPresent(Present_Type_Enum type, uint descId, uint parameter, ushort reward, long age)
+		{
+			RewardDetailInfo detail = DataReaderClassEx<RewardDetailInfo, RewardDetailInfo_Reader>.getInstance().getInfo(reward);
+			if (detail == null)
+			{
+				return;
+			}
+			PresentData present = new PresentData();
+			present.presentInfo.id.SetValue(this.NewId());
+			present.presentInfo.presentType.SetValue((byte)type);
+			present.presentInfo.presentDescID.SetValue(descId);
+			present.presentInfo.parameter.SetValue(parameter);
+			present.presentInfo.rewardItemID.SetValue(reward);
+			present.presentInfo.sendTime.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + age);
+			present.rewardInfo = detail.rewardDetails[0];
+			this.Presents[present.presentInfo.id.GetValue()] = present;
 		}
 
 		/// <summary>
