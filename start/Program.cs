@@ -154,6 +154,7 @@ namespace Start
 			Program.Child(environment, "CME_SkyGround_a").AddComponent<MeshRenderer>();
 			new GameObject("UISpot_Gold");
 			new GameObject("UISpot_Crystal");
+			new GameObject("InputManager").AddComponent<InputManager>();
 			GameObject camera = new GameObject("Main Camera");
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();

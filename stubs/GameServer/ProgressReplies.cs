@@ -7,6 +7,13 @@ namespace GameServer
 {
 	public static partial class Replies
 	{
+		private static AchievementID AchievementId(ushort id)
+		{
+			AchievementID achievement = new AchievementID();
+			achievement.SetValue(id);
+			return achievement;
+		}
+
 		static partial void Progress(NetMsg request, ref List<ProtocolBase> replies)
 		{
 			if (replies != null)
@@ -32,6 +39,40 @@ namespace GameServer
 				P_ZC_TakeQuestReward_Ack reward = new P_ZC_TakeQuestReward_Ack();
 				reward.questID.SetValue(take.questID.GetValue());
 				replies = Replies.One(reward);
+				break;
+			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
+				// The achievements under way, then the finished ones in the log, then those whose
+				// reward waits.
+				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
+				achievements.vecAchievementInfo.AddRange(Replies.World.Achievements.Values);
+				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
+				finished.infos.AddRange(Replies.World.FinishedAchievements.ConvertAll(Replies.AchievementId));
+				achievements.finishCount.SetValue((ushort)finished.infos.Count);
+				P_ZC_LoadAchievementWaittingLogBody_Ntf waiting = new P_ZC_LoadAchievementWaittingLogBody_Ntf();
+				waiting.infos.AddRange(Replies.World.WaitingAchievements.ConvertAll(Replies.AchievementId));
+				replies = new List<ProtocolBase> { achievements, finished, waiting };
+				break;
+			case P_CZ_TakeAchievementReward_Req.PROTO_ID:
+				// The client adds the diamonds itself; the achievement is finished and the next of
+				// its chain in the table begins.
+				P_CZ_TakeAchievementReward_Req takeAchievement = new P_CZ_TakeAchievementReward_Req();
+				request.Read(ref takeAchievement);
+				ushort achievementId = takeAchievement.achievementID.GetValue();
+				Replies.World.WaitingAchievements.Remove(achievementId);
+				Replies.World.Achievements.Remove(achievementId);
+				Replies.World.FinishedAchievements.Add(achievementId);
+				P_ZC_TakeAchievementReward_Ack tookAchievement = new P_ZC_TakeAchievementReward_Ack();
+				tookAchievement.achievementID.SetValue(achievementId);
+				P_ZC_FinishAchievement_Ntf finishAchievement = new P_ZC_FinishAchievement_Ntf();
+				finishAchievement.achievementID.SetValue(achievementId);
+				replies = new List<ProtocolBase> { tookAchievement, finishAchievement };
+				List<AchievementID> next = Replies.World.AcceptAchievements(achievementId);
+				if (next.Count > 0)
+				{
+					P_ZC_AcceptAchievementsList_Ntf accept = new P_ZC_AcceptAchievementsList_Ntf();
+					accept.achievementIDList.AddRange(next);
+					replies.Add(accept);
+				}
 				break;
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				P_ZC_LoadPresentInfo_Ack presents = new P_ZC_LoadPresentInfo_Ack();

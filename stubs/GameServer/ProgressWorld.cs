@@ -1,5 +1,5 @@
 // Stand-in of the game's servers: what the progression jobs keep for the run (the quests and the
-// presents in the inbox as the server holds them), and the player's start in them.
+// presents in the inbox as the server holds them, the achievements), and the player's start in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,14 +24,40 @@ namespace GameServer
 		/// </summary>
 		public readonly SortedDictionary<uint, PresentData> Presents = new SortedDictionary<uint, PresentData>();
 
+		/// <summary>
+		/// The achievements under way, by id, as LoadAchievementInfo lists them.
+		/// </summary>
+		public readonly SortedDictionary<ushort, Achievement> Achievements = new SortedDictionary<ushort, Achievement>();
+
+		/// <summary>
+		/// The achievements done whose reward waits to be taken.
+		/// </summary>
+		public readonly List<ushort> WaitingAchievements = new List<ushort>();
+
+		/// <summary>
+		/// The achievements finished, their rewards taken (the tutorials' first).
+		/// </summary>
+		public readonly List<ushort> FinishedAchievements = new List<ushort>(Replies.FinishedTutorials);
+
+		/// <summary>
+		/// The achievement the player has done (the castle is past level 2), its reward not taken.
+		/// </summary>
+		public const ushort CastleAchievement = 1601;
+
 		partial void SeedProgress()
 		{
+			// Each achievement of the shipped table that begins a chain, none of it done.
+			this.AcceptAchievements(0);
+			if (this.Achievements.ContainsKey(World.CastleAchievement))
+			{
+				this.WaitingAchievements.Add(World.CastleAchievement);
+			}
 			// The inbox: main quest 1's reward (sent a day ago), a present of the game (sent now) and
-			// one sent 31 days ago, which the client drops as past its 30 days.
+			// one sent 40 days ago, which the client drops as past its 30 days.
 			long day = 24 * 60 * 60;
 			this.AddPresent(Present_Type_Enum.QUEST, 1601, 1, 1, -day);
 			this.AddPresent(Present_Type_Enum.SYSTEM, 1602, 0, 1602, 0);
-			this.AddPresent(Present_Type_Enum.SYSTEM, 1602, 0, 1602, -31 * day);
+			this.AddPresent(Present_Type_Enum.SYSTEM, 1602, 0, 1602, -40 * day);
 
 			// Each quest of the shipped table that no other quest leads to, none of it done.
 			Hashtable table = DataReaderClassEx<QuestInfo, QuestInfo_Reader>.getInstance().getData();
@@ -52,6 +78,32 @@ namespace GameServer
 				login.finished.SetValue(1);
 				login.objects[0].finished.SetValue(1);
 			}
+		}
+
+		/// <summary>
+		/// Takes on the achievements of the shipped table that follow previous (0: those that begin
+		/// a chain; the tutorials, of no stars, are not listed); their ids.
+		/// </summary>
+		public List<AchievementID> AcceptAchievements(ushort previous)
+		{
+			List<AchievementID> accepted = new List<AchievementID>();
+			Hashtable table = DataReaderClassEx<AchievementInfo, AchievementInfo_Reader>.getInstance().getData();
+			if (table == null)
+			{
+				return accepted;
+			}
+			foreach (AchievementInfo info in table.Values)
+			{
+				if (info.previousAchievement.GetValue() == previous && info.starNum.GetValue() != 0)
+				{
+					Achievement achievement = new Achievement();
+					achievement.id.SetValue(info.id.GetValue());
+					achievement.objects.AddRange(World.NewGoals(info.objects));
+					this.Achievements[info.id.GetValue()] = achievement;
+					accepted.Add(achievement.id);
+				}
+			}
+			return accepted;
 		}
 
 		/// <summary>
@@ -82,10 +134,20 @@ namespace GameServer
 		{
 			Quest quest = new Quest();
 			quest.id.SetValue(info.id.GetValue());
+			quest.time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			quest.objects.AddRange(World.NewGoals(info.objects));
+			return quest;
+		}
+
+		/// <summary>
+		/// The goals of a quest or an achievement as the table has them, no progress, begun now.
+		/// </summary>
+		private static List<QuestObject> NewGoals(List<QuestObjectInfo> goals)
+		{
+			List<QuestObject> objects = new List<QuestObject>();
 			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-			quest.time.SetValue(now);
 			byte index = 0;
-			foreach (QuestObjectInfo goal in info.objects)
+			foreach (QuestObjectInfo goal in goals)
 			{
 				QuestObject obj = new QuestObject();
 				obj.index.SetValue(index++);
@@ -97,9 +159,9 @@ namespace GameServer
 				BitConverter.GetBytes(goal.param.type.GetValue()).CopyTo(bytes, 0);
 				zero.writeData(bytes, 0, bytes.Length);
 				obj.data.ReadFromMsg(zero);
-				quest.objects.Add(obj);
+				objects.Add(obj);
 			}
-			return quest;
+			return objects;
 		}
 	}
 }

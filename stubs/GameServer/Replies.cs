@@ -2,7 +2,7 @@
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
 // This file holds the login sequence (platform login, zone, gate login, new character, the server's
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (the bag, achievements, buildings, unit research and skills, defence armies, the
+// opens (the bag, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
 // The character is created each time; the guide data says the tutorial is done (and so does the
 // achievement log: the tutorials of the first dungeons and the arena are finished). With the
@@ -145,19 +145,6 @@ namespace GameServer
 				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
 				guideData.data.SetValue(guide);
 				return Replies.One(guideData);
-			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
-				// The finished achievements follow in the log: the tutorials of the first two
-				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
-				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
-				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
-				foreach (ushort id in Replies.FinishedTutorials)
-				{
-					AchievementID done = new AchievementID();
-					done.SetValue(id);
-					finished.infos.Add(done);
-				}
-				achievements.finishCount.SetValue((ushort)finished.infos.Count);
-				return new List<ProtocolBase> { achievements, finished };
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);

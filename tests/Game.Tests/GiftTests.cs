@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// The gift inbox over the stand-in's presents: main quest 1's reward (500 gold), a present of
-    /// the game (100 diamonds), and the same present sent 31 days ago.
+    /// the game (100 diamonds), and the same present sent 40 days ago.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class GiftTests : IDisposable
