@@ -74,6 +74,17 @@ namespace GameServer
 					replies.Add(accept);
 				}
 				break;
+			case P_CM_LoadRankInfo_Ntf.PROTO_ID:
+				// The arena's ranks (type 0) from rankBegin to rankEnd.
+				P_CM_LoadRankInfo_Ntf load = new P_CM_LoadRankInfo_Ntf();
+				request.Read(ref load);
+				if (load.type.GetValue() == 0)
+				{
+					P_MC_ArenaRankInfo_Ntf ranks = new P_MC_ArenaRankInfo_Ntf();
+					ranks.vecArenaRankInfo.AddRange(Replies.World.ArenaRanks.FindAll(r => r.rank.GetValue() >= load.rankBegin.GetValue() && r.rank.GetValue() <= load.rankEnd.GetValue()));
+					replies = Replies.One(ranks);
+				}
+				break;
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				P_ZC_LoadPresentInfo_Ack presents = new P_ZC_LoadPresentInfo_Ack();
 				presents.presents.AddRange(Replies.World.Presents.Values);

@@ -40,6 +40,16 @@ namespace GameServer
 		public readonly List<ushort> FinishedAchievements = new List<ushort>(Replies.FinishedTutorials);
 
 		/// <summary>
+		/// The arena's ranks from the first: the other players of the small fixed world.
+		/// </summary>
+		public readonly List<ArenaRankInfo> ArenaRanks = new List<ArenaRankInfo>
+		{
+			World.Rank(1, 30001, "Aldric", 3200),
+			World.Rank(2, 30002, "Brenna", 2500),
+			World.Rank(3, 30003, "Corwin", 1800),
+		};
+
+		/// <summary>
 		/// The achievement the player has done (the castle is past level 2), its reward not taken.
 		/// </summary>
 		public const ushort CastleAchievement = 1601;
@@ -104,6 +114,16 @@ namespace GameServer
 				}
 			}
 			return accepted;
+		}
+
+		private static ArenaRankInfo Rank(uint rank, uint id, string name, uint power)
+		{
+			ArenaRankInfo info = new ArenaRankInfo();
+			info.rank.SetValue(rank);
+			info.id.SetValue(id);
+			info.nickname.SetValue(name);
+			info.power.SetValue(power);
+			return info;
 		}
 
 		/// <summary>
