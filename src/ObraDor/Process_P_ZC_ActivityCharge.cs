@@ -83,14 +83,18 @@ namespace ObraDor
     }
 
     /// <summary>
-    /// Not derived from Process_Base, so it registers no handler; its static method must be wired
-    /// up elsewhere.
+    /// Handles message 549, a chunk of the activity table the version check asked for.
     /// </summary>
-    public class Process_P_GC_ActivityInfoToClient_Ntf
+    public class Process_P_GC_ActivityInfoToClient_Ntf : Process_Base
     {
-        public Process_P_GC_ActivityInfoToClient_Ntf()
+        public Process_P_GC_ActivityInfoToClient_Ntf() : base(P_GC_ActivityInfoToClient_Ntf.PROTO_ID, false)
         {
-            
+            new P_GC_ActivityInfoToClient_Ntf();
+        }
+
+        public override void OnProcessSerMsg(ProtocolBase NetMsg)
+        {
+            ActivityDataControl.Load(((P_GC_ActivityInfoToClient_Ntf)NetMsg).info.GetValue().ToArray());
         }
 
         public static void OnProcessMsg(NetMsg msg)

@@ -1,7 +1,10 @@
 // Stand-in of the game's servers: the answers of the progression jobs (quests, achievements,
 // presents, activities, ranking), from what the World keeps and the client's shipped tables.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using inch.dramevo;
+using UnityEngine;
 
 namespace GameServer
 {
@@ -84,6 +87,52 @@ namespace GameServer
 					ranks.vecArenaRankInfo.AddRange(Replies.World.ArenaRanks.FindAll(r => r.rank.GetValue() >= load.rankBegin.GetValue() && r.rank.GetValue() <= load.rankEnd.GetValue()));
 					replies = Replies.One(ranks);
 				}
+				break;
+			case P_CG_CheckActivityVersion_Req.PROTO_ID:
+				// The activity table is the one the client ships: a copy of another hash gets it anew
+				// in chunks; then the player's records in the activities.
+				P_CG_CheckActivityVersion_Req check = new P_CG_CheckActivityVersion_Req();
+				request.Read(ref check);
+				byte[] table = File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, "Config/ActivityInfo.dat"));
+				string md5 = GameHelper.GetMd5Hash(table);
+				P_GC_CheckActivityVersion_Ack version = new P_GC_CheckActivityVersion_Ack();
+				replies = new List<ProtocolBase> { version };
+				if (!string.Equals(md5, check.md5.GetValue(), StringComparison.OrdinalIgnoreCase))
+				{
+					version.code.SetValue(1);
+					version.md5.SetValue(md5);
+					version.count.SetValue((uint)table.Length);
+					for (int at = 0; at < table.Length; at += ushort.MaxValue)
+					{
+						P_GC_ActivityInfoToClient_Ntf chunk = new P_GC_ActivityInfoToClient_Ntf();
+						chunk.info.SetValue(new List<byte>(new ArraySegment<byte>(table, at, Math.Min(ushort.MaxValue, table.Length - at))));
+						replies.Add(chunk);
+					}
+				}
+				P_ZC_LoadCharacterActivity_Ntf records = new P_ZC_LoadCharacterActivity_Ntf();
+				records.records.AddRange(Replies.World.ActivityRecords.Values);
+				replies.Add(records);
+				break;
+			case P_CZ_JoinActivity_Req.PROTO_ID:
+				// One more time joined, now (a day checked in, a reward taken); the client gives the
+				// activity's reward from its table.
+				P_CZ_JoinActivity_Req join = new P_CZ_JoinActivity_Req();
+				request.Read(ref join);
+				ushort activity = join.aitivityID.GetValue();
+				ActivityRecord record;
+				if (!Replies.World.ActivityRecords.TryGetValue(activity, out record))
+				{
+					record = new ActivityRecord();
+					record.id.SetValue(activity);
+					Replies.World.ActivityRecords[activity] = record;
+				}
+				record.times.SetValue(record.times.GetValue() + 1);
+				record.recordTime.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				P_ZC_CharacterActivityChange_Ntf change = new P_ZC_CharacterActivityChange_Ntf();
+				change.record = record.DeepClone();
+				P_ZC_JoinActivity_Ack joined = new P_ZC_JoinActivity_Ack();
+				joined.aitivityID.SetValue(activity);
+				replies = new List<ProtocolBase> { change, joined };
 				break;
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				P_ZC_LoadPresentInfo_Ack presents = new P_ZC_LoadPresentInfo_Ack();

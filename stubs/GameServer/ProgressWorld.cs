@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: what the progression jobs keep for the run (the quests and the
-// presents in the inbox as the server holds them, the achievements), and the player's start in them.
+// presents in the inbox as the server holds them, the achievements, the activity records), and the
+// player's start in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +39,11 @@ namespace GameServer
 		/// The achievements finished, their rewards taken (the tutorials' first).
 		/// </summary>
 		public readonly List<ushort> FinishedAchievements = new List<ushort>(Replies.FinishedTutorials);
+
+		/// <summary>
+		/// The player's record in each activity joined, by activity id.
+		/// </summary>
+		public readonly SortedDictionary<ushort, ActivityRecord> ActivityRecords = new SortedDictionary<ushort, ActivityRecord>();
 
 		/// <summary>
 		/// The arena's ranks from the first: the other players of the small fixed world.
