@@ -144,7 +144,7 @@ namespace Start
 			{
 				Program.Child(slots, string.Format("A_{0:000}", i)).transform.position = Program.Land + new Vector3(20f * ((i - 1) % 5) - 40f, 0f, 20f * ((i - 1) / 5));
 			}
-			Program.Child(scene, "PCM_AchievementStatue_a01").transform.position = Program.Land + new Vector3(-80f, 0f, -40f);
+			Program.Child(scene, "PCM_AchievementStatue_a01").transform.position = Program.Land + new Vector3(60f, 0f, 40f);
 			Program.Child(scene, "PCM_Castle_A").transform.position = Program.Land + new Vector3(0f, 0f, -20f);
 			GameObject wayPoint = new GameObject("WayPoint");
 			Program.Child(wayPoint, "Start");
@@ -168,7 +168,6 @@ namespace Start
 			view.OriginalDistance = 80f;
 			view.EulerRangeX = new Vector2(10f, 80f);
 			view.RotDampDuration = 0.5f;
-			new GameObject("InputManager").AddComponent<InputManager>();
 		}
 
 		/// <summary>

@@ -13,7 +13,8 @@ namespace Game.Tests
     public class HomelandNameTests : System.IDisposable
     {
         // The main quest "a name for the lord" (its goal: choose a name), and an achievement of
-        // three stars whose icon the player may show.
+        // three stars whose icon the player may show (it follows itself, so the stand-in never
+        // starts it).
         private const ushort NameQuest = 48;
         private const ushort IconAchievement = 701;
 
