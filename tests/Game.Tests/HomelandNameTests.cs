@@ -12,10 +12,9 @@ namespace Game.Tests
     [Collection(LiveGame.Name)]
     public class HomelandNameTests : System.IDisposable
     {
-        // The main quest "a name for the lord" (its goal: choose a name), and an achievement of
-        // three stars whose icon the player may show (it follows itself, so the stand-in never
-        // starts it).
-        private const ushort NameQuest = 48;
+        // The stand-in's player has the main quest "a name for the lord" (its goal: choose a name),
+        // which lets the name be changed. The achievement of three stars whose icon the player may
+        // show (it follows itself, so the stand-in never starts it).
         private const ushort IconAchievement = 701;
 
         private readonly LiveGame game;
@@ -37,21 +36,9 @@ namespace Game.Tests
             return Object.FindObjectOfType<UI_InputPlayerName_Update>();
         }
 
-        /// <summary>
-        /// The server has given the player the quest to choose a name.
-        /// </summary>
-        private void GiveTheNameQuest()
-        {
-            P_ZC_AcceptQuest_Ntf quest = new P_ZC_AcceptQuest_Ntf();
-            quest.questID.SetValue(NameQuest);
-            game.Send(quest);
-            game.RunFrames(3);
-        }
-
         [Fact]
         public void ARandomNameChosenWithTheDiceBecomesThePlayersName()
         {
-            GiveTheNameQuest();
             UI_InputPlayerName_Update screen = OpenNameScreen();
             Assert.True(screen.InputBox.activeSelf);
 
@@ -71,7 +58,6 @@ namespace Game.Tests
         [Fact]
         public void AForbiddenNameIsRefusedBeforeAnyRequest()
         {
-            GiveTheNameQuest();
             UI_InputPlayerName_Update screen = OpenNameScreen();
             screen.Input_Name.value = "badword";
             game.RunFrames(1);
