@@ -1,8 +1,8 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
 // client's building table times it), listed with the buildings when the homeland loads, and the
-// lands opened, the hired workers' buffs, the nickname and icon chosen, the attacks not yet
-// reported.
+// lands opened (the main land), the hired workers' buffs, the nickname and icon chosen, the attacks
+// not yet reported, and an achievement of three stars finished (its icon to show).
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -38,9 +38,15 @@ namespace GameServer
 		/// </summary>
 		public readonly List<LandInfo> Lands = new List<LandInfo>();
 
+		/// <summary>
+		/// An achievement of three stars the player has finished, whose icon the player may show.
+		/// </summary>
+		public const ushort IconAchievement = 701;
+
 		partial void SeedHomeland()
 		{
 			this.Lands.Add(World.Land(0));
+			this.FinishedAchievements.Add(World.IconAchievement);
 		}
 
 		/// <summary>

@@ -13,9 +13,9 @@ namespace Game.Tests
     public class HomelandNameTests : System.IDisposable
     {
         // The stand-in's player has the main quest "a name for the lord" (its goal: choose a name),
-        // which lets the name be changed. The achievement of three stars whose icon the player may
-        // show (it follows itself, so the stand-in never starts it).
-        private const ushort IconAchievement = 701;
+        // which lets the name be changed, and a finished achievement of three stars whose icon the
+        // player may show.
+        private const ushort IconAchievement = GameServer.World.IconAchievement;
 
         private readonly LiveGame game;
 
@@ -73,10 +73,6 @@ namespace Game.Tests
         [Fact]
         public void TheIconOfAFinishedAchievementBecomesThePlayersIcon()
         {
-            P_ZC_FinishAchievement_Ntf finished = new P_ZC_FinishAchievement_Ntf();
-            finished.achievementID.SetValue(IconAchievement);
-            game.Send(finished);
-            game.RunFrames(3);
             OpenNameScreen();
             Assert.True(game.Click("ChangeIcon"));
             game.RunFrames(2);
