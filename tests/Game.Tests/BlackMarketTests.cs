@@ -78,6 +78,10 @@ namespace Game.Tests
             Assert.Equal(2500u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.True(gold.SoldOut.gameObject.activeSelf);
             Assert.Equal(1, (int)GameManager.UserInfoMgr.BlackMarketItemFromSrv[0].status.GetValue());
+            // The server keeps the deal: the homeland entered again shows the slot sold.
+            Assert.True(mGame.EnterHomeland());
+            Assert.Equal(1, (int)GameManager.UserInfoMgr.BlackMarketItemFromSrv[0].status.GetValue());
+            Assert.Equal(0, (int)GameManager.UserInfoMgr.BlackMarketItemFromSrv[1].status.GetValue());
         }
 
         [Fact]

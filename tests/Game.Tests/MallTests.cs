@@ -44,17 +44,6 @@ namespace Game.Tests
             get { return Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate; }
         }
 
-        private static P_ZC_BuyCommodityItem_Ack Bought(uint good, byte type, uint count)
-        {
-            P_ZC_BuyCommodityItem_Ack ack = new P_ZC_BuyCommodityItem_Ack();
-            ack.commodityItemID.SetValue(good);
-            CommodityItemInfo item = new CommodityItemInfo();
-            item.commodityType.SetValue(type);
-            item.commodityNum.SetValue(count);
-            ack.vecCommodityItems.Add(item);
-            return ack;
-        }
-
         [Fact]
         public void TheShieldBoughtWithDiamondsCostsItsPriceAndGivesItsTime()
         {
@@ -62,16 +51,16 @@ namespace Game.Tests
             Assert.Equal("100", mall.Update_List.Shield_Cost.text);
             Player.Click(mGame, mall.Update_List.Shield_Button);
             Assert.Equal("Buy Shield, 1 day?", ConfirmWindow.CDWndContent.text);
-            Player.Click(mGame, ConfirmWindow.CDWndYesBtn);
-
-            Assert.Equal(Shield, mGame.Request<P_CZ_BuyCommodityItem_Req>().commodityItemID.GetValue());
             long shieldTime = GameManager.UserInfoMgr.MyResources.shieldTime;
-            mGame.Send(Bought(Shield, (byte)RewardContentType.RCT_SHIELD_TIME, 86400));
+            Player.Click(mGame, ConfirmWindow.CDWndYesBtn);
+            // The stand-in answers with the good's contents from MallGoodInfoC: a day of shield.
             mGame.RunFrames(5);
 
+            Assert.Equal(Shield, mGame.Request<P_CZ_BuyCommodityItem_Req>().commodityItemID.GetValue());
+
             Assert.Equal(400u, GameManager.UserInfoMgr.MyResources.Diamond);
-            // The homeland counts the shield down once a second, so a second may pass during the frames.
-            Assert.InRange(GameManager.UserInfoMgr.MyResources.shieldTime, shieldTime + 86399, shieldTime + 86400);
+            // The homeland counts the shield down once a second, so seconds may pass during the frames.
+            Assert.InRange(GameManager.UserInfoMgr.MyResources.shieldTime, shieldTime + 86398, shieldTime + 86400);
             Assert.Equal("400", mall.Update_Resources.Label_Diamond.text);
             Assert.Equal("You bought Shield, 1 day.", ConfirmWindow.OKWndContent.text);
             // Bought once, the shield now sells at its normal price.
@@ -98,13 +87,14 @@ namespace Game.Tests
         public void APurchaseTheServerRefusesCostsNothing()
         {
             UI_Mall_Data mall = OpenShieldPage();
-            Player.Click(mGame, mall.Update_List.Shield_Button);
-            Player.Click(mGame, ConfirmWindow.CDWndYesBtn);
             long shieldTime = GameManager.UserInfoMgr.MyResources.shieldTime;
             P_ZC_BuyCommodityItem_Ack refused = new P_ZC_BuyCommodityItem_Ack();
             refused.code.SetValue(1);
-            mGame.Send(refused);
+            mGame.Server.Answers[P_CZ_BuyCommodityItem_Req.PROTO_ID] = refused;
+            Player.Click(mGame, mall.Update_List.Shield_Button);
+            Player.Click(mGame, ConfirmWindow.CDWndYesBtn);
             mGame.RunFrames(5);
+            mGame.Server.Answers.Remove(P_CZ_BuyCommodityItem_Req.PROTO_ID);
 
             Assert.Equal(500u, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal(shieldTime, GameManager.UserInfoMgr.MyResources.shieldTime);

@@ -1,0 +1,149 @@
+// Stand-in of the game's servers: the shops' answers. The mall sells a good as the client's
+// MallGoodInfoC says (its first-sale amount the first time, its normal amount after) and keeps the
+// purchase record; the black market sells the good of the slot asked for, marks it sold and puts
+// its goods on sale again on a refresh; the VIP presents, the daily one, and the total paid in cash
+// (none: real-money purchases stay unpaid). No cost is checked: the client does.
+using System;
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public static partial class Replies
+	{
+		static partial void Shops(NetMsg request, ref List<ProtocolBase> replies)
+		{
+			if (replies != null)
+			{
+				return;
+			}
+			switch (request.ID)
+			{
+			case P_CZ_BuyCommodityItem_Req.PROTO_ID:
+				P_CZ_BuyCommodityItem_Req buy = new P_CZ_BuyCommodityItem_Req();
+				request.Read(ref buy);
+				replies = Replies.One(Replies.BuyCommodity(buy.commodityItemID.GetValue()));
+				break;
+			case P_CZ_LoadBuyCommodityRecordInfo_Req.PROTO_ID:
+				P_ZC_LoadBuyCommodityRecordInfo_Ack records = new P_ZC_LoadBuyCommodityRecordInfo_Ack();
+				foreach (KeyValuePair<uint, uint> bought in Replies.World.CommodityBuyTimes)
+				{
+					CommodityRecordInfo record = new CommodityRecordInfo();
+					record.commodityItemID.SetValue(bought.Key);
+					record.commodityBuyTimes.SetValue(bought.Value);
+					records.vecCommodityRecordInfos.Add(record);
+				}
+				replies = Replies.One(records);
+				break;
+			case P_CZ_LoadTotalCash_Req.PROTO_ID:
+				replies = Replies.One(new P_ZC_LoadTotalCash_Ack());
+				break;
+			case P_CZ_LoadVipPresentData_Req.PROTO_ID:
+				P_ZC_LoadVipPresentData_Ack presents = new P_ZC_LoadVipPresentData_Ack();
+				foreach (uint id in Replies.World.VipPresents)
+				{
+					vipPresent present = new vipPresent();
+					present.presentID.SetValue(id);
+					presents.vecPresent.Add(present);
+				}
+				presents.dailyPresent.updateTime.SetValue(Replies.World.DailyVipPresentTime);
+				replies = Replies.One(presents);
+				break;
+			case P_CZ_takeDailyVipPresent_Req.PROTO_ID:
+				Replies.World.DailyVipPresentTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				replies = Replies.One(new P_ZC_takeDailyVipPresent_Ack());
+				break;
+			case P_CZ_BuyVipPresent_Req.PROTO_ID:
+				P_CZ_BuyVipPresent_Req vip = new P_CZ_BuyVipPresent_Req();
+				request.Read(ref vip);
+				Replies.World.VipPresents.Add(vip.presentID.GetValue());
+				replies = Replies.One(new P_ZC_BuyVipPresent_Ack());
+				break;
+			case P_CZ_BuyBlackMarketItem_Req.PROTO_ID:
+				P_CZ_BuyBlackMarketItem_Req deal = new P_CZ_BuyBlackMarketItem_Req();
+				request.Read(ref deal);
+				replies = Replies.One(Replies.BuyBlackMarketItem((int)deal.id.GetValue()));
+				break;
+			case P_CZ_RefreshBlackMarketItemsAction_Ntf.PROTO_ID:
+				replies = Replies.One(Replies.RefreshBlackMarket());
+				break;
+			}
+		}
+
+		/// <summary>
+		/// The good's contents as MallGoodInfoC gives them, its first-sale amount the first time.
+		/// </summary>
+		private static P_ZC_BuyCommodityItem_Ack BuyCommodity(uint id)
+		{
+			P_ZC_BuyCommodityItem_Ack ack = new P_ZC_BuyCommodityItem_Ack();
+			ack.commodityItemID.SetValue(id);
+			MallGoodInfoC good = MallGoodInfoC_Reader.getInstance().getInfo((int)id);
+			if (good == null)
+			{
+				ack.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
+				return ack;
+			}
+			uint times;
+			Replies.World.CommodityBuyTimes.TryGetValue(id, out times);
+			Replies.World.CommodityBuyTimes[id] = times + 1;
+			CommodityItemInfo item = new CommodityItemInfo();
+			item.commodityType.SetValue(good.SellGoodType.GetValue());
+			item.commodityID.SetValue(good.SellGoodId.GetValue());
+			item.commodityNum.SetValue(times == 0 ? good.FirstSellNum.GetValue() : good.NormalSellNum.GetValue());
+			ack.vecCommodityItems.Add(item);
+			return ack;
+		}
+
+		/// <summary>
+		/// The black market's goods as its building's data holds them (BlackMarketBuilding.SetupMe:
+		/// a count, then 19 bytes a good).
+		/// </summary>
+		private static List<BlackMarketItem> BlackMarketGoods(out BuildingInfo market)
+		{
+			market = Replies.World.Buildings.Find(b => b.type.GetValue() == (ushort)BuildingDetailType_Enum.BuildingDType_BlackMarket);
+			List<BlackMarketItem> goods = new List<BlackMarketItem>();
+			List<byte> data = market.data_bin.GetValue();
+			NetMsg msg = new NetMsg();
+			msg.writeData(data.ToArray(), 1, data.Count - 1);
+			for (int i = 0; i < data[0]; i++)
+			{
+				BlackMarketItem good = new BlackMarketItem();
+				msg.Read(ref good);
+				goods.Add(good);
+			}
+			return goods;
+		}
+
+		private static P_ZC_BuyBlackMarketItem_Ack BuyBlackMarketItem(int index)
+		{
+			BuildingInfo market;
+			List<BlackMarketItem> goods = Replies.BlackMarketGoods(out market);
+			P_ZC_BuyBlackMarketItem_Ack ack = new P_ZC_BuyBlackMarketItem_Ack();
+			if (index >= goods.Count)
+			{
+				ack.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
+				return ack;
+			}
+			BlackMarketItem good = goods[index];
+			good.status.SetValue(1);
+			market.data_bin.GetValue()[1 + index * 19 + 4] = 1;
+			ack.goodsType.SetValue(good.sellGoodsType.GetValue());
+			ack.goodsID.SetValue(good.sellGoodsID.GetValue());
+			ack.goodsNum.SetValue(good.sellGoodsNum.GetValue());
+			return ack;
+		}
+
+		/// <summary>
+		/// The black market's goods put on sale again: the stand-in's fixed stock.
+		/// </summary>
+		private static P_ZC_RefreshBlackMarketItemsAction_Ntf RefreshBlackMarket()
+		{
+			BuildingInfo market;
+			Replies.BlackMarketGoods(out market);
+			market.data_bin.SetValue(Replies.BlackMarket().data_bin.GetValue());
+			P_ZC_RefreshBlackMarketItemsAction_Ntf refreshed = new P_ZC_RefreshBlackMarketItemsAction_Ntf();
+			refreshed.vecBlackMarketInfos.AddRange(Replies.BlackMarketGoods(out market));
+			return refreshed;
+		}
+	}
+}
