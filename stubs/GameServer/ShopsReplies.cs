@@ -2,7 +2,8 @@
 // MallGoodInfoC says (its first-sale amount the first time, its normal amount after) and keeps the
 // purchase record; the black market sells the good of the slot asked for, marks it sold and puts
 // its goods on sale again on a refresh; the VIP presents, the daily one, and the total paid in cash
-// (none: real-money purchases stay unpaid). No cost is checked: the client does.
+// (none: real-money purchases stay unpaid); the daily purchases of stamina and arena challenges as
+// DailyInfo gives them, with the day's purchase record. No cost is checked: the client does.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -64,6 +65,17 @@ namespace GameServer
 				request.Read(ref deal);
 				replies = Replies.One(Replies.BuyBlackMarketItem((int)deal.id.GetValue()));
 				break;
+			case P_CZ_BuyDailyItem_Req.PROTO_ID:
+				P_CZ_BuyDailyItem_Req daily = new P_CZ_BuyDailyItem_Req();
+				request.Read(ref daily);
+				replies = Replies.BuyDailyItem(daily.type.GetValue());
+				break;
+			case P_CZ_recoverCharStamina_Req.PROTO_ID:
+				// Kept in the count, not answered: the client waits on nothing.
+				P_CZ_recoverCharStamina_Req recovered = new P_CZ_recoverCharStamina_Req();
+				request.Read(ref recovered);
+				Replies.World.PveStamina += recovered.CharStamina.GetValue();
+				break;
 			case P_CZ_RefreshBlackMarketItemsAction_Ntf.PROTO_ID:
 				replies = Replies.One(Replies.RefreshBlackMarket());
 				break;
@@ -92,6 +104,48 @@ namespace GameServer
 			item.commodityNum.SetValue(times == 0 ? good.FirstSellNum.GetValue() : good.NormalSellNum.GetValue());
 			ack.vecCommodityItems.Add(item);
 			return ack;
+		}
+
+		/// <summary>
+		/// A daily purchase of DailyInfo's type (1 stamina, 4 arena challenges): the answer, the new
+		/// stamina when the good gives stamina (its next item's gain), and the day's purchase record.
+		/// </summary>
+		private static List<ProtocolBase> BuyDailyItem(byte type)
+		{
+			List<ProtocolBase> replies = Replies.One(new P_ZC_BuyDailyItem_Ack());
+			DailyInfo info = DailyInfo_Reader.getInstance().getInfo(type);
+			ushort times;
+			Replies.World.DailyBuys.TryGetValue(type, out times);
+			if (info == null || times >= info.items.Count)
+			{
+				((P_ZC_BuyDailyItem_Ack)replies[0]).code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
+				return replies;
+			}
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			foreach (GainContentInfo gain in info.items[times].gain.gainDetails)
+			{
+				if (gain.body.pveStamina != null)
+				{
+					Replies.World.PveStamina += gain.body.pveStamina.count.GetValue();
+					P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
+					stamina.charStamina.SetValue((uint)Replies.World.PveStamina);
+					stamina.recoverCalcStartTime.SetValue(now);
+					replies.Add(stamina);
+				}
+			}
+			Replies.World.DailyBuys[type] = (ushort)(times + 1);
+			// The record's time counts from year 1, as the client's day check reads it.
+			P_ZC_LoadDailyData_Ntf records = new P_ZC_LoadDailyData_Ntf();
+			foreach (KeyValuePair<byte, ushort> bought in Replies.World.DailyBuys)
+			{
+				DailyRecord record = new DailyRecord();
+				record.type.SetValue(bought.Key);
+				record.value.SetValue(bought.Value);
+				record.lastUpdateTime.SetValue(now + 62135596800L);
+				records.dailyRecord.Add(record);
+			}
+			replies.Add(records);
+			return replies;
 		}
 
 		/// <summary>

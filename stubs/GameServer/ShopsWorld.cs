@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: what the shops' requests changed in this run (the mall's goods
-// bought and how often, the VIP presents bought, the day the daily VIP present was taken); the
+// bought and how often, the VIP presents bought, the day the daily VIP present was taken, the
+// stamina and the daily purchases); the
 // black market's goods live in its building's data (World.Buildings).
 using System.Collections.Generic;
 
@@ -21,5 +22,16 @@ namespace GameServer
 		/// When the daily VIP present was last taken (seconds since 1970); 0: never.
 		/// </summary>
 		public long DailyVipPresentTime;
+
+		/// <summary>
+		/// The PvE stamina as the server counts it: the full stamina it starts with, the points the
+		/// client reports recovered, the stamina bought.
+		/// </summary>
+		public int PveStamina = (int)Replies.PveStamina;
+
+		/// <summary>
+		/// The daily purchases (DailyInfo's ids: 1 stamina, 4 arena challenges): times bought.
+		/// </summary>
+		public readonly Dictionary<byte, ushort> DailyBuys = new Dictionary<byte, ushort>();
 	}
 }

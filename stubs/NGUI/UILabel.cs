@@ -17,6 +17,8 @@ public class UILabel : UIWidget
 	public Color effectColor = new Color(0f, 0f, 0f, 1f);
 	public Vector2 effectDistance = new Vector2(1f, 1f);
 
+	// Serialized as NGUI keeps it, so a view's text (a format some screens fill in) comes with its copies.
+	[SerializeField]
 	string mText = "";
 
 	/// <summary>
