@@ -3,7 +3,8 @@
 // purchase record; the black market sells the good of the slot asked for, marks it sold and puts
 // its goods on sale again on a refresh; the VIP presents, the daily one, and the total paid in cash
 // (none: real-money purchases stay unpaid); the daily purchases of stamina and arena challenges as
-// DailyInfo gives them, with the day's purchase record. No cost is checked: the client does.
+// DailyInfo gives them, with the day's purchase record; the casino's plays, the own wheel's and
+// the defeated opponent's (the prize the first good still face down). No cost is checked: the client does.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -76,6 +77,29 @@ namespace GameServer
 				request.Read(ref recovered);
 				Replies.World.PveStamina += recovered.CharStamina.GetValue();
 				break;
+			case P_CZ_StartGamble_Req.PROTO_ID:
+				replies = Replies.One(Replies.Gamble());
+				break;
+			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
+				P_ZC_QueryOpponentGamblingItems_Ack opponent = new P_ZC_QueryOpponentGamblingItems_Ack();
+				opponent.vecGamblingInfos.AddRange(Replies.World.OpponentCasino);
+				replies = Replies.One(opponent);
+				break;
+			case P_CZ_StartOpponentGamble_Req.PROTO_ID:
+				// The prize: the first good still face down, now taken by another (status 2).
+				P_ZC_StartOpponentGamble_Ack won = new P_ZC_StartOpponentGamble_Ack();
+				GamblingItem prize = Replies.World.OpponentCasino.Find(g => g.status.GetValue() == 0);
+				if (prize == null)
+				{
+					won.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
+				}
+				else
+				{
+					prize.status.SetValue(2);
+					won.item = prize.DeepClone();
+				}
+				replies = Replies.One(won);
+				break;
 			case P_CZ_RefreshBlackMarketItemsAction_Ntf.PROTO_ID:
 				replies = Replies.One(Replies.RefreshBlackMarket());
 				break;
@@ -146,6 +170,49 @@ namespace GameServer
 			}
 			replies.Add(records);
 			return replies;
+		}
+
+		/// <summary>
+		/// The own casino's play: the prize is the first good still face down on its wheel (the
+		/// casino building's data), now taken.
+		/// </summary>
+		private static P_ZC_StartGamble_Ack Gamble()
+		{
+			P_ZC_StartGamble_Ack ack = new P_ZC_StartGamble_Ack();
+			BuildingInfo casino = Replies.World.FindBuilding(World.CasinoID);
+			List<byte> data = casino.data_bin.GetValue();
+			NetMsg msg = new NetMsg();
+			msg.writeData(data.ToArray(), 1, data.Count - 1);
+			for (int i = 0; i < data[0]; i++)
+			{
+				GamblingItem good = new GamblingItem();
+				good.status.SetValue(Replies.ReadByte(msg));
+				good.goodsType.SetValue(Replies.ReadByte(msg));
+				uint id = 0, count = 0;
+				ushort quality = 0;
+				msg.Read(ref id);
+				msg.Read(ref count);
+				msg.Read(ref quality);
+				good.goodsID.SetValue(id);
+				good.goodsNum.SetValue(count);
+				good.quality.SetValue(quality);
+				if (good.status.GetValue() == 0)
+				{
+					data[1 + i * 12] = 1;
+					good.status.SetValue(1);
+					ack.item = good;
+					return ack;
+				}
+			}
+			ack.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
+			return ack;
+		}
+
+		private static byte ReadByte(NetMsg msg)
+		{
+			byte value = 0;
+			msg.Read(ref value);
+			return value;
 		}
 
 		/// <summary>

@@ -1,0 +1,57 @@
+using System;
+using inch.dramevo;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The casino of the stand-in's homeland (slot 14), opened from the building list: its wheel of
+    /// ten goods (the diamonds 50 the top prize), the first play free, the next for the diamonds of
+    /// GamblingBuildInfoC (10, then 20); the stand-in's prize is the first good still face down.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class CasinoTests : IDisposable
+    {
+        private readonly LiveGame mGame;
+
+        public CasinoTests(LiveGame game)
+        {
+            mGame = game;
+            game.ResetHomeland();
+            game.Received.Clear();
+        }
+
+        public void Dispose()
+        {
+            Player.Leave(mGame);
+        }
+
+        private UI_Build_Casino_Update OpenCasino()
+        {
+            Player.Click(mGame, Player.Homeland.Button_Open_BuildingList);
+            foreach (UI_HomeLand_BuildingList_Sub entry in Player.Homeland.BuildingSubList)
+            {
+                if (entry.gameObject.activeSelf && entry.Button.Par.Obj is int type && type == (int)BuildingDetailType_Enum.BuildingDType_GamblingHouse)
+                {
+                    Player.Click(mGame, entry.Button);
+                }
+            }
+            return Player.Screen<UI_Build_Casino_Data>(UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
+        }
+
+        [Fact]
+        public void TheFirstPlayIsFreeAndGivesThePrizeTheWheelStopsOn()
+        {
+            UI_Build_Casino_Update casino = OpenCasino();
+            Assert.Equal("500", casino.Casino_block[0].Prize.Label.text);
+            Assert.True(casino.Casino_block[9].Bigest);
+            Assert.True(casino.Free_Play.activeSelf);
+            Player.Click(mGame, casino.Play_Casino);
+
+            Assert.Equal(GameServer.World.CasinoID, mGame.Request<P_CZ_StartGamble_Req>().instID.GetValue());
+            Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf && !casino.Free_Play.activeSelf, 3000));
+            Assert.Equal(GameServer.Replies.Gold + 500, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal("x10", casino.Cost_Number.text);
+        }
+    }
+}
