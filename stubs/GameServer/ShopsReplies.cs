@@ -4,7 +4,7 @@
 // its goods on sale again on a refresh; the VIP presents, the daily one, and the total paid in cash
 // (none: real-money purchases stay unpaid); the daily purchases of stamina and arena challenges as
 // DailyInfo gives them, with the day's purchase record; the casino's plays, the own wheel's and
-// the defeated opponent's (the prize the first good still face down). No cost is checked: the client does.
+// the defeated opponent's (the prize the first good still face down); the cellar's goods for wine. No cost is checked: the client does.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -99,6 +99,10 @@ namespace GameServer
 					won.item = prize.DeepClone();
 				}
 				replies = Replies.One(won);
+				break;
+			case P_CZ_BuyWineGoods_Req.PROTO_ID:
+				// The cellar's good for wine (WineSellInfo); the client takes the wine.
+				replies = Replies.One(new P_ZC_BuyWineGoods_Ack());
 				break;
 			case P_CZ_RefreshBlackMarketItemsAction_Ntf.PROTO_ID:
 				replies = Replies.One(Replies.RefreshBlackMarket());

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: what the shops' requests changed in this run (the mall's goods
 // bought and how often, the VIP presents bought, the day the daily VIP present was taken, the
-// stamina and the daily purchases), the casino with its wheel (slot 14) and the opponent's; the
+// stamina and the daily purchases), the casino with its wheel (slot 14) and the opponent's, the winery (slot 15); the
 // black market's goods live in its building's data (World.Buildings).
 using System;
 using System.Collections.Generic;
@@ -12,6 +12,9 @@ namespace GameServer
 	{
 		public const uint CasinoID = 1401;
 		public const ushort CasinoSlot = 14;
+		public const uint WineryID = 1501;
+		public const ushort WinerySlot = 15;
+		public const uint WineryStored = 300;
 
 		/// <summary>
 		/// The opponent's casino as a plunder finds it: its goods, the ones taken marked.
@@ -61,6 +64,11 @@ namespace GameServer
 			}
 			casino.data_bin.SetValue(goods);
 			this.Buildings.Add(casino);
+			// The winery at level 1 on slot 15, with wine to collect (its data: the stored amount).
+			BuildingInfo winery = World.Building(World.WineryID, (ushort)BuildingDetailType_Enum.BuildingDType_Winery, 1, World.WinerySlot);
+			winery.data_bin.SetValue(new List<byte>(BitConverter.GetBytes(World.WineryStored)));
+			winery.lastActionTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			this.Buildings.Add(winery);
 			this.OpponentCasino.AddRange(World.Wheel(new uint[] { 400, 150, 800, 300, 5, 1500, 600, 200, 80, 30 }));
 		}
 

@@ -28,15 +28,7 @@ namespace Game.Tests
 
         private UI_Build_Casino_Update OpenCasino()
         {
-            Player.Click(mGame, Player.Homeland.Button_Open_BuildingList);
-            foreach (UI_HomeLand_BuildingList_Sub entry in Player.Homeland.BuildingSubList)
-            {
-                if (entry.gameObject.activeSelf && entry.Button.Par.Obj is int type && type == (int)BuildingDetailType_Enum.BuildingDType_GamblingHouse)
-                {
-                    Player.Click(mGame, entry.Button);
-                }
-            }
-            return Player.Screen<UI_Build_Casino_Data>(UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
+            return ShopPath.OpenBuilding<UI_Build_Casino_Data>(mGame, BuildingDetailType_Enum.BuildingDType_GamblingHouse, UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
         }
 
         [Fact]
