@@ -83,9 +83,9 @@ public class UI_GetItem_Data : UI_Base_Data {
 
     public override object Parameter
     {
-        // The value must be a GetItemParam and must be set before ShowImp runs, because ShowImp
-        // reads RewardList without a null check.
-        set { this.mParam = (GetItemParam)value; }
+        // A GetItemParam (the lottery) or the reward list alone (the month card, the secret ruins,
+        // a paid purchase); it must be set before ShowImp runs, which reads RewardList unchecked.
+        set { this.mParam = value is GetItemParam ? (GetItemParam)value : new GetItemParam(false, (List<UI_Struct_ComplexItem>)value); }
     }
 
     public override void Initialize()

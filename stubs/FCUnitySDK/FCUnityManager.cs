@@ -3,8 +3,9 @@
 // string to the method and object named at init (FCSDK.onFinish on _GameManager): init succeeds;
 // login succeeds with the user id and token of the settings GAME_SDK_USER and GAME_SDK_TOKEN
 // ("player" and "local" when unset); pay answers unpaid; logout, exit and share answer with their
-// error codes, and every query answers nothing (false, 0 or null). The host registers it with
-// Register().
+// error codes; as the ad service, a video ad rewards AdReward diamonds and showAd plays it to its
+// end (the client waits on no answer: the ad service's server credits the reward); every other
+// query answers nothing (false, 0 or null). The host registers it with Register().
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -15,6 +16,8 @@ namespace FCUnitySDK
 	public static class FCUnityManager
 	{
 		public const string ClassName = "com.selrivik.platform.core.unity.FCUnityManager";
+		public const int AdReward = 5;
+		public const string AdRewardName = "Diamonds";
 
 		private static string s_Receiver;
 		private static string s_Method;
@@ -52,6 +55,10 @@ namespace FCUnitySDK
 			case "share":
 				FCUnityManager.Answer(701, null);
 				break;
+			case "getAdRewardAmount":
+				return FCUnityManager.AdReward;
+			case "getAdRewardName":
+				return FCUnityManager.AdRewardName;
 			}
 			return null;
 		}
