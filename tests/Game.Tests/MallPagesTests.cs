@@ -1,0 +1,57 @@
+using System;
+using inch.dramevo;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The mall's sales page: the shipped sale (activity 1411: 300 crystal for 50 diamonds, twice at
+    /// most), bought through the activity the stand-in joins.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class MallPagesTests : IDisposable
+    {
+        private const ushort CrystalPack = 1411;
+        private readonly LiveGame mGame;
+
+        public MallPagesTests(LiveGame game)
+        {
+            mGame = game;
+            Player.SetResources(game, 500, 5000, 3000);
+            game.Received.Clear();
+        }
+
+        public void Dispose()
+        {
+            Player.Leave(mGame);
+        }
+
+        private UI_Mall_Data OpenPage(int card)
+        {
+            Player.Click(mGame, Player.Homeland.Shop_button);
+            UI_Mall_Data mall = Player.Screen<UI_Mall_Data>(UI_Manager.UI_ObjectType.ResObject_Mall);
+            Player.Click(mGame, mall.Update_List.Grid_Main.transform.GetChild(card).GetComponent<UI_Mall_Update_List_Main>().ButtonMessage);
+            return mall;
+        }
+
+        [Fact]
+        public void ASaleIsBoughtForItsDiamondsAndCountsAgainstItsLimit()
+        {
+            UI_Mall_Data mall = OpenPage(1);
+            UI_Mall_Update_List_SpringSale sale = mall.Update_List.SpringSale_Grid.transform.Find("SpringSale_00").GetComponent<UI_Mall_Update_List_SpringSale>();
+            Assert.Equal("Crystal pack", sale.Name.text);
+            Assert.Equal("50", sale.Cost.text);
+            int left = int.Parse(sale.TimeLimit_count.text.Split('/')[0]);
+            Player.Click(mGame, sale.Button);
+            UI_ConfirmWnd_Update window = Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
+            Assert.Equal("Buy Crystal pack?", window.CDWndContent.text);
+            Player.Click(mGame, window.CDWndYesBtn);
+
+            Assert.Equal(CrystalPack, mGame.Request<P_CZ_JoinActivity_Req>().aitivityID.GetValue());
+            mGame.RunFrames(3);
+            Assert.Equal(450u, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal(3300u, GameManager.UserInfoMgr.MyResources.Res2);
+            Assert.Equal((left - 1) + "/2", sale.TimeLimit_count.text);
+        }
+    }
+}
