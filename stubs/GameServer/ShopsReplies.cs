@@ -72,10 +72,9 @@ namespace GameServer
 				replies = Replies.BuyDailyItem(daily.type.GetValue());
 				break;
 			case P_CZ_recoverCharStamina_Req.PROTO_ID:
-				// Kept in the count, not answered: the client waits on nothing.
-				P_CZ_recoverCharStamina_Req recovered = new P_CZ_recoverCharStamina_Req();
-				request.Read(ref recovered);
-				Replies.World.PveStamina += recovered.CharStamina.GetValue();
+				// Kept in the count, not answered (the client waits on nothing): read from a copy, so
+				// the request stays whole for another group's answer.
+				Replies.World.PveStamina += Replies.Peek<P_CZ_recoverCharStamina_Req>(request).CharStamina.GetValue();
 				break;
 			case P_CZ_StartGamble_Req.PROTO_ID:
 				replies = Replies.One(Replies.Gamble());
@@ -210,6 +209,19 @@ namespace GameServer
 			}
 			ack.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
 			return ack;
+		}
+
+		/// <summary>
+		/// The request read from a copy of it, the request itself left unread.
+		/// </summary>
+		private static T Peek<T>(NetMsg request) where T : ProtocolBase, new()
+		{
+			NetMsg copy = new NetMsg();
+			copy.ID = request.ID;
+			copy.writeData(request.getData(), NetMsg.HEAD_SIZE, request.getSize() - NetMsg.HEAD_SIZE);
+			T message = new T();
+			copy.Read(ref message);
+			return message;
 		}
 
 		private static byte ReadByte(NetMsg msg)
