@@ -16,7 +16,6 @@ namespace Game.Tests
     public class ArenaTests : IDisposable
     {
         private const uint Rival = 30001;
-        private const uint Stronger = 30002;
 
         private readonly LiveGame game;
 
@@ -28,6 +27,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
+            GameServer.Replies.Reset();
             game.Send(new P_ZC_LoadHeroInfo_Ack());
             game.EnterHomeland();
         }
@@ -45,45 +45,20 @@ namespace Game.Tests
             return count;
         }
 
-        /// <summary>
-        /// The opponent's army as the server sends it on starting the fight: crusaders at xz
-        /// (thousandths, on the opponent's own side, which the client mirrors).
-        /// </summary>
-        private static P_ZC_ArenaOpponentBattleData_Ntf OpponentArmy(params int[] xz)
-        {
-            P_ZC_ArenaOpponentBattleData_Ntf army = new P_ZC_ArenaOpponentBattleData_Ntf();
-            UnitDefendInfo crusaders = new UnitDefendInfo();
-            crusaders.unitType.SetValue((byte)UnitsType_Enum.UnitsType_Crusader);
-            crusaders.unitIndex.SetValue(WarPath.Crusader);
-            for (int i = 0; i < xz.Length; i += 2)
-            {
-                Position p = new Position();
-                p.m_x = xz[i];
-                p.m_y = xz[i + 1];
-                crusaders.vecPos.Add(p);
-            }
-            army.units.Add(crusaders);
-            return army;
-        }
-
         [Fact]
         public void TheLineupBeatsTheMatchedOpponentAndTheRecordShowsTheWin()
         {
             WarPath.GiveRoy(game);
-            WarPath.ArenaServer(game, 1000, 3, Rival, 900, Stronger, 1100);
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
             // Only the opponent ranked above the player (900 against 1000) may be challenged.
             Assert.Equal(1, ChallengeButtons());
 
-            game.Server.Answers[P_CZ_EnterArenaBattle_Req.PROTO_ID] = new P_ZC_EnterArenaBattle_Ack();
-            game.Server.Answers[P_CZ_StartArenaBattle_Req.PROTO_ID] = OpponentArmy(15500, 6000, 20000, 4000);
             game.Received.Clear();
             Assert.True(game.Click("ChallengePlayer"));
             Assert.True(game.RunUntil(() => game.Request<P_CZ_StartArenaBattle_Req>() != null, 60));
             Assert.Equal(Rival, game.Request<P_CZ_EnterArenaBattle_Req>().opponentCharID.GetValue());
             Assert.Equal(Rival, game.Request<P_CZ_StartArenaBattle_Req>().defenderID.GetValue());
-            game.Send(new P_ZC_StartArenaBattle_Ack());
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
                 && UnityEngine.Object.FindObjectOfType<UI_ArenaBattleUI_Data>() != null, 1200));
             Assert.Equal(BattleType.Arena, GameAttack.battleType);
@@ -100,9 +75,6 @@ namespace Game.Tests
             Assert.Contains(defenders, d => Mathf.Abs(d.getPerformer().getPosition().x - 40f) < 0.01f);
             Assert.Contains(defenders, d => Mathf.Abs(d.getPerformer().getPosition().x - 35.5f) < 0.01f);
 
-            P_ZC_ArenaBattleResult_Ntf won = new P_ZC_ArenaBattleResult_Ntf();
-            won.result.SetValue((byte)BattleResult.BR_WIN);
-            game.Server.Answers[P_CZ_BattleEnd_Ntf.PROTO_ID] = won;
             Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 3000));
             P_CZ_BattleEnd_Ntf end = game.Request<P_CZ_BattleEnd_Ntf>();
             Assert.Empty(end.aliveDefenders);
@@ -113,16 +85,6 @@ namespace Game.Tests
             Assert.False(screen.GameObject_Lost.activeSelf);
 
             // Back to the homeland, where the arena opens again with a new match; then its record.
-            ArenaRecordData record = new ArenaRecordData();
-            record.recordID.SetValue(1);
-            record.opponentNickname.SetValue("Rival " + Rival);
-            record.beforeRank.SetValue(1000);
-            record.afterRank.SetValue(900);
-            record.result.SetValue(1);
-            record.isAttacker.SetValue(1);
-            P_MC_QueryArenaRecord_Ack records = new P_MC_QueryArenaRecord_Ack();
-            records.records.Add(record);
-            game.Server.Answers[P_CM_QueryArenaRecord_Req.PROTO_ID] = records;
             game.Received.Clear();
             Assert.True(game.Click("ArenaComeBack"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
@@ -140,7 +102,7 @@ namespace Game.Tests
         public void WithNoChallengesLeftTheAttackSaysSoAndAsksTheServerNothing()
         {
             WarPath.GiveRoy(game);
-            WarPath.ArenaServer(game, 1000, 0, Rival, 900);
+            GameServer.Replies.World.ArenaChallengesLeft = 0;
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
             Assert.Equal(0, ChallengeButtons());
@@ -157,7 +119,6 @@ namespace Game.Tests
         public void AnOpponentWhoseRankChangedMeanwhileIsNotFought()
         {
             WarPath.GiveRoy(game);
-            WarPath.ArenaServer(game, 1000, 3, Rival, 900);
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
 

@@ -18,7 +18,6 @@ namespace Game.Tests
     {
         // Where the player taps to put Roy down: inside instance 1's deploy zone (x 0-10, z 0-12).
         private static readonly Vector3 DeployAt = new Vector3(5f, 0f, 6f);
-        private const uint SurviveGold = 50;
         private const uint RewardGold = 100;
         // The holy light's stun: its buff and its script's (HolyLightStunBuff) number.
         private const ushort HolyLightStunId = 2008;
@@ -33,6 +32,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
+            GameServer.Replies.Reset();
             game.Send(new P_ZC_LoadHeroInfo_Ack());
             game.EnterHomeland();
             SetGold(GameServer.Replies.Gold);
@@ -54,28 +54,13 @@ namespace Game.Tests
         {
             WarPath.GiveRoy(game);
             SetGold(GameServer.Replies.Gold);
-            WarPath.OpenWorldMap(game, WarPath.Progress());
+            WarPath.Defenders(1, xz);
+            WarPath.OpenWorldMap(game);
             WarPath.TapStage(game, 1);
-            WarPath.Enter(game, WarPath.Defenders(xz));
-            WarPath.TakeRoyAndAttack(game, SurviveGold);
+            WarPath.Enter(game);
+            WarPath.TakeRoyAndAttack(game);
             game.Received.Clear();
             WarPath.DeployRoy(game, DeployAt);
-        }
-
-        private P_ZC_InstanceResult_Ntf Result(bool won)
-        {
-            P_ZC_InstanceResult_Ntf result = new P_ZC_InstanceResult_Ntf();
-            result.score.SetValue((byte)(won ? 3 : 0));
-            result.progressRate.SetValue((byte)(won ? 100 : 50));
-            if (won)
-            {
-                RewardContentInfo gold = new RewardContentInfo();
-                gold.rewardType.SetValue((byte)RewardContentType.RCT_GOLD);
-                gold.body.gold = new RewardContentInfo.BODY.Gold();
-                gold.body.gold.count.SetValue(RewardGold);
-                result.vecRewardInfo.Add(gold);
-            }
-            return result;
         }
 
         [Fact]
@@ -86,7 +71,7 @@ namespace Game.Tests
             CanPlacedUnit roy = WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == WarPath.Roy);
             Assert.NotNull(roy);
             P_CZ_BattleRecord_Ntf put = game.Request<P_CZ_BattleRecord_Ntf>();
-            Assert.Equal(77u, put.serialNo.GetValue());
+            Assert.Equal(GameServer.Replies.World.BattleSerialNo, put.serialNo.GetValue());
             Assert.Equal(WarPath.Roy, put.record.body.putArmy.unitIndex.GetValue());
             Assert.InRange(put.record.body.putArmy.pos.m_x, 0, 10000);
 
@@ -100,19 +85,14 @@ namespace Game.Tests
             Assert.Empty(end.aliveDefenders);
             Assert.Empty(end.deadAttackers);
 
-            P_ZC_BattleResult_Ntf won = new P_ZC_BattleResult_Ntf();
-            won.isWin.SetValue(1);
-            game.Send(won);
-            game.Send(Result(true));
             Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 200));
             WarPath.Fight(game, () => false, 80);
 
             UI_InstanceAccount_Update account = UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Update>();
             Assert.True(account.WinObj.activeSelf);
-            Assert.Equal(GameServer.Replies.Gold + RewardGold + SurviveGold, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(GameServer.Replies.Gold + RewardGold + GameServer.Replies.SurviveGold, GameManager.UserInfoMgr.MyResources.Res1);
 
             // On to the world map, which asks for the progress again, and home.
-            game.Server.Answers[P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID] = WarPath.Progress(1);
             Assert.True(game.Click("CloseAccountScore"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap && GameWorldmap.gCtl != null
                 && UnityEngine.Object.FindObjectOfType<UI_WorldMap_Data>() != null, 1200));
@@ -136,8 +116,6 @@ namespace Game.Tests
             Assert.Equal(WarPath.Crusader, alive.unitIndex.GetValue());
             Assert.InRange(alive.num.GetValue(), 1, 10);
 
-            game.Send(new P_ZC_BattleResult_Ntf());
-            game.Send(Result(false));
             Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 200));
             WarPath.Fight(game, () => false, 80);
 
@@ -146,7 +124,6 @@ namespace Game.Tests
             Assert.Equal(GameServer.Replies.Gold, GameManager.UserInfoMgr.MyResources.Res1);
 
             // Back on the world map, the defeat screen tells how to get stronger.
-            game.Server.Answers[P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID] = WarPath.Progress();
             Assert.True(game.Click("CloseAccountScore"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap
                 && UnityEngine.Object.FindObjectOfType<UI_WorldMap_Lost_Update>() != null, 1200));

@@ -24,6 +24,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
+            GameServer.Replies.Reset();
             game.Send(new P_ZC_LoadHeroInfo_Ack());
             GameManager.UserInfoMgr.SetArenaDefense(new List<UnitDefendInfo>());
             game.EnterHomeland();
@@ -36,7 +37,6 @@ namespace Game.Tests
         private void OpenDefence(params int[] royAt)
         {
             WarPath.GiveRoy(game);
-            WarPath.ArenaServer(game, 1000, 3, 30001, 900);
             WarPath.ArenaHomeland(game, royAt);
             WarPath.OpenArena(game);
             Assert.True(game.Click("OpenDefenceUI"));

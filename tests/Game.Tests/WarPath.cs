@@ -43,29 +43,26 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The player's progress as the server keeps it: the instances won.
+        /// The player's progress as the stand-in keeps it: the instances won.
         /// </summary>
-        public static P_ZC_LoadRoleInstanceInfo_Ack Progress(params uint[] won)
+        public static void Won(params uint[] won)
         {
-            P_ZC_LoadRoleInstanceInfo_Ack ack = new P_ZC_LoadRoleInstanceInfo_Ack();
             foreach (uint id in won)
             {
                 RoleInstanceInfo info = new RoleInstanceInfo();
                 info.instanceID.SetValue(id);
                 info.winTimes.SetValue(1);
                 info.challengeTimes.SetValue(1);
-                ack.vecRoleInstInfo.Add(info);
+                GameServer.Replies.World.Instances[id] = info;
             }
-            return ack;
         }
 
         /// <summary>
         /// From the homeland: the attack button, then the story (the world map), which loads with the
         /// player's progress.
         /// </summary>
-        public static void OpenWorldMap(LiveGame game, P_ZC_LoadRoleInstanceInfo_Ack progress)
+        public static void OpenWorldMap(LiveGame game)
         {
-            game.Server.Answers[P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID] = progress;
             Assert.True(game.Click("PrepareAttack"));
             game.RunFrames(2);
             Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.GotoWorldMap, 0)));
@@ -96,33 +93,20 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The instance's defenders as the server sends them on entering: crusaders at the given
-        /// positions (thousandths of a unit).
+        /// The instance's defenders as the stand-in keeps them: crusaders at the given positions
+        /// (thousandths of a unit).
         /// </summary>
-        public static P_ZC_EnterInstance_Ack Defenders(params int[] xz)
+        public static void Defenders(uint instance, params int[] xz)
         {
-            P_ZC_EnterInstance_Ack ack = new P_ZC_EnterInstance_Ack();
-            UnitDefendInfo crusaders = new UnitDefendInfo();
-            crusaders.unitType.SetValue((byte)UnitsType_Enum.UnitsType_Crusader);
-            crusaders.unitIndex.SetValue(Crusader);
-            for (int i = 0; i < xz.Length; i += 2)
-            {
-                Position p = new Position();
-                p.m_x = xz[i];
-                p.m_y = xz[i + 1];
-                crusaders.vecPos.Add(p);
-            }
-            ack.vecDefendUnit.Add(crusaders);
-            return ack;
+            GameServer.Replies.World.InstanceDefenders[instance] = new List<UnitDefendInfo> { GameServer.World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, xz) };
         }
 
         /// <summary>
         /// The first card's attack on the entry screen; the server lets the player in with the
         /// defenders and the attack scene loads, with the lineup to choose.
         /// </summary>
-        public static void Enter(LiveGame game, P_ZC_EnterInstance_Ack defenders)
+        public static void Enter(LiveGame game)
         {
-            game.Server.Answers[P_CZ_EnterInstance_Req.PROTO_ID] = defenders;
             game.Received.Clear();
             Assert.True(game.Click("OnClickAttackButton"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
@@ -135,20 +119,8 @@ namespace Game.Tests
         /// confirms. The battle starts and the server gives the record's serial number and Roy's
         /// survive reward.
         /// </summary>
-        public static void TakeRoyAndAttack(LiveGame game, uint surviveGold)
+        public static void TakeRoyAndAttack(LiveGame game)
         {
-            P_ZC_BattleSerialNo_Ack serial = new P_ZC_BattleSerialNo_Ack();
-            serial.serialNo.SetValue(77);
-            game.Server.Answers[P_CZ_BattleSerialNo_Req.PROTO_ID] = serial;
-            P_ZC_StartInstanceBattle_Ack start = new P_ZC_StartInstanceBattle_Ack();
-            SurviveReward reward = new SurviveReward();
-            reward.heroID.SetValue(Roy);
-            reward.surviveReward.rewardType.SetValue((byte)RewardContentType.RCT_GOLD);
-            reward.surviveReward.body.gold = new RewardContentInfo.BODY.Gold();
-            reward.surviveReward.body.gold.count.SetValue(surviveGold);
-            start.vecSurviveReward.Add(reward);
-            game.Server.Answers[P_CZ_StartInstanceBattle_Req.PROTO_ID] = start;
-
             Assert.True(game.Click("SelectHeroFromHome"));
             game.RunFrames(2);
             Assert.True(game.Click("SelectButtonAttack"));
@@ -198,66 +170,18 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The homeland again (as on coming back), its castle at level 5 (the arena opens there),
-        /// with the arena defence lineup the server keeps for the player: Roy at xz.
+        /// The homeland again (as on coming back), with the arena defence lineup the stand-in keeps
+        /// for the player: Roy at xz, or none.
         /// </summary>
         public static void ArenaHomeland(LiveGame game, params int[] royAt)
         {
-            P_ZC_LoadBuildingInfo_Ack buildings = (P_ZC_LoadBuildingInfo_Ack)GameServer.Replies.To(Request(new P_CZ_LoadBuildingInfo_Req()), 0)[0];
-            buildings.vecBuildingInfo.Find(b => b.type.GetValue() == (ushort)BuildingDetailType_Enum.BuildingDType_Castle).level.SetValue(5);
-            game.Server.Answers[P_CZ_LoadBuildingInfo_Req.PROTO_ID] = buildings;
-            P_ZC_QueryArenaArmy_Ack lineup = new P_ZC_QueryArenaArmy_Ack();
+            GameServer.Replies.World.ArenaDefence.Clear();
             if (royAt.Length > 0)
             {
-                UnitDefendInfo roy = new UnitDefendInfo();
-                roy.unitType.SetValue((byte)UnitsType_Enum.UnitsType_Hero);
-                roy.unitIndex.SetValue(RoyInstance);
-                Position p = new Position();
-                p.m_x = royAt[0];
-                p.m_y = royAt[1];
-                roy.vecPos.Add(p);
-                lineup.units.Add(roy);
+                GameServer.Replies.World.ArenaDefence.Add(GameServer.World.Units(UnitsType_Enum.UnitsType_Hero, RoyInstance, royAt));
             }
-            game.Server.Answers[P_CZ_QueryArenaArmy_Req.PROTO_ID] = lineup;
             Assert.True(game.EnterHomeland());
-            game.Server.Answers.Remove(P_CZ_LoadBuildingInfo_Req.PROTO_ID);
-            game.Server.Answers.Remove(P_CZ_QueryArenaArmy_Req.PROTO_ID);
             Assert.Equal(5, GameManager.UserInfoMgr.CastleLv);
-        }
-
-        private static NetMsg Request(ProtocolBase request)
-        {
-            NetMsg msg = new NetMsg();
-            msg.ID = request.GetProtoId();
-            request.WriteToMsg(msg);
-            NetMsg copy = new NetMsg();
-            copy.ID = msg.ID;
-            copy.writeData(msg.getData(), NetMsg.HEAD_SIZE, msg.getSize() - NetMsg.HEAD_SIZE);
-            return copy;
-        }
-
-        /// <summary>
-        /// The player's arena standing as the server keeps it, and the opponents it matches: their
-        /// character ids and ranks.
-        /// </summary>
-        public static void ArenaServer(LiveGame game, uint rank, byte challengesLeft, params uint[] opponents)
-        {
-            P_MC_QueryArenaData_Ack data = new P_MC_QueryArenaData_Ack();
-            data.rankData.rank.SetValue(rank);
-            data.rankData.leftChallengeCount.SetValue(challengesLeft);
-            data.rankData.level.SetValue(5);
-            game.Server.Answers[P_CM_QueryArenaData_Req.PROTO_ID] = data;
-            P_MC_MatchArenaOpponents_Ack match = new P_MC_MatchArenaOpponents_Ack();
-            for (int i = 0; i < opponents.Length; i += 2)
-            {
-                ArenaOpponentBirefData opponent = new ArenaOpponentBirefData();
-                opponent.charID.SetValue(opponents[i]);
-                opponent.charNickName.SetValue("Rival " + opponents[i]);
-                opponent.rank.SetValue(opponents[i + 1]);
-                opponent.level.SetValue(5);
-                match.opponents.Add(opponent);
-            }
-            game.Server.Answers[P_CM_MatchArenaOpponents_Req.PROTO_ID] = match;
         }
 
         /// <summary>

@@ -22,6 +22,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
+            GameServer.Replies.Reset();
             P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
             stamina.charStamina.SetValue(GameServer.Replies.PveStamina);
             stamina.recoverCalcStartTime.SetValue(GameManager.TimeMgr.GetNowTime());
@@ -38,7 +39,8 @@ namespace Game.Tests
         public void OpeningTheWorldMapShowsTheChapterAndEnteringAStageLoadsItsBattle()
         {
             // The player has won instance 1, so stage 2 is open too.
-            WarPath.OpenWorldMap(game, WarPath.Progress(1));
+            WarPath.Won(1);
+            WarPath.OpenWorldMap(game);
 
             Assert.NotNull(game.Request<P_CZ_LoadRoleInstanceInfo_Req>());
             Assert.Equal(2, GameManager.UserInfoMgr.GetInstanceLevelSoFar());
@@ -55,7 +57,7 @@ namespace Game.Tests
             Assert.Equal("Stage 2", entry.EntryUpdate.Label_Title.text);
             Assert.False(entry.EntryUpdate.NormalCard_Lock[0].activeSelf);
 
-            WarPath.Enter(game, WarPath.Defenders(25500, 6500, 27500, 4500));
+            WarPath.Enter(game);
             Assert.Equal(2u, game.Request<P_CZ_EnterInstance_Req>().instanceID.GetValue());
             Assert.Equal(BattleType.Instance, GameAttack.battleType);
             Assert.Equal(2, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
@@ -64,7 +66,7 @@ namespace Game.Tests
         [Fact]
         public void AStageBeyondTheProgressIsLockedAndATapOnItOpensNothing()
         {
-            WarPath.OpenWorldMap(game, WarPath.Progress());
+            WarPath.OpenWorldMap(game);
 
             Assert.Equal(1, GameManager.UserInfoMgr.GetInstanceLevelSoFar());
             Assert.True(Stage(2).transform.Find("Locked_A").gameObject.activeSelf);
@@ -74,7 +76,7 @@ namespace Game.Tests
         [Fact]
         public void EnteringWithTooLittleStaminaAsksTheServerNothing()
         {
-            WarPath.OpenWorldMap(game, WarPath.Progress());
+            WarPath.OpenWorldMap(game);
             // The player has 5 stamina left; instance 1 costs 6.
             P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
             stamina.charStamina.SetValue(5);

@@ -1,0 +1,206 @@
+// Stand-in of the game's servers: the battles group's answers: the world map's progress, an
+// instance's defenders, its start and its result; the arena's standing, match, battle, result and
+// record, and its defence lineup. The battle itself is simulated by the client: the stand-in takes
+// the client's account of its end (no defender left standing is a win) and answers with the result
+// and what the client's tables say the instance yields.
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public static partial class Replies
+	{
+		// Placeholder: what each hero who goes into an instance earns by coming back alive.
+		public const uint SurviveGold = 50;
+
+		static partial void Battles(NetMsg request, ref List<ProtocolBase> replies)
+		{
+			if (replies != null)
+			{
+				return;
+			}
+			World world = Replies.World;
+			switch (request.ID)
+			{
+			case P_CZ_LoadRoleInstanceInfo_Req.PROTO_ID:
+				P_ZC_LoadRoleInstanceInfo_Ack progress = new P_ZC_LoadRoleInstanceInfo_Ack();
+				progress.vecRoleInstInfo.AddRange(world.Instances.Values);
+				replies = Replies.One(progress);
+				break;
+			case P_CZ_EnterInstance_Req.PROTO_ID:
+				P_CZ_EnterInstance_Req enter = new P_CZ_EnterInstance_Req();
+				request.Read(ref enter);
+				uint instance = enter.instanceID.GetValue();
+				P_ZC_EnterInstance_Ack entered = new P_ZC_EnterInstance_Ack();
+				List<UnitDefendInfo> defenders;
+				if (world.InstanceDefenders.TryGetValue(instance, out defenders))
+				{
+					entered.vecDefendUnit.AddRange(defenders);
+				}
+				world.InstanceFought = instance;
+				world.ArenaOpponentFought = 0;
+				replies = Replies.One(entered);
+				break;
+			case P_CZ_StartInstanceBattle_Req.PROTO_ID:
+				P_CZ_StartInstanceBattle_Req start = new P_CZ_StartInstanceBattle_Req();
+				request.Read(ref start);
+				P_ZC_StartInstanceBattle_Ack started = new P_ZC_StartInstanceBattle_Ack();
+				foreach (HeroID hero in start.vecHeroID)
+				{
+					SurviveReward survive = new SurviveReward();
+					survive.heroID.SetValue(hero.GetValue());
+					survive.surviveReward = Replies.GoldReward(SurviveGold);
+					started.vecSurviveReward.Add(survive);
+				}
+				replies = Replies.One(started);
+				break;
+			case P_CZ_BattleSerialNo_Req.PROTO_ID:
+				P_ZC_BattleSerialNo_Ack serial = new P_ZC_BattleSerialNo_Ack();
+				serial.serialNo.SetValue(++world.BattleSerialNo);
+				replies = Replies.One(serial);
+				break;
+			case P_CZ_BattleEnd_Ntf.PROTO_ID:
+				if (world.InstanceFought != 0 || world.ArenaOpponentFought != 0)
+				{
+					P_CZ_BattleEnd_Ntf end = new P_CZ_BattleEnd_Ntf();
+					request.Read(ref end);
+					replies = world.InstanceFought != 0 ? Replies.InstanceEnd(world, end) : Replies.ArenaEnd(world, end);
+				}
+				break;
+			case P_CM_QueryArenaData_Req.PROTO_ID:
+				P_MC_QueryArenaData_Ack arena = new P_MC_QueryArenaData_Ack();
+				arena.rankData.rank.SetValue(world.ArenaRankNow);
+				arena.rankData.charID.SetValue(Replies.CharID);
+				arena.rankData.leftChallengeCount.SetValue(world.ArenaChallengesLeft);
+				arena.rankData.arenaPoint.SetValue(world.ArenaPoints);
+				arena.rankData.level.SetValue(Replies.CastleLevel);
+				replies = Replies.One(arena);
+				break;
+			case P_CM_MatchArenaOpponents_Req.PROTO_ID:
+				P_MC_MatchArenaOpponents_Ack match = new P_MC_MatchArenaOpponents_Ack();
+				match.opponents.AddRange(world.ArenaOpponents);
+				replies = Replies.One(match);
+				break;
+			case P_CZ_EnterArenaBattle_Req.PROTO_ID:
+				P_CZ_EnterArenaBattle_Req challenge = new P_CZ_EnterArenaBattle_Req();
+				request.Read(ref challenge);
+				world.ArenaOpponentFought = challenge.opponentCharID.GetValue();
+				world.InstanceFought = 0;
+				replies = Replies.One(new P_ZC_EnterArenaBattle_Ack());
+				break;
+			case P_CZ_StartArenaBattle_Req.PROTO_ID:
+				// The opponent's army, then the start.
+				P_CZ_StartArenaBattle_Req fight = new P_CZ_StartArenaBattle_Req();
+				request.Read(ref fight);
+				P_ZC_ArenaOpponentBattleData_Ntf army = new P_ZC_ArenaOpponentBattleData_Ntf();
+				List<UnitDefendInfo> units;
+				if (world.ArenaOpponentArmies.TryGetValue(fight.defenderID.GetValue(), out units))
+				{
+					army.units.AddRange(units);
+				}
+				replies = new List<ProtocolBase> { army, new P_ZC_StartArenaBattle_Ack() };
+				break;
+			case P_CM_QueryArenaRecord_Req.PROTO_ID:
+				P_MC_QueryArenaRecord_Ack records = new P_MC_QueryArenaRecord_Ack();
+				records.records.AddRange(world.ArenaRecords);
+				replies = Replies.One(records);
+				break;
+			case P_CZ_SaveArenaArmy_Req.PROTO_ID:
+				P_CZ_SaveArenaArmy_Req save = new P_CZ_SaveArenaArmy_Req();
+				request.Read(ref save);
+				world.ArenaDefence = new List<UnitDefendInfo>(save.units);
+				replies = Replies.One(new P_ZC_SaveArenaArmy_Ack());
+				break;
+			case P_CZ_QueryArenaArmy_Req.PROTO_ID:
+				P_ZC_QueryArenaArmy_Ack lineup = new P_ZC_QueryArenaArmy_Ack();
+				lineup.units.AddRange(world.ArenaDefence);
+				replies = Replies.One(lineup);
+				break;
+			}
+		}
+
+		/// <summary>
+		/// An instance's end: the battle's result, then the instance's (its fixed reward when won),
+		/// and the instance counted among those fought.
+		/// </summary>
+		private static List<ProtocolBase> InstanceEnd(World world, P_CZ_BattleEnd_Ntf end)
+		{
+			uint instance = world.InstanceFought;
+			world.InstanceFought = 0;
+			bool won = end.aliveDefenders.Count == 0;
+			RoleInstanceInfo fought;
+			if (!world.Instances.TryGetValue(instance, out fought))
+			{
+				fought = new RoleInstanceInfo();
+				fought.instanceID.SetValue(instance);
+				fought.roleID.SetValue(Replies.CharID);
+				world.Instances[instance] = fought;
+			}
+			fought.challengeTimes.SetValue(fought.challengeTimes.GetValue() + 1);
+			P_ZC_BattleResult_Ntf battle = new P_ZC_BattleResult_Ntf();
+			battle.deadArmy.AddRange(end.deadAttackers);
+			P_ZC_InstanceResult_Ntf result = new P_ZC_InstanceResult_Ntf();
+			if (won)
+			{
+				fought.winTimes.SetValue(fought.winTimes.GetValue() + 1);
+				battle.isWin.SetValue(1);
+				result.score.SetValue((byte)UI_Type_BattleEvaluate.SSS);
+				result.progressRate.SetValue(100);
+				InstanceBaseInfoC info = InstanceBaseInfoC_Reader.getInstance().getInfo((int)instance);
+				RewardCompoundInfo compound = info != null ? RewardCompoundInfo_Reader.getInstance().getInfo(info.FixRewardID.GetValue()) : null;
+				if (compound != null)
+				{
+					foreach (DWORD id in compound.rewards)
+					{
+						result.vecRewardInfo.AddRange(RewardDetailInfo_Reader.getInstance().getInfo((int)id.GetValue()).rewardDetails);
+					}
+				}
+			}
+			else
+			{
+				result.score.SetValue((byte)UI_Type_BattleEvaluate.F);
+			}
+			return new List<ProtocolBase> { battle, result };
+		}
+
+		/// <summary>
+		/// An arena battle's end: its result; a win over a better-ranked opponent swaps the ranks.
+		/// Either way the record keeps it.
+		/// </summary>
+		private static List<ProtocolBase> ArenaEnd(World world, P_CZ_BattleEnd_Ntf end)
+		{
+			ArenaOpponentBirefData opponent = world.ArenaOpponents.Find(o => o.charID.GetValue() == world.ArenaOpponentFought);
+			world.ArenaOpponentFought = 0;
+			bool won = end.aliveDefenders.Count == 0;
+			ArenaRecordData record = new ArenaRecordData();
+			record.recordID.SetValue((uint)world.ArenaRecords.Count + 1);
+			record.beforeRank.SetValue(world.ArenaRankNow);
+			record.isAttacker.SetValue(1);
+			record.result.SetValue((byte)(won ? BattleResult.BR_WIN : BattleResult.BR_LOST));
+			if (opponent != null)
+			{
+				record.opponentNickname.SetValue(opponent.charNickName.GetValue());
+				if (won && opponent.rank.GetValue() < world.ArenaRankNow)
+				{
+					uint rank = opponent.rank.GetValue();
+					opponent.rank.SetValue(world.ArenaRankNow);
+					world.ArenaRankNow = rank;
+				}
+			}
+			record.afterRank.SetValue(world.ArenaRankNow);
+			world.ArenaRecords.Insert(0, record);
+			P_ZC_ArenaBattleResult_Ntf result = new P_ZC_ArenaBattleResult_Ntf();
+			result.result.SetValue(record.result.GetValue());
+			return Replies.One(result);
+		}
+
+		private static RewardContentInfo GoldReward(uint count)
+		{
+			RewardContentInfo gold = new RewardContentInfo();
+			gold.rewardType.SetValue((byte)RewardContentType.RCT_GOLD);
+			gold.body.gold = new RewardContentInfo.BODY.Gold();
+			gold.body.gold.count.SetValue(count);
+			return gold;
+		}
+	}
+}

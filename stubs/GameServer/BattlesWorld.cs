@@ -1,0 +1,96 @@
+// Stand-in of the game's servers: the battles group's part of its player and of its small fixed
+// world: the instances the player has won, each instance's defenders, the battle being fought (what
+// a battle's end answers for), and the arena: the player's standing, its defence lineup, its record
+// and the opponents it is matched with.
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public partial class World
+	{
+		public const ushort Crusader = 1101;
+		public const uint ArenaRank = 1000;
+		public const byte ArenaChallenges = 3;
+		public const uint ArenaPoint = 100;
+
+		/// <summary>
+		/// The instances the player has fought, by id (LoadRoleInstanceInfo lists them).
+		/// </summary>
+		public readonly Dictionary<uint, RoleInstanceInfo> Instances = new Dictionary<uint, RoleInstanceInfo>();
+
+		/// <summary>
+		/// Each instance's defenders as EnterInstance sends them, by instance id.
+		/// </summary>
+		public readonly Dictionary<uint, List<UnitDefendInfo>> InstanceDefenders = new Dictionary<uint, List<UnitDefendInfo>>();
+
+		/// <summary>
+		/// The instance being fought (0: none), and the arena opponent being fought (0: none).
+		/// </summary>
+		public uint InstanceFought;
+		public uint ArenaOpponentFought;
+
+		public uint BattleSerialNo;
+
+		/// <summary>
+		/// The player's arena standing.
+		/// </summary>
+		public uint ArenaRankNow = ArenaRank;
+		public byte ArenaChallengesLeft = ArenaChallenges;
+		public uint ArenaPoints = ArenaPoint;
+
+		/// <summary>
+		/// The arena defence lineup the player saved.
+		/// </summary>
+		public List<UnitDefendInfo> ArenaDefence = new List<UnitDefendInfo>();
+
+		public readonly List<ArenaRecordData> ArenaRecords = new List<ArenaRecordData>();
+
+		/// <summary>
+		/// The arena's other players, and each one's defence lineup.
+		/// </summary>
+		public readonly List<ArenaOpponentBirefData> ArenaOpponents = new List<ArenaOpponentBirefData>();
+		public readonly Dictionary<uint, List<UnitDefendInfo>> ArenaOpponentArmies = new Dictionary<uint, List<UnitDefendInfo>>();
+
+		partial void SeedBattles()
+		{
+			// The world map's instances (normal 1 and 2, hard 101 and 102): two crusaders each.
+			foreach (uint instance in new uint[] { 1, 2, 101, 102 })
+			{
+				this.InstanceDefenders[instance] = new List<UnitDefendInfo> { World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 25500, 6500, 27500, 4500) };
+			}
+			// Two rivals: one ranked above the player, one below; each defends with two crusaders.
+			this.ArenaOpponent(30001, "Rival 30001", 900, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
+			this.ArenaOpponent(30002, "Rival 30002", 1100, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
+		}
+
+		private void ArenaOpponent(uint charId, string name, uint rank, UnitDefendInfo army)
+		{
+			ArenaOpponentBirefData opponent = new ArenaOpponentBirefData();
+			opponent.charID.SetValue(charId);
+			opponent.charNickName.SetValue(name);
+			opponent.rank.SetValue(rank);
+			opponent.level.SetValue(5);
+			this.ArenaOpponents.Add(opponent);
+			this.ArenaOpponentArmies[charId] = new List<UnitDefendInfo> { army };
+		}
+
+		/// <summary>
+		/// Units of one kind at the positions xz (thousandths of a unit).
+		/// </summary>
+		public static UnitDefendInfo Units(UnitsType_Enum type, uint unit, params int[] xz)
+		{
+			UnitDefendInfo units = new UnitDefendInfo();
+			units.unitType.SetValue((byte)type);
+			units.unitIndex.SetValue(unit);
+			for (int i = 0; i < xz.Length; i += 2)
+			{
+				Position p = new Position();
+				p.m_x = xz[i];
+				p.m_y = xz[i + 1];
+				units.vecPos.Add(p);
+			}
+			return units;
+		}
+	}
+}
