@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the battles group's answers: the world map's progress, an
 // instance's defenders, its start and its result; the arena's standing, match, battle, result and
-// record, and its defence lineup. The battle itself is simulated by the client: the stand-in takes
+// record, its defence lineup and its shop. The battle itself is simulated by the client: the stand-in takes
 // the client's account of its end (no defender left standing is a win) and answers with the result
 // and what the client's tables say the instance yields.
 using System.Collections.Generic;
@@ -110,6 +110,24 @@ namespace GameServer
 				request.Read(ref save);
 				world.ArenaDefence = new List<UnitDefendInfo>(save.units);
 				replies = Replies.One(new P_ZC_SaveArenaArmy_Ack());
+				break;
+			case P_CM_OpenArenaShop_Req.PROTO_ID:
+				P_MC_OpenArenaShop_Ack shop = new P_MC_OpenArenaShop_Ack();
+				shop.arenaPoint.SetValue(world.ArenaPoints);
+				replies = Replies.One(shop);
+				break;
+			case P_CZ_BuyArenaGoods_Req.PROTO_ID:
+				// The points the goods cost (ArenaShopInfo), spent; the goods themselves the client
+				// credits.
+				P_CZ_BuyArenaGoods_Req buy = new P_CZ_BuyArenaGoods_Req();
+				request.Read(ref buy);
+				ArenaShopInfo goods = ArenaShopInfo_Reader.getInstance().getInfo(buy.GoodsID.GetValue());
+				if (goods != null)
+				{
+					uint cost = goods.sellPrice.GetValue() * buy.count.GetValue();
+					world.ArenaPoints = cost < world.ArenaPoints ? world.ArenaPoints - cost : 0;
+				}
+				replies = Replies.One(new P_ZC_BuyArenaGoods_Ack());
 				break;
 			case P_CZ_QueryArenaArmy_Req.PROTO_ID:
 				P_ZC_QueryArenaArmy_Ack lineup = new P_ZC_QueryArenaArmy_Ack();
