@@ -21,6 +21,7 @@ public static class FstSceneGuide
             {
                 userInfo.getHeroAllInfoByUnitIndex(unitIndex, out heroInfo, true);
                 userInfo.updateNewHeroInfo(heroInfo.serverHeroInfo, false);
+                userInfo.resetHeroPos();
             }
             ArmyInfo army = new ArmyInfo();
             army.unitIndex.SetValue(unitIndex);

@@ -1146,7 +1146,7 @@ public class UserInfoManager : MonoBehaviour
     /// A hero's pos is its rank among unit indices sorted ascending. Any change to
     /// myHeroAllInfoDict must be followed by this call to keep pos and myHeroPosList in step.
     /// </summary>
-    void resetHeroPos()
+    public void resetHeroPos()
     {
         myHeroPosList.Clear();
         foreach (KeyValuePair<ushort, HeroAllInfo> el in myHeroAllInfoDict)

@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the battles group's answers: the world map's progress, an
 // instance's defenders, its start and its result; the arena's standing, match, battle, result and
-// record, its defence lineup and its shop. The battle itself is simulated by the client: the stand-in takes
+// record, its defence lineup and its shop; the guide progress. The battle itself is simulated by the client: the stand-in takes
 // the client's account of its end (no defender left standing is a win) and answers with the result
 // and what the client's tables say the instance yields.
+using System;
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -111,6 +112,12 @@ namespace GameServer
 				world.ArenaDefence = new List<UnitDefendInfo>(save.units);
 				replies = Replies.One(new P_ZC_SaveArenaArmy_Ack());
 				break;
+			case P_CZ_SaveGuideData_Req.PROTO_ID:
+				P_CZ_SaveGuideData_Req guide = new P_CZ_SaveGuideData_Req();
+				request.Read(ref guide);
+				world.GuideData = new List<byte>(guide.data.GetValue());
+				replies = Replies.One(new P_ZC_SaveGuideData_Ack());
+				break;
 			case P_CM_OpenArenaShop_Req.PROTO_ID:
 				P_MC_OpenArenaShop_Ack shop = new P_MC_OpenArenaShop_Ack();
 				shop.arenaPoint.SetValue(world.ArenaPoints);
@@ -135,6 +142,34 @@ namespace GameServer
 				replies = Replies.One(lineup);
 				break;
 			}
+		}
+
+		/// <summary>
+		/// The guide progress the client saved; none for a new player who saved nothing yet (92: no
+		/// data, so the client starts the first guide stage); else the guide done.
+		/// </summary>
+		internal static P_ZC_LoadGuideData_Ack GuideData()
+		{
+			P_ZC_LoadGuideData_Ack ack = new P_ZC_LoadGuideData_Ack();
+			if (Replies.World.GuideData != null)
+			{
+				ack.data.SetValue(new List<byte>(Replies.World.GuideData));
+			}
+			else if (Replies.World.NewPlayer)
+			{
+				ack.code.SetValue(92);
+			}
+			else
+			{
+				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
+				List<byte> guide = new List<byte>();
+				guide.AddRange(BitConverter.GetBytes(10));
+				guide.AddRange(BitConverter.GetBytes(1));
+				guide.AddRange(BitConverter.GetBytes(true));
+				guide.AddRange(BitConverter.GetBytes(true));
+				ack.data.SetValue(guide);
+			}
+			return ack;
 		}
 
 		/// <summary>

@@ -1,7 +1,9 @@
 // Stand-in of the game's servers: the battles group's part of its player and of its small fixed
 // world: the instances the player has won, each instance's defenders, the battle being fought (what
 // a battle's end answers for), and the arena: the player's standing, its defence lineup, its record
-// and the opponents it is matched with.
+// and the opponents it is matched with; whether the player is new (the setting GAME_NEW_PLAYER=1:
+// no guide progress, no tutorial finished), and the guide progress the client saved.
+using System;
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -51,6 +53,24 @@ namespace GameServer
 		/// </summary>
 		public readonly List<ArenaOpponentBirefData> ArenaOpponents = new List<ArenaOpponentBirefData>();
 		public readonly Dictionary<uint, List<UnitDefendInfo>> ArenaOpponentArmies = new Dictionary<uint, List<UnitDefendInfo>>();
+
+		/// <summary>
+		/// A new player: the guide not started, no tutorial finished.
+		/// </summary>
+		public bool NewPlayer = Environment.GetEnvironmentVariable("GAME_NEW_PLAYER") == "1";
+
+		/// <summary>
+		/// The guide progress the client saved (SaveGuideData), or null.
+		/// </summary>
+		public List<byte> GuideData;
+
+		/// <summary>
+		/// The tutorials the achievement log lists as finished.
+		/// </summary>
+		public ushort[] FinishedTutorials
+		{
+			get { return this.NewPlayer ? new ushort[0] : Replies.FinishedTutorials; }
+		}
 
 		partial void SeedBattles()
 		{

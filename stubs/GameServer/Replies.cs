@@ -136,15 +136,7 @@ namespace GameServer
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
-				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
-				List<byte> guide = new List<byte>();
-				guide.AddRange(BitConverter.GetBytes(10));
-				guide.AddRange(BitConverter.GetBytes(1));
-				guide.AddRange(BitConverter.GetBytes(true));
-				guide.AddRange(BitConverter.GetBytes(true));
-				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
-				guideData.data.SetValue(guide);
-				return Replies.One(guideData);
+				return Replies.One(Replies.GuideData());
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
@@ -152,7 +144,7 @@ namespace GameServer
 				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
 				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
 				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
-				foreach (ushort id in Replies.FinishedTutorials)
+				foreach (ushort id in Replies.World.FinishedTutorials)
 				{
 					AchievementID done = new AchievementID();
 					done.SetValue(id);
