@@ -1,0 +1,75 @@
+using System;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// A new player's way in (the stand-in's GAME_NEW_PLAYER setting): no guide progress, so the
+    /// first guide stage runs the first chapter's tutorial battle on map 103, and back in the
+    /// homeland the next stage points the player at the attack button.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class TutorialTests : IDisposable
+    {
+        private readonly LiveGame game;
+
+        public TutorialTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            // The player as before: the guide done, as the stand-in says on the way in.
+            game.Server.Answers.Clear();
+            GameServer.Replies.Reset();
+            UITouchTipsManager.getInstance().Clear_All_Tips();
+            FenreBex.QuestGuider.getInstance().ClearActionQueue();
+            Guide_Controller.RequestGuideData();
+            game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200);
+            game.Send(new P_ZC_LoadHeroInfo_Ack());
+            game.EnterHomeland();
+        }
+
+        /// <summary>
+        /// The next main guide stage the client last saved.
+        /// </summary>
+        private int SavedStage()
+        {
+            return BitConverter.ToInt32(game.Request<P_CZ_SaveGuideData_Req>().data.GetValue().ToArray(), 0);
+        }
+
+        [Fact]
+        public void ANewPlayerFightsTheTutorialBattleAndIsThenGuidedToTheAttackButton()
+        {
+            // A new session's client (its guide state reset, as on logging in, and no defenders of
+            // an earlier battle) and a new player.
+            GameServer.Replies.World.NewPlayer = true;
+            Guide_Controller.ResetGuideData();
+            GameManager.UserInfoMgr.ServerDefenceArmyInfoMainLand = new System.Collections.Generic.List<UnitDefendInfo>();
+            game.Received.Clear();
+            Guide_Controller.RequestGuideData();
+
+            // Stage 1 is saved as passed and the tutorial battle opens on map 103, Roy lent for it,
+            // the talk figure telling the player what to do.
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_Talk3D_Data>() != null, 1200));
+            Assert.Equal(BattleType.Tutorial, GameAttack.battleType);
+            Assert.NotNull(GameObject.Find("Battlefield(Clone)"));
+            HeroAllInfo roy;
+            Assert.True(GameManager.UserInfoMgr.getHeroAllInfoByUnitIndex(WarPath.Roy, out roy));
+            Assert.Equal("[5D370C]The enemy is at the gates! Put Roy on the field.[-]", UnityEngine.Object.FindObjectOfType<UI_Talk3D_Data>().Text.text);
+            Assert.Equal(1, SavedStage());
+
+            // No defender stands, so the battle ends and the homeland opens; stage 2 is saved and
+            // the hand points at the attack button.
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
+                && GameObject.Find("Tip_Hand") != null, 1200));
+            Assert.Equal(2, SavedStage());
+            Assert.False(Guide_Controller.IsMainGuideDone);
+            Assert.Equal(2, BitConverter.ToInt32(GameServer.Replies.World.GuideData.ToArray(), 0));
+        }
+    }
+}
