@@ -103,6 +103,11 @@ public class GameAttack : MonoBehaviour
 	private void OnBattleResultNtf(P_ZC_BattleResult_Ntf msg)
 	{
 		Combat_Result = (BattleResult)msg.isWin.GetValue();
+		// A duel has no result message of its own: its battle's result ends it.
+		if (battleType == BattleType.Duel)
+		{
+			EndDuelBattle();
+		}
 	}
 	#endregion
 

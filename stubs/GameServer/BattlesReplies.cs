@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the battles group's answers: the world map's progress, an
 // instance's defenders, its start and its result; the arena's standing, match, battle, result and
-// record, its defence lineup and its shop; the guide progress. The battle itself is simulated by the client: the stand-in takes
+// record, its defence lineup and its shop; the hero duel and the overthrow it wins; the guide
+// progress. The battle itself is simulated by the client: the stand-in takes
 // the client's account of its end (no defender left standing is a win) and answers with the result
 // and what the client's tables say the instance yields.
 using System;
@@ -40,6 +41,7 @@ namespace GameServer
 				}
 				world.InstanceFought = instance;
 				world.ArenaOpponentFought = 0;
+				world.DuelFought = false;
 				replies = Replies.One(entered);
 				break;
 			case P_CZ_StartInstanceBattle_Req.PROTO_ID:
@@ -55,18 +57,56 @@ namespace GameServer
 				}
 				replies = Replies.One(started);
 				break;
+			case P_CZ_SweepInstance_Req.PROTO_ID:
+				// Each run yields the instance's fixed reward.
+				P_CZ_SweepInstance_Req sweep = new P_CZ_SweepInstance_Req();
+				request.Read(ref sweep);
+				P_ZC_SweepInstance_Ack swept = new P_ZC_SweepInstance_Ack();
+				for (int i = 0; i < sweep.count.GetValue(); i++)
+				{
+					vecRewardContentInfo run = new vecRewardContentInfo();
+					run.rewardContentInfo.AddRange(Replies.FixReward(sweep.instanceID.GetValue()));
+					swept.vecRewardInfo.Add(run);
+				}
+				replies = Replies.One(swept);
+				break;
 			case P_CZ_BattleSerialNo_Req.PROTO_ID:
 				P_ZC_BattleSerialNo_Ack serial = new P_ZC_BattleSerialNo_Ack();
 				serial.serialNo.SetValue(++world.BattleSerialNo);
 				replies = Replies.One(serial);
 				break;
 			case P_CZ_BattleEnd_Ntf.PROTO_ID:
-				if (world.InstanceFought != 0 || world.ArenaOpponentFought != 0)
+				if (world.InstanceFought != 0 || world.ArenaOpponentFought != 0 || world.DuelFought)
 				{
 					P_CZ_BattleEnd_Ntf end = new P_CZ_BattleEnd_Ntf();
 					request.Read(ref end);
-					replies = world.InstanceFought != 0 ? Replies.InstanceEnd(world, end) : Replies.ArenaEnd(world, end);
+					if (world.InstanceFought != 0)
+					{
+						replies = Replies.InstanceEnd(world, end);
+					}
+					else if (world.ArenaOpponentFought != 0)
+					{
+						replies = Replies.ArenaEnd(world, end);
+					}
+					else
+					{
+						// The duel: won when the governor has fallen.
+						world.DuelFought = false;
+						P_ZC_BattleResult_Ntf duel = new P_ZC_BattleResult_Ntf();
+						duel.isWin.SetValue((byte)(end.aliveDefenders.Count == 0 ? 1 : 0));
+						duel.deadArmy.AddRange(end.deadAttackers);
+						replies = Replies.One(duel);
+					}
 				}
+				break;
+			case P_CZ_HeroDuel_Req.PROTO_ID:
+				world.DuelFought = true;
+				world.InstanceFought = 0;
+				world.ArenaOpponentFought = 0;
+				replies = Replies.One(new P_ZC_HeroDuel_Ack());
+				break;
+			case P_CM_OverthrowColonize_Req.PROTO_ID:
+				replies = Replies.One(new P_MC_OverthrowColonize_Ack());
 				break;
 			case P_CM_QueryArenaData_Req.PROTO_ID:
 				P_MC_QueryArenaData_Ack arena = new P_MC_QueryArenaData_Ack();
@@ -87,6 +127,7 @@ namespace GameServer
 				request.Read(ref challenge);
 				world.ArenaOpponentFought = challenge.opponentCharID.GetValue();
 				world.InstanceFought = 0;
+				world.DuelFought = false;
 				replies = Replies.One(new P_ZC_EnterArenaBattle_Ack());
 				break;
 			case P_CZ_StartArenaBattle_Req.PROTO_ID:
@@ -199,15 +240,7 @@ namespace GameServer
 				battle.isWin.SetValue(1);
 				result.score.SetValue((byte)UI_Type_BattleEvaluate.SSS);
 				result.progressRate.SetValue(100);
-				InstanceBaseInfoC info = InstanceBaseInfoC_Reader.getInstance().getInfo((int)instance);
-				RewardCompoundInfo compound = info != null ? RewardCompoundInfo_Reader.getInstance().getInfo(info.FixRewardID.GetValue()) : null;
-				if (compound != null)
-				{
-					foreach (DWORD id in compound.rewards)
-					{
-						result.vecRewardInfo.AddRange(RewardDetailInfo_Reader.getInstance().getInfo((int)id.GetValue()).rewardDetails);
-					}
-				}
+				result.vecRewardInfo.AddRange(Replies.FixReward(instance));
 			}
 			else
 			{
@@ -245,6 +278,25 @@ namespace GameServer
 			P_ZC_ArenaBattleResult_Ntf result = new P_ZC_ArenaBattleResult_Ntf();
 			result.result.SetValue(record.result.GetValue());
 			return Replies.One(result);
+		}
+
+		/// <summary>
+		/// The instance's fixed reward (InstanceBaseInfoC's FixRewardID, through RewardCompoundInfo
+		/// and RewardDetailInfo).
+		/// </summary>
+		private static List<RewardContentInfo> FixReward(uint instance)
+		{
+			List<RewardContentInfo> rewards = new List<RewardContentInfo>();
+			InstanceBaseInfoC info = InstanceBaseInfoC_Reader.getInstance().getInfo((int)instance);
+			RewardCompoundInfo compound = info != null ? RewardCompoundInfo_Reader.getInstance().getInfo(info.FixRewardID.GetValue()) : null;
+			if (compound != null)
+			{
+				foreach (DWORD id in compound.rewards)
+				{
+					rewards.AddRange(RewardDetailInfo_Reader.getInstance().getInfo((int)id.GetValue()).rewardDetails);
+				}
+			}
+			return rewards;
 		}
 
 		private static RewardContentInfo GoldReward(uint count)

@@ -32,6 +32,11 @@ namespace GameServer
 		public uint InstanceFought;
 		public uint ArenaOpponentFought;
 
+		/// <summary>
+		/// Whether a hero duel against the colonizer's governor is being fought.
+		/// </summary>
+		public bool DuelFought;
+
 		public uint BattleSerialNo;
 
 		/// <summary>
