@@ -65,7 +65,7 @@ namespace Game.Tests
 
             // No defender stands, so the battle ends and the homeland opens; stage 2 is saved and
             // the hand points at the attack button.
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
+            Assert.True(WarPath.Fight(game, () => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
                 && GameObject.Find("Tip_Hand") != null, 1200));
             Assert.Equal(2, SavedStage());
             Assert.False(Guide_Controller.IsMainGuideDone);
