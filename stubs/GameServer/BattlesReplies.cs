@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: the battles group's answers: the world map's progress, an
-// instance's defenders, its start and its result; the arena's standing, match, battle, result and
-// record, its defence lineup and its shop; the hero duel and the overthrow it wins; the guide
-// progress. The battle itself is simulated by the client: the stand-in takes
+// instance's defenders, its start, its result and its sweep; the arena's standing, match, battle,
+// result and record, its defence lineup, its shown hero and its shop; the hero duel and the
+// overthrow it wins; the guide progress. Each battle is simulated by the client: the stand-in takes
 // the client's account of its end (no defender left standing is a win) and answers with the result
 // and what the client's tables say the instance yields.
 using System;
@@ -115,6 +115,7 @@ namespace GameServer
 				arena.rankData.leftChallengeCount.SetValue(world.ArenaChallengesLeft);
 				arena.rankData.arenaPoint.SetValue(world.ArenaPoints);
 				arena.rankData.level.SetValue(Replies.CastleLevel);
+				arena.rankData.showedHeroUnitIndex.SetValue(world.ArenaShowedHero);
 				replies = Replies.One(arena);
 				break;
 			case P_CM_MatchArenaOpponents_Req.PROTO_ID:
@@ -141,6 +142,18 @@ namespace GameServer
 					army.units.AddRange(units);
 				}
 				replies = new List<ProtocolBase> { army, new P_ZC_StartArenaBattle_Ack() };
+				break;
+			case P_CZ_SetArenaShowedHero_Req.PROTO_ID:
+				P_CZ_SetArenaShowedHero_Req shown = new P_CZ_SetArenaShowedHero_Req();
+				request.Read(ref shown);
+				world.ArenaShowedHero = shown.heroUnitIndex.GetValue();
+				replies = Replies.One(new P_ZC_SetArenaShowedHero_Ack());
+				break;
+			case P_CZ_ResetArenaCooldown_Req.PROTO_ID:
+				replies = Replies.One(new P_ZC_ResetArenaCooldown_Ack());
+				break;
+			case P_CZ_PurchaseArenaTime_Req.PROTO_ID:
+				replies = Replies.One(new P_ZC_PurchaseArenaTime_Ack());
 				break;
 			case P_CM_QueryArenaRecord_Req.PROTO_ID:
 				P_MC_QueryArenaRecord_Ack records = new P_MC_QueryArenaRecord_Ack();

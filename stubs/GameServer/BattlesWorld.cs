@@ -45,6 +45,7 @@ namespace GameServer
 		public uint ArenaRankNow = ArenaRank;
 		public byte ArenaChallengesLeft = ArenaChallenges;
 		public uint ArenaPoints = ArenaPoint;
+		public ushort ArenaShowedHero;
 
 		/// <summary>
 		/// The arena defence lineup the player saved.

@@ -4,7 +4,8 @@
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
 // opens (presents, the bag, achievements, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
+// The character is created each time; unless the player is new (BattlesWorld) the guide data says
+// the tutorial is done (and so does the
 // achievement log: the tutorials of the first dungeons and the arena are finished). With the
 // homeland comes the player's full PvE and PvP stamina.
 using System;
