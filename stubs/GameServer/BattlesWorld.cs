@@ -70,16 +70,13 @@ namespace GameServer
 		/// </summary>
 		public List<byte> GuideData;
 
-		/// <summary>
-		/// The tutorials the achievement log lists as finished.
-		/// </summary>
-		public ushort[] FinishedTutorials
-		{
-			get { return this.NewPlayer ? new ushort[0] : Replies.FinishedTutorials; }
-		}
-
 		partial void SeedBattles()
 		{
+			// A new player has finished no tutorial.
+			if (this.NewPlayer)
+			{
+				this.FinishedAchievements.RemoveAll(id => Array.IndexOf(Replies.FinishedTutorials, id) >= 0);
+			}
 			// The world map's instances (normal 1 and 2, hard 101 and 102): two crusaders each.
 			foreach (uint instance in new uint[] { 1, 2, 101, 102 })
 			{
