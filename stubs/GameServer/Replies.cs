@@ -4,7 +4,8 @@
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
 // opens (the bag, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
+// The character is created each time; unless the player is new (BattlesWorld) the guide data says
+// the tutorial is done (and so does the
 // achievement log: the tutorials of the first dungeons and the arena are finished). With the
 // homeland comes the player's full PvE and PvP stamina.
 using System;
@@ -136,15 +137,7 @@ namespace GameServer
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
-				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
-				List<byte> guide = new List<byte>();
-				guide.AddRange(BitConverter.GetBytes(10));
-				guide.AddRange(BitConverter.GetBytes(1));
-				guide.AddRange(BitConverter.GetBytes(true));
-				guide.AddRange(BitConverter.GetBytes(true));
-				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
-				guideData.data.SetValue(guide);
-				return Replies.One(guideData);
+				return Replies.One(Replies.GuideData());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
