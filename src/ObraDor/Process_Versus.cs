@@ -147,8 +147,8 @@ namespace ObraDor
         {
             P_ZC_VersusResult_Ntf ack = (P_ZC_VersusResult_Ntf)NetMsg;
 
-            // A loss with a score of 2 or lower switches the homeland view back to the attacker.
-            if (ack.score.GetValue() <= 2 && ack.result.GetValue() == (System.Int32)BattleResult.BR_LOST)
+            // A win with one of the best grades (0-2) goes on to plunder the defender's homeland.
+            if (ack.score.GetValue() <= 2 && ack.result.GetValue() == (System.Int32)BattleResult.BR_WIN)
             {
                 GameHomeland.CurrentViewerType = HomelandViewerType.Attacker;
             }

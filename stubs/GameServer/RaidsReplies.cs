@@ -1,0 +1,142 @@
+// Stand-in of the game's servers: the raids' answers. The raid match finds the World's opponent
+// (at the match cost of the player's castle level), the raid enters with his base data, defenders
+// and land and is started; its end is judged from what the client sends (won when his gate fell)
+// and rewarded with what his land had to snatch. Also the look at his defence.
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public static partial class Replies
+	{
+		// The raid's gate (UnitIndex_Gate2): the raid is won when it falls.
+		private const ushort RaidGate = 3007;
+		private const uint RaidSerialNo = 88;
+
+		static partial void Raids(NetMsg request, ref List<ProtocolBase> replies)
+		{
+			if (replies != null)
+			{
+				return;
+			}
+			World world = Replies.World;
+			switch (request.ID)
+			{
+			case P_CZ_MatchDefendEnemy_Req.PROTO_ID:
+				P_ZC_MatchDefendEnemy_Ack match = new P_ZC_MatchDefendEnemy_Ack();
+				MatchConsumeInfoC cost = DataReaderClassEx<MatchConsumeInfoC, MatchConsumeInfoC_Reader>.getInstance().getInfo(Replies.CastleLevel);
+				match.matchCost.SetValue(cost != null ? cost.resNum.GetValue() : 0);
+				match.defendEnemyList.Add(Replies.Rival(world));
+				replies = Replies.One(match);
+				break;
+			case P_CZ_EnterVersus_Req.PROTO_ID:
+				P_CZ_EnterVersus_Req enter = new P_CZ_EnterVersus_Req();
+				request.Read(ref enter);
+				world.RaidTarget = enter.defenderID.GetValue();
+				replies = Replies.Defender(world);
+				replies.Add(new P_ZC_EnterVersus_Ack());
+				break;
+			case P_CZ_StartVersusBattle_Req.PROTO_ID:
+				replies = Replies.One(new P_ZC_StartVersusBattle_Ack());
+				break;
+			case P_CZ_BattleSerialNo_Req.PROTO_ID:
+				if (world.RaidTarget != 0)
+				{
+					P_ZC_BattleSerialNo_Ack serial = new P_ZC_BattleSerialNo_Ack();
+					serial.serialNo.SetValue(Replies.RaidSerialNo);
+					replies = Replies.One(serial);
+				}
+				break;
+			case P_CZ_BattleEnd_Ntf.PROTO_ID:
+				if (world.RaidTarget != 0)
+				{
+					P_CZ_BattleEnd_Ntf end = new P_CZ_BattleEnd_Ntf();
+					request.Read(ref end);
+					world.RaidTarget = 0;
+					replies = Replies.RaidResult(!end.aliveDefenders.Exists(a => a.unitIndex.GetValue() == Replies.RaidGate));
+				}
+				break;
+			case P_CZ_WatchDefenderInfo_Req.PROTO_ID:
+				P_ZC_WatchDefenderInfo_Ack watch = new P_ZC_WatchDefenderInfo_Ack();
+				watch.defenderDefendInfo.vecUnitDefendInfo0.AddRange(world.RivalDefence);
+				replies = Replies.One(watch);
+				break;
+			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
+				// The opponent's casino has nothing on offer.
+				replies = Replies.One(new P_ZC_QueryOpponentGamblingItems_Ack());
+				break;
+			}
+		}
+
+		/// <summary>
+		/// The opponent as the raid match lists him.
+		/// </summary>
+		private static MatchDefendEnemy Rival(World world)
+		{
+			MatchDefendEnemy rival = new MatchDefendEnemy();
+			rival.defenderID.SetValue(World.RivalID);
+			rival.nickName.SetValue(World.RivalName);
+			rival.castleLevel.SetValue(World.RivalCastleLevel);
+			rival.defendLevel.SetValue(1);
+			rival.score.SetValue(World.RivalScore);
+			rival.snatchRes1Num.SetValue(World.RivalGold);
+			rival.snatchRes2Num.SetValue(World.RivalCrystal);
+			rival.winScore.SetValue(Replies.Score + 30);
+			rival.loseScore.SetValue(Replies.Score - 20);
+			return rival;
+		}
+
+		/// <summary>
+		/// What a raid is entered with: the opponent's base data, his defenders and his land.
+		/// </summary>
+		private static List<ProtocolBase> Defender(World world)
+		{
+			P_ZC_DefenderData_Ntf data = new P_ZC_DefenderData_Ntf();
+			data.baseData.defenderRoleID.SetValue(World.RivalID);
+			data.baseData.defenderNickName.SetValue(World.RivalName);
+			data.baseData.defenderLevel.SetValue(World.RivalCastleLevel);
+			data.baseData.defenderDefLevel.SetValue(1);
+			data.baseData.defenderScore.SetValue(World.RivalScore);
+			data.extraData.res1NumForSnatch.SetValue(World.RivalGold);
+			data.extraData.res2NumForSnatch.SetValue(World.RivalCrystal);
+			data.extraData.winScore.SetValue(Replies.Score + 30);
+			data.extraData.loseScore.SetValue(Replies.Score - 20);
+			P_ZC_DefenderDefendData_Ntf defence = new P_ZC_DefenderDefendData_Ntf();
+			DefendUnitData mainLand = new DefendUnitData();
+			mainLand.defendUnits.AddRange(world.RivalDefence);
+			defence.defendeData.units.Add(mainLand);
+			P_ZC_DefenderLandData_Ntf land = new P_ZC_DefenderLandData_Ntf();
+			land.vecBuildingInfo.AddRange(world.RivalBuildings);
+			return new List<ProtocolBase> { data, defence, land };
+		}
+
+		/// <summary>
+		/// The raid's result: won, the best grade and what the opponent had to snatch; lost, the
+		/// worst grade and nothing.
+		/// </summary>
+		private static List<ProtocolBase> RaidResult(bool won)
+		{
+			P_ZC_BattleResult_Ntf battle = new P_ZC_BattleResult_Ntf();
+			battle.isWin.SetValue((byte)(won ? BattleResult.BR_WIN : BattleResult.BR_LOST));
+			P_ZC_VersusResult_Ntf result = new P_ZC_VersusResult_Ntf();
+			result.result.SetValue((byte)(won ? BattleResult.BR_WIN : BattleResult.BR_LOST));
+			result.score.SetValue((byte)(won ? UI_Type_BattleEvaluate.SSS : UI_Type_BattleEvaluate.F));
+			result.progressRate.SetValue((byte)(won ? 100 : 0));
+			result.curPlayerScore.SetValue(won ? Replies.Score + 30 : Replies.Score - 20);
+			if (won)
+			{
+				RewardContentInfo gold = new RewardContentInfo();
+				gold.rewardType.SetValue((byte)RewardContentType.RCT_GOLD);
+				gold.body.gold = new RewardContentInfo.BODY.Gold();
+				gold.body.gold.count.SetValue(World.RivalGold);
+				result.vecRewardInfo.Add(gold);
+				RewardContentInfo crystal = new RewardContentInfo();
+				crystal.rewardType.SetValue((byte)RewardContentType.RCT_CRYSTAL);
+				crystal.body.crystal = new RewardContentInfo.BODY.Crystal();
+				crystal.body.crystal.count.SetValue(World.RivalCrystal);
+				result.vecRewardInfo.Add(crystal);
+			}
+			return new List<ProtocolBase> { battle, result };
+		}
+	}
+}

@@ -1,0 +1,55 @@
+// Stand-in of the game's servers: the raids' part of the small fixed world (the opponent that the
+// raid match finds, his defenders and his land) and what the player's raids change for the run.
+using System.Collections.Generic;
+using inch.dramevo;
+
+namespace GameServer
+{
+	public partial class World
+	{
+		public const uint RivalID = 30001;
+		public const string RivalName = "Rival";
+		public const byte RivalCastleLevel = 3;
+		public const uint RivalScore = 100;
+		public const uint RivalGold = 800;
+		public const uint RivalCrystal = 300;
+		public const ushort RivalDefender = 1101;
+
+		/// <summary>
+		/// The opponent's defenders on his main land: crusaders at these cells (thousandths).
+		/// </summary>
+		public readonly List<UnitDefendInfo> RivalDefence = new List<UnitDefendInfo>();
+
+		/// <summary>
+		/// The opponent's homeland as a raid or a visit shows it.
+		/// </summary>
+		public readonly List<BuildingInfo> RivalBuildings = new List<BuildingInfo>();
+
+		/// <summary>
+		/// The player's own defence as P_CZ_SaveDefendArmy_Req saved it, by land.
+		/// </summary>
+		public readonly Dictionary<byte, List<UnitDefendInfo>> DefendArmies = new Dictionary<byte, List<UnitDefendInfo>>();
+
+		/// <summary>
+		/// The opponent the player entered a raid (or a revenge) against, 0 when none.
+		/// </summary>
+		public uint RaidTarget;
+
+		partial void SeedRaids()
+		{
+			UnitDefendInfo crusaders = new UnitDefendInfo();
+			crusaders.unitType.SetValue((byte)UnitsType_Enum.UnitsType_Crusader);
+			crusaders.unitIndex.SetValue(World.RivalDefender);
+			foreach (int z in new[] { 4000, 8000 })
+			{
+				Position p = new Position();
+				p.m_x = 30000;
+				p.m_y = z;
+				crusaders.vecPos.Add(p);
+			}
+			this.RivalDefence.Add(crusaders);
+			this.RivalBuildings.Add(World.Building(1, 1, World.RivalCastleLevel, 255));
+			this.RivalBuildings.Add(World.Building(2, 2, 1, 7));
+		}
+	}
+}

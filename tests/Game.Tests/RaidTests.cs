@@ -1,0 +1,70 @@
+using System;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The raid as the player makes it from the homeland, the stand-in answering: the challenge
+    /// screen's attack matches the stand-in's opponent, whose defence can be looked at and whose
+    /// homeland is raided on map 208 and plundered.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class RaidTests : IDisposable
+    {
+        private readonly LiveGame game;
+
+        public RaidTests(LiveGame game)
+        {
+            this.game = game;
+            game.ResetHomeland();
+        }
+
+        public void Dispose()
+        {
+            game.Server.Answers.Clear();
+            game.Send(new P_ZC_LoadHeroInfo_Ack());
+            GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
+            game.ResetHomeland();
+        }
+
+        /// <summary>
+        /// The attack button, then the challenge's attack: the match screen asks for an opponent.
+        /// </summary>
+        private UI_PlayerMatch_Data OpenMatch()
+        {
+            Assert.True(game.Click("PrepareAttack"));
+            game.RunFrames(2);
+            game.Received.Clear();
+            Assert.True(game.Click("ClickAttackButton"));
+            Assert.True(game.RunUntil(() => game.Button("AttackEnemy") != null, 60));
+            return UnityEngine.Object.FindObjectOfType<UI_PlayerMatch_Data>();
+        }
+
+        [Fact]
+        public void TheMatchFindsTheOpponentAtTheCastlesCostAndHisDefenceCanBeLookedAt()
+        {
+            UI_PlayerMatch_Data match = OpenMatch();
+            Assert.NotNull(game.Request<P_CZ_MatchDefendEnemy_Req>());
+            Assert.Equal(GameServer.World.RivalName, match.Label_Name.text);
+            Assert.Equal(GameServer.World.RivalGold.ToString(), match.Label_Res1.text);
+            // Castle level 5 matches for 300 gold (MatchConsumeInfoC).
+            Assert.Equal(GameServer.Replies.Gold - 300, GameManager.UserInfoMgr.MyResources.Res1);
+
+            Assert.True(game.Click("WatchEnemy"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
+            game.RunFrames(5);
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchDefenderInfo_Req>().defenderID.GetValue());
+            Assert.Equal(2, GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.unitAttribute.UnitID == GameServer.World.RivalDefender).Count);
+
+            // Back home, the match shows the same opponent again, without a new search.
+            game.Received.Clear();
+            Assert.True(game.Click("Try2GoMain"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("AttackEnemy") != null, 1200));
+            Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+        }
+    }
+}
