@@ -106,6 +106,7 @@ namespace GameServer
 			mainLand.defendUnits.AddRange(world.RivalDefence);
 			defence.defendeData.units.Add(mainLand);
 			P_ZC_DefenderLandData_Ntf land = new P_ZC_DefenderLandData_Ntf();
+			land.vecLandInfo.Add(new LandInfo());
 			land.vecBuildingInfo.AddRange(world.RivalBuildings);
 			return new List<ProtocolBase> { data, defence, land };
 		}

@@ -50,6 +50,8 @@ namespace GameServer
 			this.RivalDefence.Add(crusaders);
 			this.RivalBuildings.Add(World.Building(1, 1, World.RivalCastleLevel, 255));
 			this.RivalBuildings.Add(World.Building(2, 2, 1, 7));
+			// His gold mine, which the plunder robs.
+			this.RivalBuildings.Add(World.Building(3, 10, 1, 5));
 		}
 	}
 }

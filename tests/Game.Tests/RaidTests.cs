@@ -66,5 +66,47 @@ namespace Game.Tests
                 && game.Button("AttackEnemy") != null, 1200));
             Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
         }
+
+        [Fact]
+        public void AWonRaidIsRewardedWithHisResourcesAndGoesOnToPlunderHisHomeland()
+        {
+            WarPath.GiveRoy(game);
+            OpenMatch();
+            Assert.True(game.Click("AttackEnemy"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
+            game.RunFrames(3);
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_EnterVersus_Req>().defenderID.GetValue());
+            // His two crusaders, four flags and the gate stand on map 208.
+            Assert.Equal(7, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
+
+            Assert.True(game.Click("SelectHeroFromHome"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SelectButtonAttack"));
+            game.RunFrames(2);
+            Assert.True(game.Click("OnClickYesBtn"));
+            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+            game.RunFrames(3);
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVersusBattle_Req>().defenderID.GetValue());
+            WarPath.DeployRoy(game, new Vector3(8f, 0f, 6f));
+
+            Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 3600));
+            Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_Account_Data>() != null, 200));
+            WarPath.Fight(game, () => false, 80);
+            Assert.Equal(BattleResult.BR_WIN, GameAttack.gCtl.Combat_Result);
+            Assert.Equal(GameServer.Replies.Gold - 300 + GameServer.World.RivalGold, GameManager.UserInfoMgr.MyResources.Res1);
+
+            Assert.True(game.Click("CloseAccountScore"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && UnityEngine.Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
+            Assert.Equal(HomelandViewerType.Attacker, GameHomeland.CurrentViewerType);
+            Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Plunder_Update_Main>().Player_Target_Name.text);
+            // Home once the robbery is counted up.
+            Assert.True(WarPath.Fight(game, () => game.Button("ClickReturnButton").collider.enabled, 200));
+            Assert.True(game.Click("ClickReturnButton"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("PrepareAttack") != null, 1200));
+            Assert.Equal(HomelandViewerType.Owner, GameHomeland.CurrentViewerType);
+        }
     }
 }
