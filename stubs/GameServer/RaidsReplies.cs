@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the raids' answers. The raid match finds the World's opponent
 // (at the match cost of the player's castle level), the raid enters with his base data, defenders
 // and land and is started; its end is judged from what the client sends (won when his gate fell)
-// and rewarded with what his land had to snatch. Also the look at his defence.
+// and rewarded with what his land had to snatch. Also the look at his defence, and the player's
+// own defence saved and loaded again.
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -61,11 +62,33 @@ namespace GameServer
 				watch.defenderDefendInfo.vecUnitDefendInfo0.AddRange(world.RivalDefence);
 				replies = Replies.One(watch);
 				break;
+			case P_CZ_SaveDefendArmy_Req.PROTO_ID:
+				P_CZ_SaveDefendArmy_Req save = new P_CZ_SaveDefendArmy_Req();
+				request.Read(ref save);
+				world.DefendArmies[save.landID.GetValue()] = save.vecUnitDefendInfo;
+				replies = Replies.One(new P_ZC_SaveDefendArmy_Ack());
+				break;
 			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
 				// The opponent's casino has nothing on offer.
 				replies = Replies.One(new P_ZC_QueryOpponentGamblingItems_Ack());
 				break;
 			}
+		}
+
+		/// <summary>
+		/// The player's defence of each land as he saved it last (the loading screen asks for it).
+		/// </summary>
+		internal static P_ZC_LoadAllDefendArmy_Ack DefendArmies()
+		{
+			P_ZC_LoadAllDefendArmy_Ack armies = new P_ZC_LoadAllDefendArmy_Ack();
+			foreach (KeyValuePair<byte, List<UnitDefendInfo>> land in Replies.World.DefendArmies)
+			{
+				LandDefendInfo info = new LandDefendInfo();
+				info.landID.SetValue(land.Key);
+				info.vecDefendUnit.AddRange(land.Value);
+				armies.vecLandDefendInfo.Add(info);
+			}
+			return armies;
 		}
 
 		/// <summary>

@@ -39,7 +39,7 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
+		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -149,7 +149,8 @@ namespace GameServer
 				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
 			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
 				// The finished achievements follow in the log: the tutorials of the first two
-				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
+				// dungeons (504, 505), of the way back from the world map (506), of the arena (513) and of the
+				// home defence (515).
 				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
 				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
 				foreach (ushort id in Replies.FinishedTutorials)
@@ -179,7 +180,7 @@ namespace GameServer
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:
 				// What the client saved under the key; a key never saved holds nothing (the guide
 				// marker, key 16, a mark of 0: no marker passed).

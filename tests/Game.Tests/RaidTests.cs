@@ -108,5 +108,53 @@ namespace Game.Tests
                 && game.Button("PrepareAttack") != null, 1200));
             Assert.Equal(HomelandViewerType.Owner, GameHomeland.CurrentViewerType);
         }
+
+        /// <summary>
+        /// The fort from the building list, then its defence: the defence scene on map 208.
+        /// </summary>
+        private void OpenHomeDefence()
+        {
+            Assert.True(game.Click("OpenBuildingList"));
+            game.RunFrames(2);
+            Assert.True(game.Click("ClickBuilding", (int)BuildingDetailType_Enum.BuildingDType_Fort));
+            game.RunFrames(2);
+            Assert.True(game.Click("ShowBuildingFunction", (int)BuildingDetailType_Enum.BuildingDType_Fort));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
+            game.RunFrames(5);
+            Assert.NotNull(GameDefence.gCtl.CameraMoveComponent);
+        }
+
+        [Fact]
+        public void TheHomeDefenceIsSavedAndStandsWhereItWasSavedOnComingBack()
+        {
+            WarPath.GiveRoy(game);
+            OpenHomeDefence();
+            Assert.Empty(GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.IsHero));
+            // The random layout puts Roy in the heroes' area of the fort's level (RadDefAreaInfoC).
+            Assert.True(game.Click("TryCreateDefenceRandomly"));
+            game.RunFrames(3);
+            CanPlacedUnit roy = Assert.Single(GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.IsHero));
+            Assert.Equal(SideTypeEnum.SideType_Defence, roy.sideType);
+            Vector3 cell = CellHelp.Pos2DToVec3(roy.getPos());
+            Assert.InRange(cell.x, 26f, 34f);
+            Assert.InRange(cell.z, 1f, 11f);
+
+            game.Received.Clear();
+            Assert.True(game.Click("GameDefenceSave"));
+            game.RunFrames(3);
+            P_CZ_SaveDefendArmy_Req saved = game.Request<P_CZ_SaveDefendArmy_Req>();
+            Assert.Equal(0, saved.landID.GetValue());
+            UnitDefendInfo savedRoy = saved.vecUnitDefendInfo.Find(u => u.unitType.GetValue() == (byte)UnitsType_Enum.UnitsType_Hero);
+            Assert.Equal((int)(cell.x * 1000), Assert.Single(savedRoy.vecPos).m_x);
+
+            // Home, where the loading screen gets the saved defence, and to the fort again.
+            Assert.True(game.Click("Try2GoMain"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("OpenBuildingList") != null, 1200));
+            OpenHomeDefence();
+            roy = Assert.Single(GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.IsHero));
+            Assert.Equal(cell, CellHelp.Pos2DToVec3(roy.getPos()));
+        }
     }
 }
