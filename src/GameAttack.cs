@@ -360,9 +360,9 @@ public class GameAttack : MonoBehaviour
 		}
 		else
 		{
-			HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Choose_Lineup);
 			if (!isReplayMode)
 			{
+				HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Choose_Lineup);
 				SetupAttackUI();
 			}
 			else

@@ -2,7 +2,7 @@
 // (at the match cost of the player's castle level), the raid enters with his base data, defenders
 // and land and is started; its end is judged from what the client sends (won when his gate fell)
 // and rewarded with what his land had to snatch. Also the look at his defence, and the player's
-// own defence saved and loaded again.
+// own defence saved and loaded again, and the zone's newest replays.
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -67,6 +67,11 @@ namespace GameServer
 				request.Read(ref save);
 				world.DefendArmies[save.landID.GetValue()] = save.vecUnitDefendInfo;
 				replies = Replies.One(new P_ZC_SaveDefendArmy_Ack());
+				break;
+			case P_CZ_QueryNewestReplays_Req.PROTO_ID:
+				P_ZC_QueryNewestReplays_Ack replays = new P_ZC_QueryNewestReplays_Ack();
+				replays.replays.AddRange(world.Replays);
+				replies = Replies.One(replays);
 				break;
 			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
 				// The opponent's casino has nothing on offer.

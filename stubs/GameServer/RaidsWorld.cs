@@ -31,6 +31,14 @@ namespace GameServer
 		public readonly Dictionary<byte, List<UnitDefendInfo>> DefendArmies = new Dictionary<byte, List<UnitDefendInfo>>();
 
 		/// <summary>
+		/// The newest replays of the zone (QueryNewestReplays): the opponent's raid on the player's
+		/// homeland, a crusader put on the field at its start.
+		/// </summary>
+		public readonly List<ReplayData> Replays = new List<ReplayData>();
+
+		public const long ReplaySeconds = 10;
+
+		/// <summary>
 		/// The opponent the player entered a raid (or a revenge) against, 0 when none.
 		/// </summary>
 		public uint RaidTarget;
@@ -52,6 +60,32 @@ namespace GameServer
 			this.RivalBuildings.Add(World.Building(2, 2, 1, 7));
 			// His gold mine, which the plunder robs.
 			this.RivalBuildings.Add(World.Building(3, 10, 1, 5));
+			ReplayData raid = new ReplayData();
+			raid.attackerCharID.SetValue(World.RivalID);
+			foreach (byte b in System.Text.Encoding.UTF8.GetBytes(World.RivalName))
+			{
+				BYTE letter = new BYTE();
+				letter.SetValue(b);
+				raid.attackerNickName.Add(letter);
+			}
+			raid.attackerScore.SetValue(World.RivalScore);
+			raid.defenderCharID.SetValue(Replies.CharID);
+			raid.defenderScore.SetValue(Replies.Score);
+			raid.defenderDefLevel.SetValue(1);
+			raid.result.SetValue((ushort)BattleResult.BR_WIN);
+			raid.duration.SetValue(World.ReplaySeconds);
+			raid.replayUnitLists.Add(new ReplayUnitArray());
+			BattleRecord put = new BattleRecord();
+			put.type.SetValue((byte)BattleRecordType.putArmy);
+			put.body.putArmy = new BattleRecord.BODY.PutArmy();
+			put.body.putArmy.unitIndex.SetValue(World.RivalDefender);
+			put.body.putArmy.unitLevel.SetValue(1);
+			Position at = new Position();
+			at.m_x = 5000;
+			at.m_y = 6000;
+			put.body.putArmy.pos = at;
+			raid.battleRecords.Add(put);
+			this.Replays.Add(raid);
 		}
 	}
 }

@@ -156,5 +156,40 @@ namespace Game.Tests
             roy = Assert.Single(GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.IsHero));
             Assert.Equal(cell, CellHelp.Pos2DToVec3(roy.getPos()));
         }
+
+        [Fact]
+        public void AReplaySharedInTheChatPlaysTheRaidOnMap208AndPlaysAgainFromItsResult()
+        {
+            // The zone's newest replays came with the homeland; another player shares the first.
+            ReplayData replay = GameManager.UserInfoMgr.GetNewestReplayList().First.Value;
+            Assert.Equal(GameServer.World.RivalID, replay.attackerCharID.GetValue());
+            P_ZC_ZoneChat_Brd shared = new P_ZC_ZoneChat_Brd();
+            shared.briefData.nickname.SetValue("Other");
+            ChatDataItem item = new ChatDataItem();
+            item.type.SetValue((byte)ChatDataItemType.CDIT_REPLAY);
+            item.body.replay = new ChatDataItem.BODY._Replay();
+            item.body.replay.replayData = replay;
+            shared.content.dataItems.Add(item);
+            game.Send(shared);
+            game.RunFrames(3);
+            Assert.True(game.Click("ShowChatUI"));
+            game.RunFrames(2);
+
+            for (int play = 0; play < 2; play++)
+            {
+                Assert.True(play == 0 ? game.Click("PlayReplay") : game.Click("PlayAgainFun"));
+                Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                    && UnityEngine.Object.FindObjectOfType<UI_Mail_Replay_Data>() != null, 1200));
+                Assert.True(GameAttack.isReplayMode);
+                Assert.Null(game.Button("SelectButtonAttack"));
+                // The recorded crusader is put on the field, and the replay ends after its time.
+                Assert.True(WarPath.Fight(game, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == GameServer.World.RivalDefender), 40));
+                Assert.True(WarPath.Fight(game, () => game.Button("PlayAgainFun") != null, (int)GameServer.World.ReplaySeconds * 20 + 40));
+                Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Mail_ReplayResult_Data>().Label_Att_PlayerName.text);
+            }
+            Assert.True(game.Click("ReturnFun"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("PrepareAttack") != null, 1200));
+        }
     }
 }
