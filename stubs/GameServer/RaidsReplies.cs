@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the raids' answers. The raid match finds the World's opponent
 // (at the match cost of the player's castle level), the raid enters with his base data, defenders
 // and land and is started; its end is judged from what the client sends (won when his gate fell)
-// and rewarded with what his land had to snatch. Also the look at his defence, and the player's
-// own defence saved and loaded again, and the zone's newest replays.
+// and rewarded with what his land had to snatch. A revenge from a defence report enters, starts
+// and finishes the same way against its attacker. Also the look at his defence, and the player's
+// own defence saved and loaded again, the zone's newest replays, and a visit to his homeland.
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -36,6 +37,40 @@ namespace GameServer
 				world.RaidTarget = enter.defenderID.GetValue();
 				replies = Replies.Defender(world);
 				replies.Add(new P_ZC_EnterVersus_Ack());
+				break;
+			case P_CZ_EnterVendetta_Req.PROTO_ID:
+				P_CZ_EnterVendetta_Req vendetta = new P_CZ_EnterVendetta_Req();
+				request.Read(ref vendetta);
+				P_ZC_EnterVendetta_Ack entered = new P_ZC_EnterVendetta_Ack();
+				if (Replies.DefenceReport(world, vendetta.mailID.GetValue()) == null)
+				{
+					entered.code.SetValue((ushort)Proto_Error_Enum.ERROR_MAIL_NOT_EXIST);
+				}
+				replies = Replies.One(entered);
+				break;
+			case P_CZ_StartVendettaBattle_Req.PROTO_ID:
+				P_CZ_StartVendettaBattle_Req revenge = new P_CZ_StartVendettaBattle_Req();
+				request.Read(ref revenge);
+				world.RaidTarget = revenge.defenderID.GetValue();
+				replies = Replies.Defender(world);
+				replies.Add(new P_ZC_StartVendettaBattle_Ack());
+				break;
+			case P_CZ_FinishVendetta_Req.PROTO_ID:
+				P_CZ_FinishVendetta_Req finish = new P_CZ_FinishVendetta_Req();
+				request.Read(ref finish);
+				MailInfo avenged = Replies.DefenceReport(world, finish.mailID.GetValue());
+				P_ZC_FinishVendetta_Ack finished = new P_ZC_FinishVendetta_Ack();
+				if (avenged == null)
+				{
+					finished.code.SetValue((ushort)Proto_Error_Enum.ERROR_MAIL_NOT_EXIST);
+				}
+				else
+				{
+					// The report's revenge flag (its second last byte) is set: no second revenge.
+					List<byte> data = avenged.data.GetValue();
+					data[data.Count - 2] = 1;
+				}
+				replies = Replies.One(finished);
 				break;
 			case P_CZ_StartVersusBattle_Req.PROTO_ID:
 				replies = Replies.One(new P_ZC_StartVersusBattle_Ack());
@@ -73,6 +108,23 @@ namespace GameServer
 				replays.replays.AddRange(world.Replays);
 				replies = Replies.One(replays);
 				break;
+			case P_CZ_WatchOtherLandInfo_Req.PROTO_ID:
+				// A visit to another player's homeland: the opponent's is the one the World holds.
+				P_CZ_WatchOtherLandInfo_Req visit = new P_CZ_WatchOtherLandInfo_Req();
+				request.Read(ref visit);
+				P_ZC_WatchOtherLandInfo_Ack land = new P_ZC_WatchOtherLandInfo_Ack();
+				if (visit.roleID.GetValue() == World.RivalID)
+				{
+					land.baseData = ((P_ZC_DefenderData_Ntf)Replies.Defender(world)[0]).baseData;
+					land.landData.vecDefenderLandInfo.Add(new LandInfo());
+					land.landData.vecDefenderBuildingInfo.AddRange(world.RivalBuildings);
+				}
+				else
+				{
+					land.code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL_INVALID_PARAM);
+				}
+				replies = Replies.One(land);
+				break;
 			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
 				// The opponent's casino has nothing on offer.
 				replies = Replies.One(new P_ZC_QueryOpponentGamblingItems_Ack());
@@ -94,6 +146,14 @@ namespace GameServer
 				armies.vecLandDefendInfo.Add(info);
 			}
 			return armies;
+		}
+
+		/// <summary>
+		/// The player's defence report of that mail id, or null.
+		/// </summary>
+		private static MailInfo DefenceReport(World world, uint mailID)
+		{
+			return world.DefenceReports.Find(m => m.id.GetValue() == mailID);
 		}
 
 		/// <summary>
