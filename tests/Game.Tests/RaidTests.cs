@@ -68,6 +68,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BelowCastleLevelThreeTheAttackMatchesNoOne()
+        {
+            P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
+            buildings.vecBuildingInfo.Add(LiveGame.Building(GameServer.Replies.CastleID, BuildingDetailType_Enum.BuildingDType_Castle, 2, 255));
+            Assert.True(game.EnterHomeland(buildings));
+            Assert.True(game.Click("PrepareAttack"));
+            game.RunFrames(2);
+            game.Received.Clear();
+            Assert.True(game.Click("ClickAttackButton"));
+            game.RunFrames(3);
+            Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+            Assert.Null(game.Button("AttackEnemy"));
+            Assert.Equal("Unlocks at a higher castle level.", game.ErrorMessage());
+        }
+
+        [Fact]
         public void AWonRaidIsRewardedWithHisResourcesAndGoesOnToPlunderHisHomeland()
         {
             WarPath.GiveRoy(game);
