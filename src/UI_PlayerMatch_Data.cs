@@ -9,7 +9,6 @@ using UnityEngine;
 /// </summary>
 public class UI_PlayerMatch_Data : UI_Base_Data
 {
-	public Camera Cam;
 	public UILabel Label_Name;
 	public UILabel Label_CastleLevel;
 	public UILabel Label_Score;
