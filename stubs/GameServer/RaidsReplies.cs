@@ -34,9 +34,9 @@ namespace GameServer
 			case P_CZ_EnterVersus_Req.PROTO_ID:
 				P_CZ_EnterVersus_Req enter = new P_CZ_EnterVersus_Req();
 				request.Read(ref enter);
-				world.RaidTarget = enter.defenderID.GetValue();
-				replies = Replies.Defender(world);
-				replies.Add(new P_ZC_EnterVersus_Ack());
+				P_ZC_EnterVersus_Ack versus = new P_ZC_EnterVersus_Ack();
+				replies = Replies.Defender(world, enter.defenderID.GetValue(), versus.code);
+				replies.Add(versus);
 				break;
 			case P_CZ_EnterVendetta_Req.PROTO_ID:
 				P_CZ_EnterVendetta_Req vendetta = new P_CZ_EnterVendetta_Req();
@@ -51,9 +51,9 @@ namespace GameServer
 			case P_CZ_StartVendettaBattle_Req.PROTO_ID:
 				P_CZ_StartVendettaBattle_Req revenge = new P_CZ_StartVendettaBattle_Req();
 				request.Read(ref revenge);
-				world.RaidTarget = revenge.defenderID.GetValue();
-				replies = Replies.Defender(world);
-				replies.Add(new P_ZC_StartVendettaBattle_Ack());
+				P_ZC_StartVendettaBattle_Ack started = new P_ZC_StartVendettaBattle_Ack();
+				replies = Replies.Defender(world, revenge.defenderID.GetValue(), started.code);
+				replies.Add(started);
 				break;
 			case P_CZ_FinishVendetta_Req.PROTO_ID:
 				P_CZ_FinishVendetta_Req finish = new P_CZ_FinishVendetta_Req();
@@ -93,8 +93,14 @@ namespace GameServer
 				}
 				break;
 			case P_CZ_WatchDefenderInfo_Req.PROTO_ID:
+				P_CZ_WatchDefenderInfo_Req look = new P_CZ_WatchDefenderInfo_Req();
+				request.Read(ref look);
 				P_ZC_WatchDefenderInfo_Ack watch = new P_ZC_WatchDefenderInfo_Ack();
-				watch.defenderDefendInfo.vecUnitDefendInfo0.AddRange(world.RivalDefence);
+				// The answer has no refusal: another player id sees no defenders.
+				if (look.defenderID.GetValue() == World.RivalID)
+				{
+					watch.defenderDefendInfo.vecUnitDefendInfo0.AddRange(world.RivalDefence);
+				}
 				replies = Replies.One(watch);
 				break;
 			case P_CZ_SaveDefendArmy_Req.PROTO_ID:
@@ -113,15 +119,12 @@ namespace GameServer
 				P_CZ_WatchOtherLandInfo_Req visit = new P_CZ_WatchOtherLandInfo_Req();
 				request.Read(ref visit);
 				P_ZC_WatchOtherLandInfo_Ack land = new P_ZC_WatchOtherLandInfo_Ack();
-				if (visit.roleID.GetValue() == World.RivalID)
+				List<ProtocolBase> rival = Replies.Defender(world, visit.roleID.GetValue(), land.code);
+				if (rival.Count > 0)
 				{
-					land.baseData = ((P_ZC_DefenderData_Ntf)Replies.Defender(world)[0]).baseData;
+					land.baseData = ((P_ZC_DefenderData_Ntf)rival[0]).baseData;
 					land.landData.vecDefenderLandInfo.Add(new LandInfo());
 					land.landData.vecDefenderBuildingInfo.AddRange(world.RivalBuildings);
-				}
-				else
-				{
-					land.code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL_INVALID_PARAM);
 				}
 				replies = Replies.One(land);
 				break;
@@ -175,10 +178,17 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// What a raid is entered with: the opponent's base data, his defenders and his land.
+		/// What a raid is entered with: the opponent's base data, his defenders and his land; for
+		/// another player id, nothing and a refusal in code.
 		/// </summary>
-		private static List<ProtocolBase> Defender(World world)
+		private static List<ProtocolBase> Defender(World world, uint defenderID, ErrorType code)
 		{
+			if (defenderID != World.RivalID)
+			{
+				code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL_INVALID_PARAM);
+				return new List<ProtocolBase>();
+			}
+			world.RaidTarget = defenderID;
 			P_ZC_DefenderData_Ntf data = new P_ZC_DefenderData_Ntf();
 			data.baseData.defenderRoleID.SetValue(World.RivalID);
 			data.baseData.defenderNickName.SetValue(World.RivalName);
