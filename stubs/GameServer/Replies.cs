@@ -5,9 +5,9 @@
 // opens (the bag, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
 // The character is created each time; unless the player is new (BattlesWorld) the guide data says
-// the tutorial is done (and so does the
-// achievement log: the tutorials of the first dungeons and the arena are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// the tutorial is done (and so does the achievement log: the tutorials of the first dungeons, the
+// arena and the home defence are finished). With the homeland comes the player's full PvE and PvP
+// stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -40,7 +40,7 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
+		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -157,7 +157,7 @@ namespace GameServer
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:
 				// What the client saved under the key; a key never saved holds nothing (the guide
 				// marker, key 16, a mark of 0: no marker passed).
