@@ -40,7 +40,8 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513, 515 };
+		// 501: the first tutorial, which opens the workers.
+		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -128,6 +129,7 @@ namespace GameServer
 				homeland.info.diamond.SetValue(Replies.Diamond);
 				homeland.info.res1Num.SetValue(Replies.Gold);
 				homeland.info.res2Num.SetValue(Replies.Crystal);
+				homeland.vecLandInfo.AddRange(Replies.World.Lands);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
 				pve.charStamina.SetValue(Replies.PveStamina);
@@ -141,6 +143,7 @@ namespace GameServer
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
+				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 				// The player's bag: empty, with room for BagSize items.
