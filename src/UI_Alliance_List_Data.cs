@@ -137,9 +137,8 @@ public class UI_Alliance_List_Data : UI_Base_Data
     private void OnAllianceListDataReady()
     {
         List<inch.dramevo.ConfraternityBrief> allInfo = AllianceWaitFinList.AllianceListContainer.GetInfos();
-        // Example: 199 entries give (199+1)/100 = 2 pages, but 150 entries give 1. Entries past
-        // mPageCount*PAGE_SIZE can then never be paged to, and an empty list gives 0.
-        mPageCount = (int)(allInfo.Count + 1) / (int)PAGE_SIZE;
+        // Example: 150 entries give 2 pages; an empty list gives 0.
+        mPageCount = (allInfo.Count + PAGE_SIZE - 1) / PAGE_SIZE;
         mNowPageIndex = 0;
         SetUpPageInfo(allInfo, mNowPageIndex);
     }
@@ -162,6 +161,7 @@ public class UI_Alliance_List_Data : UI_Base_Data
         int tid = isInAlliance ? 639 : 631;
         SetButtonText_ToAlliance(DataReaderClassEx<inch.dramevo.TextInfo, String_Interface_Reader>.getInstance().getInfo(tid).content.GetValue());
         SetButton_ToAlliance(gameObject, "ShowAllianceMainUI", 0);
+        SetButton_Search(gameObject, "ShowSearchUI", 0);
     }
     private void SetUpPageInfo(List<inch.dramevo.ConfraternityBrief> allInfo, int pageIndex)
     {

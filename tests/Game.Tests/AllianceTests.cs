@@ -7,13 +7,13 @@ namespace Game.Tests
     /// <summary>
     /// The alliance as a player uses it: the homeland's building list, the alliance building, the
     /// alliance list, search, founding and main screens, and the troops donated to an ally's
-    /// request. The test answers as the alliance server.
+    /// request. The stand-in server answers (its fixed world's alliances Knights and Rogues); a test
+    /// answers only the refusals it tries.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class AllianceTests
     {
-        private const uint LeaderID = 555;
-        private const ushort Soldier = 101;
+        private const ushort Soldier = GameServer.World.AllySoldier;
         private const uint FoundingItem = 1002;
 
         private readonly LiveGame mGame;
@@ -31,7 +31,6 @@ namespace Game.Tests
                 NotInAlliance();
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 Assert.NotNull(mGame.Request<P_CM_ListConfraternity_Req>());
-                AnswerList(Brief(7, "Knights"), Brief(8, "Rogues"));
                 Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
                 Assert.Equal("Rogues", list.Update.Alliance_date_List[1].name);
 
@@ -42,26 +41,15 @@ namespace Game.Tests
                 Assert.True(mGame.Click("SearchFun"));
                 mGame.RunFrames(2);
                 Assert.Equal("Rogues", mGame.Request<P_CM_QueryConfraternity_Req>().name.GetValue());
-
-                P_MC_QueryConfraternity_Ack found = new P_MC_QueryConfraternity_Ack();
-                found.briefInfo = Brief(8, "Rogues");
-                mGame.Send(found);
                 Assert.True(mGame.RunUntil(() => search.Update.Button_Join.gameObject.activeSelf));
                 Assert.Equal("We fight", search.Update.AllianceBroadCast.text);
-                Assert.Equal("3/20", search.Update.Alliance_Member.text);
+                Assert.Equal("2/20", search.Update.Alliance_Member.text);
 
+                // Rogues take anyone: the alliance's notices, then the member list the client asks for.
                 Assert.True(mGame.Click("JoinFun"));
-                mGame.RunFrames(2);
-                Assert.Equal(8u, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
-                mGame.Send(new P_MC_JoinConfraternity_Ack());
-                Assert.True(mGame.RunUntil(() => search == null));
-
-                // The alliance takes the player in: its notices, then the member list the client asks for.
-                mGame.Received.Clear();
-                mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
-                mGame.Send(new P_MC_JoinedConfraternity_Ntf());
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
-                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+                Assert.Equal(GameServer.World.RoguesID, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
+                Assert.True(mGame.RunUntil(() => search == null));
 
                 UI_Alliance_Main_Data main = null;
                 Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
@@ -69,7 +57,7 @@ namespace Game.Tests
                 Assert.True(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
                 Assert.Equal("Rogues", main.Update.AllianceName.text);
                 Assert.Equal("Welcome", main.Update.AllianceBroadCast.text);
-                Assert.Equal("2/20", main.Update.Alliance_Member.text);
+                Assert.Equal("3/20", main.Update.Alliance_Member.text);
                 Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Boss" && m.Player_Job == "Leader");
             }
             finally
@@ -86,7 +74,7 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(1);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList();
+                mGame.RunFrames(2);
 
                 UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("Create"));
@@ -95,26 +83,21 @@ namespace Game.Tests
                 Assert.Equal("Dragons", request.name.GetValue());
                 Assert.Equal(1u, request.icon.GetValue());
                 Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, request.autoJoin.GetValue());
-
-                P_MC_CreateConfraternity_Ack created = new P_MC_CreateConfraternity_Ack();
-                created.confraternityID.SetValue(9);
-                mGame.Send(created);
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
                 Assert.Equal("Fire", mGame.Request<P_CM_ModifyConfraternityDesc_Req>().desc.GetValue());
                 Assert.Equal("Meet at dawn", mGame.Request<P_CM_ModifyConfraternityNotice_Req>().notice.GetValue());
-                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 3, true));
 
                 UI_Alliance_Main_Data main = null;
                 Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
                     && main.gameObject.activeSelf));
                 UserInfoManager.UserAllianceInfo alliance = GameManager.UserInfoMgr.GetUserAllianceInfo();
                 Assert.True(alliance.hasConfraternity);
-                Assert.Equal(9u, alliance.briefInfo.id.GetValue());
-                Assert.Equal(3, GameManager.UserInfoMgr.GetUserGradation());
+                Assert.Equal(GameServer.Replies.World.AllianceID, alliance.briefInfo.id.GetValue());
+                Assert.Equal((int)AllianceGradation.AG_PRESIDENT, GameManager.UserInfoMgr.GetUserGradation());
                 Assert.Equal("Dragons", main.Update.AllianceName.text);
                 Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
                 Assert.Equal("1/20", main.Update.Alliance_Member.text);
-                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Me" && m.Player_Job == "Leader");
+                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == GameServer.Replies.World.PlayerName && m.Player_Job == "Leader");
             }
             finally
             {
@@ -132,17 +115,15 @@ namespace Game.Tests
                 Assert.True(soldiers > 0);
                 UI_Alliance_Donate_Data donate = OpenDonations();
 
-                Assert.Equal("Boss", Request(donate).Label2.text);
+                Assert.Equal("Ann", Request(donate).Label2.text);
                 Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 P_CZ_ConfraternityContributeArmy_Req sent = mGame.Request<P_CZ_ConfraternityContributeArmy_Req>();
-                Assert.Equal(LeaderID, sent.charID.GetValue());
+                Assert.Equal(GameServer.World.RoguesMemberID, sent.charID.GetValue());
                 Assert.Equal(Soldier, sent.items[0].unitIndex.GetValue());
                 Assert.Equal((byte)0, sent.items[0].index.GetValue());
-
-                mGame.Send(new P_ZC_ConfraternityContributeArmy_Ack());
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUnitCount(Soldier) == soldiers - 1));
                 Assert.Equal("Troops sent", GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text);
             }
@@ -160,7 +141,7 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(0);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList();
+                mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("ShowErrMsg"));
                 Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
@@ -196,17 +177,13 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(1);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList(Brief(8, "Rogues"));
-                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 1));
+                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
 
                 Assert.True(mGame.Click("ShowSearchUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
                 search.Update.Input_Obj.value = "Nobody";
                 Assert.True(mGame.Click("SearchFun"));
-                P_MC_QueryConfraternity_Ack none = new P_MC_QueryConfraternity_Ack();
-                none.code.SetValue(1);
-                mGame.Send(none);
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "No such alliance"));
                 Assert.False(search.Update.Button_Join.gameObject.activeSelf);
                 search.Update.Button_Close.gameObject.SendMessage("OnClick");
@@ -216,23 +193,23 @@ namespace Game.Tests
                 Assert.True(mGame.Click("ShowChooseListItemFun"));
                 mGame.RunFrames(2);
                 search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
-                Assert.True(mGame.Click("JoinFun"));
                 P_MC_JoinConfraternity_Ack gone = new P_MC_JoinConfraternity_Ack();
                 gone.code.SetValue(106);
-                mGame.Send(gone);
+                mGame.Server.Answers[P_CM_JoinConfraternity_Req.PROTO_ID] = gone;
+                Assert.True(mGame.Click("JoinFun"));
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "That alliance no longer exists"));
+                mGame.Server.Answers.Remove(P_CM_JoinConfraternity_Req.PROTO_ID);
                 Assert.True(search.gameObject.activeSelf);
                 search.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
 
-                UI_Alliance_Create_Data create = OpenFoundingForm();
-                Assert.True(mGame.Click("Create"));
-                mGame.RunFrames(2);
-                Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
                 P_MC_CreateConfraternity_Ack taken = new P_MC_CreateConfraternity_Ack();
                 taken.code.SetValue(1);
-                mGame.Send(taken);
-                mGame.RunFrames(4);
+                mGame.Server.Answers[P_CM_CreateConfraternity_Req.PROTO_ID] = taken;
+                UI_Alliance_Create_Data create = OpenFoundingForm();
+                Assert.True(mGame.Click("Create"));
+                mGame.RunFrames(6);
+                Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
                 Assert.False(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
                 Assert.Equal(string.Empty, GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.name.GetValue() ?? string.Empty);
                 Assert.Null(mGame.Request<P_CM_ModifyConfraternityDesc_Req>());
@@ -240,6 +217,7 @@ namespace Game.Tests
             }
             finally
             {
+                mGame.Server.Answers.Remove(P_CM_JoinConfraternity_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
@@ -254,24 +232,23 @@ namespace Game.Tests
                 UI_Alliance_Donate_Data donate = OpenDonations();
                 Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
+                P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
+                busy.code.SetValue(66);
+                mGame.Server.Answers[P_CZ_ConfraternityContributeArmy_Req.PROTO_ID] = busy;
                 Assert.True(mGame.Click("DonateUnit"));
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Single(mGame.Received, m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
-
-                P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
-                busy.code.SetValue(66);
-                mGame.Send(busy);
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "Cannot send troops now"));
                 Assert.Equal(soldiers, GameManager.UserInfoMgr.GetUnitCount(Soldier));
 
                 // The answer came: the next click asks again; this time the request is over.
+                P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
+                over.code.SetValue(22);
+                mGame.Server.Answers[P_CZ_ConfraternityContributeArmy_Req.PROTO_ID] = over;
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID).Count);
-                P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
-                over.code.SetValue(22);
-                mGame.Send(over);
                 UI_InformationBox_Data box = null;
                 Assert.True(mGame.RunUntil(() => (box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data) != null
                     && box.gameObject.activeSelf));
@@ -280,6 +257,7 @@ namespace Game.Tests
             }
             finally
             {
+                mGame.Server.Answers.Remove(P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
@@ -310,20 +288,7 @@ namespace Game.Tests
             mGame.RunFrames(2);
             UI_Alliance_Donate_Data donate = Shown<UI_Alliance_Donate_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donate);
             Assert.NotNull(mGame.Request<P_CM_ListConfraternityContributeArmyInfo_Req>());
-
-            // The ally's request: one soldier, open for an hour.
-            ConfraternityContributeArmyInfo ask = new ConfraternityContributeArmyInfo();
-            ask.charID.SetValue(LeaderID);
-            ask.deadline.SetValue(GameManager.TimeMgr.GetNowTime() + 3600);
-            ConfraternityContributeArmyItem item = new ConfraternityContributeArmyItem();
-            item.unitIndex.SetValue(Soldier);
-            ask.items.Add(item);
-            P_MC_ListConfraternityContributeArmyInfo_Ack count = new P_MC_ListConfraternityContributeArmyInfo_Ack();
-            count.total.SetValue(1);
-            mGame.Send(count);
-            P_MC_ListConfraternityContributeArmyInfo_Ntf body = new P_MC_ListConfraternityContributeArmyInfo_Ntf();
-            body.infos.Add(ask);
-            mGame.Send(body);
+            // Ann of Rogues asks for one soldier.
             Assert.True(mGame.RunUntil(() => Request(donate) != null));
             return donate;
         }
@@ -366,25 +331,38 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The server's notice that the player is in no alliance.
+        /// The player is in no alliance, and the stand-in's world holds its alliances as they
+        /// started: the server's notice tells the client.
         /// </summary>
         private void NotInAlliance()
         {
-            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
-            mGame.Send(info);
+            ResetAlliances();
+            mGame.Send(GameServer.Replies.AllianceInfo());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo != null
                 && !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
         }
 
         /// <summary>
-        /// The server's notices that the player is a member of Rogues, led by Boss.
+        /// The player is a member of Rogues, led by Boss, with Ann: the server's notices, then the
+        /// member list the client asks for.
         /// </summary>
         private void InAlliance()
         {
-            mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
-            AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+            ResetAlliances();
+            GameServer.World world = GameServer.Replies.World;
+            world.Enter(world.FindAlliance(GameServer.World.RoguesID), 0);
+            mGame.Send(GameServer.Replies.AllianceInfo());
+            mGame.Send(new P_MC_JoinedConfraternity_Ntf());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity
-                && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 2));
+                && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 3));
+        }
+
+        private static void ResetAlliances()
+        {
+            GameServer.World world = GameServer.Replies.World;
+            world.Leave();
+            world.Alliances.Clear();
+            world.Alliances.AddRange(new GameServer.World().Alliances);
         }
 
         /// <summary>
@@ -401,64 +379,6 @@ namespace Game.Tests
             changed.infos.Add(item);
             mGame.Send(changed);
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(FoundingItem) == count));
-        }
-
-        private void AnswerList(params ConfraternityBrief[] alliances)
-        {
-            P_MC_ListConfraternity_Ack count = new P_MC_ListConfraternity_Ack();
-            count.total.SetValue((ushort)alliances.Length);
-            mGame.Send(count);
-            if (alliances.Length > 0)
-            {
-                P_MC_ListConfraternityBody_Ntf body = new P_MC_ListConfraternityBody_Ntf();
-                body.infos.AddRange(alliances);
-                mGame.Send(body);
-            }
-            mGame.RunFrames(2);
-        }
-
-        private void AnswerMembers(params ConfraternityMember[] members)
-        {
-            P_MC_ListConfraternityMember_Ack count = new P_MC_ListConfraternityMember_Ack();
-            count.total.SetValue((ushort)members.Length);
-            mGame.Send(count);
-            P_MC_ListConfraternityMemberBody_Ntf body = new P_MC_ListConfraternityMemberBody_Ntf();
-            body.infos.AddRange(members);
-            mGame.Send(body);
-        }
-
-        private static P_MC_ConfraternityInfo_Ntf Info(ConfraternityBrief brief, string notice)
-        {
-            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
-            info.hasConfraternity.SetValue(1);
-            info.briefInfo = brief;
-            info.detailInfo.id.SetValue(brief.id.GetValue());
-            info.detailInfo.notice.SetValue(notice);
-            return info;
-        }
-
-        private static ConfraternityBrief Brief(uint id, string name)
-        {
-            ConfraternityBrief brief = new ConfraternityBrief();
-            brief.id.SetValue(id);
-            brief.name.SetValue(name);
-            brief.desc.SetValue("We fight");
-            brief.icon.SetValue(1);
-            brief.autoJoin.SetValue((byte)UI_Type_AllianceType.Free);
-            brief.currentMemeber.SetValue(3);
-            brief.maxMember.SetValue(20);
-            return brief;
-        }
-
-        private static ConfraternityMember Member(uint charID, string name, byte grade, bool online)
-        {
-            ConfraternityMember member = new ConfraternityMember();
-            member.charID.SetValue(charID);
-            member.name.SetValue(name);
-            member.gradation.SetValue(grade);
-            member.isOnline.SetValue((byte)(online ? 1 : 0));
-            member.castleLevel.SetValue(1);
-            return member;
         }
     }
 }
