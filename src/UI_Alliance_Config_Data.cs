@@ -272,9 +272,9 @@ public class UI_Alliance_Config_Data : UI_Base_Data
     {
         SetPage_MasterType();
         Set_Player_CanChange_BroadCast(true);
-        // ChangeType receives true for NeedApprove, and ChangeType then maps true to Free. The
-        // button handler passes !auto, so each press flips the mode.
-        bool autoJoinChoose = allyAcceptType == UI_Type_AllianceType.NeedApprove ;
+        // ChangeType receives true for Free. The button handler passes !auto, so each press flips
+        // the mode.
+        bool autoJoinChoose = allyAcceptType == UI_Type_AllianceType.Free;
         ChangeType(autoJoinChoose);
 
         UserInfoManager ium = GameManager.UserInfoMgr;
@@ -538,8 +538,8 @@ public class UI_Alliance_Config_Data : UI_Base_Data
             }
             else if (itor.charID.GetValue() == uim.MyCharID)
             {
-                // Here the old leader's charID is cleared, while the gradation is left unchanged.
-                itor.charID.SetValue(0);
+                // The old leader becomes a plain member.
+                itor.gradation.SetValue(0);
                 changeOldOne = true;
             }
             if (changeNewOne && changeOldOne)

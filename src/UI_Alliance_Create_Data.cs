@@ -167,9 +167,8 @@ public class UI_Alliance_Create_Data : UI_Base_Data
 		
 		//获得预设值
 		allyAcceptType = UI_Type_AllianceType.NeedApprove;
-		// The bool passed is what ChangeType receives on the next click; false here means the
-		// first click sets NeedApprove and hides the mask.
-		SetButton_Change_Type(this.gameObject, "ChangeType", false);
+		// The bool passed is what ChangeType receives on the next click: the first click sets Free.
+		SetButton_Change_Type(this.gameObject, "ChangeType", true);
 		
 		// Cost entry 1 is read; if it is absent, info is null and the dereferences below throw.
 		inch.dramevo.ConfraternityCreateCostInfo info = DataReaderClassEx<ConfraternityCreateCostInfo, ConfraternityCreateCostInfo_Reader>.getInstance().getInfo(1);

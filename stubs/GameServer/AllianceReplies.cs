@@ -151,16 +151,21 @@ namespace GameServer
 				request.Read(ref req);
 				string name = req.name.GetValue();
 				P_MC_CreateConfraternity_Ack ack = new P_MC_CreateConfraternity_Ack();
+				replies = Replies.One(ack);
 				if (world.Alliances.Exists(a => a.Brief.name.GetValue() == name))
 				{
 					ack.code.SetValue(1);
+					break;
 				}
-				else
+				World.Alliance founded = world.Found(name, req.icon.GetValue(), req.autoJoin.GetValue());
+				ack.confraternityID.SetValue(founded.Brief.id.GetValue());
+				// The wanderer's application reaches the new leader.
+				foreach (JoinConfraternityChar applicant in founded.Applicants)
 				{
-					World.Alliance founded = world.Found(name, req.icon.GetValue(), req.autoJoin.GetValue());
-					ack.confraternityID.SetValue(founded.Brief.id.GetValue());
+					P_MC_JoinConfraternity_Ntf applied = new P_MC_JoinConfraternity_Ntf();
+					applied.charInfo = applicant.DeepClone();
+					replies.Add(applied);
 				}
-				replies = Replies.One(ack);
 				break;
 			}
 			case P_CM_ModifyConfraternityDesc_Req.PROTO_ID:

@@ -106,6 +106,80 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALeaderTakesInTheApplicantThenPromotesAndKicksHim()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("JoinAllianceFun"));
+                mGame.RunFrames(2);
+                UI_Alliance_PalyerList_Data applicants = Shown<UI_Alliance_PalyerList_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_PalyerList);
+                Assert.Equal("Wanderer", applicants.Update.Alliance_date_List[0].Player_name);
+
+                Assert.True(mGame.Click("ApplyFun", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "2/20"));
+                Assert.Equal((byte)1, mGame.Request<P_CM_ReplyJoinConfraternity_Req>().accept.GetValue());
+                Assert.Empty(applicants.Update.Alliance_date_List);
+                applicants.Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+
+                // His row's menu: an officer, then out.
+                Assert.True(mGame.Click("MainItemFun", 1));
+                Assert.True(mGame.Click("ChangeGradationFun", (int)GameServer.World.ApplicantID));
+                mGame.RunFrames(1);
+                main.Update.JobList_1.gameObject.SendMessage("OnClick");
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_date_List.Exists(m => m.Player_name == "Wanderer" && m.Player_Job == "Deputy")));
+                Assert.True(mGame.Click("MainItemFun", 1));
+                Assert.True(mGame.Click("KickMember", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "1/20"));
+                Assert.DoesNotContain(main.Update.Alliance_date_List, m => m.Player_name == "Wanderer");
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ALeaderChangesTheNoticeAndTheJoinTypeThenDisbandsTheAlliance()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                UI_Alliance_Config_Data config = Shown<UI_Alliance_Config_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Config);
+                config.Update.Input_BroadCast.value = "Hold the bridge";
+                Assert.True(mGame.Click("ChangeBroadCastFun"));
+                Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Notice == "Hold the bridge"));
+
+                // Founded as approving each applicant: opening and closing leaves it so; one click opens it to all.
+                config.Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+                Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, mGame.Request<P_CM_ModifyConfraternityAutoJoin_Req>().autoJoin.GetValue());
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ChangeType"));
+                Shown<UI_Alliance_Config_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Config).Update.Button_Close.gameObject.SendMessage("OnClick");
+                Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Brief.autoJoin.GetValue() == (byte)UI_Type_AllianceType.Free));
+                Assert.Equal(UI_Type_AllianceType.Free, GameManager.UserInfoMgr.GetAllianceJoinType());
+
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("DisbandFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickDisbandYesBtn"));
+                Assert.True(mGame.RunUntil(() => !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
+                Assert.NotNull(mGame.Request<P_CM_DisbandConfraternity_Req>());
+                Assert.Equal(0u, GameServer.Replies.World.AllianceID);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
         public void AMemberDonatesASoldierToAnAllysRequest()
         {
             try
@@ -218,6 +292,7 @@ namespace Game.Tests
             finally
             {
                 mGame.Server.Answers.Remove(P_CM_JoinConfraternity_Req.PROTO_ID);
+                mGame.Server.Answers.Remove(P_CM_CreateConfraternity_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
@@ -260,6 +335,23 @@ namespace Game.Tests
                 mGame.Server.Answers.Remove(P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
+        }
+
+        /// <summary>
+        /// The player founds Dragons from the alliance list and sees its main screen.
+        /// </summary>
+        private UI_Alliance_Main_Data FoundDragons()
+        {
+            NotInAlliance();
+            GiveFoundingItems(1);
+            OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+            mGame.RunFrames(2);
+            OpenFoundingForm();
+            Assert.True(mGame.Click("Create"));
+            UI_Alliance_Main_Data main = null;
+            Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
+                && main.gameObject.activeSelf && main.Update.Alliance_Member.text == "1/20"));
+            return main;
         }
 
         /// <summary>
@@ -337,6 +429,11 @@ namespace Game.Tests
         private void NotInAlliance()
         {
             ResetAlliances();
+            if (GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity)
+            {
+                // Out of the alliance the player was in: the client forgets its lists.
+                mGame.Send(new P_MC_EjectConfraternity_Ntf());
+            }
             mGame.Send(GameServer.Replies.AllianceInfo());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo != null
                 && !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
