@@ -208,6 +208,66 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMemberAsksForASoldierTheAlliesSendItAndHeTakesIt()
+        {
+            try
+            {
+                InAlliance();
+                OpenDonations();
+                Assert.True(mGame.RunUntil(() => mGame.Click("ApplyForAllyArmy")));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("PutUnitInCommitList"));
+                Assert.True(mGame.Click("ConfirmApply"));
+                Assert.True(mGame.RunUntil(() => InformationBox() == "Your request for troops is out"));
+                Assert.Equal(Soldier, mGame.Request<P_CM_StartConfraternityContributeArmy_Req>().items[0].unitIndex.GetValue());
+                Assert.True(mGame.Click("CloseApplyAllyArmyAndInfoBox"));
+
+                Assert.True(mGame.RunUntil(() => mGame.Click("TakeAllyArmy")));
+                Assert.True(mGame.RunUntil(() => InformationBox() == "The allied troops are yours"));
+                ConfraternityContributeArmyInfo held = GameManager.UserInfoMgr.GetAllyArmyInfo();
+                Assert.Equal(Soldier, Assert.Single(held.items).unitIndex.GetValue());
+                Assert.Equal(1, GameManager.UserInfoMgr.AllyArmyLeftCount);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void AMemberSpeaksOnTheAlliancePageOfTheChatAndTheAllianceHearsIt()
+        {
+            try
+            {
+                InAlliance();
+                HomelandUIMnger.ShowHomelandBaseUI();
+                mGame.RunFrames(1);
+                Assert.True(mGame.Click("ShowChatUI"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("GoIntoPage2"));
+                mGame.RunFrames(1);
+                UI_Chat_Data chat = (UI_Chat_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Chat);
+                chat.chatUpdate.PlayerInput.value = "Rogues, to me";
+                Assert.True(mGame.Click("SendPlayerMessage"));
+
+                Transform rows = chat.chatUpdate.ClanGridObj.transform;
+                Assert.True(mGame.RunUntil(() => rows.childCount > 0 && rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().ChatLabel.text == "Rogues, to me"));
+                Assert.Equal("Rogues, to me", mGame.Request<P_CM_ConfraternityChat_Req>().content.text.GetValue());
+                Assert.Equal(GameServer.Replies.World.PlayerName, rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().PlayerName.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        private static string InformationBox()
+        {
+            UI_InformationBox_Data box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data;
+            return box != null && box.gameObject.activeSelf ? box.Component_Update.BM.Label.text : null;
+        }
+
+        [Fact]
         public void FoundingIsRefusedWithoutTheItemAndForAnEmptyForbiddenOrOverlongName()
         {
             try
