@@ -120,7 +120,7 @@ public class UI_Alliance_Building_Data : UI_Base_Data
         for (int i = 0; i < mCacheData.Length; i++)
         {
             ConfraternityStationType type = (ConfraternityStationType)i;
-            if (type == ConfraternityStationType.CST_SENATE_HALL|| type == ConfraternityStationType.CST_SECRETAREA)
+            if (type == ConfraternityStationType.CST_NULL || type == ConfraternityStationType.CST_SENATE_HALL|| type == ConfraternityStationType.CST_SECRETAREA)
             {
                 // Skipped entries keep their defaults, a null instance and null info, so they must
                 // never be read as shown buildings.
@@ -206,10 +206,10 @@ public class UI_Alliance_Building_Data : UI_Base_Data
     {
         int i = 0;
         // The slot index counts only shown buildings. This loop and the one in SetBuildingList
-        // must skip the same three types, or names and levels land in different slots.
+        // must skip the same four types, or names and levels land in different slots.
         foreach(ConfraternityStationType type in System.Enum.GetValues(typeof(ConfraternityStationType)))
         {
-             if (type == ConfraternityStationType.CST_SENATE_HALL || type == ConfraternityStationType.CST_CITY|| type == ConfraternityStationType.CST_SECRETAREA)
+             if (type == ConfraternityStationType.CST_NULL || type == ConfraternityStationType.CST_SENATE_HALL || type == ConfraternityStationType.CST_CITY|| type == ConfraternityStationType.CST_SECRETAREA)
              {
                  continue;
              }
@@ -226,7 +226,7 @@ public class UI_Alliance_Building_Data : UI_Base_Data
         int i = 0;
         foreach (ConfraternityStationType type in System.Enum.GetValues(typeof(ConfraternityStationType)))
         {
-            if (type == ConfraternityStationType.CST_SENATE_HALL || type == ConfraternityStationType.CST_CITY|| type ==ConfraternityStationType.CST_SECRETAREA)
+            if (type == ConfraternityStationType.CST_NULL || type == ConfraternityStationType.CST_SENATE_HALL || type == ConfraternityStationType.CST_CITY|| type ==ConfraternityStationType.CST_SECRETAREA)
             {
                 continue;
             }

@@ -4096,6 +4096,13 @@ public void ReqConstructAllianceBuilding(ConfraternityStationType cst, byte next
 /// <param name="lv">建筑等级</param>
 public void OnAllianceBuildingUpgradeBrd(ConfraternityStationType cst, byte lv)
 {
+	// With the land never opened only the alliance's record changes; the land shows it when set up.
+	if (mAllianceBuildings == null)
+	{
+		GameManager.UserInfoMgr.AllianceBuildingLvUp(cst);
+		HomelandUIMnger.BroadCast("RefreshAllianceBuildingUI");
+		return;
+	}
 	// Creates the building if the broadcast is for a station that was not built before.
 	IGameBuilding building = mAllianceBuildings.Find(b => ((AllianceGameBuilding)b).AllianceBuildingType == cst);
 	if (building == null)

@@ -20,7 +20,7 @@ namespace GameServer
 				// The player's alliance comes with the homeland, as the server tells it at login.
 				if (request.ID == P_CG_EnterHomeland_Req.PROTO_ID)
 				{
-					replies.Add(Replies.AllianceInfo());
+					replies.AddRange(Replies.AllianceInfo());
 				}
 				// The members know the player by the name the character was created with.
 				if (request.ID == P_CM_CreateChar_Req.PROTO_ID)
@@ -131,7 +131,7 @@ namespace GameServer
 					world.Enter(target, 0);
 					P_MC_JoinedConfraternity_Ntf joined = new P_MC_JoinedConfraternity_Ntf();
 					joined.id.SetValue(target.Brief.id.GetValue());
-					replies.Add(Replies.AllianceInfo());
+					replies.AddRange(Replies.AllianceInfo());
 					replies.Add(joined);
 				}
 				else
@@ -410,6 +410,28 @@ namespace GameServer
 				replies = Replies.One(said);
 				break;
 			}
+			case P_CM_upgradeConfraternityBuilding_Req.PROTO_ID:
+			{
+				// The station is built or raised to the level asked for; every member is told.
+				P_CM_upgradeConfraternityBuilding_Req req = new P_CM_upgradeConfraternityBuilding_Req();
+				request.Read(ref req);
+				replies = Replies.One(new P_MC_upgradeConfraternityBuilding_Ack());
+				if (mine == null)
+				{
+					break;
+				}
+				ConfraternityStation station = mine.Stations.Find(b => b.type.GetValue() == req.buildingType.GetValue());
+				if (station == null)
+				{
+					station = World.Station(req.buildingType.GetValue(), 0);
+					mine.Stations.Add(station);
+				}
+				station.level.SetValue(req.level.GetValue());
+				P_MC_UpgradeConfraternityBuild_Brd brd = new P_MC_UpgradeConfraternityBuild_Brd();
+				brd.confraternityStation = station.DeepClone();
+				replies.Add(brd);
+				break;
+			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
 				// No treasure map used today.
 				replies = Replies.One(new P_ZC_TreasureMapLoad_Ack());
@@ -423,20 +445,28 @@ namespace GameServer
 		public const byte LeaderGradation = 4;
 
 		/// <summary>
-		/// The player's alliance as the server tells it: none, or its brief and notice.
+		/// The player's alliance as the server tells it: none, or its brief and notice, then its
+		/// land's stations, the player's contribution and alliance techs.
 		/// </summary>
-		public static P_MC_ConfraternityInfo_Ntf AllianceInfo()
+		public static List<ProtocolBase> AllianceInfo()
 		{
 			P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
 			World.Alliance mine = Replies.World.MyAlliance;
-			if (mine != null)
+			if (mine == null)
 			{
-				info.hasConfraternity.SetValue(1);
-				info.briefInfo = mine.Brief.DeepClone();
-				info.detailInfo.id.SetValue(mine.Brief.id.GetValue());
-				info.detailInfo.notice.SetValue(mine.Notice);
+				return Replies.One(info);
 			}
-			return info;
+			info.hasConfraternity.SetValue(1);
+			info.briefInfo = mine.Brief.DeepClone();
+			info.detailInfo.id.SetValue(mine.Brief.id.GetValue());
+			info.detailInfo.notice.SetValue(mine.Notice);
+			P_MC_ConfraternityBuildingData_Ntf stations = new P_MC_ConfraternityBuildingData_Ntf();
+			mine.Stations.ForEach(b => stations.confraternityBuildings.Add(b.DeepClone()));
+			P_MC_CharacterContribute_Ntf contribution = new P_MC_CharacterContribute_Ntf();
+			contribution.confraternityCharacterContribute = Replies.World.Contribution.DeepClone();
+			P_MC_CharacterScience_Ntf sciences = new P_MC_CharacterScience_Ntf();
+			Replies.World.Sciences.ForEach(t => sciences.vecScience.Add(t.DeepClone()));
+			return new List<ProtocolBase> { info, stations, contribution, sciences };
 		}
 	}
 }

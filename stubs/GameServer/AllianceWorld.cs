@@ -21,6 +21,7 @@ namespace GameServer
 			public readonly List<ConfraternityMember> Members = new List<ConfraternityMember>();
 			public readonly List<JoinConfraternityChar> Applicants = new List<JoinConfraternityChar>();
 			public readonly List<ConfraternityContributeArmyInfo> Requests = new List<ConfraternityContributeArmyInfo>();
+			public readonly List<ConfraternityStation> Stations = new List<ConfraternityStation>();
 		}
 
 		public const uint KnightsID = 7;
@@ -52,6 +53,16 @@ namespace GameServer
 		/// </summary>
 		public ConfraternityContributeArmyInfo AllyArmy;
 
+		/// <summary>
+		/// What the player has given the alliance (contribution points, donations today).
+		/// </summary>
+		public ConfraternityCharacterContribute Contribution = new ConfraternityCharacterContribute();
+
+		/// <summary>
+		/// The alliance techs the player has learned.
+		/// </summary>
+		public readonly List<CharacterScience> Sciences = new List<CharacterScience>();
+
 		private uint m_lastAllianceID = 100;
 
 		partial void SeedAlliance()
@@ -60,6 +71,7 @@ namespace GameServer
 			knights.Members.Add(World.Member(KnightsLeaderID, "Arthur", Replies.LeaderGradation));
 			Alliance rogues = World.NewAlliance(RoguesID, "Rogues", "We fight", (byte)UI_Type_AllianceType.Free);
 			rogues.Notice = "Welcome";
+			rogues.Brief.bankroll.SetValue(20000);
 			rogues.Members.Add(World.Member(RoguesLeaderID, "Boss", Replies.LeaderGradation));
 			rogues.Members.Add(World.Member(RoguesMemberID, "Ann", 0));
 			// Ann asks for one soldier, open for a day.
@@ -72,6 +84,13 @@ namespace GameServer
 			rogues.Requests.Add(ask);
 			World.Count(knights);
 			World.Count(rogues);
+			// The old alliances have every station of their land at level 1.
+			for (byte type = (byte)ConfraternityStationType.CST_CITY; type <= (byte)ConfraternityStationType.CST_SECRETAREA; type++)
+			{
+				knights.Stations.Add(World.Station(type, 1));
+				rogues.Stations.Add(World.Station(type, 1));
+			}
+			this.Contribution.charID.SetValue(Replies.CharID);
 			this.Alliances.Add(knights);
 			this.Alliances.Add(rogues);
 		}
@@ -96,6 +115,8 @@ namespace GameServer
 		{
 			Alliance alliance = World.NewAlliance(++this.m_lastAllianceID, name, string.Empty, autoJoin);
 			alliance.Brief.icon.SetValue(icon);
+			// A new alliance's land holds its castle only.
+			alliance.Stations.Add(World.Station((byte)ConfraternityStationType.CST_CITY, 1));
 			JoinConfraternityChar wanderer = new JoinConfraternityChar();
 			wanderer.charID.SetValue(ApplicantID);
 			wanderer.name.SetValue("Wanderer");
@@ -149,6 +170,14 @@ namespace GameServer
 			alliance.Brief.autoJoin.SetValue(autoJoin);
 			alliance.Brief.maxMember.SetValue(MaxMembers);
 			return alliance;
+		}
+
+		public static ConfraternityStation Station(byte type, byte level)
+		{
+			ConfraternityStation station = new ConfraternityStation();
+			station.type.SetValue(type);
+			station.level.SetValue(level);
+			return station;
 		}
 
 		public static ConfraternityMember Member(uint charID, string name, byte gradation)

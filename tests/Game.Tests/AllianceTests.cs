@@ -261,6 +261,44 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void ADeputyOpensTheAllianceLandAndRaisesTheDonationHall()
+        {
+            try
+            {
+                InAlliance((byte)AllianceGradation.AG_SECONDARY);
+                UI_Root_Alliance_Homeland_Data land = OpenAllianceLand();
+                Assert.Equal(1, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).Level);
+
+                Assert.True(mGame.Click("OnClickBuildButton"));
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building);
+                Assert.True(mGame.Click("ReqBuildingLvUp", ConfraternityStationType.CST_DONATION));
+                Assert.True(mGame.RunUntil(() => GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).Level == 2));
+                Assert.Equal((byte)2, mGame.Request<P_CM_upgradeConfraternityBuilding_Req>().level.GetValue());
+                Assert.Equal(2, GameManager.UserInfoMgr.GetAllianceBuildingLevel(ConfraternityStationType.CST_DONATION));
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
+        /// <summary>
+        /// The alliance screen's land button: the alliance land and its screen.
+        /// </summary>
+        private UI_Root_Alliance_Homeland_Data OpenAllianceLand()
+        {
+            OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
+            Assert.True(mGame.Click("ShowAllianceLand"));
+            UI_Root_Alliance_Homeland_Data land = null;
+            Assert.True(mGame.RunUntil(() => (land = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Homeland) as UI_Root_Alliance_Homeland_Data) != null
+                && land.gameObject.activeSelf));
+            return land;
+        }
+
         private static string InformationBox()
         {
             UI_InformationBox_Data box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data;
@@ -494,21 +532,21 @@ namespace Game.Tests
                 // Out of the alliance the player was in: the client forgets its lists.
                 mGame.Send(new P_MC_EjectConfraternity_Ntf());
             }
-            mGame.Send(GameServer.Replies.AllianceInfo());
+            GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo != null
                 && !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
         }
 
         /// <summary>
-        /// The player is a member of Rogues, led by Boss, with Ann: the server's notices, then the
-        /// member list the client asks for.
+        /// The player is a member of Rogues (at the rank given), led by Boss, with Ann: the server's
+        /// notices, then the member list the client asks for.
         /// </summary>
-        private void InAlliance()
+        private void InAlliance(byte gradation = 0)
         {
             ResetAlliances();
             GameServer.World world = GameServer.Replies.World;
-            world.Enter(world.FindAlliance(GameServer.World.RoguesID), 0);
-            mGame.Send(GameServer.Replies.AllianceInfo());
+            world.Enter(world.FindAlliance(GameServer.World.RoguesID), gradation);
+            GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
             mGame.Send(new P_MC_JoinedConfraternity_Ntf());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity
                 && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 3));
