@@ -432,6 +432,30 @@ namespace GameServer
 				replies.Add(brd);
 				break;
 			}
+			case P_CZ_CharacterDonation_Req.PROTO_ID:
+			{
+				// The donation the client's table names: the player's contribution and the
+				// alliance's funds grow by its amounts.
+				P_CZ_CharacterDonation_Req req = new P_CZ_CharacterDonation_Req();
+				request.Read(ref req);
+				DonationItemInfo donation = DataReaderClassEx<DonationItemInfo, DonationItemInfo_Reader>.getInstance().getInfo((int)req.id.GetValue());
+				P_ZC_CharacterDonation_Ack ack = new P_ZC_CharacterDonation_Ack();
+				replies = Replies.One(ack);
+				if (donation == null || mine == null)
+				{
+					ack.code.SetValue(1);
+					break;
+				}
+				ConfraternityCharacterContribute given = world.Contribution;
+				given.count.SetValue(given.count.GetValue() + 1);
+				given.contribute.SetValue(given.contribute.GetValue() + donation.contribution.GetValue());
+				given.last_time.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				mine.Brief.bankroll.SetValue(mine.Brief.bankroll.GetValue() + donation.confraternityBankroll.GetValue());
+				P_MC_ConfraternityBankroll_Brd funds = new P_MC_ConfraternityBankroll_Brd();
+				funds.bankroll.SetValue(mine.Brief.bankroll.GetValue());
+				replies.Add(funds);
+				break;
+			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
 				// No treasure map used today.
 				replies = Replies.One(new P_ZC_TreasureMapLoad_Ack());

@@ -286,6 +286,34 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AMemberDonatesGoldAtTheDonationHall()
+        {
+            try
+            {
+                InAlliance();
+                OpenAllianceLand();
+                uint funds = GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).ClickMe();
+                mGame.RunFrames(2);
+                UI_Donation_Data hall = Shown<UI_Donation_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donation);
+                Assert.Equal("Donations today 0/5", hall.Label_DonateTimes.text);
+                Assert.True(mGame.Click("OpenDonationCategory", 0));
+                Assert.True(mGame.Click("ClickDonateButton"));
+                Assert.True(mGame.RunUntil(() => hall.Label_DonateTimes.text == "Donations today 1/5"));
+                Assert.Equal(1u, mGame.Request<P_CZ_CharacterDonation_Req>().id.GetValue());
+                Assert.Equal(10u, GameManager.UserInfoMgr.GetUserAllianceInfo().ContributionInfo.contribute.GetValue());
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue() == funds + 500));
+                Assert.Equal("Thank you for your donation", GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
         /// <summary>
         /// The alliance screen's land button: the alliance land and its screen.
         /// </summary>
@@ -556,6 +584,8 @@ namespace Game.Tests
         {
             GameServer.World world = GameServer.Replies.World;
             world.Leave();
+            world.Contribution.count.SetValue(0);
+            world.Contribution.contribute.SetValue(0);
             world.Alliances.Clear();
             world.Alliances.AddRange(new GameServer.World().Alliances);
         }
