@@ -456,6 +456,36 @@ namespace GameServer
 				replies.Add(funds);
 				break;
 			}
+			case P_CZ_UpgradeScience_Req.PROTO_ID:
+			{
+				// The tech goes to the level asked for; the player's contribution pays what the
+				// client's table says that level costs.
+				P_CZ_UpgradeScience_Req req = new P_CZ_UpgradeScience_Req();
+				request.Read(ref req);
+				AllianceScienceBuildInfoC tech = DataReaderClassEx<AllianceScienceBuildInfoC, AllianceScienceBuildInfoC_Reader>.getInstance().getInfo(req.scienceType.GetValue());
+				int level = req.level.GetValue();
+				P_ZC_UpgradeScience_Ack ack = new P_ZC_UpgradeScience_Ack();
+				if (tech == null || level < 1 || level > tech.lvInfo.Count)
+				{
+					ack.code.SetValue(1);
+					replies = Replies.One(ack);
+					break;
+				}
+				CharacterScience learned = world.Sciences.Find(t => t.type.GetValue() == req.scienceType.GetValue());
+				if (learned == null)
+				{
+					learned = new CharacterScience();
+					learned.type.SetValue(req.scienceType.GetValue());
+					world.Sciences.Add(learned);
+				}
+				learned.level.SetValue((byte)level);
+				uint cost = tech.lvInfo[level - 1].costResNum.GetValue();
+				world.Contribution.contribute.SetValue(world.Contribution.contribute.GetValue() - Math.Min(cost, world.Contribution.contribute.GetValue()));
+				P_MC_CharacterContribute_Ntf paid = new P_MC_CharacterContribute_Ntf();
+				paid.confraternityCharacterContribute = world.Contribution.DeepClone();
+				replies = new List<ProtocolBase> { paid, ack };
+				break;
+			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
 				// No treasure map used today.
 				replies = Replies.One(new P_ZC_TreasureMapLoad_Ack());

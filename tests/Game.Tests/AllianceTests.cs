@@ -314,6 +314,33 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AMemberLearnsTheAttackTechWithHisContribution()
+        {
+            try
+            {
+                InAlliance();
+                GameServer.Replies.World.Contribution.contribute.SetValue(25);
+                GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_RESEARCH).ClickMe();
+                mGame.RunFrames(2);
+                Shown<UI_AllianceTech_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Tech);
+                Assert.True(mGame.Click("ReqLvUp", (int)CharacterScienceType.CST_ATTACK));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetAllianceTechLevel(CharacterScienceType.CST_ATTACK) == 1));
+                Assert.Equal((byte)1, mGame.Request<P_CZ_UpgradeScience_Req>().level.GetValue());
+                Assert.Equal(15u, GameManager.UserInfoMgr.GetUserAllianceInfo().ContributionInfo.contribute.GetValue());
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                // The other tests' battles go without the tech.
+                mGame.Send(new P_MC_CharacterScience_Ntf());
+                mGame.RunFrames(2);
+            }
+        }
+
         /// <summary>
         /// The alliance screen's land button: the alliance land and its screen.
         /// </summary>
@@ -586,6 +613,7 @@ namespace Game.Tests
             world.Leave();
             world.Contribution.count.SetValue(0);
             world.Contribution.contribute.SetValue(0);
+            world.Sciences.Clear();
             world.Alliances.Clear();
             world.Alliances.AddRange(new GameServer.World().Alliances);
         }
