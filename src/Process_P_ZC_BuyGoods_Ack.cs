@@ -14,8 +14,12 @@ public class Process_P_ZC_BuyGoods_Ack : Process_Base
         P_ZC_BuyGoods_Ack message = (P_ZC_BuyGoods_Ack)NetMsg;
         if (message.code.GetValue() == 0)
         {
-            // Only code 0 raises the event; failures are not reported to the interface.
             HomelandUIMnger.BroadCast("OnBuyGoodsSuccess");
+        }
+        else
+        {
+            // The shop waits for an answer before the next purchase, a refusal too.
+            HomelandUIMnger.BroadCast("OnBuyGoodsFailed");
         }
     }
 }

@@ -1008,6 +1008,11 @@ public class UI_Alliance_Store_Data : UI_Base_Data
     /// Runs after the server accepts the purchase. The reward count and the deduction both read the
     /// current buy count, so that count must still match the one sent in the request.
     /// </summary>
+    void OnBuyGoodsFailed()
+    {
+        mBuyItem = null;
+    }
+
     void OnBuyGoodsSuccess()
     {
         UI_Struct_ComplexItem newItem = new UI_Struct_ComplexItem(mBuyItem.sellType, (int)mBuyItem.iteminfo.id.GetValue(), 

@@ -486,6 +486,19 @@ namespace GameServer
 				replies = new List<ProtocolBase> { paid, ack };
 				break;
 			}
+			case P_CZ_BuyGoods_Req.PROTO_ID:
+			{
+				// A good of the client's shop table (ShopBuildInfo); the client pays and shows it.
+				P_CZ_BuyGoods_Req req = new P_CZ_BuyGoods_Req();
+				request.Read(ref req);
+				P_ZC_BuyGoods_Ack ack = new P_ZC_BuyGoods_Ack();
+				if (mine == null || DataReaderClassEx<ShopBuildInfo, ShopBuildInfo_Reader>.getInstance().getInfo((int)req.id.GetValue()) == null)
+				{
+					ack.code.SetValue(1);
+				}
+				replies = Replies.One(ack);
+				break;
+			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
 				// No treasure map used today.
 				replies = Replies.One(new P_ZC_TreasureMapLoad_Ack());

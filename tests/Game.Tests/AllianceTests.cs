@@ -341,6 +341,44 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AMemberBuysAtTheAllianceShopAndARefusalDoesNotBlockTheNextPurchase()
+        {
+            try
+            {
+                InAlliance();
+                OpenAllianceLand();
+                uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP).ClickMe();
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
+
+                P_ZC_BuyGoods_Ack refused = new P_ZC_BuyGoods_Ack();
+                refused.code.SetValue(1);
+                mGame.Server.Answers[P_CZ_BuyGoods_Req.PROTO_ID] = refused;
+                Assert.True(mGame.Click("ShowBuyCountFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowBuyConfirmWnd"));
+                mGame.RunFrames(4);
+                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
+                Assert.Equal(gold, GameManager.UserInfoMgr.MyResources.Res1);
+
+                Assert.True(mGame.Click("ShowBuyCountFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowBuyConfirmWnd"));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == gold - 200));
+                Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_BuyGoods_Req.PROTO_ID).Count);
+                Assert.Equal(1u, mGame.Request<P_CZ_BuyGoods_Req>().id.GetValue());
+            }
+            finally
+            {
+                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
         /// <summary>
         /// The alliance screen's land button: the alliance land and its screen.
         /// </summary>
