@@ -706,7 +706,7 @@ public class UI_SecretArea_Data : UI_Base_Data
     // get ruin list
     private void OnSecretRuinsAppended(List<ConfraternitySecretRuins> ruins)
     {
-
+        OnSecretRuinsListed(ruins);
     }
 
     // get ruin count

@@ -500,9 +500,68 @@ namespace GameServer
 				break;
 			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
-				// No treasure map used today.
-				replies = Replies.One(new P_ZC_TreasureMapLoad_Ack());
+			{
+				P_ZC_TreasureMapLoad_Ack ack = new P_ZC_TreasureMapLoad_Ack();
+				ack.treasureMap = world.TreasureMap.DeepClone();
+				replies = Replies.One(ack);
 				break;
+			}
+			case P_CZ_UseConfraternityTreasureMap_Req.PROTO_ID:
+			{
+				// A map (items 9001-9003) finds a ruin of its kind (1-3) for the alliance; every
+				// member is told of it.
+				P_CZ_UseConfraternityTreasureMap_Req req = new P_CZ_UseConfraternityTreasureMap_Req();
+				request.Read(ref req);
+				P_ZC_UseConfraternityTreasureMap_Ack ack = new P_ZC_UseConfraternityTreasureMap_Ack();
+				uint map = req.itemType.GetValue();
+				if (mine == null || map < 9001 || map > 9003)
+				{
+					ack.code.SetValue(1);
+					replies = Replies.One(ack);
+					break;
+				}
+				world.TreasureMap.count.SetValue((byte)(world.TreasureMap.count.GetValue() + 1));
+				world.TreasureMap.useTime.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				ConfraternitySecretRuins ruin = world.NewRuin(mine, (byte)(map - 9000), world.PlayerName);
+				RewardContentInfo found = new RewardContentInfo();
+				found.rewardType.SetValue((byte)RewardContentType.RCT_CONFRATERNITY_SECRETRUINS);
+				found.rewardItemID.SetValue((uint)ruin.id.GetValue());
+				found.body.confraternitySecretRuins = new RewardContentInfo.BODY.ConfraternitySecretRuins();
+				found.body.confraternitySecretRuins.type.SetValue(ruin.type.GetValue());
+				ack.reward.Add(found);
+				P_ZC_UpdateTreasureMap_Ntf used = new P_ZC_UpdateTreasureMap_Ntf();
+				used.treasureMap = world.TreasureMap.DeepClone();
+				P_MC_ConfraternitySecretRuins_Brd brd = new P_MC_ConfraternitySecretRuins_Brd();
+				brd.info = ruin.DeepClone();
+				replies = new List<ProtocolBase> { used, ack, brd };
+				break;
+			}
+			case P_CM_ListConfraternitySecretRuins_Req.PROTO_ID:
+			{
+				P_MC_ListConfraternitySecretRuins_Ack ack = new P_MC_ListConfraternitySecretRuins_Ack();
+				P_MC_ListConfraternitySecretRuins_Ntf body = new P_MC_ListConfraternitySecretRuins_Ntf();
+				mine?.Ruins.ForEach(r => body.infos.Add(r.DeepClone()));
+				ack.total.SetValue((ushort)body.infos.Count);
+				replies = body.infos.Count > 0 ? new List<ProtocolBase> { ack, body } : Replies.One(ack);
+				break;
+			}
+			case P_CZ_EnterConfraternitySecretRuins_Req.PROTO_ID:
+			{
+				// The ruin's battle: the answer, then the battle's entry (the ruin's instance for
+				// the player's castle level, as the client chose it).
+				P_CZ_EnterConfraternitySecretRuins_Req req = new P_CZ_EnterConfraternitySecretRuins_Req();
+				request.Read(ref req);
+				P_ZC_EnterConfraternitySecretRuins_Ack ack = new P_ZC_EnterConfraternitySecretRuins_Ack();
+				ConfraternitySecretRuins ruin = mine?.Ruins.Find(r => r.id.GetValue() == req.id.GetValue());
+				if (ruin == null)
+				{
+					ack.code.SetValue(1);
+					replies = Replies.One(ack);
+					break;
+				}
+				replies = new List<ProtocolBase> { ack, new P_ZC_EnterInstance_Ack() };
+				break;
+			}
 			}
 		}
 

@@ -22,6 +22,7 @@ namespace GameServer
 			public readonly List<JoinConfraternityChar> Applicants = new List<JoinConfraternityChar>();
 			public readonly List<ConfraternityContributeArmyInfo> Requests = new List<ConfraternityContributeArmyInfo>();
 			public readonly List<ConfraternityStation> Stations = new List<ConfraternityStation>();
+			public readonly List<ConfraternitySecretRuins> Ruins = new List<ConfraternitySecretRuins>();
 		}
 
 		public const uint KnightsID = 7;
@@ -63,6 +64,27 @@ namespace GameServer
 		/// </summary>
 		public readonly List<CharacterScience> Sciences = new List<CharacterScience>();
 
+		/// <summary>
+		/// The treasure maps the player used today, and when the last one was.
+		/// </summary>
+		public TreasureMap TreasureMap = new TreasureMap();
+
+		private ulong m_lastRuinID = 500;
+
+		/// <summary>
+		/// A ruin that a treasure map of type finds for alliance, open for a day.
+		/// </summary>
+		public ConfraternitySecretRuins NewRuin(Alliance alliance, byte type, string finder)
+		{
+			ConfraternitySecretRuins ruin = new ConfraternitySecretRuins();
+			ruin.id.SetValue(++this.m_lastRuinID);
+			ruin.type.SetValue(type);
+			ruin.deadline.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 86400);
+			ruin.nickName.SetValue(finder);
+			alliance.Ruins.Add(ruin);
+			return ruin;
+		}
+
 		private uint m_lastAllianceID = 100;
 
 		partial void SeedAlliance()
@@ -82,6 +104,8 @@ namespace GameServer
 			soldier.unitIndex.SetValue(AllySoldier);
 			ask.items.Add(soldier);
 			rogues.Requests.Add(ask);
+			// Boss found a ruin with an old treasure map.
+			this.NewRuin(rogues, 1, "Boss");
 			World.Count(knights);
 			World.Count(rogues);
 			// The old alliances have every station of their land at level 1.

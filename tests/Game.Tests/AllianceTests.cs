@@ -15,6 +15,7 @@ namespace Game.Tests
     {
         private const ushort Soldier = GameServer.World.AllySoldier;
         private const uint FoundingItem = 1002;
+        private const uint TreasureMap = 9001;
 
         private readonly LiveGame mGame;
 
@@ -379,6 +380,40 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AMemberUsesAnOldTreasureMapAndFindsARuinBesideBosss()
+        {
+            try
+            {
+                InAlliance();
+                GiveItems(TreasureMap, 1);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                mGame.RunFrames(2);
+                UI_SecretArea_Data area = Shown<UI_SecretArea_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_SecretArea);
+                Assert.Equal("1", area.SecretUpdate.LabelItemCount1.text);
+                Assert.Equal("Maps used today 0/5", area.SecretUpdate.LabelPage1Count.text);
+
+                Assert.True(mGame.Click("GoToLowLevel"));
+                Assert.True(mGame.Click("DoUseTreasureMap", (int)TreasureMap));
+                Assert.True(mGame.RunUntil(() => area.SecretUpdate.RuinsName.text == "Old ruin"));
+                Assert.True(area.SecretUpdate.RuinsConfirmWndObj.activeSelf);
+                Assert.Equal(TreasureMap, mGame.Request<P_CZ_UseConfraternityTreasureMap_Req>().itemType.GetValue());
+                Assert.Equal("Maps used today 1/5", area.SecretUpdate.LabelPage1Count.text);
+
+                Assert.True(mGame.Click("GoToPage2"));
+                mGame.RunFrames(1);
+                Assert.Equal("1/2", area.SecretUpdate.RuinsCountLabel.text);
+                Assert.Equal("Boss found the Old ruin", area.SecretUpdate.DescLabel.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
         /// <summary>
         /// The alliance screen's land button: the alliance land and its screen.
         /// </summary>
@@ -656,20 +691,25 @@ namespace Game.Tests
             world.Alliances.AddRange(new GameServer.World().Alliances);
         }
 
-        /// <summary>
-        /// The server's notice of the player's bag: count founding items.
-        /// </summary>
         private void GiveFoundingItems(ushort count)
+        {
+            GiveItems(FoundingItem, count);
+        }
+
+        /// <summary>
+        /// The server's notice of the player's bag: count items of that type.
+        /// </summary>
+        private void GiveItems(uint type, ushort count)
         {
             P_ZC_ItemChanged_Ntf changed = new P_ZC_ItemChanged_Ntf();
             changed.bag.type.SetValue((byte)ItemPacketType.IPT_CHARACTER);
             changed.bag.id.SetValue(GameManager.UserInfoMgr.MyCharID);
             Item item = new Item();
-            item.typeID.SetValue(FoundingItem);
+            item.typeID.SetValue(type);
             item.count.SetValue(count);
             changed.infos.Add(item);
             mGame.Send(changed);
-            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(FoundingItem) == count));
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(type) == count));
         }
     }
 }
