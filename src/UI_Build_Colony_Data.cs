@@ -328,8 +328,9 @@ public class UI_Build_Colony_Data : UI_Base_Data
             ushort heroType = colonizedInfo.heroType.GetValue();
             SetHero_Model(heroType);
             inch.dramevo.UnitBaseInfo unitInfo = DataReaderClassEx<inch.dramevo.UnitBaseInfo, UnitBaseInfo_Reader>.getInstance().getInfo(heroType);
-            mHeroIcon = (int)unitInfo.headIcon.GetValue();
-            mHeroName = (int)unitInfo.name.GetValue();
+            // The colonized notice names no hero type (0, no unit): no icon or name until the colony data.
+            mHeroIcon = unitInfo != null ? (int)unitInfo.headIcon.GetValue() : 0;
+            mHeroName = unitInfo != null ? (int)unitInfo.name.GetValue() : 0;
 
             // 執政官資訊
             int playerScore = 0, playerPower = 0, playerLevel = 0;

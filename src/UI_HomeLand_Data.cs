@@ -1655,7 +1655,8 @@ public class UI_HomeLand_Data : UI_Base_Data
 
             UnitBaseInfo hero = DataReaderClassEx<UnitBaseInfo, UnitBaseInfo_Reader>.getInstance().getInfo(info.heroType.GetValue());
 
-            SetClony_Info((int)hero.headIcon.GetValue(), info.nickName.GetValue());
+            // The colonized notice names no hero type (0, no unit): no icon until the colony data.
+            SetClony_Info(hero != null ? (int)hero.headIcon.GetValue() : 0, info.nickName.GetValue());
         }
         else
         {

@@ -3701,6 +3701,11 @@ public class UserInfoManager : MonoBehaviour
     /// </summary>
     public void BeColonized(P_MC_Colonized_Ntf notify)
     {
+        // The notice may come before the colony data.
+        if (mColonizerInfo == null)
+        {
+            mColonizerInfo = new ClientColonizerInfo(new ColonizedInfo());
+        }
         mColonized = true;
         mColonizerInfo.Info.charID.SetValue(notify.charID.GetValue());
         mColonizerInfo.Info.nickName.SetValue(string.Empty); // no nick name info in notification

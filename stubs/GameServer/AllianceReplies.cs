@@ -3,7 +3,9 @@
 // the player's alliance with the homeland, search, join, founding, the members and applicants
 // (approve, refuse, kick, promote, transfer), the settings (notice, description, icon, join type,
 // disband, leave), the troops asked for, donated and taken, and the alliance's chat, which it
-// broadcasts back to the member who spoke. What changes is kept in the World.
+// broadcasts back to the member who spoke; the colonies (the colony data with the homeland, a
+// colony made, a governor recalled, the governor of the player's homeland watched). What changes
+// is kept in the World.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -21,6 +23,7 @@ namespace GameServer
 				if (request.ID == P_CG_EnterHomeland_Req.PROTO_ID)
 				{
 					replies.AddRange(Replies.AllianceInfo());
+					replies.Add(Replies.ColonyData());
 				}
 				// The members know the player by the name the character was created with.
 				if (request.ID == P_CM_CreateChar_Req.PROTO_ID)
@@ -499,6 +502,48 @@ namespace GameServer
 				replies = Replies.One(ack);
 				break;
 			}
+			case P_CZ_Colonize_Req.PROTO_ID:
+			{
+				// The hero stays as governor of the homeland just plundered, from now.
+				P_CZ_Colonize_Req req = new P_CZ_Colonize_Req();
+				request.Read(ref req);
+				ColonizeInfo colony = new ColonizeInfo();
+				colony.heroID.SetValue(req.heroID.GetValue());
+				colony.startTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				world.Colonies.RemoveAll(c => c.heroID.GetValue() == req.heroID.GetValue());
+				world.Colonies.Add(colony);
+				P_ZC_Colonize_Ack ack = new P_ZC_Colonize_Ack();
+				ack.heroID.SetValue(req.heroID.GetValue());
+				ack.startTime.SetValue(colony.startTime.GetValue());
+				replies = Replies.One(ack);
+				break;
+			}
+			case P_CM_RevokeColonize_Req.PROTO_ID:
+			{
+				// The governor comes home.
+				P_CM_RevokeColonize_Req req = new P_CM_RevokeColonize_Req();
+				request.Read(ref req);
+				world.Colonies.RemoveAll(c => c.heroID.GetValue() == req.ColonizeHeroID.GetValue());
+				P_MC_RevokeColonize_Ack ack = new P_MC_RevokeColonize_Ack();
+				ack.heroID.SetValue(req.ColonizeHeroID.GetValue());
+				replies = Replies.One(ack);
+				break;
+			}
+			case P_CZ_WatchColonizedHero_Req.PROTO_ID:
+			{
+				// The governor left in the player's homeland: Boss's Roy at level 5.
+				P_ZC_WatchColonizedHero_Ack ack = new P_ZC_WatchColonizedHero_Ack();
+				if (world.ColonizedBy != null)
+				{
+					ack.enemyHeroInfo.heroInstanceId.SetValue(world.ColonizedBy.heroID.GetValue());
+					ack.enemyHeroInfo.unitIndex.SetValue(world.ColonizedBy.heroType.GetValue());
+					ack.enemyHeroInfo.unitLevel.SetValue(5);
+					ack.HeroPower.SetValue(1500);
+					ack.Score.SetValue(300);
+				}
+				replies = Replies.One(ack);
+				break;
+			}
 			case P_CZ_TreasureMapLoad_Req.PROTO_ID:
 			{
 				P_ZC_TreasureMapLoad_Ack ack = new P_ZC_TreasureMapLoad_Ack();
@@ -563,6 +608,21 @@ namespace GameServer
 				break;
 			}
 			}
+		}
+
+		/// <summary>
+		/// The player's colonies and who holds the player's homeland, as the server tells them.
+		/// </summary>
+		public static P_MC_LoadColonizeData_Ntf ColonyData()
+		{
+			P_MC_LoadColonizeData_Ntf data = new P_MC_LoadColonizeData_Ntf();
+			if (Replies.World.ColonizedBy != null)
+			{
+				data.colonized.SetValue(1);
+				data.colonizedInfo = Replies.World.ColonizedBy.DeepClone();
+			}
+			Replies.World.Colonies.ForEach(c => data.infos.Add(c.DeepClone()));
+			return data;
 		}
 
 		/// <summary>

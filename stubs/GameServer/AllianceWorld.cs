@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the alliances of its small fixed world (Knights, who approve each
 // applicant, and Rogues, whom anyone may join, with their members and a member's open request for
 // troops), the alliance the player founds or joins in this run, its applicants, and the allied
-// troops the player holds.
+// troops the player holds; the embassy on slot 19, the player's colonies and, when an opponent has
+// colonized the player, who did (Boss, with his governor hero Roy, 2001).
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -33,6 +34,35 @@ namespace GameServer
 		public const uint ApplicantID = 30004;
 		public const ushort AllySoldier = 101;
 		public const ushort MaxMembers = 20;
+		public const uint EmbassyID = 190;
+		public const ushort EmbassySlot = 19;
+		public const uint GovernorID = 90001;
+		public const ushort GovernorType = 2001;
+
+		/// <summary>
+		/// The player's colonies: the heroes left as governors in defeated homelands.
+		/// </summary>
+		public readonly List<ColonizeInfo> Colonies = new List<ColonizeInfo>();
+
+		/// <summary>
+		/// Who holds the player's homeland as a colony; null while no one does.
+		/// </summary>
+		public ColonizedInfo ColonizedBy;
+
+		/// <summary>
+		/// Boss colonizes the player's homeland with his hero Roy, now.
+		/// </summary>
+		public ColonizedInfo ColonizeByBoss()
+		{
+			this.ColonizedBy = new ColonizedInfo();
+			this.ColonizedBy.charID.SetValue(RoguesLeaderID);
+			this.ColonizedBy.nickName.SetValue("Boss");
+			this.ColonizedBy.heroID.SetValue(GovernorID);
+			this.ColonizedBy.heroType.SetValue(GovernorType);
+			this.ColonizedBy.startTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			this.ColonizedBy.buildingLevel.SetValue(1);
+			return this.ColonizedBy;
+		}
 
 		/// <summary>
 		/// The world's alliances, the player's own among them once founded.
@@ -89,6 +119,8 @@ namespace GameServer
 
 		partial void SeedAlliance()
 		{
+			// The embassy, where colonies are kept.
+			this.Buildings.Add(World.Building(EmbassyID, 5, 1, EmbassySlot));
 			Alliance knights = World.NewAlliance(KnightsID, "Knights", "Honour first", (byte)UI_Type_AllianceType.NeedApprove);
 			knights.Members.Add(World.Member(KnightsLeaderID, "Arthur", Replies.LeaderGradation));
 			Alliance rogues = World.NewAlliance(RoguesID, "Rogues", "We fight", (byte)UI_Type_AllianceType.Free);
