@@ -4,9 +4,10 @@
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
 // opens (the bag, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
-// achievement log: the tutorials of the first dungeons and the arena are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// The character is created each time; unless the player is new (BattlesWorld) the guide data says
+// the tutorial is done (and so does the achievement log: the tutorials of the first dungeons, the
+// arena and the home defence are finished). With the homeland comes the player's full PvE and PvP
+// stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -40,7 +41,7 @@ namespace GameServer
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
 		// 501: the first tutorial, which opens the workers.
-		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513 };
+		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -138,15 +139,7 @@ namespace GameServer
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
-				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
-				List<byte> guide = new List<byte>();
-				guide.AddRange(BitConverter.GetBytes(10));
-				guide.AddRange(BitConverter.GetBytes(1));
-				guide.AddRange(BitConverter.GetBytes(true));
-				guide.AddRange(BitConverter.GetBytes(true));
-				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
-				guideData.data.SetValue(guide);
-				return Replies.One(guideData);
+				return Replies.One(Replies.GuideData());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
@@ -167,7 +160,7 @@ namespace GameServer
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:
 				// What the client saved under the key; a key never saved holds nothing (the guide
 				// marker, key 16, a mark of 0: no marker passed).

@@ -7,14 +7,15 @@ namespace Game.Tests
     /// <summary>
     /// The alliance as a player uses it: the homeland's building list, the alliance building, the
     /// alliance list, search, founding and main screens, and the troops donated to an ally's
-    /// request. The test answers as the alliance server.
+    /// request. The stand-in server answers (its fixed world's alliances Knights and Rogues); a test
+    /// answers only the refusals it tries.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class AllianceTests
     {
-        private const uint LeaderID = 555;
-        private const ushort Soldier = 101;
+        private const ushort Soldier = GameServer.World.AllySoldier;
         private const uint FoundingItem = 1002;
+        private const uint TreasureMap = 9001;
 
         private readonly LiveGame mGame;
 
@@ -31,7 +32,6 @@ namespace Game.Tests
                 NotInAlliance();
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 Assert.NotNull(mGame.Request<P_CM_ListConfraternity_Req>());
-                AnswerList(Brief(7, "Knights"), Brief(8, "Rogues"));
                 Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
                 Assert.Equal("Rogues", list.Update.Alliance_date_List[1].name);
 
@@ -42,26 +42,15 @@ namespace Game.Tests
                 Assert.True(mGame.Click("SearchFun"));
                 mGame.RunFrames(2);
                 Assert.Equal("Rogues", mGame.Request<P_CM_QueryConfraternity_Req>().name.GetValue());
-
-                P_MC_QueryConfraternity_Ack found = new P_MC_QueryConfraternity_Ack();
-                found.briefInfo = Brief(8, "Rogues");
-                mGame.Send(found);
                 Assert.True(mGame.RunUntil(() => search.Update.Button_Join.gameObject.activeSelf));
                 Assert.Equal("We fight", search.Update.AllianceBroadCast.text);
-                Assert.Equal("3/20", search.Update.Alliance_Member.text);
+                Assert.Equal("2/20", search.Update.Alliance_Member.text);
 
+                // Rogues take anyone: the alliance's notices, then the member list the client asks for.
                 Assert.True(mGame.Click("JoinFun"));
-                mGame.RunFrames(2);
-                Assert.Equal(8u, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
-                mGame.Send(new P_MC_JoinConfraternity_Ack());
-                Assert.True(mGame.RunUntil(() => search == null));
-
-                // The alliance takes the player in: its notices, then the member list the client asks for.
-                mGame.Received.Clear();
-                mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
-                mGame.Send(new P_MC_JoinedConfraternity_Ntf());
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
-                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+                Assert.Equal(GameServer.World.RoguesID, mGame.Request<P_CM_JoinConfraternity_Req>().id.GetValue());
+                Assert.True(mGame.RunUntil(() => search == null));
 
                 UI_Alliance_Main_Data main = null;
                 Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
@@ -69,7 +58,7 @@ namespace Game.Tests
                 Assert.True(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
                 Assert.Equal("Rogues", main.Update.AllianceName.text);
                 Assert.Equal("Welcome", main.Update.AllianceBroadCast.text);
-                Assert.Equal("2/20", main.Update.Alliance_Member.text);
+                Assert.Equal("3/20", main.Update.Alliance_Member.text);
                 Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Boss" && m.Player_Job == "Leader");
             }
             finally
@@ -86,7 +75,7 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(1);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList();
+                mGame.RunFrames(2);
 
                 UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("Create"));
@@ -95,26 +84,95 @@ namespace Game.Tests
                 Assert.Equal("Dragons", request.name.GetValue());
                 Assert.Equal(1u, request.icon.GetValue());
                 Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, request.autoJoin.GetValue());
-
-                P_MC_CreateConfraternity_Ack created = new P_MC_CreateConfraternity_Ack();
-                created.confraternityID.SetValue(9);
-                mGame.Send(created);
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
                 Assert.Equal("Fire", mGame.Request<P_CM_ModifyConfraternityDesc_Req>().desc.GetValue());
                 Assert.Equal("Meet at dawn", mGame.Request<P_CM_ModifyConfraternityNotice_Req>().notice.GetValue());
-                AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 3, true));
 
                 UI_Alliance_Main_Data main = null;
                 Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
                     && main.gameObject.activeSelf));
                 UserInfoManager.UserAllianceInfo alliance = GameManager.UserInfoMgr.GetUserAllianceInfo();
                 Assert.True(alliance.hasConfraternity);
-                Assert.Equal(9u, alliance.briefInfo.id.GetValue());
-                Assert.Equal(3, GameManager.UserInfoMgr.GetUserGradation());
+                Assert.Equal(GameServer.Replies.World.AllianceID, alliance.briefInfo.id.GetValue());
+                Assert.Equal((int)AllianceGradation.AG_PRESIDENT, GameManager.UserInfoMgr.GetUserGradation());
                 Assert.Equal("Dragons", main.Update.AllianceName.text);
                 Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
                 Assert.Equal("1/20", main.Update.Alliance_Member.text);
-                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == "Me" && m.Player_Job == "Leader");
+                Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == GameServer.Replies.World.PlayerName && m.Player_Job == "Leader");
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ALeaderTakesInTheApplicantThenPromotesAndKicksHim()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("JoinAllianceFun"));
+                mGame.RunFrames(2);
+                UI_Alliance_PalyerList_Data applicants = Shown<UI_Alliance_PalyerList_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_PalyerList);
+                Assert.Equal("Wanderer", applicants.Update.Alliance_date_List[0].Player_name);
+
+                Assert.True(mGame.Click("ApplyFun", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "2/20"));
+                Assert.Equal((byte)1, mGame.Request<P_CM_ReplyJoinConfraternity_Req>().accept.GetValue());
+                Assert.Empty(applicants.Update.Alliance_date_List);
+                applicants.Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+
+                // His row's menu: an officer, then out.
+                Assert.True(mGame.Click("MainItemFun", 1));
+                Assert.True(mGame.Click("ChangeGradationFun", (int)GameServer.World.ApplicantID));
+                mGame.RunFrames(1);
+                main.Update.JobList_1.gameObject.SendMessage("OnClick");
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_date_List.Exists(m => m.Player_name == "Wanderer" && m.Player_Job == "Deputy")));
+                Assert.True(mGame.Click("MainItemFun", 1));
+                Assert.True(mGame.Click("KickMember", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "1/20"));
+                Assert.DoesNotContain(main.Update.Alliance_date_List, m => m.Player_name == "Wanderer");
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ALeaderChangesTheNoticeAndTheJoinTypeThenDisbandsTheAlliance()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                UI_Alliance_Config_Data config = Shown<UI_Alliance_Config_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Config);
+                config.Update.Input_BroadCast.value = "Hold the bridge";
+                Assert.True(mGame.Click("ChangeBroadCastFun"));
+                Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Notice == "Hold the bridge"));
+
+                // Founded as approving each applicant: opening and closing leaves it so; one click opens it to all.
+                config.Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+                Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, mGame.Request<P_CM_ModifyConfraternityAutoJoin_Req>().autoJoin.GetValue());
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ChangeType"));
+                Shown<UI_Alliance_Config_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Config).Update.Button_Close.gameObject.SendMessage("OnClick");
+                Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Brief.autoJoin.GetValue() == (byte)UI_Type_AllianceType.Free));
+                Assert.Equal(UI_Type_AllianceType.Free, GameManager.UserInfoMgr.GetAllianceJoinType());
+
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("DisbandFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickDisbandYesBtn"));
+                Assert.True(mGame.RunUntil(() => !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
+                Assert.NotNull(mGame.Request<P_CM_DisbandConfraternity_Req>());
+                Assert.Equal(0u, GameServer.Replies.World.AllianceID);
             }
             finally
             {
@@ -132,17 +190,15 @@ namespace Game.Tests
                 Assert.True(soldiers > 0);
                 UI_Alliance_Donate_Data donate = OpenDonations();
 
-                Assert.Equal("Boss", Request(donate).Label2.text);
+                Assert.Equal("Ann", Request(donate).Label2.text);
                 Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 P_CZ_ConfraternityContributeArmy_Req sent = mGame.Request<P_CZ_ConfraternityContributeArmy_Req>();
-                Assert.Equal(LeaderID, sent.charID.GetValue());
+                Assert.Equal(GameServer.World.RoguesMemberID, sent.charID.GetValue());
                 Assert.Equal(Soldier, sent.items[0].unitIndex.GetValue());
                 Assert.Equal((byte)0, sent.items[0].index.GetValue());
-
-                mGame.Send(new P_ZC_ConfraternityContributeArmy_Ack());
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUnitCount(Soldier) == soldiers - 1));
                 Assert.Equal("Troops sent", GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text);
             }
@@ -153,6 +209,231 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMemberAsksForASoldierTheAlliesSendItAndHeTakesIt()
+        {
+            try
+            {
+                InAlliance();
+                OpenDonations();
+                Assert.True(mGame.RunUntil(() => mGame.Click("ApplyForAllyArmy")));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("PutUnitInCommitList"));
+                Assert.True(mGame.Click("ConfirmApply"));
+                Assert.True(mGame.RunUntil(() => InformationBox() == "Your request for troops is out"));
+                Assert.Equal(Soldier, mGame.Request<P_CM_StartConfraternityContributeArmy_Req>().items[0].unitIndex.GetValue());
+                Assert.True(mGame.Click("CloseApplyAllyArmyAndInfoBox"));
+
+                Assert.True(mGame.RunUntil(() => mGame.Click("TakeAllyArmy")));
+                Assert.True(mGame.RunUntil(() => InformationBox() == "The allied troops are yours"));
+                ConfraternityContributeArmyInfo held = GameManager.UserInfoMgr.GetAllyArmyInfo();
+                Assert.Equal(Soldier, Assert.Single(held.items).unitIndex.GetValue());
+                Assert.Equal(1, GameManager.UserInfoMgr.AllyArmyLeftCount);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void AMemberSpeaksOnTheAlliancePageOfTheChatAndTheAllianceHearsIt()
+        {
+            try
+            {
+                InAlliance();
+                HomelandUIMnger.ShowHomelandBaseUI();
+                mGame.RunFrames(1);
+                Assert.True(mGame.Click("ShowChatUI"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("GoIntoPage2"));
+                mGame.RunFrames(1);
+                UI_Chat_Data chat = (UI_Chat_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Chat);
+                chat.chatUpdate.PlayerInput.value = "Rogues, to me";
+                Assert.True(mGame.Click("SendPlayerMessage"));
+
+                Transform rows = chat.chatUpdate.ClanGridObj.transform;
+                Assert.True(mGame.RunUntil(() => rows.childCount > 0 && rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().ChatLabel.text == "Rogues, to me"));
+                Assert.Equal("Rogues, to me", mGame.Request<P_CM_ConfraternityChat_Req>().content.text.GetValue());
+                Assert.Equal(GameServer.Replies.World.PlayerName, rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().PlayerName.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ADeputyOpensTheAllianceLandAndRaisesTheDonationHall()
+        {
+            try
+            {
+                InAlliance((byte)AllianceGradation.AG_SECONDARY);
+                UI_Root_Alliance_Homeland_Data land = OpenAllianceLand();
+                Assert.Equal(1, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).Level);
+
+                Assert.True(mGame.Click("OnClickBuildButton"));
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building);
+                Assert.True(mGame.Click("ReqBuildingLvUp", ConfraternityStationType.CST_DONATION));
+                Assert.True(mGame.RunUntil(() => GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).Level == 2));
+                Assert.Equal((byte)2, mGame.Request<P_CM_upgradeConfraternityBuilding_Req>().level.GetValue());
+                Assert.Equal(2, GameManager.UserInfoMgr.GetAllianceBuildingLevel(ConfraternityStationType.CST_DONATION));
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
+        [Fact]
+        public void AMemberDonatesGoldAtTheDonationHall()
+        {
+            try
+            {
+                InAlliance();
+                OpenAllianceLand();
+                uint funds = GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).ClickMe();
+                mGame.RunFrames(2);
+                UI_Donation_Data hall = Shown<UI_Donation_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donation);
+                Assert.Equal("Donations today 0/5", hall.Label_DonateTimes.text);
+                Assert.True(mGame.Click("OpenDonationCategory", 0));
+                Assert.True(mGame.Click("ClickDonateButton"));
+                Assert.True(mGame.RunUntil(() => hall.Label_DonateTimes.text == "Donations today 1/5"));
+                Assert.Equal(1u, mGame.Request<P_CZ_CharacterDonation_Req>().id.GetValue());
+                Assert.Equal(10u, GameManager.UserInfoMgr.GetUserAllianceInfo().ContributionInfo.contribute.GetValue());
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue() == funds + 500));
+                Assert.Equal("Thank you for your donation", GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
+        [Fact]
+        public void AMemberLearnsTheAttackTechWithHisContribution()
+        {
+            try
+            {
+                InAlliance();
+                GameServer.Replies.World.Contribution.contribute.SetValue(25);
+                GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_RESEARCH).ClickMe();
+                mGame.RunFrames(2);
+                Shown<UI_AllianceTech_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Tech);
+                Assert.True(mGame.Click("ReqLvUp", (int)CharacterScienceType.CST_ATTACK));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetAllianceTechLevel(CharacterScienceType.CST_ATTACK) == 1));
+                Assert.Equal((byte)1, mGame.Request<P_CZ_UpgradeScience_Req>().level.GetValue());
+                Assert.Equal(15u, GameManager.UserInfoMgr.GetUserAllianceInfo().ContributionInfo.contribute.GetValue());
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                // The other tests' battles go without the tech.
+                mGame.Send(new P_MC_CharacterScience_Ntf());
+                mGame.RunFrames(2);
+            }
+        }
+
+        [Fact]
+        public void AMemberBuysAtTheAllianceShopAndARefusalDoesNotBlockTheNextPurchase()
+        {
+            try
+            {
+                InAlliance();
+                OpenAllianceLand();
+                uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP).ClickMe();
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
+
+                P_ZC_BuyGoods_Ack refused = new P_ZC_BuyGoods_Ack();
+                refused.code.SetValue(1);
+                mGame.Server.Answers[P_CZ_BuyGoods_Req.PROTO_ID] = refused;
+                Assert.True(mGame.Click("ShowBuyCountFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowBuyConfirmWnd"));
+                mGame.RunFrames(4);
+                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
+                Assert.Equal(gold, GameManager.UserInfoMgr.MyResources.Res1);
+
+                Assert.True(mGame.Click("ShowBuyCountFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowBuyConfirmWnd"));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == gold - 200));
+                Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_BuyGoods_Req.PROTO_ID).Count);
+                Assert.Equal(1u, mGame.Request<P_CZ_BuyGoods_Req>().id.GetValue());
+            }
+            finally
+            {
+                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
+        [Fact]
+        public void AMemberUsesAnOldTreasureMapAndFindsARuinBesideBosss()
+        {
+            try
+            {
+                InAlliance();
+                GiveItems(TreasureMap, 1);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                mGame.RunFrames(2);
+                UI_SecretArea_Data area = Shown<UI_SecretArea_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_SecretArea);
+                Assert.Equal("1", area.SecretUpdate.LabelItemCount1.text);
+                Assert.Equal("Maps used today 0/5", area.SecretUpdate.LabelPage1Count.text);
+
+                Assert.True(mGame.Click("GoToLowLevel"));
+                Assert.True(mGame.Click("DoUseTreasureMap", (int)TreasureMap));
+                Assert.True(mGame.RunUntil(() => area.SecretUpdate.RuinsName.text == "Old ruin"));
+                Assert.True(area.SecretUpdate.RuinsConfirmWndObj.activeSelf);
+                Assert.Equal(TreasureMap, mGame.Request<P_CZ_UseConfraternityTreasureMap_Req>().itemType.GetValue());
+                Assert.Equal("Maps used today 1/5", area.SecretUpdate.LabelPage1Count.text);
+
+                Assert.True(mGame.Click("GoToPage2"));
+                mGame.RunFrames(1);
+                Assert.Equal("1/2", area.SecretUpdate.RuinsCountLabel.text);
+                Assert.Equal("Boss found the Old ruin", area.SecretUpdate.DescLabel.text);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
+            }
+        }
+
+        /// <summary>
+        /// The alliance screen's land button: the alliance land and its screen.
+        /// </summary>
+        private UI_Root_Alliance_Homeland_Data OpenAllianceLand()
+        {
+            OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
+            Assert.True(mGame.Click("ShowAllianceLand"));
+            UI_Root_Alliance_Homeland_Data land = null;
+            Assert.True(mGame.RunUntil(() => (land = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Homeland) as UI_Root_Alliance_Homeland_Data) != null
+                && land.gameObject.activeSelf));
+            return land;
+        }
+
+        private static string InformationBox()
+        {
+            UI_InformationBox_Data box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data;
+            return box != null && box.gameObject.activeSelf ? box.Component_Update.BM.Label.text : null;
+        }
+
+        [Fact]
         public void FoundingIsRefusedWithoutTheItemAndForAnEmptyForbiddenOrOverlongName()
         {
             try
@@ -160,7 +441,7 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(0);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList();
+                mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = OpenFoundingForm();
                 Assert.True(mGame.Click("ShowErrMsg"));
                 Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
@@ -196,17 +477,13 @@ namespace Game.Tests
                 NotInAlliance();
                 GiveFoundingItems(1);
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
-                AnswerList(Brief(8, "Rogues"));
-                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 1));
+                Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
 
                 Assert.True(mGame.Click("ShowSearchUI"));
                 mGame.RunFrames(2);
                 UI_Alliance_Search_Data search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
                 search.Update.Input_Obj.value = "Nobody";
                 Assert.True(mGame.Click("SearchFun"));
-                P_MC_QueryConfraternity_Ack none = new P_MC_QueryConfraternity_Ack();
-                none.code.SetValue(1);
-                mGame.Send(none);
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "No such alliance"));
                 Assert.False(search.Update.Button_Join.gameObject.activeSelf);
                 search.Update.Button_Close.gameObject.SendMessage("OnClick");
@@ -216,23 +493,23 @@ namespace Game.Tests
                 Assert.True(mGame.Click("ShowChooseListItemFun"));
                 mGame.RunFrames(2);
                 search = Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
-                Assert.True(mGame.Click("JoinFun"));
                 P_MC_JoinConfraternity_Ack gone = new P_MC_JoinConfraternity_Ack();
                 gone.code.SetValue(106);
-                mGame.Send(gone);
+                mGame.Server.Answers[P_CM_JoinConfraternity_Req.PROTO_ID] = gone;
+                Assert.True(mGame.Click("JoinFun"));
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "That alliance no longer exists"));
+                mGame.Server.Answers.Remove(P_CM_JoinConfraternity_Req.PROTO_ID);
                 Assert.True(search.gameObject.activeSelf);
                 search.Update.Button_Close.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
 
-                UI_Alliance_Create_Data create = OpenFoundingForm();
-                Assert.True(mGame.Click("Create"));
-                mGame.RunFrames(2);
-                Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
                 P_MC_CreateConfraternity_Ack taken = new P_MC_CreateConfraternity_Ack();
                 taken.code.SetValue(1);
-                mGame.Send(taken);
-                mGame.RunFrames(4);
+                mGame.Server.Answers[P_CM_CreateConfraternity_Req.PROTO_ID] = taken;
+                UI_Alliance_Create_Data create = OpenFoundingForm();
+                Assert.True(mGame.Click("Create"));
+                mGame.RunFrames(6);
+                Assert.NotNull(mGame.Request<P_CM_CreateConfraternity_Req>());
                 Assert.False(GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity);
                 Assert.Equal(string.Empty, GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.name.GetValue() ?? string.Empty);
                 Assert.Null(mGame.Request<P_CM_ModifyConfraternityDesc_Req>());
@@ -240,6 +517,8 @@ namespace Game.Tests
             }
             finally
             {
+                mGame.Server.Answers.Remove(P_CM_JoinConfraternity_Req.PROTO_ID);
+                mGame.Server.Answers.Remove(P_CM_CreateConfraternity_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
@@ -254,24 +533,23 @@ namespace Game.Tests
                 UI_Alliance_Donate_Data donate = OpenDonations();
                 Assert.True(mGame.Click("DonateArmy"));
                 mGame.RunFrames(2);
+                P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
+                busy.code.SetValue(66);
+                mGame.Server.Answers[P_CZ_ConfraternityContributeArmy_Req.PROTO_ID] = busy;
                 Assert.True(mGame.Click("DonateUnit"));
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Single(mGame.Received, m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
-
-                P_ZC_ConfraternityContributeArmy_Ack busy = new P_ZC_ConfraternityContributeArmy_Ack();
-                busy.code.SetValue(66);
-                mGame.Send(busy);
                 Assert.True(mGame.RunUntil(() => mGame.ErrorMessage() == "Cannot send troops now"));
                 Assert.Equal(soldiers, GameManager.UserInfoMgr.GetUnitCount(Soldier));
 
                 // The answer came: the next click asks again; this time the request is over.
+                P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
+                over.code.SetValue(22);
+                mGame.Server.Answers[P_CZ_ConfraternityContributeArmy_Req.PROTO_ID] = over;
                 Assert.True(mGame.Click("DonateUnit"));
                 mGame.RunFrames(2);
                 Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_ConfraternityContributeArmy_Req.PROTO_ID).Count);
-                P_ZC_ConfraternityContributeArmy_Ack over = new P_ZC_ConfraternityContributeArmy_Ack();
-                over.code.SetValue(22);
-                mGame.Send(over);
                 UI_InformationBox_Data box = null;
                 Assert.True(mGame.RunUntil(() => (box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data) != null
                     && box.gameObject.activeSelf));
@@ -280,8 +558,26 @@ namespace Game.Tests
             }
             finally
             {
+                mGame.Server.Answers.Remove(P_CZ_ConfraternityContributeArmy_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
+        }
+
+        /// <summary>
+        /// The player founds Dragons from the alliance list and sees its main screen.
+        /// </summary>
+        private UI_Alliance_Main_Data FoundDragons()
+        {
+            NotInAlliance();
+            GiveFoundingItems(1);
+            OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+            mGame.RunFrames(2);
+            OpenFoundingForm();
+            Assert.True(mGame.Click("Create"));
+            UI_Alliance_Main_Data main = null;
+            Assert.True(mGame.RunUntil(() => (main = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Main) as UI_Alliance_Main_Data) != null
+                && main.gameObject.activeSelf && main.Update.Alliance_Member.text == "1/20"));
+            return main;
         }
 
         /// <summary>
@@ -310,20 +606,7 @@ namespace Game.Tests
             mGame.RunFrames(2);
             UI_Alliance_Donate_Data donate = Shown<UI_Alliance_Donate_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donate);
             Assert.NotNull(mGame.Request<P_CM_ListConfraternityContributeArmyInfo_Req>());
-
-            // The ally's request: one soldier, open for an hour.
-            ConfraternityContributeArmyInfo ask = new ConfraternityContributeArmyInfo();
-            ask.charID.SetValue(LeaderID);
-            ask.deadline.SetValue(GameManager.TimeMgr.GetNowTime() + 3600);
-            ConfraternityContributeArmyItem item = new ConfraternityContributeArmyItem();
-            item.unitIndex.SetValue(Soldier);
-            ask.items.Add(item);
-            P_MC_ListConfraternityContributeArmyInfo_Ack count = new P_MC_ListConfraternityContributeArmyInfo_Ack();
-            count.total.SetValue(1);
-            mGame.Send(count);
-            P_MC_ListConfraternityContributeArmyInfo_Ntf body = new P_MC_ListConfraternityContributeArmyInfo_Ntf();
-            body.infos.Add(ask);
-            mGame.Send(body);
+            // Ann of Rogues asks for one soldier.
             Assert.True(mGame.RunUntil(() => Request(donate) != null));
             return donate;
         }
@@ -366,99 +649,67 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The server's notice that the player is in no alliance.
+        /// The player is in no alliance, and the stand-in's world holds its alliances as they
+        /// started: the server's notice tells the client.
         /// </summary>
         private void NotInAlliance()
         {
-            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
-            mGame.Send(info);
+            ResetAlliances();
+            if (GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity)
+            {
+                // Out of the alliance the player was in: the client forgets its lists.
+                mGame.Send(new P_MC_EjectConfraternity_Ntf());
+            }
+            GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo != null
                 && !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
         }
 
         /// <summary>
-        /// The server's notices that the player is a member of Rogues, led by Boss.
+        /// The player is a member of Rogues (at the rank given), led by Boss, with Ann: the server's
+        /// notices, then the member list the client asks for.
         /// </summary>
-        private void InAlliance()
+        private void InAlliance(byte gradation = 0)
         {
-            mGame.Send(Info(Brief(8, "Rogues"), "Welcome"));
-            AnswerMembers(Member(GameManager.UserInfoMgr.MyCharID, "Me", 0, true), Member(LeaderID, "Boss", 3, false));
+            ResetAlliances();
+            GameServer.World world = GameServer.Replies.World;
+            world.Enter(world.FindAlliance(GameServer.World.RoguesID), gradation);
+            GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
+            mGame.Send(new P_MC_JoinedConfraternity_Ntf());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity
-                && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 2));
+                && GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.currentMemeber.GetValue() == 3));
+        }
+
+        private static void ResetAlliances()
+        {
+            GameServer.World world = GameServer.Replies.World;
+            world.Leave();
+            world.Contribution.count.SetValue(0);
+            world.Contribution.contribute.SetValue(0);
+            world.Sciences.Clear();
+            world.Alliances.Clear();
+            world.Alliances.AddRange(new GameServer.World().Alliances);
+        }
+
+        private void GiveFoundingItems(ushort count)
+        {
+            GiveItems(FoundingItem, count);
         }
 
         /// <summary>
-        /// The server's notice of the player's bag: count founding items.
+        /// The server's notice of the player's bag: count items of that type.
         /// </summary>
-        private void GiveFoundingItems(ushort count)
+        private void GiveItems(uint type, ushort count)
         {
             P_ZC_ItemChanged_Ntf changed = new P_ZC_ItemChanged_Ntf();
             changed.bag.type.SetValue((byte)ItemPacketType.IPT_CHARACTER);
             changed.bag.id.SetValue(GameManager.UserInfoMgr.MyCharID);
             Item item = new Item();
-            item.typeID.SetValue(FoundingItem);
+            item.typeID.SetValue(type);
             item.count.SetValue(count);
             changed.infos.Add(item);
             mGame.Send(changed);
-            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(FoundingItem) == count));
-        }
-
-        private void AnswerList(params ConfraternityBrief[] alliances)
-        {
-            P_MC_ListConfraternity_Ack count = new P_MC_ListConfraternity_Ack();
-            count.total.SetValue((ushort)alliances.Length);
-            mGame.Send(count);
-            if (alliances.Length > 0)
-            {
-                P_MC_ListConfraternityBody_Ntf body = new P_MC_ListConfraternityBody_Ntf();
-                body.infos.AddRange(alliances);
-                mGame.Send(body);
-            }
-            mGame.RunFrames(2);
-        }
-
-        private void AnswerMembers(params ConfraternityMember[] members)
-        {
-            P_MC_ListConfraternityMember_Ack count = new P_MC_ListConfraternityMember_Ack();
-            count.total.SetValue((ushort)members.Length);
-            mGame.Send(count);
-            P_MC_ListConfraternityMemberBody_Ntf body = new P_MC_ListConfraternityMemberBody_Ntf();
-            body.infos.AddRange(members);
-            mGame.Send(body);
-        }
-
-        private static P_MC_ConfraternityInfo_Ntf Info(ConfraternityBrief brief, string notice)
-        {
-            P_MC_ConfraternityInfo_Ntf info = new P_MC_ConfraternityInfo_Ntf();
-            info.hasConfraternity.SetValue(1);
-            info.briefInfo = brief;
-            info.detailInfo.id.SetValue(brief.id.GetValue());
-            info.detailInfo.notice.SetValue(notice);
-            return info;
-        }
-
-        private static ConfraternityBrief Brief(uint id, string name)
-        {
-            ConfraternityBrief brief = new ConfraternityBrief();
-            brief.id.SetValue(id);
-            brief.name.SetValue(name);
-            brief.desc.SetValue("We fight");
-            brief.icon.SetValue(1);
-            brief.autoJoin.SetValue((byte)UI_Type_AllianceType.Free);
-            brief.currentMemeber.SetValue(3);
-            brief.maxMember.SetValue(20);
-            return brief;
-        }
-
-        private static ConfraternityMember Member(uint charID, string name, byte grade, bool online)
-        {
-            ConfraternityMember member = new ConfraternityMember();
-            member.charID.SetValue(charID);
-            member.name.SetValue(name);
-            member.gradation.SetValue(grade);
-            member.isOnline.SetValue((byte)(online ? 1 : 0));
-            member.castleLevel.SetValue(1);
-            return member;
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(type) == count));
         }
     }
 }
