@@ -3447,7 +3447,7 @@ private void UpdateSelectSlot()
 	int selectSlotType = -1;
 	GameBuildingSlot slotDescriptor = null;
 	// 使用射线检查与slot, function slot和统计雕像的碰撞。
-	bool hit1 = Physics.Raycast(ray, out hit); 
+	bool hit1 = Physics.Raycast(ray, out hit);
 	if (hit1)
 	{
 		mHitPos = hit.collider.transform.position;
