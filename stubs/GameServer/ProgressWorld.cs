@@ -62,7 +62,7 @@ namespace GameServer
 
 		partial void SeedProgress()
 		{
-			// Each achievement of the shipped table that begins a chain, none of it done.
+			// Each achievement of the shipped table that begins a chain and has goals, none of it done.
 			this.AcceptAchievements(0);
 			if (this.Achievements.ContainsKey(World.CastleAchievement))
 			{
@@ -110,7 +110,7 @@ namespace GameServer
 			}
 			foreach (AchievementInfo info in table.Values)
 			{
-				if (info.previousAchievement.GetValue() == previous && info.starNum.GetValue() != 0)
+				if (info.previousAchievement.GetValue() == previous && info.starNum.GetValue() != 0 && info.objects.Count > 0)
 				{
 					Achievement achievement = new Achievement();
 					achievement.id.SetValue(info.id.GetValue());
