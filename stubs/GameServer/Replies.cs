@@ -4,7 +4,7 @@
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
 // opens (presents, the bag, achievements, buildings, unit research and skills, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
+// The character is created on the first login and listed on the later ones; the guide data says the tutorial is done (and so does the
 // achievement log: the tutorials of the first dungeons and the arena are finished). With the
 // homeland comes the player's full PvE and PvP stamina.
 using System;
@@ -104,8 +104,19 @@ namespace GameServer
 			case P_CG_Login_Req.PROTO_ID:
 				P_GC_Login_Ack login = new P_GC_Login_Ack();
 				login.serverTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				// A later login of the player (switch account) finds the character the first created.
+				if (Replies.Character != null)
+				{
+					login.chars.Add(Replies.Character.DeepClone());
+				}
 				return Replies.One(login);
 			case P_CM_CreateChar_Req.PROTO_ID:
+				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
+				request.Read(ref create);
+				Replies.Character = new CharBriefInfo();
+				Replies.Character.charID.SetValue(Replies.CharID);
+				Replies.Character.nickname.SetValue(create.nickname.GetValue());
+				Replies.Character.gender.SetValue((byte)create.gender.GetValue());
 				P_MC_CreateChar_Ack created = new P_MC_CreateChar_Ack();
 				created.charID.SetValue(Replies.CharID);
 				return Replies.One(created);

@@ -86,51 +86,30 @@ namespace Game.Tests
         [Fact]
         public void AMailIsReadItsAttachmentTakenAndItIsDeleted()
         {
-            // The server answers the mailbox list the client asked for on entering the homeland:
-            // one box of normal mails, whose mails the client then asks for.
-            P_MC_LoadMail_Ack boxes = new P_MC_LoadMail_Ack();
-            MailBoxBriefItem normal = new MailBoxBriefItem();
-            normal.mailNum.SetValue(1);
-            boxes.briefInfos.Add(normal);
-            mGame.Send(boxes);
-            mGame.RunFrames(3);
-            Assert.Equal(0, (int)mGame.Request<P_CM_LoadMailInfo_Req>().type.GetValue());
-            P_MC_LoadMailInfo_Ack count = new P_MC_LoadMailInfo_Ack();
-            count.total.SetValue(1);
-            mGame.Send(count);
-            P_MC_LoadMailInfoBody_Ntf mails = new P_MC_LoadMailInfoBody_Ntf();
-            mails.infos.Add(Mail(7001, "Welcome", RewardContentType.RCT_DIAMOND, 50));
-            mGame.Send(mails);
-            mGame.RunFrames(3);
-
-            UI_Mail_Sub row = OpenMailRow(7001);
+            // The stand-in's welcome mail, which the client loaded on entering the homeland: the
+            // box list, then the normal box's mails.
+            ulong id = GameServer.World.WelcomeMailID;
+            UI_Mail_Sub row = OpenMailRow(id);
             Assert.Equal("Welcome", row.MailName.text);
             Assert.True(row.GiftIcon.gameObject.activeSelf);
 
             Player.Click(mGame, row.ButtonMail);
             Assert.Equal("Welcome", MailScreen.MailName.text);
-            Assert.Equal(7001u, mGame.Request<P_CM_SetMailReadFlag_Req>().vecReadMail[0].GetValue());
+            Assert.Equal((uint)id, mGame.Request<P_CM_SetMailReadFlag_Req>().vecReadMail[0].GetValue());
 
             Player.Click(mGame, MailScreen.TakeButton);
-            Assert.Equal(7001ul, mGame.Request<P_CM_GetAttachedItem_Req>().id.GetValue());
-            P_MC_GetAttachedItem_Ack taken = new P_MC_GetAttachedItem_Ack();
-            taken.id.SetValue(7001);
-            mGame.Send(taken);
-            mGame.RunFrames(3);
-            Assert.Equal(550u, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal(id, mGame.Request<P_CM_GetAttachedItem_Req>().id.GetValue());
+            Assert.Equal(500u + GameServer.World.WelcomeDiamonds, GameManager.UserInfoMgr.MyResources.Diamond);
 
             Player.Click(mGame, MailScreen.CloseButton);
             Assert.True(row.ReceiveObj.activeSelf);
             // Read and taken, the mail is deleted without asking.
             Player.Click(mGame, row.ButtonDel);
-            Assert.Equal(7001ul, mGame.Request<P_CM_DeleteMail_Req>().id.GetValue());
-            P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
-            deleted.id.SetValue(7001);
-            mGame.Send(deleted);
+            Assert.Equal(id, mGame.Request<P_CM_DeleteMail_Req>().id.GetValue());
             mGame.RunFrames(3);
 
             Assert.False(row.gameObject.activeSelf);
-            Assert.DoesNotContain(MailCtrl.GetInstance().GetMailList(), mail => mail.MailID == 7001);
+            Assert.DoesNotContain(MailCtrl.GetInstance().GetMailList(), mail => mail.MailID == id);
         }
 
         [Fact]
@@ -138,12 +117,12 @@ namespace Game.Tests
         {
             SendMail(7002, "Crystal", RewardContentType.RCT_CRYSTAL, 300);
             Player.Click(mGame, OpenMailRow(7002).ButtonMail);
-            Player.Click(mGame, MailScreen.TakeButton);
             P_MC_GetAttachedItem_Ack refused = new P_MC_GetAttachedItem_Ack();
             refused.code.SetValue(1);
             refused.id.SetValue(7002);
-            mGame.Send(refused);
-            mGame.RunFrames(3);
+            mGame.Server.Answers[P_CM_GetAttachedItem_Req.PROTO_ID] = refused;
+            Player.Click(mGame, MailScreen.TakeButton);
+            mGame.Server.Answers.Remove(P_CM_GetAttachedItem_Req.PROTO_ID);
 
             Assert.Equal(3000u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.False(MailCtrl.GetInstance().GetMailList().Find(mail => mail.MailID == 7002).IsToken);
@@ -159,6 +138,8 @@ namespace Game.Tests
             UI_ConfirmWnd_Update confirm = Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
             Player.Click(mGame, confirm.YNWndYesBtn);
             Assert.Equal(7003ul, mGame.Request<P_CM_DeleteMail_Req>().id.GetValue());
+            mGame.RunFrames(3);
+            Assert.DoesNotContain(MailCtrl.GetInstance().GetMailList(), mail => mail.MailID == 7003);
         }
     }
 }

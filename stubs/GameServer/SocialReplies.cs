@@ -1,0 +1,138 @@
+// Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
+// mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run) and the zone
+// chat, which broadcasts what the player says back to the zone.
+using System.Collections.Generic;
+using inch.dramevo;
+using ObraDor;
+
+namespace GameServer
+{
+	public static partial class Replies
+	{
+		/// <summary>
+		/// The character the player's account created (null until then): the login server keeps it
+		/// beyond a new run's homeland, and lists it on a later login.
+		/// </summary>
+		public static CharBriefInfo Character;
+
+		static partial void Social(NetMsg request, ref List<ProtocolBase> replies)
+		{
+			if (replies != null)
+			{
+				return;
+			}
+			switch (request.ID)
+			{
+			case P_CM_LoadMail_Req.PROTO_ID:
+				replies = Replies.One(Replies.MailBoxes());
+				break;
+			case P_CM_LoadMailInfo_Req.PROTO_ID:
+				P_CM_LoadMailInfo_Req box = new P_CM_LoadMailInfo_Req();
+				request.Read(ref box);
+				replies = Replies.MailsOf(box.type.GetValue());
+				break;
+			case P_CM_SetMailReadFlag_Req.PROTO_ID:
+				P_CM_SetMailReadFlag_Req read = new P_CM_SetMailReadFlag_Req();
+				request.Read(ref read);
+				foreach (DWORD id in read.vecReadMail)
+				{
+					MailInfo mail = Replies.FindMail(id.GetValue());
+					if (mail != null)
+					{
+						mail.status.SetValue((byte)MailStatus.MS_OLD);
+					}
+				}
+				replies = Replies.One(new P_MC_SetMailReadFlag_Ack());
+				break;
+			case P_CM_GetAttachedItem_Req.PROTO_ID:
+				P_CM_GetAttachedItem_Req take = new P_CM_GetAttachedItem_Req();
+				request.Read(ref take);
+				MailInfo attached = Replies.FindMail(take.id.GetValue());
+				if (attached != null)
+				{
+					// The attachment is the player's now: the mail keeps its text only.
+					NormalMailData text = ParseMailInfoUtils.ParseMailInfo(attached);
+					attached.data.SetValue(World.NormalMail(text.senderName.GetValue(), text.title.GetValue(), text.content.GetValue(), RewardContentType.RCT_DIAMOND, 0));
+				}
+				P_MC_GetAttachedItem_Ack taken = new P_MC_GetAttachedItem_Ack();
+				taken.id.SetValue(take.id.GetValue());
+				replies = Replies.One(taken);
+				break;
+			case P_CM_DeleteMail_Req.PROTO_ID:
+				P_CM_DeleteMail_Req delete = new P_CM_DeleteMail_Req();
+				request.Read(ref delete);
+				Replies.World.Mails.RemoveAll(m => m.id.GetValue() == delete.id.GetValue());
+				P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
+				deleted.id.SetValue(delete.id.GetValue());
+				replies = Replies.One(deleted);
+				break;
+			case P_CZ_ZoneChat_Req.PROTO_ID:
+				P_CZ_ZoneChat_Req chat = new P_CZ_ZoneChat_Req();
+				request.Read(ref chat);
+				P_ZC_ZoneChat_Brd said = new P_ZC_ZoneChat_Brd();
+				said.briefData = Replies.Speaker();
+				said.content = chat.content;
+				replies = Replies.One(said);
+				break;
+			}
+		}
+
+		/// <summary>
+		/// The boxes that hold mails: each box's type, its mails and its unread ones.
+		/// </summary>
+		private static P_MC_LoadMail_Ack MailBoxes()
+		{
+			P_MC_LoadMail_Ack boxes = new P_MC_LoadMail_Ack();
+			foreach (MailTypeEnum type in new[] { MailTypeEnum.MTE_NORMAL, MailTypeEnum.MTE_ATTACK_CAMPAIGN, MailTypeEnum.MTE_DEFEND_CAMPAIGN, MailTypeEnum.MTE_SYSTEM })
+			{
+				List<MailInfo> mails = Replies.World.Mails.FindAll(m => m.type.GetValue() == (byte)type);
+				if (mails.Count == 0)
+				{
+					continue;
+				}
+				MailBoxBriefItem brief = new MailBoxBriefItem();
+				brief.type.SetValue((byte)type);
+				brief.mailNum.SetValue((ushort)mails.Count);
+				brief.newMailNum.SetValue((ushort)mails.FindAll(m => m.status.GetValue() == (byte)MailStatus.MS_NEW).Count);
+				boxes.briefInfos.Add(brief);
+			}
+			return boxes;
+		}
+
+		/// <summary>
+		/// A box's mails: their count, then the mails themselves.
+		/// </summary>
+		private static List<ProtocolBase> MailsOf(byte type)
+		{
+			P_MC_LoadMailInfo_Ack count = new P_MC_LoadMailInfo_Ack();
+			P_MC_LoadMailInfoBody_Ntf body = new P_MC_LoadMailInfoBody_Ntf();
+			foreach (MailInfo mail in Replies.World.Mails)
+			{
+				if (mail.type.GetValue() == type)
+				{
+					body.infos.Add(mail.DeepClone());
+				}
+			}
+			count.total.SetValue((ushort)body.infos.Count);
+			List<ProtocolBase> replies = Replies.One(count);
+			if (body.infos.Count > 0)
+			{
+				replies.Add(body);
+			}
+			return replies;
+		}
+
+		private static MailInfo FindMail(ulong id)
+		{
+			return Replies.World.Mails.Find(m => m.id.GetValue() == id);
+		}
+
+		/// <summary>
+		/// The player as the zone sees it: the account's character.
+		/// </summary>
+		private static CharBriefInfo Speaker()
+		{
+			return Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
+		}
+	}
+}
