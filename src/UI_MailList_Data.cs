@@ -13,6 +13,21 @@ public class UI_MailList_Data : UI_Base_Data {
     public UI_MailList_UpdatePlayerMsgList UpdatePList;
     public Camera Cam;
 
+    /// <summary>
+    /// Opened from the HUD's mail button: the boxes' tabs and reports filled by MailDlgCtrl, the
+    /// close button taking the screen off the homeland's stack.
+    /// </summary>
+    protected override void ShowImp()
+    {
+        SetButton_esc(gameObject, "CloseSelf", 0);
+        MailDlgCtrl.TryOpenMailDlg();
+    }
+
+    protected override void HideImp()
+    {
+        MailDlgCtrl.CloseMailDlg();
+    }
+
     public void SetCameraDepth(int Depth)
     {
         Cam.depth = Depth;

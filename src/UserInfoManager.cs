@@ -2867,7 +2867,8 @@ public class UserInfoManager : MonoBehaviour
 
     /// <summary>
     /// Non-deleted normal mails go to MailCtrl with only their first reward. The whole list is then
-    /// cached under the type of its first entry, so each call is expected to carry a single type.
+    /// cached under the type of its first entry (mMailInfoDic and MailInfoList share it), so each
+    /// call is expected to carry a single type.
     /// </summary>
     private void UpdateMailInfo(List<MailInfo> mailInfoList)
     {
@@ -2930,6 +2931,9 @@ public class UserInfoManager : MonoBehaviour
             });
 
             mMailInfoDic[mailType] = mailList;
+            // The HUD's count and the mail list screen read the boxes here.
+            MailInfoList[mailType] = mailList;
+            needUpdateMailInfo = true;
         }
     }
 
