@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
-// mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run) and the zone
-// chat, which broadcasts what the player says back to the zone.
+// mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run), the zone
+// chat, which broadcasts what the player says back to the zone, and the settings' gift code.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -65,6 +65,12 @@ namespace GameServer
 				P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
 				deleted.id.SetValue(delete.id.GetValue());
 				replies = Replies.One(deleted);
+				break;
+			case P_CM_ExchangeRewardCoding_Req.PROTO_ID:
+				// A gift code of the settings screen: redeemed.
+				P_MC_ExchangeRewardCoding_Ack redeemed = new P_MC_ExchangeRewardCoding_Ack();
+				redeemed.charid.SetValue(Replies.CharID);
+				replies = Replies.One(redeemed);
 				break;
 			case P_CZ_ZoneChat_Req.PROTO_ID:
 				P_CZ_ZoneChat_Req chat = new P_CZ_ZoneChat_Req();
