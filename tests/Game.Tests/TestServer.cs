@@ -65,10 +65,9 @@ namespace Game.Tests
                         {
                             head += Encoding.ASCII.GetString(buffer, 0, n);
                         }
-                        bool config = head.Split(' ')[1].EndsWith("/config");
-                        string body = config ? "PORTALAGENT=127.0.0.1:" + GamePort + "\n" : string.Empty;
-                        client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 " + (config ? "200 OK" : "404 Not Found")
-                            + "\r\nContent-Type: text/plain\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body));
+                        string body = GameServer.StandInServer.Page(head.Split(' ')[1], ((IPEndPoint)mConfig.LocalEndpoint).Port, GamePort);
+                        client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 " + (body != null ? "200 OK" : "404 Not Found")
+                            + "\r\nContent-Type: text/plain\r\nContent-Length: " + (body ?? string.Empty).Length + "\r\nConnection: close\r\n\r\n" + body));
                     }
                 }
             }
