@@ -2,9 +2,11 @@
 // ("com.selrivik.platform.core.unity.FCUnityManager"). Like the SDK, it answers by sending a JSON
 // string to the method and object named at init (FCSDK.onFinish on _GameManager): init succeeds;
 // login succeeds with the user id and token of the settings GAME_SDK_USER and GAME_SDK_TOKEN
-// ("player" and "local" when unset); pay answers unpaid; logout, exit and share answer with their
-// error codes, and every query answers nothing (false, 0 or null). The host registers it with
-// Register().
+// ("player" and "local" when unset); pay answers unpaid; the member centre and logout are offered
+// when the settings GAME_SDK_MEMBER_CENTER and GAME_SDK_LOGOUT are "1" (a logout then succeeds, as
+// the switch of account, otherwise it answers its error code); exit and share answer with their
+// error codes, and every other query answers nothing (false, 0 or null). The host registers it
+// with Register().
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -44,8 +46,12 @@ namespace FCUnitySDK
 				FCUnityManager.Answer(502, new Dictionary<string, object> { { "orderNO", args[0] }, { "errDesc", "not paid" } });
 				break;
 			case "logout":
-				FCUnityManager.Answer(301, null);
+				FCUnityManager.Answer(FCUnityManager.Offers("GAME_SDK_LOGOUT") ? 300 : 301, null);
 				break;
+			case "hasLogout":
+				return FCUnityManager.Offers("GAME_SDK_LOGOUT");
+			case "hasMemberCenter":
+				return FCUnityManager.Offers("GAME_SDK_MEMBER_CENTER");
 			case "exit":
 				FCUnityManager.Answer(402, null);
 				break;
@@ -54,6 +60,14 @@ namespace FCUnitySDK
 				break;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// Whether the account offers the service the setting names ("1": offered).
+		/// </summary>
+		private static bool Offers(string setting)
+		{
+			return FCUnityManager.Setting(setting, "0") == "1";
 		}
 
 		private static string Setting(string name, string unset)

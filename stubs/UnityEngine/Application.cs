@@ -62,8 +62,14 @@ namespace UnityEngine
 			PlayerLoop.s_QuitRequested = true;
 		}
 
+		/// <summary>
+		/// The address the last OpenURL handed to the system's browser (none is started here).
+		/// </summary>
+		public static string openedURL { get; private set; }
+
 		public static void OpenURL(string url)
 		{
+			Application.openedURL = url;
 			Debug.Log("Application.OpenURL: " + url);
 		}
 	}
