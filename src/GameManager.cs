@@ -785,6 +785,7 @@ public class GameManager : MonoBehaviour
                     // 异常
                     ClsMsgConnectDlg();
                     UI_ConfirmWnd_Data uIData = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.OkWnd, UIOpenOption.None, 204, 205, StringReader_Type_Enum.Hints);
+                    uIData.SetOKWndOkBtn(gameObject, "ClsNetUnusualDlg", 0);
                     break;
                 }
             case MsgDlgType_Enum.MsgDlgType_NetUnusualInBattle:
@@ -792,6 +793,7 @@ public class GameManager : MonoBehaviour
                     // 异常
                     ClsMsgConnectDlg();
                     UI_ConfirmWnd_Data uIData2 = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.OkWnd, UIOpenOption.None, 204, 205, StringReader_Type_Enum.Hints);
+                    uIData2.SetOKWndOkBtn(gameObject, "ClsNetUnusualDlg", 0);
                     break;
                 }
             case MsgDlgType_Enum.MsgDlgType_RepeatLogin:
@@ -1005,6 +1007,7 @@ public class GameManager : MonoBehaviour
         {
             UI_InformationBox_Manager.Disappear(UI_NetCnt, true);
         }
+        HomelandUIMnger.Pop(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd);
         netCntCheck.OnCloseUnusualDlg();
     }
 

@@ -1,12 +1,13 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes. Each group of
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
-// This file holds the login sequence (platform login, zone, gate login, new character, the server's
-// time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (presents, the bag, achievements, buildings, unit research and skills, defence armies, the
-// client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created on the first login and listed on the later ones; the guide data says the tutorial is done (and so does the
-// achievement log: the tutorials of the first dungeons and the arena are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// This file holds the login sequence (platform login, zone, gate login and the session's handle,
+// new character, the server's time and the character, homeland, guide data), what the loading
+// screen asks before the homeland opens (presents, the bag, achievements, buildings, unit research
+// and skills, defence armies, the client's saved custom data), the homeland's question for the last
+// army taken to war, and a ping. The character is created on the first login and listed on the
+// later ones; the guide data says the tutorial is done (and so does the achievement log: the
+// tutorials of the first dungeons and the arena are finished). With the homeland comes the
+// player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -18,6 +19,7 @@ namespace GameServer
 		public const uint UserID = 10001;
 		public const uint CharID = 20001;
 		public const ushort ZoneID = 1;
+		public const ulong SessionHandle = 1;
 		public const string ZoneName = "Local";
 		public const uint Score = 120;
 		public const uint Diamond = 500;
@@ -109,7 +111,10 @@ namespace GameServer
 				{
 					login.chars.Add(Replies.Character.DeepClone());
 				}
-				return Replies.One(login);
+				// The session's handle, which a client that lost its connection gives back.
+				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
+				handle.handle.SetValue(Replies.SessionHandle);
+				return new List<ProtocolBase> { login, handle };
 			case P_CM_CreateChar_Req.PROTO_ID:
 				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
 				request.Read(ref create);
@@ -125,7 +130,7 @@ namespace GameServer
 				selected.baseInfo.score.SetValue(Replies.Score);
 				selected.baseInfo.diamondNum.SetValue(Replies.Diamond);
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
-				zoneLogin.sessionHandle.SetValue(1UL);
+				zoneLogin.sessionHandle.SetValue(Replies.SessionHandle);
 				selected.zones.Add(zoneLogin);
 				// The server's clock comes with the character, as the client's timers count from it.
 				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();

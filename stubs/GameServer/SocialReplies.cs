@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
 // mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run), the zone
-// chat, which broadcasts what the player says back to the zone, and the settings' gift code.
+// chat, which broadcasts what the player says back to the zone, the settings' gift code, and the
+// session taken back after a lost connection.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -65,6 +66,14 @@ namespace GameServer
 				P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
 				deleted.id.SetValue(delete.id.GetValue());
 				replies = Replies.One(deleted);
+				break;
+			case P_CG_Reconnect_Req.PROTO_ID:
+				// A client that lost its connection comes back into its session.
+				replies = Replies.One(new P_GC_Reconnect_Ack());
+				break;
+			case P_GC_Ping_Ack.PROTO_ID:
+				// The client's answer to the server's ping: nothing to answer.
+				replies = new List<ProtocolBase>();
 				break;
 			case P_CM_ExchangeRewardCoding_Req.PROTO_ID:
 				// A gift code of the settings screen: redeemed.

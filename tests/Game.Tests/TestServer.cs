@@ -121,6 +121,15 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// Closes the client's latest session, as a lost connection.
+        /// </summary>
+        public void CloseLatestSession()
+        {
+            mSessions[mSessions.Count - 1].Socket.Close();
+            mSessions.RemoveAt(mSessions.Count - 1);
+        }
+
+        /// <summary>
         /// Sends message to the client's latest session (the gate one once the client is in).
         /// </summary>
         public void Send(ProtocolBase message)
