@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
 // mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run), the zone
-// chat, which broadcasts what the player says back to the zone, the settings' gift code, and the
-// session taken back after a lost connection.
+// chat, which broadcasts what the player says back to the zone, the settings' gift code, the
+// session taken back after a lost connection, and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -74,6 +74,33 @@ namespace GameServer
 			case P_GC_Ping_Ack.PROTO_ID:
 				// The client's answer to the server's ping: nothing to answer.
 				replies = new List<ProtocolBase>();
+				break;
+			case P_CZ_CreateHero_Req.PROTO_ID:
+				// The developers' scene (GameMain): a hero, an item, troops or resources given.
+				P_CZ_CreateHero_Req hero = new P_CZ_CreateHero_Req();
+				request.Read(ref hero);
+				P_ZC_CreateHero_Ack created = new P_ZC_CreateHero_Ack();
+				created.heroInfo.heroInstanceId.SetValue(Replies.World.NewId());
+				created.heroInfo.unitIndex.SetValue(hero.heroTypeIndex.GetValue());
+				created.heroInfo.unitLevel.SetValue(1);
+				replies = Replies.One(created);
+				break;
+			case P_CZ_GMCreateItem_Req.PROTO_ID:
+				P_ZC_GMCreateItem_Ack item = new P_ZC_GMCreateItem_Ack();
+				item.itemInstanceID.SetValue(Replies.World.NewId());
+				replies = Replies.One(item);
+				break;
+			case P_CZ_GMUpdateArmyNum_Req.PROTO_ID:
+				replies = Replies.One(new P_ZC_GMUpdateArmyNum_Ack());
+				break;
+			case P_CZ_GMAddRes_Req.PROTO_ID:
+				// The resource's new amount, as the request names it.
+				P_CZ_GMAddRes_Req add = new P_CZ_GMAddRes_Req();
+				request.Read(ref add);
+				P_ZC_GMAddRes_Ack res = new P_ZC_GMAddRes_Ack();
+				res.resType.SetValue(add.resType.GetValue());
+				res.resNum.SetValue(add.resNum.GetValue());
+				replies = Replies.One(res);
 				break;
 			case P_CM_ExchangeRewardCoding_Req.PROTO_ID:
 				// A gift code of the settings screen: redeemed.
