@@ -58,9 +58,28 @@ namespace Compress
             m_dictInUse = null;
         }
 
+        /// <summary>
+        /// A download begins: the dictionary's file starts empty, the body notices fill it.
+        /// </summary>
         public void startDownloadDict(DictInfo info)
         {
             m_downloading = new CompressDictionary(info);
+            Directory.CreateDirectory(GetDictFolder());
+            File.WriteAllBytes(GetDictFolder() + "/" + info.file.GetValue(), new byte[0]);
+        }
+
+        /// <summary>
+        /// A part of the dictionary being downloaded, added to its file.
+        /// </summary>
+        public void appendDownloadDict(List<byte> content)
+        {
+            if (m_downloading == null)
+                return;
+
+            using (FileStream fs = new FileStream(GetDictFolder() + "/" + m_downloading.getDictInfo().file.GetValue(), FileMode.Append, FileAccess.Write))
+            {
+                fs.Write(content.ToArray(), 0, content.Count);
+            }
         }
 
         /// <summary>

@@ -120,8 +120,7 @@ namespace ObraDor
         public override void OnProcessSerMsg(ProtocolBase msgSend)
         {
             P_GC_DownloadDictBody_Ntf pack = (P_GC_DownloadDictBody_Ntf)msgSend;
-            // The body packet is cast but its payload is not used here; only the start and end
-            // notices drive the dictionary bank.
+            Singleton<DictionaryBank>.Instance.appendDownloadDict(pack.content.GetValue());
             return;
         }
     }

@@ -1,13 +1,13 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes. Each group of
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
-// This file holds the login sequence (platform login, zone, gate login and the session's handle,
-// new character, the server's time and the character, homeland, guide data), what the loading
-// screen asks before the homeland opens (the bag, buildings, unit research and skills, defence
-// armies, the client's saved custom data), the homeland's question for the last army taken to war,
-// and a ping. The character is created on the first login and listed on the later ones; the guide
-// data says the tutorial is done (and so does the achievement log: the tutorials of the first
-// dungeons and the arena are finished). With the homeland comes the player's full PvE and PvP
-// stamina.
+// This file holds the login sequence (platform login, zone, gate login with the session's handle
+// and the dictionaries open, new character, the server's time and the character, homeland, guide
+// data), what the loading screen asks before the homeland opens (the bag, buildings, unit research
+// and skills, defence armies, the client's saved custom data), the homeland's question for the last
+// army taken to war, and a ping. The character is created on the first login and listed on the
+// later ones; the guide data says the tutorial is done (and so does the achievement log: the
+// tutorials of the first dungeons and the arena are finished). With the homeland comes the
+// player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -114,7 +114,10 @@ namespace GameServer
 				// The session's handle, which a client that lost its connection gives back.
 				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
 				handle.handle.SetValue(Replies.SessionHandle);
-				return new List<ProtocolBase> { login, handle };
+				// Dictionaries are open on this server: the client asks which one to use.
+				P_GC_DictOpenState_Ntf dicts = new P_GC_DictOpenState_Ntf();
+				dicts.isOpen.SetValue(1);
+				return new List<ProtocolBase> { login, handle, dicts };
 			case P_CM_CreateChar_Req.PROTO_ID:
 				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
 				request.Read(ref create);

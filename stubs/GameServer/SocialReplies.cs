@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
 // mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run), the zone
 // chat, which broadcasts what the player says back to the zone, the settings' gift code, the
-// session taken back after a lost connection, and the developers' GM requests.
+// session taken back after a lost connection, the compression dictionary it offers (queried,
+// downloaded, selected), and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -75,6 +76,45 @@ namespace GameServer
 				// The client's answer to the server's ping: nothing to answer.
 				replies = new List<ProtocolBase>();
 				break;
+			case P_CG_QueryDictInfo_Req.PROTO_ID:
+				// The one dictionary the server offers.
+				P_GC_QueryDictInfo_Ack offered = new P_GC_QueryDictInfo_Ack();
+				DictBreif brief = new DictBreif();
+				brief.id = Replies.DictInfo().id;
+				brief.compressRate.SetValue(Replies.DictCompressRate);
+				offered.dicts.Add(brief);
+				replies = Replies.One(offered);
+				break;
+			case P_CG_DownloadDict_Ntf.PROTO_ID:
+				// The dictionary's file: its description, its bytes in parts, its description again.
+				replies = new List<ProtocolBase>();
+				P_GC_DownloadDictStart_Ntf start = new P_GC_DownloadDictStart_Ntf();
+				start.info = Replies.DictInfo();
+				replies.Add(start);
+				byte[] file = Replies.DictFile();
+				for (int at = 0; at < file.Length; at += Replies.DictPart)
+				{
+					P_GC_DownloadDictBody_Ntf part = new P_GC_DownloadDictBody_Ntf();
+					part.content.SetValue(new List<byte>(new System.ArraySegment<byte>(file, at, System.Math.Min(Replies.DictPart, file.Length - at))));
+					replies.Add(part);
+				}
+				P_GC_DownloadDictEnd_Ntf end = new P_GC_DownloadDictEnd_Ntf();
+				end.info = Replies.DictInfo();
+				replies.Add(end);
+				break;
+			case P_CG_SelectDict_Req.PROTO_ID:
+				// The client's choice taken: the session uses it from now on.
+				P_CG_SelectDict_Req select = new P_CG_SelectDict_Req();
+				request.Read(ref select);
+				P_GC_SelectDict_Ack selected = new P_GC_SelectDict_Ack();
+				P_GC_DictChange_Ntf change = new P_GC_DictChange_Ntf();
+				if (select.dicts.Count > 0)
+				{
+					selected.id = select.dicts[0].id.DeepClone();
+					change.id = select.dicts[0].id.DeepClone();
+				}
+				replies = new List<ProtocolBase> { selected, change };
+				break;
 			case P_CZ_CreateHero_Req.PROTO_ID:
 				// The developers' scene (GameMain): a hero, an item, troops or resources given.
 				P_CZ_CreateHero_Req hero = new P_CZ_CreateHero_Req();
@@ -117,6 +157,47 @@ namespace GameServer
 				replies = Replies.One(said);
 				break;
 			}
+		}
+
+		public const byte DictIndex = 1;
+		public const long DictCompressRate = 30;
+		private const int DictPart = 1024;
+
+		/// <summary>
+		/// The words of the dictionary the server offers, one lemma each.
+		/// </summary>
+		public static readonly string[] DictWords = { "homeland", "castle", "alliance", "attack", "defence", "hero", "gold", "crystal", "diamond", "mail", "arena", "quest" };
+
+		/// <summary>
+		/// The dictionary's file as the client's BaseProcessor reads it: the lemma count, then each
+		/// lemma's length and bytes.
+		/// </summary>
+		public static byte[] DictFile()
+		{
+			List<byte> file = new List<byte>(System.BitConverter.GetBytes(Replies.DictWords.Length));
+			foreach (string word in Replies.DictWords)
+			{
+				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(word);
+				file.Add((byte)bytes.Length);
+				file.AddRange(bytes);
+			}
+			return file.ToArray();
+		}
+
+		/// <summary>
+		/// The dictionary's description: an intrinsic one, its file's name and MD5.
+		/// </summary>
+		public static DictInfo DictInfo()
+		{
+			DictInfo info = new DictInfo();
+			info.id.type.SetValue((byte)Compress.DictionaryType.INTRINSIC);
+			info.id.index.SetValue(Replies.DictIndex);
+			info.file.SetValue("dict_" + Replies.DictIndex + ".dat");
+			using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+			{
+				info.md5Str.SetValue(System.Convert.ToHexString(md5.ComputeHash(Replies.DictFile())));
+			}
+			return info;
 		}
 
 		/// <summary>
