@@ -576,6 +576,7 @@ public class GameLogin : MonoBehaviour
 	{
 		if (patchUIVisible) {
 			if (patchDone) {
+				patchUIVisible = false;
 				StartCoroutine(ResetWhenFrameEnd());
 			} else if (patchError) {
 				OnUpdateError();

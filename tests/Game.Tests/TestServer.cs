@@ -65,9 +65,10 @@ namespace Game.Tests
                         {
                             head += Encoding.ASCII.GetString(buffer, 0, n);
                         }
-                        string body = GameServer.StandInServer.Page(head.Split(' ')[1], ((IPEndPoint)mConfig.LocalEndpoint).Port, GamePort);
+                        byte[] body = GameServer.StandInServer.Page(head.Split(' ')[1], ((IPEndPoint)mConfig.LocalEndpoint).Port, GamePort);
                         client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 " + (body != null ? "200 OK" : "404 Not Found")
-                            + "\r\nContent-Type: text/plain\r\nContent-Length: " + (body ?? string.Empty).Length + "\r\nConnection: close\r\n\r\n" + body));
+                            + "\r\nContent-Length: " + (body ?? new byte[0]).Length + "\r\nConnection: close\r\n\r\n"));
+                        client.Send(body ?? new byte[0]);
                     }
                 }
             }
