@@ -217,6 +217,7 @@ public class GameLogin : MonoBehaviour
 		
 		//登陆按钮
 		UI_LoginMgr.LoginPage_SetButton_Login(LoginUI, gameObject, "PortalLogin", 0);
+		LoginUI.GetComponent<UI_LoginSDK_Data>().LoginPage_SetButton_Register(gameObject, "ChangePage_Register", 0);
 		
 		UI_LoginMgr.LoginPage_SetVersions_Label(LoginUI, Patcher.LocalVersion);
 		

@@ -1,8 +1,8 @@
-// Stand-in of the game's servers: the social answers. The mail boxes (the list of boxes, each box's
-// mails, read flags, attachments taken, mails deleted; kept in World.Mails for the run), the zone
-// chat, which broadcasts what the player says back to the zone, the settings' gift code, the
-// session taken back after a lost connection, the compression dictionary it offers (queried,
-// downloaded, selected), and the developers' GM requests.
+// Stand-in of the game's servers: the social answers. An account registered, the mail boxes (the
+// list of boxes, each box's mails, read flags, attachments taken, mails deleted; kept in
+// World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone,
+// the settings' gift code, the session taken back after a lost connection, the compression
+// dictionary it offers (queried, downloaded, selected), and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -67,6 +67,10 @@ namespace GameServer
 				P_MC_DeleteMail_Ack deleted = new P_MC_DeleteMail_Ack();
 				deleted.id.SetValue(delete.id.GetValue());
 				replies = Replies.One(deleted);
+				break;
+			case P_CL_RegistMember_Req.PROTO_ID:
+				// A new account registered.
+				replies = Replies.One(new P_LC_RegistMember_Ack());
 				break;
 			case P_CG_Reconnect_Req.PROTO_ID:
 				// A client that lost its connection comes back into its session.
