@@ -44,10 +44,9 @@ namespace Game.Tests
                 Player.Click(mGame, upgrade);
 
                 // Downloaded, unpacked and applied, the game restarts on the patched data.
-                Assert.True(mGame.RunUntil(() => Patcher.LocalVer.Equals(offered) && File.Exists(Patcher.localDataRoot + "/version.txt"), 600));
-                Assert.True(mGame.RunUntil(() => mGame.Button("PortalLogin") != null || Array.Exists(UnityEngine.Object.FindObjectsOfType<UIButtonMessage>(),
-                    b => b.functionName == "SelectZone_Req" && b.gameObject.activeInHierarchy), 600));
-                Assert.True(ResourceLoader.getInstance().HasDatBeenUpdated("/Config/String_Login_en.dat"));
+                Assert.True(mGame.RunUntil(() => ResourceLoader.getInstance().HasDatBeenUpdated("/Config/String_Login_en.dat"), 600));
+                Assert.Equal(offered, Patcher.LocalVer);
+                Assert.Equal(offered.ToString(), File.ReadAllText(Patcher.localDataRoot + "/version.txt"));
                 Assert.False(Directory.Exists(Patcher.localPatchUncompressRoot));
             }
             finally
@@ -68,14 +67,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The player picks the zone again and the game comes back into the homeland.
+        /// The zone is picked again and the game comes back into the homeland.
         /// </summary>
         private void LogInAgain()
         {
-            UIButtonMessage zone = null;
-            Assert.True(mGame.RunUntil(() => (zone = Array.Find(UnityEngine.Object.FindObjectsOfType<UIButtonMessage>(),
-                b => b.functionName == "SelectZone_Req" && b.gameObject.activeInHierarchy)) != null, 3000));
-            zone.gameObject.SendMessage("OnClick");
             Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                 && GameHomeland.gCtl != null && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null, 3000));
         }

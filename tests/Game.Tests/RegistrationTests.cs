@@ -46,10 +46,6 @@ namespace Game.Tests
             }
             finally
             {
-                UIButtonMessage zone = null;
-                Assert.True(mGame.RunUntil(() => (zone = Array.Find(UnityEngine.Object.FindObjectsOfType<UIButtonMessage>(),
-                    b => b.functionName == "SelectZone_Req" && b.gameObject.activeInHierarchy)) != null, 3000));
-                zone.gameObject.SendMessage("OnClick");
                 Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                     && GameHomeland.gCtl != null && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null, 3000));
             }

@@ -61,12 +61,8 @@ namespace Game.Tests
                 mGame.Received.Clear();
                 Player.Click(mGame, confirm.YNWndYesBtn);
 
-                // The SDK logs out, the game starts over at the login, the player picks the zone
-                // again, and comes back in with the character the first login created.
-                UIButtonMessage zone = null;
-                Assert.True(mGame.RunUntil(() => (zone = Array.Find(UnityEngine.Object.FindObjectsOfType<UIButtonMessage>(),
-                    b => b.functionName == "SelectZone_Req" && b.gameObject.activeInHierarchy)) != null, 3000));
-                zone.gameObject.SendMessage("OnClick");
+                // The SDK logs out, the game starts over at the login, the zone is picked again,
+                // and the game comes back in with the character the first login created.
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_SelectChar_Req>() != null, 3000));
                 Assert.Null(mGame.Request<P_CM_CreateChar_Req>());
                 Assert.Equal(GameServer.Replies.CharID, mGame.Request<P_CM_SelectChar_Req>().charID.GetValue());
