@@ -680,8 +680,8 @@ public class UI_ChooseLineup_Data:UI_Base_Data,JokerEvent.JokerEventListener
             Message.Message_Battle.SaveCombatTemplate(GameManager.UserInfoMgr.LastUseCombatArmyTemplate);
             Message.Message_Battle.UseCombatTemplate();
         }
-        // PvP goes back to the world map; otherwise play returns to the instance scene.
-        GameManager.ChangeScene(GameAttack.battleType == BattleType.PvP ? GameStateEnum.GameState_GameWorldmap : GameStateEnum.GameState_GameAttack);
+        // A raid goes back to the homeland it started from; an instance back to the world map.
+        GameManager.ChangeScene(GameAttack.battleType == BattleType.PvP ? GameStateEnum.GameState_GameHomeLand : GameStateEnum.GameState_GameWorldmap);
     }
 
     private void ShowCombatHero()
