@@ -8,8 +8,9 @@ namespace Game.Tests
     /// <summary>
     /// Troops trained in the infantry barracks, opened from the homeland's building list: the
     /// soldier (unit 101) costs 50 gold and one head of the population the house gives, comes out
-    /// of the barracks' stock and joins the army. Each test enters the homeland as the server has
-    /// it: the castle, the barracks with its stock and the house.
+    /// of the barracks' stock and joins the army; the stand-in server answers. The refusals enter
+    /// the homeland with the buildings they need: the castle, the barracks with its stock and the
+    /// house.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class BarracksTests : IDisposable
@@ -94,7 +95,8 @@ namespace Game.Tests
         [Fact]
         public void TrainingASoldierPaysItsGoldAndPutsItInTheArmy()
         {
-            Homeland(3, true);
+            // The stand-in's homeland: its barracks with 3 soldiers in stock, and its house.
+            Assert.True(game.EnterHomeland());
             game.SetResources(5000, 3000, 500);
             OpenBarracks();
             int army = GameManager.UserInfoMgr.GetUnitCount(Soldier);
@@ -108,7 +110,6 @@ namespace Game.Tests
             Assert.Equal(Soldier, req.unitIndex.GetValue());
             Assert.Equal((uint)BuildingDetailType_Enum.BuildingDType_InfantryBar, req.instID.GetValue());
             Assert.Equal(50u, req.costResouce.GetValue());
-            game.Send(new P_ZC_EmployUnit_Ack());
             game.RunFrames(2);
 
             Assert.Equal(4950u, GameManager.UserInfoMgr.MyResources.Res1);
@@ -118,6 +119,11 @@ namespace Game.Tests
             UI_Build_Barracks_Update_UnitListSub row = SoldierRow();
             Assert.Equal("x " + (army + 1), row.Label_Count.text);
             Assert.Equal("2/3", row.Additional_Count.text);
+
+            // The server keeps the stock: the homeland entered again shows 2.
+            Assert.True(game.Click("CloseSelf"));
+            Assert.True(game.EnterHomeland());
+            Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(Soldier).UnitNum);
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace Game.Tests
             // With nothing saved yet there is no leaving.
             Assert.Null(game.Button("Try2GoMain"));
 
-            Assert.True(game.Click("ChangeToHero"));
+            Assert.True(game.Click("ChangeToHero", (int)WarPath.Roy));
             game.RunFrames(3);
             List<CanPlacedUnit> lineup = Lineup();
             Assert.Single(lineup);
