@@ -28,19 +28,25 @@ namespace GameServer
 				break;
 			case P_CZ_ListItemPacket_Req.PROTO_ID:
 			{
-				// The bag or a hero's packet: its size, then its items.
+				// The bag or a hero's packet: its size, then its items (an empty one is complete with
+				// its size).
 				P_CZ_ListItemPacket_Req req = new P_CZ_ListItemPacket_Req();
 				request.Read(ref req);
 				SortedDictionary<ushort, Item> bag = world.Bag(req.bag.type.GetValue(), req.bag.id.GetValue());
 				P_ZC_ListItemPacket_Ack ack = new P_ZC_ListItemPacket_Ack();
 				ack.total.SetValue((ushort)bag.Count);
 				ack.maxCount.SetValue(Replies.BagSize);
-				P_ZC_ListItemPacketBody_Ntf body = new P_ZC_ListItemPacketBody_Ntf();
-				foreach (Item item in bag.Values)
+				list.Add(ack);
+				if (bag.Count > 0)
 				{
-					body.infos.Add(item.DeepClone());
+					P_ZC_ListItemPacketBody_Ntf body = new P_ZC_ListItemPacketBody_Ntf();
+					foreach (Item item in bag.Values)
+					{
+						body.infos.Add(item.DeepClone());
+					}
+					list.Add(body);
 				}
-				replies = new List<ProtocolBase> { ack, body };
+				replies = list;
 				break;
 			}
 			case P_CZ_SaveCombatArmyTemplate_Req.PROTO_ID:
