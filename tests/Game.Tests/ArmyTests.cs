@@ -5,8 +5,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The army's lineup: from the world map into an instance, the lineup's Back saves the lineup
-    /// and the stand-in server keeps it.
+    /// The army's jobs from the stand-in server's homeland: its house (slot 9) trains soldiers from
+    /// the barracks' stock; the lineup's Back from an instance saves the lineup, which the server
+    /// keeps.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class ArmyTests : IDisposable
@@ -41,6 +42,33 @@ namespace Game.Tests
             Assert.NotNull(game.Request<P_CZ_UseCombatArmyTemplate_Req>());
             Assert.Equal(hero, Assert.Single(GameServer.Replies.World.CombatTemplate).unitIndex.GetValue());
             Assert.Equal(hero, Assert.Single(GameManager.UserInfoMgr.LastUseCombatArmyTemplate).unitIndex.GetValue());
+        }
+
+        /// <summary>
+        /// The homeland's building list, and in it the building of that type.
+        /// </summary>
+        private void OpenBuilding(BuildingDetailType_Enum type)
+        {
+            Assert.True(game.Click("OpenBuildingList"));
+            game.RunFrames(2);
+            Assert.True(game.Click("ClickBuilding", (int)type));
+            game.RunFrames(3);
+        }
+
+        [Fact]
+        public void House_TrainsASoldierFromTheBarracksStock()
+        {
+            game.SetResources(5000, 3000, 500);
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_House);
+            UI_Build_Barracks_Data house = (UI_Build_Barracks_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_House);
+            Assert.True(house.gameObject.activeSelf);
+            game.Received.Clear();
+
+            Assert.True(game.Click("RecruitSoldier", (int)GameServer.World.Soldier));
+            game.RunFrames(3);
+            Assert.Equal(GameServer.World.Soldier, game.Request<P_CZ_EmployUnit_Req>().unitIndex.GetValue());
+            Assert.Equal(4950u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(GameServer.World.Soldier).UnitNum);
         }
     }
 }
