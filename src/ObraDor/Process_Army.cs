@@ -93,9 +93,8 @@ namespace ObraDor
                 CostInfo cost = info.EnhanceList[enhaneTime].cost.DeepClone();
                 CostManager.GetInstance().HandleCost(cost, true);
                 HomelandUIMnger.BroadCast("OnHeroEnhanceAck", state);
-                Message.Message_Hero.EnhanceReqParam = null;
             }
-
+            Message.Message_Hero.EnhanceReqParam = null;
         }
     }
 
@@ -148,8 +147,8 @@ namespace ObraDor
             if (obj.code.GetValue() == 0)
             {
                 HomelandUIMnger.BroadCast("OnGiftChangeAck", Message.Message_Hero.UpgradeGiftReqParam);
-                Message.Message_Hero.UpgradeGiftReqParam = null;
             }
+            Message.Message_Hero.UpgradeGiftReqParam = null;
         }
     }
 
@@ -209,11 +208,9 @@ namespace ObraDor
                 });
                 ackParamData.oldAttrList = oldAttrList;
                 HomelandUIMnger.BroadCast("OnResetLeadership", ackParamData);
-                // The pending request is cleared only on success; on failure it stays set until
-                // the next request replaces it.
-                Message.Message_Hero.washSkillReqParam = null;
             }
-
+            // The pending request is cleared on a refusal too, so the next wash can be asked.
+            Message.Message_Hero.washSkillReqParam = null;
         }
     }
 
@@ -234,8 +231,8 @@ namespace ObraDor
                 HomelandUIMnger.BroadCast("OnHeroVerifyPassiveSkillReset_Ack", Message.Message_Hero.ReqVeriftPsvSkillResetHeroIndex);
                 // Index 0 marks that no verify request is pending; it is reset after the broadcast
                 // so listeners still receive the real index.
-                Message.Message_Hero.ReqVeriftPsvSkillResetHeroIndex = 0;
             }
+            Message.Message_Hero.ReqVeriftPsvSkillResetHeroIndex = 0;
         }
     }
 
@@ -301,8 +298,8 @@ namespace ObraDor
                 HomelandUIMnger.BroadCast("OnUpgradeActiveSkillACK", state);
                 // The request state is broadcast with the level already raised, then cleared so a
                 // later reply cannot reuse it.
-                Message.Message_Hero.IntvSkillUpgradeReqParam = null;
             }
+            Message.Message_Hero.IntvSkillUpgradeReqParam = null;
         }
     }
 }

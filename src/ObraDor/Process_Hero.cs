@@ -24,13 +24,12 @@ namespace ObraDor
                 UInt16 eolveHeroID = Message.Message_Hero.ReqEolveHeroID;
                 Message.Message_Hero.EolveHeroAck(eolveHeroID);
                 HomelandUIMnger.BroadCast("OnEolveHeroAck", eolveHeroID);
-                // Clearing is only on success, so a failed request leaves the pending ID set.
-                Message.Message_Hero.ReqEolveHeroID = 0;
             }
             else
             {
                 Debug.LogError(string.Format("Process_P_ZC_EvolveHero_Ack failure ({0})", (Proto_Error_Enum)pZCEvolveHeroAck.code.GetValue()));
             }
+            Message.Message_Hero.ReqEolveHeroID = 0;
         }
     }
 
@@ -62,8 +61,8 @@ namespace ObraDor
                     HomelandUIMnger.BroadCast("OnHeroEvolveCompleteAck", heroAllInfo);
                 }
                 // Cleared even when the hero was not found, so a retry needs a new request.
-                Message.Message_Hero.ReqCompleteHeroEvolveHeroIndex = 0;
             }
+            Message.Message_Hero.ReqCompleteHeroEvolveHeroIndex = 0;
         }
     }
 

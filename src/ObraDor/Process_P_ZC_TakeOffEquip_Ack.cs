@@ -19,13 +19,13 @@ namespace ObraDor
                 // Sends the parameter saved at request time, then clears it so it is used only
                 // once.
                 HomelandUIMnger.BroadCast("OnEquipPageAck", Message.Message_Equipment.UnloadEquipReqParam);
-                Message.Message_Equipment.UnloadEquipReqParam = null;
             }
             else
             {
-                // Failures are only logged; the saved parameter stays set until a later success.
+                // Failures are only logged.
                 UnityEngine.Debug.LogError(string.Format("Process_P_ZC_TakeOffEquip_Ack ,{0}====>", message.code.GetValue()));
             }
+            Message.Message_Equipment.UnloadEquipReqParam = null;
         }
     }
 }

@@ -17,10 +17,10 @@ namespace ObraDor
 
             if (message.code.GetValue() == 0)
             {
-                // Sends the unit index saved at request time, then resets it to 0 only on success.
+                // Sends the unit index saved at request time, then resets it to 0.
                 HomelandUIMnger.BroadCast("OnUpgradeExEquipPassiveSkillAck", Message.Message_Hero.ReqUpgradeExEquipSkillUnitIndex);
-                Message.Message_Hero.ReqUpgradeExEquipSkillUnitIndex = 0;
             }
+            Message.Message_Hero.ReqUpgradeExEquipSkillUnitIndex = 0;
         }
     }
 }

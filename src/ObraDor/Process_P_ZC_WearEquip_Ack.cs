@@ -16,17 +16,15 @@ namespace ObraDor
 
             if (message.code.GetValue() == 0)
             {
-                // Same pattern as take-off: the saved request parameter is sent, then cleared, and
-                // only on success.
+                // Same pattern as take-off: the saved request parameter is sent, then cleared.
                 HomelandUIMnger.BroadCast("OnEquipPageAck", Message.Message_Equipment.WearEquipReqParam);
-                Message.Message_Equipment.WearEquipReqParam = null;
-
             }
             else
             {
-                // Failures are only logged; the saved parameter stays set.
+                // Failures are only logged.
                 UnityEngine.Debug.LogError(string.Format("Process_Instance.P_ZC_WearEquip_Ack,{0}====>", message.code.GetValue()));
             }
+            Message.Message_Equipment.WearEquipReqParam = null;
         }
     }
 }

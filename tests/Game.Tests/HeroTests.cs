@@ -353,6 +353,42 @@ namespace Game.Tests
             Assert.Equal(7u, GameManager.UserInfoMgr.getUserItemCount(7002));
         }
 
+        [Fact]
+        public void ARefusedSkillUpgradeOrWearIsAskedAgain()
+        {
+            ServerHolds(world => world.Bag()[4] = GameServer.World.Equip(4, 3001));
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Skill);
+            P_ZC_UpgradeActiveSkill_Ack refusedSkill = new P_ZC_UpgradeActiveSkill_Ack();
+            refusedSkill.code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL);
+            mGame.Server.Answers[P_CZ_UpgradeActiveSkill_Req.PROTO_ID] = refusedSkill;
+            Click(tavern.Button_SkillLvUp.GetComponent<UIButtonMessage_Plus>());
+            mGame.Server.Answers.Remove(P_CZ_UpgradeActiveSkill_Req.PROTO_ID);
+            mGame.RunFrames(3);
+            Assert.Equal(1, Hero(HeroAInstance).activeSkillLevel.GetValue());
+            mGame.Received.Clear();
+            Click(tavern.Button_SkillLvUp.GetComponent<UIButtonMessage_Plus>());
+            Assert.NotNull(mGame.Request<P_CZ_UpgradeActiveSkill_Req>());
+            Assert.True(mGame.RunUntil(() => Hero(HeroAInstance).activeSkillLevel.GetValue() == 2));
+
+            Click(tavern.Update_HeroInfo.Button_Equip);
+            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
+            P_ZC_WearEquip_Ack refusedWear = new P_ZC_WearEquip_Ack();
+            refusedWear.code.SetValue((ushort)Proto_Error_Enum.PEE_FAIL);
+            mGame.Server.Answers[P_CZ_WearEquip_Req.PROTO_ID] = refusedWear;
+            Click(swordSlot.NoneButton);
+            Click(SelectEntry(tavern, 0).EquipButton);
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            mGame.Server.Answers.Remove(P_CZ_WearEquip_Req.PROTO_ID);
+            mGame.RunFrames(3);
+            Assert.False(swordSlot.EquipObj.activeSelf);
+            mGame.Received.Clear();
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            Assert.Equal(4, mGame.Request<P_CZ_WearEquip_Req>().srcPos.GetValue());
+            Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
+        }
+
         #region the player and the server
         private static List<HeroControl.Hero_Gallery_Unit> Gallery
         {
