@@ -328,13 +328,14 @@ namespace GameServer
 			}
 			case P_CZ_UseExpItem_Req.PROTO_ID:
 			{
-				// The EXP items' experience (ExpUseInfo, each) to the hero.
+				// One EXP item's experience (ExpUseInfo) to the hero (the request names the count the
+				// player holds).
 				P_CZ_UseExpItem_Req req = new P_CZ_UseExpItem_Req();
 				request.Read(ref req);
 				Hero hero = world.FindHero(req.heroID.GetValue());
 				ExpUseInfo info = DataReaderClassEx<ExpUseInfo, ExpUseInfo_Reader>.getInstance().getInfo((int)req.itemID.GetValue());
-				Replies.TakeType(list, req.itemID.GetValue(), req.count.GetValue());
-				hero.experience.SetValue(hero.experience.GetValue() + (uint)(info.effect.GetValue() * req.count.GetValue()));
+				Replies.TakeType(list, req.itemID.GetValue(), 1);
+				hero.experience.SetValue(hero.experience.GetValue() + info.effect.GetValue());
 				list.Add(Replies.Changed(hero));
 				list.Add(new P_ZC_UseExpItem_Ack());
 				replies = list;

@@ -14,6 +14,7 @@ namespace GameServer
 		public const uint HeroInstance = 7002;
 		public const ushort HeroIndex = 2041;
 		public const uint HouseID = 9;
+		public const uint WarehouseID = 11;
 		public const ushort Soldier = 101;
 		public const ushort BarracksStock = 3;
 
@@ -63,6 +64,8 @@ namespace GameServer
 			stock.AddRange(BitConverter.GetBytes(World.BarracksStock));
 			this.FindBuilding(Replies.BarracksID).data_bin.SetValue(stock);
 			this.Buildings.Add(World.Building(World.HouseID, 9, 1, 9));
+			// The warehouse, which shows the bag.
+			this.Buildings.Add(World.Building(World.WarehouseID, 27, 1, 11));
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using inch.dramevo;
 using Xunit;
 
@@ -69,6 +70,65 @@ namespace Game.Tests
             Assert.Equal(GameServer.World.Soldier, game.Request<P_CZ_EmployUnit_Req>().unitIndex.GetValue());
             Assert.Equal(4950u, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(GameServer.World.Soldier).UnitNum);
+        }
+
+        /// <summary>
+        /// The warehouse's entry of the bag's item of that type (its button carries the item).
+        /// </summary>
+        private static UIButtonMessage_Plus BagEntry(uint typeId)
+        {
+            foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
+            {
+                if (button.functionName == "OnClickNormalItem" && button.gameObject.activeInHierarchy)
+                {
+                    Item item = (Item)button.Par.Obj.GetType().GetField("item").GetValue(button.Par.Obj);
+                    if (item.typeID.GetValue() == typeId)
+                    {
+                        return button;
+                    }
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Warehouse_ListsTheBagSellsAnItemAndUsesAnExpItemOnAHero()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
+            UI_Build_Store_Data store = (UI_Build_Store_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Store);
+            Assert.True(store.gameObject.activeSelf);
+
+            // The iron sold: the server takes it out of the bag and the list shows what is left.
+            BagEntry(5001).gameObject.SendMessage("OnClick");
+            game.RunFrames(2);
+            Assert.Equal("Iron", store.Update.Item_Name.text);
+            Assert.True(game.Click("ShowSellItemWnd"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SellItem"));
+            game.RunFrames(2);
+            P_CZ_SellItem_Req sell = game.Request<P_CZ_SellItem_Req>();
+            Assert.Equal(1, sell.pos.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 10u - sell.count.GetValue()));
+            Assert.Equal(10 - sell.count.GetValue(), GameServer.Replies.World.Bag().Values.Where(i => i.typeID.GetValue() == 5001).Sum(i => i.count.GetValue()));
+
+            // An EXP item used on hero 2041 from the hero screen it opens.
+            BagEntry(8001).gameObject.SendMessage("OnClick");
+            game.RunFrames(2);
+            Assert.True(game.Click("UseExpItem"));
+            game.RunFrames(3);
+            UI_Hero_Data tavern = (UI_Hero_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Hero);
+            Assert.True(tavern.gameObject.activeSelf);
+            int row = HeroControl.GetInstance().GetHeroGallery().FindIndex(unit => unit.isOneOfGrp(GameServer.World.HeroIndex));
+            UI_HeroList_Sub entry = tavern.Update_HeroList.HeroListGrid.transform.Find("Hero_" + row).GetComponent<UI_HeroList_Sub>();
+            entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", true);
+            game.RunFrames(1);
+            entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", false);
+            entry.Button_UseExpItem.gameObject.SendMessage("OnClick");
+            P_CZ_UseExpItem_Req use = game.Request<P_CZ_UseExpItem_Req>();
+            Assert.Equal(8001u, use.itemID.GetValue());
+            Assert.Equal(GameServer.World.HeroInstance, use.heroID.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == 4u));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetHeroInfoByInstanceID(GameServer.World.HeroInstance).experience.GetValue() == 100));
         }
     }
 }
