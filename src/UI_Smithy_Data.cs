@@ -499,6 +499,7 @@ public class UI_Smithy_Data : UI_Base_Data
     Mainpage_SetButton_Forge(this.gameObject, "ShowForge", 0);
     MainPageStrengthenButton(this.gameObject, "ShowStrengthenPage", 0);
     Mainpage_SetButton_Improved(this.gameObject, "ShowImproved", 0);
+    Mainpage_SetButton_Store(this.gameObject, "ShowStore", 0);
     SetImproveButtonState(true);
     // The improve button is marked as needing smithy level 12; this value is fixed here rather
     // than read from a table.

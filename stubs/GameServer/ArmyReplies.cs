@@ -252,6 +252,53 @@ namespace GameServer
 				replies = list;
 				break;
 			}
+			case P_CZ_SplitEquip_Req.PROTO_ID:
+			{
+				// One of the bag's items at the place (a piece of equipment melted, a scroll split)
+				// for the items of its split rule (SynthesizationInfo); the client credits gold itself.
+				P_CZ_SplitEquip_Req req = new P_CZ_SplitEquip_Req();
+				request.Read(ref req);
+				SynthesizationInfo info = DataReaderClassEx<SynthesizationInfo, SynthesizationInfo_Reader>.getInstance().getInfo((int)req.splitID.GetValue());
+				Replies.Take(list, world.Bag(), req.splitItemPos.GetValue(), 1);
+				foreach (SyntheItem output in info.outputs)
+				{
+					if (output.body.item != null)
+					{
+						Replies.Give(list, output.body.item.itemType.GetValue(), output.body.item.count.GetValue());
+					}
+				}
+				list.Add(new P_ZC_SplitEquip_Ack());
+				replies = list;
+				break;
+			}
+			case P_CZ_UpgradeExclusiveEquip_Req.PROTO_ID:
+			{
+				// The hero's exclusive equipment (its packet's place 0) becomes the rule's output, for
+				// the rule's other items out of the bag (SynthesizationInfo); the client pays the gold.
+				P_CZ_UpgradeExclusiveEquip_Req req = new P_CZ_UpgradeExclusiveEquip_Req();
+				request.Read(ref req);
+				uint heroId = req.heroID.GetValue();
+				SynthesizationInfo info = DataReaderClassEx<SynthesizationInfo, SynthesizationInfo_Reader>.getInstance().getInfo((int)req.equipSynthID.GetValue());
+				SortedDictionary<ushort, Item> worn = world.Bag((byte)ItemPacketType.IPT_HERO, heroId);
+				Item exclusive;
+				worn.TryGetValue(0, out exclusive);
+				foreach (SyntheItem input in info.inputs)
+				{
+					if (input.body.item != null && (exclusive == null || input.body.item.itemType.GetValue() != exclusive.typeID.GetValue()))
+					{
+						Replies.TakeType(list, input.body.item.itemType.GetValue(), input.body.item.count.GetValue());
+					}
+				}
+				SyntheItem made = info.outputs.Find(o => o.body.item != null);
+				if (made != null)
+				{
+					worn[0] = World.Equip(0, made.body.item.itemType.GetValue());
+					list.Add(Replies.Changed(ItemPacketType.IPT_HERO, heroId, worn[0]));
+				}
+				list.Add(new P_ZC_UpgradeExclusiveEquip_Ack());
+				replies = list;
+				break;
+			}
 			case P_CZ_EnhenceEquip_Req.PROTO_ID:
 			{
 				// The fed equipment's experience (EquipmentInfo.convertExp) into the target, whose level

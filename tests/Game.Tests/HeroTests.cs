@@ -389,6 +389,58 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
         }
 
+        [Fact]
+        public void SmithyStore_MeltsASwordAndSplitsAScrollIntoIron()
+        {
+            ServerHolds(world =>
+            {
+                world.Bag()[4] = GameServer.World.Scroll(4, 4001, 1);
+                world.Bag()[8] = GameServer.World.Equip(8, 3001);
+            });
+            UI_Smithy_Data smithy = OpenSmithy();
+            Click(smithy.Update_Main.Button_Store);
+            Assert.True(mGame.Click("ComfirmDismantle"));
+            mGame.RunFrames(3);
+            Assert.True(mGame.Click("DoDismantle"));
+            mGame.RunFrames(3);
+            P_CZ_SplitEquip_Req melt = mGame.Request<P_CZ_SplitEquip_Req>();
+            Assert.Equal(8, melt.splitItemPos.GetValue());
+            Assert.Equal(3u, melt.splitID.GetValue());
+            // The sword is gone for 2 iron (its melt rule).
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 12u));
+            Assert.Empty(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
+
+            Assert.True(mGame.Click("CloseStorePage"));
+            mGame.RunFrames(3);
+            Click(smithy.Update_Main.Button_Forge);
+            Assert.True(mGame.Click("ComfirmSplitScroll"));
+            mGame.RunFrames(3);
+            Assert.True(mGame.Click("ShowSplitScrollConfirm"));
+            mGame.RunFrames(3);
+            P_CZ_SplitEquip_Req split = mGame.Request<P_CZ_SplitEquip_Req>();
+            Assert.Equal(4, split.splitItemPos.GetValue());
+            Assert.Equal(2u, split.splitID.GetValue());
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 13u));
+            Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(4001));
+        }
+
+        [Fact]
+        public void SmithyImprove_UpgradesTheHerosExclusiveEquipment()
+        {
+            ServerHolds(world => world.Bag()[11] = GameServer.World.Stack(11, 7002, 12));
+            UI_Smithy_Data smithy = OpenSmithy();
+            Click(smithy.Update_Main.Button_Improved);
+            Assert.True(mGame.Click("ImprovePage_Upgrade"));
+            mGame.RunFrames(3);
+            P_CZ_UpgradeExclusiveEquip_Req upgrade = mGame.Request<P_CZ_UpgradeExclusiveEquip_Req>();
+            Assert.Equal(HeroAInstance, upgrade.heroID.GetValue());
+            Assert.Equal(11u, upgrade.equipSynthID.GetValue());
+            // The rule's rune stones and gold for the next exclusive equipment.
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getHeroItemPacket(HeroAInstance).getItemAt(0).typeID.GetValue() == 7102));
+            Assert.Equal(7u, GameManager.UserInfoMgr.getUserItemCount(7002));
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == GameServer.Replies.Gold - 500));
+        }
+
         #region the player and the server
         private static List<HeroControl.Hero_Gallery_Unit> Gallery
         {
