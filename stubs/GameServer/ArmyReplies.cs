@@ -1,5 +1,5 @@
 // Stand-in of the game's servers: the answers of the army group's jobs (the heroes, their skills,
-// stars and equipment, the smithy, the bag, the barracks, the lineup). Each answer does what the
+// stars and equipment, the smithy, the bag, the barracks, unit research and skills, the lineup). Each answer does what the
 // request names, with what the client's shipped tables say it yields, and keeps it in the World:
 // items taken and given are pushed as the bag's changes (ItemChanged), a hero's new state as its
 // change notice. It checks no costs (the client does, and pays its gold itself).
@@ -46,6 +46,65 @@ namespace GameServer
 					}
 					list.Add(body);
 				}
+				replies = list;
+				break;
+			}
+			case P_CZ_GetTechnologyInfo_Req.PROTO_ID:
+				// The units researched; any other at level 1.
+				P_ZC_GetTechnologyInfo_Ack techs = new P_ZC_GetTechnologyInfo_Ack();
+				foreach (KeyValuePair<ushort, byte> unit in world.UnitLevels)
+				{
+					TechnologyInfo tech = new TechnologyInfo();
+					tech.unitIndex.SetValue(unit.Key);
+					tech.unitLevel.SetValue(unit.Value);
+					techs.vecTechnologyInfo.Add(tech);
+				}
+				replies = Replies.One(techs);
+				break;
+			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
+				// The unit skills learned; any other at level 1.
+				P_ZC_LoadUnitSkillData_Ack skills = new P_ZC_LoadUnitSkillData_Ack();
+				foreach (KeyValuePair<ushort, byte> unit in world.UnitSkillLevels)
+				{
+					UnitSkillData skill = new UnitSkillData();
+					skill.unitIndex.SetValue(unit.Key);
+					skill.skillLevel.SetValue(unit.Value);
+					skills.vecUnitSkillData.Add(skill);
+				}
+				replies = Replies.One(skills);
+				break;
+			case P_CZ_UpgradeUnitTechnology_Req.PROTO_ID:
+			{
+				// The unit one level up from the level the request names, for that level's items
+				// (SienceCostInfo); the client raises it on the answer.
+				P_CZ_UpgradeUnitTechnology_Req req = new P_CZ_UpgradeUnitTechnology_Req();
+				request.Read(ref req);
+				ushort unit = req.unitIndex.GetValue();
+				byte level = req.unitlevel.GetValue();
+				SienceCostInfo info = DataReaderClassEx<SienceCostInfo, ScienceCostInfo_Reader>.getInstance().getInfo(unit);
+				if (info != null && level >= 1 && level <= info.lvInfos.Count)
+				{
+					Replies.Pay(list, info.lvInfos[level - 1].cost);
+				}
+				world.UnitLevels[unit] = (byte)(level + 1);
+				list.Add(new P_ZC_UpgradeUnitTechnology_Ack());
+				replies = list;
+				break;
+			}
+			case P_CZ_UpgradeUnitSkill_Req.PROTO_ID:
+			{
+				// The unit's skill one level up, for that level's items (SkillCostInfo).
+				P_CZ_UpgradeUnitSkill_Req req = new P_CZ_UpgradeUnitSkill_Req();
+				request.Read(ref req);
+				ushort unit = req.unitIndex.GetValue();
+				byte level = req.skillLevel.GetValue();
+				SkillCostInfo info = DataReaderClassEx<SkillCostInfo, SkillCostInfo_Reader>.getInstance().getInfo(unit);
+				if (info != null && level >= 1 && level <= info.lvInfos.Count)
+				{
+					Replies.Pay(list, info.lvInfos[level - 1].cost);
+				}
+				world.UnitSkillLevels[unit] = (byte)(level + 1);
+				list.Add(new P_ZC_UpgradeUnitSkill_Ack());
 				replies = list;
 				break;
 			}

@@ -15,6 +15,7 @@ namespace GameServer
 		public const ushort HeroIndex = 2041;
 		public const uint HouseID = 9;
 		public const uint WarehouseID = 11;
+		public const uint AttackTechID = 12;
 		public const ushort Soldier = 101;
 		public const ushort BarracksStock = 3;
 
@@ -35,6 +36,14 @@ namespace GameServer
 		public readonly Dictionary<ushort, List<LeadershipAttr>> WashedSkills = new Dictionary<ushort, List<LeadershipAttr>>();
 
 		/// <summary>
+		/// The units researched (their level) and their skills learned, by unit; a unit not held
+		/// is at level 1.
+		/// </summary>
+		public readonly Dictionary<ushort, byte> UnitLevels = new Dictionary<ushort, byte>();
+
+		public readonly Dictionary<ushort, byte> UnitSkillLevels = new Dictionary<ushort, byte>();
+
+		/// <summary>
 		/// The lineup the player saved last (template 0).
 		/// </summary>
 		public List<ArmyInfo> CombatTemplate = new List<ArmyInfo>();
@@ -50,12 +59,15 @@ namespace GameServer
 			this.Heroes.Add(World.NewHero(World.HeroInstance, World.HeroIndex));
 			this.Bag((byte)ItemPacketType.IPT_HERO, World.HeroInstance)[0] = World.Equip(0, 7101);
 			this.FindHero(World.HeroInstance).leadershipSkillVec.AddRange(new[] { World.Leadership(1, 1, 1), World.Leadership(2, 2, 1) });
-			// The bag: the alliance's founding item, iron, an EXP item, hero 2041's stones.
+			// The bag: the alliance's founding item, iron, EXP items, hero 2041's stones.
 			SortedDictionary<ushort, Item> bag = this.Bag();
 			bag[0] = World.Stack(0, 1002, 1);
 			bag[1] = World.Stack(1, 5001, 10);
 			bag[2] = World.Stack(2, 8001, 5);
 			bag[3] = World.Stack(3, 6041, 30);
+			// The soldier's fragments and skill stones, which its research and skill take.
+			bag[5] = World.Stack(5, 6101, 5);
+			bag[6] = World.Stack(6, 6102, 5);
 			// The infantry barracks with soldiers in stock (a count, then each unit, the time of its
 			// last refill and the number), and a house for their population.
 			List<byte> stock = new List<byte> { 1 };
@@ -66,6 +78,8 @@ namespace GameServer
 			this.Buildings.Add(World.Building(World.HouseID, 9, 1, 9));
 			// The warehouse, which shows the bag.
 			this.Buildings.Add(World.Building(World.WarehouseID, 27, 1, 11));
+			// The attack technology, which researches the soldier and its skill.
+			this.Buildings.Add(World.Building(World.AttackTechID, 16, 1, 12));
 		}
 
 		/// <summary>

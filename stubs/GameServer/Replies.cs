@@ -2,7 +2,7 @@
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
 // This file holds the login sequence (platform login, zone, gate login, new character, the server's
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (presents, achievements, buildings, unit research and skills, defence armies, the
+// opens (presents, achievements, buildings, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
 // The character is created each time; the guide data says the tutorial is done (and so does the
 // achievement log: the tutorials of the first dungeons and the arena are finished). With the
@@ -164,12 +164,6 @@ namespace GameServer
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
 				return Replies.One(buildings);
-			case P_CZ_GetTechnologyInfo_Req.PROTO_ID:
-				// No unit researched yet: every unit at level 1.
-				return Replies.One(new P_ZC_GetTechnologyInfo_Ack());
-			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
-				// No unit skill learned yet: every unit's skill at level 1.
-				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
 			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());

@@ -130,5 +130,54 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == 4u));
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetHeroInfoByInstanceID(GameServer.World.HeroInstance).experience.GetValue() == 100));
         }
+
+        [Fact]
+        public void AttackTechnology_ResearchesTheSoldierAndItsSkillForTheirItems()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
+            UI_Build_Train_Data train = (UI_Build_Train_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Train);
+            Assert.True(train.gameObject.activeSelf);
+            Assert.Equal("Shield wall", train.Label_SkillName.text);
+
+            // The soldier's research: 3 of its 5 fragments, and the second level.
+            Assert.True(game.Click("ShowUnitUpgradeConfirm"));
+            game.RunFrames(2);
+            Assert.True(game.Click("Upgrade_Science"));
+            game.RunFrames(2);
+            P_CZ_UpgradeUnitTechnology_Req tech = game.Request<P_CZ_UpgradeUnitTechnology_Req>();
+            Assert.Equal(GameServer.World.Soldier, tech.unitIndex.GetValue());
+            Assert.Equal(1, tech.unitlevel.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetMyUnitLevel(GameServer.World.Soldier) == 2));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(6101) == 2u));
+
+            // Its skill: 2 of the 5 skill stones.
+            Assert.True(game.Click("ShowSkillUpgradeConfirm"));
+            game.RunFrames(2);
+            Assert.True(game.Click("Upgrade_Skill"));
+            game.RunFrames(2);
+            Assert.Equal(1, game.Request<P_CZ_UpgradeUnitSkill_Req>().skillLevel.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetUnitSkillLevel(GameServer.World.Soldier) == 2));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(6102) == 3u));
+
+            // The server keeps both: the homeland entered again has them.
+            Assert.True(game.Click("CloseSelf"));
+            Assert.True(game.EnterHomeland());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetMyUnitLevel(GameServer.World.Soldier) == 2
+                && GameManager.UserInfoMgr.GetUnitSkillLevel(GameServer.World.Soldier) == 2));
+        }
+
+        [Fact]
+        public void UnitCard_ShowsTheSoldiersNameRaceSkillAndFigures()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
+            Assert.True(game.Click("ShowUnitInfoUI", (int)GameServer.World.Soldier));
+            game.RunFrames(3);
+            UI_Unitinfo_Data card = (UI_Unitinfo_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_UnitInfo);
+            Assert.True(card.gameObject.activeSelf);
+            Assert.StartsWith("Soldier", card.Update.unitname.text);
+            Assert.Contains("100", card.Update.unithp.text);
+            Assert.EndsWith("Infantry", card.Update.unitrace.text);
+            Assert.Equal("Shield wall", card.Update.unitskillname.text);
+        }
     }
 }
