@@ -441,6 +441,18 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == GameServer.Replies.Gold - 500));
         }
 
+        [Fact]
+        public void ItemCard_ShowsTheSmithysMaterial()
+        {
+            OpenSmithy();
+            Assert.True(mGame.Click("ShowMatInfo", 5001));
+            mGame.RunFrames(3);
+            UI_Iteminfo_Data card = (UI_Iteminfo_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_ItemInfo);
+            Assert.True(card.gameObject.activeSelf);
+            Assert.Equal("Iron", card.Component_Update.CU.Cu_Sub.Name_Label.text);
+            Assert.Equal("Iron for the smithy.", card.Component_Update.CU.CU_Desc.text);
+        }
+
         #region the player and the server
         private static List<HeroControl.Hero_Gallery_Unit> Gallery
         {
