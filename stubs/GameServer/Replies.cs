@@ -2,12 +2,12 @@
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
 // This file holds the login sequence (platform login, zone, gate login with the session's handle
 // and the dictionaries open, new character, the server's time and the character, homeland, guide
-// data), what the loading screen asks before the homeland opens (the bag, buildings, unit research
-// and skills, defence armies, the client's saved custom data), the homeland's question for the last
-// army taken to war, and a ping. The character is created on the first login and listed on the
-// later ones; unless the player is new (BattlesWorld) the guide data says the tutorial is done (and
-// so does the achievement log: the tutorials of the first dungeons, the arena and the home defence
-// are finished). With the homeland comes the player's full PvE and PvP stamina.
+// data), what the loading screen asks before the homeland opens (the buildings, defence armies, the
+// client's saved custom data), the homeland's question for the last army taken to war, and a ping.
+// The character is created on the first login and listed on the later ones; unless the player is
+// new (BattlesWorld) the guide data says the tutorial is done (and so does the achievement log: the
+// tutorials of the first dungeons, the arena and the home defence are finished). With the homeland
+// comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -163,17 +163,6 @@ namespace GameServer
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
 				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
-			case P_CZ_ListItemPacket_Req.PROTO_ID:
-				// The player's bag: empty, with room for BagSize items.
-				P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
-				bag.maxCount.SetValue(Replies.BagSize);
-				return Replies.One(bag);
-			case P_CZ_GetTechnologyInfo_Req.PROTO_ID:
-				// No unit researched yet: every unit at level 1.
-				return Replies.One(new P_ZC_GetTechnologyInfo_Ack());
-			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
-				// No unit skill learned yet: every unit's skill at level 1.
-				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
 			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
