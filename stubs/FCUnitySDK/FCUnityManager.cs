@@ -2,7 +2,9 @@
 // ("com.selrivik.platform.core.unity.FCUnityManager"). Like the SDK, it answers by sending a JSON
 // string to the method and object named at init (FCSDK.onFinish on _GameManager): init succeeds;
 // login succeeds with the user id and token of the settings GAME_SDK_USER and GAME_SDK_TOKEN
-// ("player" and "local" when unset); pay answers unpaid; logout, exit and share answer with their
+// ("player" and "local" when unset); pay answers unpaid; the member centre and logout are offered
+// when the settings GAME_SDK_MEMBER_CENTER and GAME_SDK_LOGOUT are "1" (a logout then succeeds, as
+// the switch of account, otherwise it answers its error code); exit and share answer with their
 // error codes; as the ad service, a video ad rewards AdReward diamonds and showAd plays it to its
 // end (the client waits on no answer: the ad service's server credits the reward); every other
 // query answers nothing (false, 0 or null). The host registers it with Register().
@@ -47,8 +49,12 @@ namespace FCUnitySDK
 				FCUnityManager.Answer(502, new Dictionary<string, object> { { "orderNO", args[0] }, { "errDesc", "not paid" } });
 				break;
 			case "logout":
-				FCUnityManager.Answer(301, null);
+				FCUnityManager.Answer(FCUnityManager.Offers("GAME_SDK_LOGOUT") ? 300 : 301, null);
 				break;
+			case "hasLogout":
+				return FCUnityManager.Offers("GAME_SDK_LOGOUT");
+			case "hasMemberCenter":
+				return FCUnityManager.Offers("GAME_SDK_MEMBER_CENTER");
 			case "exit":
 				FCUnityManager.Answer(402, null);
 				break;
@@ -61,6 +67,14 @@ namespace FCUnitySDK
 				return FCUnityManager.AdRewardName;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// Whether the account offers the service the setting names ("1": offered).
+		/// </summary>
+		private static bool Offers(string setting)
+		{
+			return FCUnityManager.Setting(setting, "0") == "1";
 		}
 
 		private static string Setting(string name, string unset)
