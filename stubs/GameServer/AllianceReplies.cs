@@ -25,13 +25,6 @@ namespace GameServer
 					replies.AddRange(Replies.AllianceInfo());
 					replies.Add(Replies.ColonyData());
 				}
-				// The members know the player by the name the character was created with.
-				if (request.ID == P_CM_CreateChar_Req.PROTO_ID)
-				{
-					P_CM_CreateChar_Req created = new P_CM_CreateChar_Req();
-					request.Read(ref created);
-					world.PlayerName = created.nickname.GetValue();
-				}
 				return;
 			}
 			World.Alliance mine = world.MyAlliance;

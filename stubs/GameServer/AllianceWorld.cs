@@ -77,7 +77,10 @@ namespace GameServer
 		/// <summary>
 		/// The player's name, as the character was created.
 		/// </summary>
-		public string PlayerName = "Player";
+		public string PlayerName
+		{
+			get { return Replies.Character != null ? Replies.Character.nickname.GetValue() : "Player"; }
+		}
 
 		/// <summary>
 		/// The allied troops the player has taken and holds for battle.

@@ -14,8 +14,6 @@ namespace GameServer
 		public const ulong AttackReportID = 9003;
 		public const ulong DefenceReportID = 9004;
 		public const uint WelcomeDiamonds = 50;
-		public const uint RivalID = 30001;
-		public const string RivalName = "Rival";
 
 		/// <summary>
 		/// The player's mails of every box (MailInfo.type), as the mail answers list them.

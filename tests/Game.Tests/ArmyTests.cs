@@ -29,10 +29,11 @@ namespace Game.Tests
         [Fact]
         public void LineupBack_SavesTheLineupAndGoesBackToTheWorldMap()
         {
-            WarPath.OpenWorldMap(game, WarPath.Progress());
+            WarPath.OpenWorldMap(game);
             UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
             Assert.NotNull(entry);
-            WarPath.Enter(game, WarPath.Defenders(25500, 6500));
+            WarPath.Defenders(1, 25500, 6500);
+            WarPath.Enter(game);
             Assert.True(game.Click("SelectHeroFromHome"));
             game.RunFrames(2);
 
