@@ -4,9 +4,9 @@
 // building (a new id, level 0, on the slot asked for) and its work, as long as the client's building
 // table says; the level raised when the work is done; the mine's gold left after a collection. A new
 // land, opened with all its slots. A worker hired (a commodity of CommodityInfoC) gives its buff for
-// the plan's days, added to what is left of it. The new nickname and the achievement whose icon the
-// player shows are kept; the attacks on the homeland are reported once when asked. It checks no
-// costs and keeps no timers.
+// the plan's days, added to what is left of it. The new nickname becomes the character's; the
+// achievement whose icon the player shows is kept; the attacks on the homeland are reported once
+// when asked. It checks no costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -121,7 +121,10 @@ namespace GameServer
 			case P_CZ_ModifyCharNickName_Req.PROTO_ID:
 				P_CZ_ModifyCharNickName_Req name = new P_CZ_ModifyCharNickName_Req();
 				request.Read(ref name);
-				world.NickName = name.nickName.GetValue();
+				if (Replies.Character != null)
+				{
+					Replies.Character.nickname.SetValue(name.nickName.GetValue());
+				}
 				replies = Replies.One(new P_ZC_ModifyCharNickName_Ack());
 				break;
 			case P_CZ_SetCharAchievementIcon_Req.PROTO_ID:

@@ -1,8 +1,8 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
-// client's building table times it), listed with the buildings when the homeland loads, and the
-// lands opened (the main land), the hired workers' buffs, the nickname and icon chosen, the attacks
-// not yet reported, and an achievement of three stars finished (its icon to show).
+// client's building table times it), listed with the buildings when the homeland loads, the lands
+// opened (the main land first), the hired workers' buffs, the icon chosen, the attacks not yet
+// reported, and an achievement of three stars finished (its icon to show).
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -22,10 +22,8 @@ namespace GameServer
 		public readonly long[] WorkerBuffEnds = new long[(int)CharacterBuffType.CBT_COUNT];
 
 		/// <summary>
-		/// The nickname the player chose (null: none yet), and the achievement whose icon the
-		/// player shows (0: none).
+		/// The achievement whose icon the player shows (0: none).
 		/// </summary>
-		public string NickName;
 		public uint AchievementIcon;
 
 		/// <summary>

@@ -30,12 +30,13 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The stand-in's player has the house on its slot (at level; level 0 with work in
-        /// progress: being built), and the homeland is entered again.
+        /// The stand-in's player has its one house on the house's own slot (at level; level 0
+        /// with work in progress: being built), and the homeland is entered again.
         /// </summary>
         private IGameBuilding HomelandWithTheHouse(byte level, bool working)
         {
             GameServer.World world = GameServer.Replies.World;
+            world.Buildings.RemoveAll(b => b.type.GetValue() == (ushort)House);
             BuildingInfo built = LiveGame.Building(world.NewId(), House, level, HouseSlot);
             world.Buildings.Add(built);
             if (working)
