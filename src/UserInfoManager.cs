@@ -2869,7 +2869,8 @@ public class UserInfoManager : MonoBehaviour
 
     /// <summary>
     /// Non-deleted normal mails go to MailCtrl with only their first reward. The whole list is then
-    /// cached under the type of its first entry, so each call is expected to carry a single type.
+    /// cached under the type of its first entry (mMailInfoDic and MailInfoList share it), so each
+    /// call is expected to carry a single type.
     /// </summary>
     private void UpdateMailInfo(List<MailInfo> mailInfoList)
     {
@@ -2932,6 +2933,9 @@ public class UserInfoManager : MonoBehaviour
             });
 
             mMailInfoDic[mailType] = mailList;
+            // The HUD's count and the mail list screen read the boxes here.
+            MailInfoList[mailType] = mailList;
+            needUpdateMailInfo = true;
         }
     }
 
@@ -3703,6 +3707,11 @@ public class UserInfoManager : MonoBehaviour
     /// </summary>
     public void BeColonized(P_MC_Colonized_Ntf notify)
     {
+        // The notice may come before the colony data.
+        if (mColonizerInfo == null)
+        {
+            mColonizerInfo = new ClientColonizerInfo(new ColonizedInfo());
+        }
         mColonized = true;
         mColonizerInfo.Info.charID.SetValue(notify.charID.GetValue());
         mColonizerInfo.Info.nickName.SetValue(string.Empty); // no nick name info in notification

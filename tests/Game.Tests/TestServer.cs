@@ -65,10 +65,10 @@ namespace Game.Tests
                         {
                             head += Encoding.ASCII.GetString(buffer, 0, n);
                         }
-                        bool config = head.Split(' ')[1].EndsWith("/config");
-                        string body = config ? "PORTALAGENT=127.0.0.1:" + GamePort + "\n" : string.Empty;
-                        client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 " + (config ? "200 OK" : "404 Not Found")
-                            + "\r\nContent-Type: text/plain\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body));
+                        byte[] body = GameServer.StandInServer.Page(head.Split(' ')[1], ((IPEndPoint)mConfig.LocalEndpoint).Port, GamePort);
+                        client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 " + (body != null ? "200 OK" : "404 Not Found")
+                            + "\r\nContent-Length: " + (body ?? new byte[0]).Length + "\r\nConnection: close\r\n\r\n"));
+                        client.Send(body ?? new byte[0]);
                     }
                 }
             }
@@ -119,6 +119,15 @@ namespace Game.Tests
                     mSessions.Remove(peer);
                 }
             }
+        }
+
+        /// <summary>
+        /// Closes the client's latest session, as a lost connection.
+        /// </summary>
+        public void CloseLatestSession()
+        {
+            mSessions[mSessions.Count - 1].Socket.Close();
+            mSessions.RemoveAt(mSessions.Count - 1);
         }
 
         /// <summary>
