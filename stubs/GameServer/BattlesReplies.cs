@@ -58,9 +58,12 @@ namespace GameServer
 				replies = Replies.One(started);
 				break;
 			case P_CZ_SweepInstance_Req.PROTO_ID:
-				// Each run yields the instance's fixed reward.
+				// A ticket taken for each run (the bag's change first), and each run yields the
+				// instance's fixed reward.
 				P_CZ_SweepInstance_Req sweep = new P_CZ_SweepInstance_Req();
 				request.Read(ref sweep);
+				replies = new List<ProtocolBase>();
+				Replies.TakeType(replies, World.SweepTicket, sweep.count.GetValue());
 				P_ZC_SweepInstance_Ack swept = new P_ZC_SweepInstance_Ack();
 				for (int i = 0; i < sweep.count.GetValue(); i++)
 				{
@@ -68,7 +71,7 @@ namespace GameServer
 					run.rewardContentInfo.AddRange(Replies.FixReward(sweep.instanceID.GetValue()));
 					swept.vecRewardInfo.Add(run);
 				}
-				replies = Replies.One(swept);
+				replies.Add(swept);
 				break;
 			case P_CZ_BattleSerialNo_Req.PROTO_ID:
 				P_ZC_BattleSerialNo_Ack serial = new P_ZC_BattleSerialNo_Ack();

@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the battles group's part of its player and of its small fixed
 // world: the instances the player has won, each instance's defenders, the battle being fought (what
-// a battle's end answers for), and the arena: the player's standing, its defence lineup, its record
-// and the opponents it is matched with; whether the player is new (the setting GAME_NEW_PLAYER=1:
-// no guide progress, no tutorial finished), and the guide progress the client saved.
+// a battle's end answers for), sweep tickets in the bag, and the arena: the player's standing, its
+// defence lineup, its record and the opponents it is matched with; whether the player is new (the
+// setting GAME_NEW_PLAYER=1: no guide progress, no tutorial finished), and the guide progress the
+// client saved.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -15,6 +16,8 @@ namespace GameServer
 		public const uint ArenaRank = 1000;
 		public const byte ArenaChallenges = 3;
 		public const uint ArenaPoint = 100;
+		public const ushort SweepTicket = 7005;
+		public const ushort SweepTickets = 5;
 
 		/// <summary>
 		/// The instances the player has fought, by id (LoadRoleInstanceInfo lists them).
@@ -77,6 +80,14 @@ namespace GameServer
 			{
 				this.FinishedAchievements.RemoveAll(id => Array.IndexOf(Replies.FinishedTutorials, id) >= 0);
 			}
+			// Sweep tickets in the bag, on its first free place.
+			SortedDictionary<ushort, Item> bag = this.Bag();
+			ushort pos = 0;
+			while (bag.ContainsKey(pos))
+			{
+				pos++;
+			}
+			bag[pos] = World.Stack(pos, SweepTicket, SweepTickets);
 			// The world map's instances (normal 1 and 2, hard 101 and 102): two crusaders each.
 			foreach (uint instance in new uint[] { 1, 2, 101, 102 })
 			{

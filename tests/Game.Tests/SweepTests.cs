@@ -1,0 +1,66 @@
+using System;
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// A stage swept from its entry card on the world map: every normal instance of the stage won,
+    /// a sweep ticket (7005) spent for the run, the instance's fixed reward credited.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class SweepTests : IDisposable
+    {
+        // The instance's fixed reward (RewardDetailInfo 1801).
+        private const uint RewardGold = 100;
+
+        private readonly LiveGame game;
+
+        public SweepTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            game.Server.Answers.Clear();
+            game.ResetHomeland();
+        }
+
+        [Fact]
+        public void ASweepOfAWonStageSpendsATicketAndCreditsTheReward()
+        {
+            WarPath.Won(1);
+            WarPath.OpenWorldMap(game);
+            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+            Assert.Equal(GameServer.World.SweepTickets.ToString(), entry.EntryUpdate.Label_ReapTicket.text);
+            uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+
+            game.Received.Clear();
+            Player.Click(game, entry.EntryUpdate.Button_Page1ReapOnce);
+            Assert.True(game.RunUntil(() => UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>() != null
+                && UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>().gameObject.activeInHierarchy, 60));
+
+            P_CZ_SweepInstance_Req sweep = game.Request<P_CZ_SweepInstance_Req>();
+            Assert.Equal(1, sweep.instanceID.GetValue());
+            Assert.Equal(1, sweep.count.GetValue());
+            Assert.Equal(gold + RewardGold, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(GameServer.World.SweepTickets - 1, (int)GameManager.UserInfoMgr.getUserItemCount(GameServer.World.SweepTicket));
+            Assert.Equal((GameServer.World.SweepTickets - 1).ToString(), entry.EntryUpdate.Label_ReapTicket.text);
+        }
+
+        [Fact]
+        public void TenRunsWantVipFourAndAskTheServerNothing()
+        {
+            WarPath.Won(1);
+            WarPath.OpenWorldMap(game);
+            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+
+            game.Received.Clear();
+            Player.Click(game, entry.EntryUpdate.Button_Page1ReapTen);
+            game.RunFrames(3);
+            Assert.Null(game.Request<P_CZ_SweepInstance_Req>());
+        }
+    }
+}
