@@ -222,6 +222,7 @@ public class BattleLogic
                 break;
 
             case BattleType.Arena:
+            case BattleType.Duel:
                 if (mDefenders.Count == 0 || mAttakcers.Count == 0)
                 {
                     BattleEnd();

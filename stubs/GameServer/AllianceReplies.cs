@@ -531,6 +531,12 @@ namespace GameServer
 					ack.enemyHeroInfo.heroInstanceId.SetValue(world.ColonizedBy.heroID.GetValue());
 					ack.enemyHeroInfo.unitIndex.SetValue(world.ColonizedBy.heroType.GetValue());
 					ack.enemyHeroInfo.unitLevel.SetValue(5);
+					// His figures in a duel (placeholders).
+					ack.enemyHeroInfo.starLevel.SetValue(1);
+					ack.enemyHeroInfo.hasBattleAttribute.SetValue(1);
+					ack.enemyHeroInfo.battleAttribute.attack.SetValue(40);
+					ack.enemyHeroInfo.battleAttribute.defence.SetValue(10);
+					ack.enemyHeroInfo.battleAttribute.maxHP.SetValue(300);
 					ack.HeroPower.SetValue(1500);
 					ack.Score.SetValue(300);
 				}

@@ -109,6 +109,8 @@ namespace GameServer
 				replies = Replies.One(new P_ZC_HeroDuel_Ack());
 				break;
 			case P_CM_OverthrowColonize_Req.PROTO_ID:
+				// The homeland is the player's again.
+				world.ColonizedBy = null;
 				replies = Replies.One(new P_MC_OverthrowColonize_Ack());
 				break;
 			case P_CM_QueryArenaData_Req.PROTO_ID:
