@@ -523,7 +523,9 @@ public class UserInfoManager : MonoBehaviour
 
     public void AddLandInfo(LandInfo newInfo)
     {
-        MyLandInfo.Add(newInfo);
+        // The list has a place for each of the four lands (SetLandInfo): the opened land takes
+        // its own, so the list never grows past the homeland's grounds.
+        MyLandInfo[newInfo.landID.GetValue()] = newInfo;
     }
 
     public byte MyLandID
@@ -1146,7 +1148,7 @@ public class UserInfoManager : MonoBehaviour
     /// A hero's pos is its rank among unit indices sorted ascending. Any change to
     /// myHeroAllInfoDict must be followed by this call to keep pos and myHeroPosList in step.
     /// </summary>
-    void resetHeroPos()
+    public void resetHeroPos()
     {
         myHeroPosList.Clear();
         foreach (KeyValuePair<ushort, HeroAllInfo> el in myHeroAllInfoDict)
@@ -3701,6 +3703,11 @@ public class UserInfoManager : MonoBehaviour
     /// </summary>
     public void BeColonized(P_MC_Colonized_Ntf notify)
     {
+        // The notice may come before the colony data.
+        if (mColonizerInfo == null)
+        {
+            mColonizerInfo = new ClientColonizerInfo(new ColonizedInfo());
+        }
         mColonized = true;
         mColonizerInfo.Info.charID.SetValue(notify.charID.GetValue());
         mColonizerInfo.Info.nickName.SetValue(string.Empty); // no nick name info in notification

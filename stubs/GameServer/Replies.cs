@@ -2,11 +2,12 @@
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
 // This file holds the login sequence (platform login, zone, gate login, new character, the server's
 // time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (presents, achievements, buildings, defence armies, the
+// opens (buildings, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
-// achievement log: the tutorials of the first dungeons and the arena are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// The character is created each time; unless the player is new (BattlesWorld) the guide data says
+// the tutorial is done (and so does the achievement log: the tutorials of the first dungeons, the
+// arena and the home defence are finished). With the homeland comes the player's full PvE and PvP
+// stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -39,7 +40,8 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
+		// 501: the first tutorial, which opens the workers.
+		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -127,6 +129,7 @@ namespace GameServer
 				homeland.info.diamond.SetValue(Replies.Diamond);
 				homeland.info.res1Num.SetValue(Replies.Gold);
 				homeland.info.res2Num.SetValue(Replies.Crystal);
+				homeland.vecLandInfo.AddRange(Replies.World.Lands);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
 				pve.charStamina.SetValue(Replies.PveStamina);
@@ -136,39 +139,17 @@ namespace GameServer
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
-				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
-				List<byte> guide = new List<byte>();
-				guide.AddRange(BitConverter.GetBytes(10));
-				guide.AddRange(BitConverter.GetBytes(1));
-				guide.AddRange(BitConverter.GetBytes(true));
-				guide.AddRange(BitConverter.GetBytes(true));
-				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
-				guideData.data.SetValue(guide);
-				return Replies.One(guideData);
-			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadPresentInfo_Ack());
-			case P_CZ_LoadAchievementInfo_Req.PROTO_ID:
-				// The finished achievements follow in the log: the tutorials of the first two
-				// dungeons (504, 505), of the way back from the world map (506) and of the arena (513).
-				P_ZC_LoadAchievementInfo_Ack achievements = new P_ZC_LoadAchievementInfo_Ack();
-				P_ZC_LoadAchievementLogBody_Ntf finished = new P_ZC_LoadAchievementLogBody_Ntf();
-				foreach (ushort id in Replies.FinishedTutorials)
-				{
-					AchievementID done = new AchievementID();
-					done.SetValue(id);
-					finished.infos.Add(done);
-				}
-				achievements.finishCount.SetValue((ushort)finished.infos.Count);
-				return new List<ProtocolBase> { achievements, finished };
+				return Replies.One(Replies.GuideData());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
+				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
 			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:
 				// What the client saved under the key; a key never saved holds nothing (the guide
 				// marker, key 16, a mark of 0: no marker passed).
