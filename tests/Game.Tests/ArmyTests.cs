@@ -179,5 +179,22 @@ namespace Game.Tests
             Assert.EndsWith("Infantry", card.Update.unitrace.text);
             Assert.Equal("Shield wall", card.Update.unitskillname.text);
         }
+
+        [Fact]
+        public void Warehouse_SharesAPieceOfEquipmentToTheChat()
+        {
+            GameServer.Replies.World.Bag()[8] = GameServer.World.Equip(8, 3001);
+            Assert.True(game.EnterHomeland());
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
+            // The equipment comes first in the list, and is shown.
+            Assert.True(game.Click("ShowConfirmWnd"));
+            game.RunFrames(2);
+            game.Received.Clear();
+            Assert.True(game.Click("ShareEquip"));
+            game.RunFrames(2);
+            P_CZ_ZoneChat_Req share = game.Request<P_CZ_ZoneChat_Req>();
+            Assert.Equal("Look at my equipment!", share.content.text.GetValue());
+            Assert.Equal(3001u, Assert.Single(share.content.dataItems).body.item.itemData.typeID.GetValue());
+        }
     }
 }
