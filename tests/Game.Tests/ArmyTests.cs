@@ -196,5 +196,53 @@ namespace Game.Tests
             Assert.Equal("Look at my equipment!", share.content.text.GetValue());
             Assert.Equal(3001u, Assert.Single(share.content.dataItems).body.item.itemData.typeID.GetValue());
         }
+
+        [Fact]
+        public void LineupScreen_ForADuelTakesOneHeroAndItsBackReturnsToTheColony()
+        {
+            try
+            {
+                // Boss holds the homeland; the colony screen's resist page opens the lineup.
+                P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
+                ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
+                colonized.charID.SetValue(by.charID.GetValue());
+                colonized.heroID.SetValue(by.heroID.GetValue());
+                colonized.startTime.SetValue(by.startTime.GetValue());
+                game.Send(colonized);
+                game.Send(GameServer.Replies.ColonyData());
+                Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
+                HomelandUIMnger.ShowHomelandBaseUI();
+                game.RunFrames(1);
+                Assert.True(game.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
+                Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.ColonizerInfo.Governor != null));
+                Assert.True(game.Click("ClickResistButton"));
+                game.RunFrames(3);
+
+                UI_Config_Data lineup = ArmyTemplateGUICtrl.ConfigGameObject.GetComponent<UI_Config_Data>();
+                Assert.True(lineup.gameObject.activeSelf);
+                UI_Config_Sub_HeroList[] rows = lineup.GetComponentsInChildren<UI_Config_Sub_HeroList>();
+                Assert.Equal(2, rows.Length);
+                Assert.True(game.Click("TrySendHeroToTemplate", (int)GameServer.World.Roy));
+                game.RunFrames(2);
+                UI_Config_Sub_HeroShow slot = lineup.GetComponentsInChildren<UI_Config_Sub_HeroShow>()[0];
+                Assert.True(slot.Hero_MainInfo.activeSelf);
+                Assert.Equal(GameServer.World.Roy, slot.HeroID);
+
+                game.Received.Clear();
+                Assert.True(game.Click("CombatArmyTemplateUI_BackBtn"));
+                game.RunFrames(3);
+                Assert.True(lineup == null);
+                Assert.True(HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Colony).gameObject.activeSelf);
+                // A duel's lineup stays with the client.
+                Assert.Null(game.Request<P_CZ_SaveCombatArmyTemplate_Req>());
+            }
+            finally
+            {
+                GameServer.Replies.World.ColonizedBy = null;
+                game.Send(GameServer.Replies.ColonyData());
+                HomelandUIMnger.ShowHomelandBaseUI();
+                game.RunFrames(2);
+            }
+        }
     }
 }
