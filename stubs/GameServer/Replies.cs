@@ -1,13 +1,13 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes. Each group of
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
-// This file holds the login sequence (platform login, zone, gate login, new character, the server's
-// time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (buildings, defence armies, the
+// This file holds the login sequence (platform login, zone, gate login with the session's handle
+// and the dictionaries open, new character, the server's time and the character, homeland, guide
+// data), what the loading screen asks before the homeland opens (the buildings, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; unless the player is new (BattlesWorld) the guide data says
-// the tutorial is done (and so does the achievement log: the tutorials of the first dungeons, the
-// arena and the home defence are finished). With the homeland comes the player's full PvE and PvP
-// stamina.
+// The character is created on the first login and listed on the later ones; unless the player is
+// new (BattlesWorld) the guide data says the tutorial is done (and so does the achievement log: the
+// tutorials of the first dungeons, the arena and the home defence are finished). With the homeland
+// comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -19,6 +19,7 @@ namespace GameServer
 		public const uint UserID = 10001;
 		public const uint CharID = 20001;
 		public const ushort ZoneID = 1;
+		public const ulong SessionHandle = 1;
 		public const string ZoneName = "Local";
 		public const uint Score = 120;
 		public const uint Diamond = 500;
@@ -106,8 +107,25 @@ namespace GameServer
 			case P_CG_Login_Req.PROTO_ID:
 				P_GC_Login_Ack login = new P_GC_Login_Ack();
 				login.serverTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
-				return Replies.One(login);
+				// A later login of the player (switch account) finds the character the first created.
+				if (Replies.Character != null)
+				{
+					login.chars.Add(Replies.Character.DeepClone());
+				}
+				// The session's handle, which a client that lost its connection gives back.
+				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
+				handle.handle.SetValue(Replies.SessionHandle);
+				// Dictionaries are open on this server: the client asks which one to use.
+				P_GC_DictOpenState_Ntf dicts = new P_GC_DictOpenState_Ntf();
+				dicts.isOpen.SetValue(1);
+				return new List<ProtocolBase> { login, handle, dicts };
 			case P_CM_CreateChar_Req.PROTO_ID:
+				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
+				request.Read(ref create);
+				Replies.Character = new CharBriefInfo();
+				Replies.Character.charID.SetValue(Replies.CharID);
+				Replies.Character.nickname.SetValue(create.nickname.GetValue());
+				Replies.Character.gender.SetValue((byte)create.gender.GetValue());
 				P_MC_CreateChar_Ack created = new P_MC_CreateChar_Ack();
 				created.charID.SetValue(Replies.CharID);
 				return Replies.One(created);
@@ -116,7 +134,7 @@ namespace GameServer
 				selected.baseInfo.score.SetValue(Replies.Score);
 				selected.baseInfo.diamondNum.SetValue(Replies.Diamond);
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
-				zoneLogin.sessionHandle.SetValue(1UL);
+				zoneLogin.sessionHandle.SetValue(Replies.SessionHandle);
 				selected.zones.Add(zoneLogin);
 				// The server's clock comes with the character, as the client's timers count from it.
 				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();

@@ -75,7 +75,6 @@ namespace Game.Tests
         {
             // The player's arena standing with no challenge left today.
             GameServer.Replies.World.ArenaChallengesLeft = 0;
-            WarPath.ArenaHomeland(mGame);
             WarPath.OpenArena(mGame);
             UI_ArenaMatch_Data arena = UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>();
             Assert.Equal("0/5", arena.Label_ChallengeTimes.text);
