@@ -41,8 +41,10 @@ namespace Game.Tests
 
             Assert.Equal(day.commodityId.GetValue(), game.Request<P_CZ_BuyCommdity_Req>().commdityID.GetValue());
             Assert.Equal(GameServer.Replies.Diamond - day.sinAmount.GetValue(), GameManager.UserInfoMgr.MyResources.Diamond);
-            long left = GameManager.UserInfoMgr.GetCharacterBuffByType(CharacterBuffType.CBT_BUILDING).GetValue() - GameManager.TimeMgr.GetNowTimeBaseOnServer();
-            Assert.InRange(left, 86390, 86410);
+            // The builder works for a day from now.
+            long end = GameManager.UserInfoMgr.GetCharacterBuffByType(CharacterBuffType.CBT_BUILDING).GetValue();
+            Assert.InRange(end - System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 86390, 86400);
+            long left = end - GameManager.TimeMgr.GetNowTimeBaseOnServer();
             UI_WorkerInfo_Update_Sub row = System.Array.Find(Object.FindObjectsOfType<UI_WorkerInfo_Update_Sub>(), s => s.BuffType == CharacterBuffType.CBT_BUILDING && s.gameObject.activeInHierarchy);
             Assert.True(row.HiringStatus.activeSelf);
             Assert.Equal(BuildingInfoSpot.GetTimeStringForUiInfo((int)left), row.TimeLabel.text);
