@@ -48,7 +48,7 @@ namespace Game.Tests
             Assert.False(string.IsNullOrEmpty(name));
             game.Received.Clear();
             Assert.True(game.Click("ChangeName"));
-            game.RunFrames(4);
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.MyNickName == name, 100));
 
             Assert.Equal(name, game.Request<P_CZ_ModifyCharNickName_Req>().nickName.GetValue());
             Assert.Equal(name, GameManager.UserInfoMgr.MyNickName);

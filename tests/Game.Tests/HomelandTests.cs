@@ -164,10 +164,9 @@ namespace Game.Tests
             game.RunFrames(2);
             Assert.Equal(Hint(2009), Object.FindObjectOfType<UI_InformationBox_Data>().Component_Update.YN.Label.text);
             Assert.True(game.Click("ReqNowSlotDestroy"));
-            game.RunFrames(3);
+            Assert.True(game.RunUntil(() => GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt == null, 100));
 
             Assert.Equal(house.ID, game.Request<P_CZ_DestroyBuilding_Req>().instID.GetValue());
-            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
             Assert.True(game.EnterHomeland());
             Assert.Null(GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
         }
@@ -203,7 +202,7 @@ namespace Game.Tests
             game.Received.Clear();
 
             game.Send(new P_MC_CampaignEnd_Ntf());
-            game.RunFrames(4);
+            Assert.True(game.RunUntil(() => Object.FindObjectOfType<UI_Root_AttackMessage_Update>() != null, 100));
 
             Assert.NotNull(game.Request<P_CM_BeAttackedStatisticsInfo_Req>());
             UI_Root_AttackMessage_Update notice = Object.FindObjectOfType<UI_Root_AttackMessage_Update>();
@@ -237,7 +236,7 @@ namespace Game.Tests
             game.Received.Clear();
 
             Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ReqOpenGround, 0)));
-            game.RunFrames(4);
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue() == uint.MaxValue, 100));
 
             Assert.Equal(1, game.Request<P_CZ_OpenNewLand_Req>().landID.GetValue());
             Assert.Null(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>());

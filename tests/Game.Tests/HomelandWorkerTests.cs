@@ -37,7 +37,8 @@ namespace Game.Tests
             game.Received.Clear();
 
             Assert.True(game.Click("DoNerdPurchase", day.commodityId.GetValue()));
-            game.RunFrames(4);
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetCharacterBuffByType(CharacterBuffType.CBT_BUILDING).GetValue() > 0, 100));
+            game.RunFrames(2);
 
             Assert.Equal(day.commodityId.GetValue(), game.Request<P_CZ_BuyCommdity_Req>().commdityID.GetValue());
             Assert.Equal(GameServer.Replies.Diamond - day.sinAmount.GetValue(), GameManager.UserInfoMgr.MyResources.Diamond);
