@@ -122,6 +122,11 @@ namespace GameServer
 				P_CZ_ModifyCharNickName_Req name = new P_CZ_ModifyCharNickName_Req();
 				request.Read(ref name);
 				world.NickName = name.nickName.GetValue();
+				// The character is known by its new name from now on (in the zone's chat, to its alliance).
+				if (Replies.Character != null)
+				{
+					Replies.Character.nickname.SetValue(world.NickName);
+				}
 				replies = Replies.One(new P_ZC_ModifyCharNickName_Ack());
 				break;
 			case P_CZ_SetCharAchievementIcon_Req.PROTO_ID:
