@@ -46,14 +46,15 @@ namespace Game.Tests
         {
             UI_MailList_Data list = OpenReports();
 
-            // The defence tab comes first: the rival won, took 150 gold and 50 crystal, and 5 points.
+            // The defence tab comes first: the rival won his raid, took 100 gold and 50 crystal, and
+            // 20 points.
             Assert.True(list.Update.Page_Def_Rp.activeSelf);
             UI_ReplayList_Update_Sub defence = Row<UI_ReplayList_Update_Sub>(list.UpdateDList.ReplayList_Table, 0);
             Assert.True(defence.gameObject.activeSelf);
             Assert.Equal(World.RivalName, defence.Player_name.text);
             Assert.True(defence.Result_Win.activeSelf);
-            Assert.Equal("-5", defence.Star_Change.text);
-            Assert.Equal("150", defence.Res1_Change.text);
+            Assert.Equal("-20", defence.Star_Change.text);
+            Assert.Equal("100", defence.Res1_Change.text);
             Assert.True(defence.Button_Revenge.collider.enabled);
             Assert.Equal(GameManager.UserInfoMgr.newMailNum.ToString(), Player.Homeland.Info_count_label.text);
 
