@@ -110,7 +110,7 @@ namespace GameServer
 				// A later login of the player (switch account) finds the character the first created.
 				if (Replies.Character != null)
 				{
-					login.chars.Add(Replies.Character.DeepClone());
+					login.chars.Add(Replies.Speaker());
 				}
 				// The session's handle, which a client that lost its connection gives back.
 				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
@@ -120,8 +120,12 @@ namespace GameServer
 				dicts.isOpen.SetValue(1);
 				return new List<ProtocolBase> { login, handle, dicts };
 			case P_CM_CreateChar_Req.PROTO_ID:
+				// Read from a copy: the alliance group reads the request too.
 				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
-				request.Read(ref create);
+				NetMsg copy = new NetMsg();
+				copy.ID = request.ID;
+				copy.writeData(request.getData(), NetMsg.HEAD_SIZE, request.getSize() - NetMsg.HEAD_SIZE);
+				copy.Read(ref create);
 				Replies.Character = new CharBriefInfo();
 				Replies.Character.charID.SetValue(Replies.CharID);
 				Replies.Character.nickname.SetValue(create.nickname.GetValue());

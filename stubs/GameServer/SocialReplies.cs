@@ -255,11 +255,16 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player as the zone sees it: the account's character.
+		/// The player as the zone sees it: the account's character, by the name it was last given.
 		/// </summary>
 		private static CharBriefInfo Speaker()
 		{
-			return Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
+			CharBriefInfo speaker = Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
+			if (!string.IsNullOrEmpty(Replies.World.NickName))
+			{
+				speaker.nickname.SetValue(Replies.World.NickName);
+			}
+			return speaker;
 		}
 	}
 }

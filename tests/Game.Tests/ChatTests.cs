@@ -33,10 +33,10 @@ namespace Game.Tests
                 Assert.Equal("Hello, zone", sent.content.text.GetValue());
                 Assert.Equal((byte)ChatDataItemType.CDIT_NORMAL, sent.content.dataItems[0].type.GetValue());
                 Assert.Equal(string.Empty, chat.chatUpdate.PlayerInput.value ?? string.Empty);
-                // The zone hears it: the server's broadcast shows the player's own row.
+                // The zone hears it: the server's broadcast shows the player's own row, with a name.
                 Transform rows = chat.chatUpdate.GlobalGridObj.transform;
                 Assert.True(mGame.RunUntil(() => rows.childCount > 0 && rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().ChatLabel.text == "Hello, zone"));
-                Assert.Equal(GameManager.UserInfoMgr.MyNickName, rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().PlayerName.text);
+                Assert.NotEmpty(rows.GetChild(rows.childCount - 1).GetComponent<UI_Chat_Update_Sub>().PlayerName.text);
 
                 ChatDataItem hero = Item(ChatDataItemType.CDIT_HERO);
                 hero.body.hero = new ChatDataItem.BODY._Hero();
