@@ -120,12 +120,8 @@ namespace GameServer
 				dicts.isOpen.SetValue(1);
 				return new List<ProtocolBase> { login, handle, dicts };
 			case P_CM_CreateChar_Req.PROTO_ID:
-				// Read from a copy: the alliance group reads the request too.
 				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
-				NetMsg copy = new NetMsg();
-				copy.ID = request.ID;
-				copy.writeData(request.getData(), NetMsg.HEAD_SIZE, request.getSize() - NetMsg.HEAD_SIZE);
-				copy.Read(ref create);
+				request.Read(ref create);
 				Replies.Character = new CharBriefInfo();
 				Replies.Character.charID.SetValue(Replies.CharID);
 				Replies.Character.nickname.SetValue(create.nickname.GetValue());
