@@ -36,6 +36,8 @@ namespace Game.Tests
         private IGameBuilding HomelandWithTheHouse(byte level, bool working)
         {
             GameServer.World world = GameServer.Replies.World;
+            // The player's own house (the army's) makes way: this is the homeland's one house.
+            world.Buildings.RemoveAll(b => b.type.GetValue() == (ushort)House);
             BuildingInfo built = LiveGame.Building(world.NewId(), House, level, HouseSlot);
             world.Buildings.Add(built);
             if (working)
