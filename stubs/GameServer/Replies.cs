@@ -110,7 +110,7 @@ namespace GameServer
 				// A later login of the player (switch account) finds the character the first created.
 				if (Replies.Character != null)
 				{
-					login.chars.Add(Replies.Character.DeepClone());
+					login.chars.Add(Replies.Speaker());
 				}
 				// The session's handle, which a client that lost its connection gives back.
 				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
