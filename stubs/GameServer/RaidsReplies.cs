@@ -152,11 +152,11 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player's defence report of that mail id, or null.
+		/// The player's defence report (of the social part's mails) of that mail id, or null.
 		/// </summary>
 		private static MailInfo DefenceReport(World world, uint mailID)
 		{
-			return world.DefenceReports.Find(m => m.id.GetValue() == mailID);
+			return world.Mails.Find(m => m.id.GetValue() == mailID && m.type.GetValue() == (byte)MailTypeEnum.MTE_DEFEND_CAMPAIGN);
 		}
 
 		/// <summary>

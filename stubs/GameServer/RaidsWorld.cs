@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: the raids' part of the small fixed world (the opponent that the
-// raid match finds, his defenders and his land) and what the player's raids change for the run.
+// raid match finds, his defenders and his land; his id and name are the social part's RivalID and
+// RivalName, whose defence report the revenge avenges) and what the player's raids change.
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -7,8 +8,6 @@ namespace GameServer
 {
 	public partial class World
 	{
-		public const uint RivalID = 30001;
-		public const string RivalName = "Rival";
 		public const byte RivalCastleLevel = 3;
 		public const uint RivalScore = 100;
 		public const uint RivalGold = 800;
@@ -37,14 +36,6 @@ namespace GameServer
 		public readonly List<ReplayData> Replays = new List<ReplayData>();
 
 		public const long ReplaySeconds = 10;
-
-		/// <summary>
-		/// The player's defence reports (mail type MTE_DEFEND_CAMPAIGN): the opponent's raid, which
-		/// the player may avenge. The mail's LoadMail answer lists them.
-		/// </summary>
-		public readonly List<MailInfo> DefenceReports = new List<MailInfo>();
-
-		public const ulong RevengeMailID = 201;
 
 		/// <summary>
 		/// The opponent the player entered a raid (or a revenge) against, 0 when none.
@@ -94,38 +85,6 @@ namespace GameServer
 			put.body.putArmy.pos = at;
 			raid.battleRecords.Add(put);
 			this.Replays.Add(raid);
-			this.DefenceReports.Add(World.DefenceReport(World.RevengeMailID, raid));
-		}
-
-		/// <summary>
-		/// The opponent's raid as a defence report (MailDlgCtrl.DefendMailCampDataParse's layout):
-		/// campaign id, time, attacker id and name, result (1: he won), his score, the score lost,
-		/// the resources he took, the revenge flag (not yet) and his icon.
-		/// </summary>
-		private static MailInfo DefenceReport(ulong id, ReplayData raid)
-		{
-			List<byte> data = new List<byte>();
-			data.AddRange(System.BitConverter.GetBytes((uint)id));
-			data.AddRange(System.BitConverter.GetBytes((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600));
-			data.AddRange(System.BitConverter.GetBytes(World.RivalID));
-			data.AddRange(System.Text.Encoding.UTF8.GetBytes(World.RivalName));
-			data.Add(0);
-			data.Add(1);
-			data.AddRange(System.BitConverter.GetBytes(World.RivalScore));
-			data.Add(1);
-			data.AddRange(System.BitConverter.GetBytes(20u));
-			data.AddRange(System.BitConverter.GetBytes(100u));
-			data.AddRange(System.BitConverter.GetBytes(50u));
-			data.Add(0);
-			data.Add(0);
-			MailInfo report = new MailInfo();
-			report.id.SetValue(id);
-			report.type.SetValue((byte)MailTypeEnum.MTE_DEFEND_CAMPAIGN);
-			report.receiverID.SetValue(Replies.CharID);
-			report.data.SetValue(data);
-			report.replayData = raid;
-			report.sendTime.SetValue((int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 3600);
-			return report;
 		}
 	}
 }
