@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the raids' part of the small fixed world (the opponent that the
-// raid match finds, his defenders and his land; his id and name are the social part's RivalID and
-// RivalName, whose defence report the revenge avenges) and what the player's raids change.
+// raid match finds, his defenders and his land; the social part's defence report of his raid is
+// the one the revenge avenges) and what the player's raids change for the run.
 using System.Collections.Generic;
 using inch.dramevo;
 
@@ -8,6 +8,8 @@ namespace GameServer
 {
 	public partial class World
 	{
+		public const uint RivalID = 30001;
+		public const string RivalName = "Rival";
 		public const byte RivalCastleLevel = 3;
 		public const uint RivalScore = 100;
 		public const uint RivalGold = 800;
