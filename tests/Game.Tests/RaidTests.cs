@@ -42,6 +42,23 @@ namespace Game.Tests
             return UnityEngine.Object.FindObjectOfType<UI_PlayerMatch_Data>();
         }
 
+        /// <summary>
+        /// On the raid's lineup: Roy onto the airship, then attack, confirmed; the battle starts.
+        /// </summary>
+        private void TakeRoyAndAttack()
+        {
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
+            game.RunFrames(3);
+            Assert.True(game.Click("SelectHeroFromHome"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SelectButtonAttack"));
+            game.RunFrames(2);
+            Assert.True(game.Click("OnClickYesBtn"));
+            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+            game.RunFrames(3);
+        }
+
         [Fact]
         public void TheMatchFindsTheOpponentAtTheCastlesCostAndHisDefenceCanBeLookedAt()
         {
@@ -89,20 +106,10 @@ namespace Game.Tests
             WarPath.GiveRoy(game);
             OpenMatch();
             Assert.True(game.Click("AttackEnemy"));
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
-            game.RunFrames(3);
+            TakeRoyAndAttack();
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_EnterVersus_Req>().defenderID.GetValue());
             // His two crusaders, four flags and the gate stand on map 208.
             Assert.Equal(7, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
-
-            Assert.True(game.Click("SelectHeroFromHome"));
-            game.RunFrames(2);
-            Assert.True(game.Click("SelectButtonAttack"));
-            game.RunFrames(2);
-            Assert.True(game.Click("OnClickYesBtn"));
-            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-            game.RunFrames(3);
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVersusBattle_Req>().defenderID.GetValue());
             WarPath.DeployRoy(game, new Vector3(8f, 0f, 6f));
 
@@ -206,6 +213,27 @@ namespace Game.Tests
             Assert.True(game.Click("ReturnFun"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                 && game.Button("PrepareAttack") != null, 1200));
+        }
+
+        [Fact]
+        public void ARevengeFromTheDefenceReportFightsItsAttackerAndMarksTheReportAvenged()
+        {
+            WarPath.GiveRoy(game);
+            HomelandUIMnger.ShowHomelandBaseUI();
+            game.RunFrames(1);
+            Assert.True(game.Click("ShowMailTypeUI"));
+            game.RunFrames(2);
+            UI_MailList_Data list = Player.Screen<UI_MailList_Data>(UI_Manager.UI_ObjectType.ResObject_MailList);
+            game.Received.Clear();
+            Player.Click(game, list.UpdateDList.ReplayList_Table.transform.GetChild(0).GetComponent<UI_ReplayList_Update_Sub>().Button_Revenge);
+            TakeRoyAndAttack();
+            Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_EnterVendetta_Req>().mailID.GetValue());
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVendettaBattle_Req>().defenderID.GetValue());
+            // The battle finishes the revenge of that report instead of starting a raid.
+            Assert.Null(game.Request<P_CZ_StartVersusBattle_Req>());
+            Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_FinishVendetta_Req>().mailID.GetValue());
+            MailInfo report = GameServer.Replies.World.Mails.Find(m => m.id.GetValue() == GameServer.World.DefenceReportID);
+            Assert.Equal(1, report.data.GetValue()[report.data.GetValue().Count - 2]);
         }
     }
 }
