@@ -128,10 +128,6 @@ namespace GameServer
 				}
 				replies = Replies.One(land);
 				break;
-			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
-				// The opponent's casino has nothing on offer.
-				replies = Replies.One(new P_ZC_QueryOpponentGamblingItems_Ack());
-				break;
 			}
 		}
 

@@ -124,6 +124,12 @@ namespace Game.Tests
                 && UnityEngine.Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
             Assert.Equal(HomelandViewerType.Attacker, GameHomeland.CurrentViewerType);
             Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Plunder_Update_Main>().Player_Target_Name.text);
+            // His casino's wheel, one play of his goods.
+            Assert.True(game.Click("ClickCasinoButton"));
+            game.RunFrames(2);
+            Assert.True(UnityEngine.Object.FindObjectOfType<UI_Build_Casino_Data>().gameObject.activeSelf);
+            Assert.NotEmpty(CacinoBuilding.OtherGamblingGoodList);
+            Assert.True(game.Click("CloseSelf"));
             // Home once the robbery is counted up.
             Assert.True(WarPath.Fight(game, () => game.Button("ClickReturnButton").collider.enabled, 200));
             Assert.True(game.Click("ClickReturnButton"));
@@ -215,17 +221,45 @@ namespace Game.Tests
                 && game.Button("PrepareAttack") != null, 1200));
         }
 
-        [Fact]
-        public void ARevengeFromTheDefenceReportFightsItsAttackerAndMarksTheReportAvenged()
+        /// <summary>
+        /// The HUD's mail button: the report list opens on the defence reports; the rival's is the
+        /// first.
+        /// </summary>
+        private UI_ReplayList_Update_Sub DefenceReport()
         {
-            WarPath.GiveRoy(game);
             HomelandUIMnger.ShowHomelandBaseUI();
             game.RunFrames(1);
             Assert.True(game.Click("ShowMailTypeUI"));
             game.RunFrames(2);
             UI_MailList_Data list = Player.Screen<UI_MailList_Data>(UI_Manager.UI_ObjectType.ResObject_MailList);
+            return list.UpdateDList.ReplayList_Table.transform.GetChild(0).GetComponent<UI_ReplayList_Update_Sub>();
+        }
+
+        [Fact]
+        public void TheDefenceReportsAttackerCanBeVisitedAndLeftAgain()
+        {
+            Player.Click(game, DefenceReport().Button);
             game.Received.Clear();
-            Player.Click(game, list.UpdateDList.ReplayList_Table.transform.GetChild(0).GetComponent<UI_ReplayList_Update_Sub>().Button_Revenge);
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.MailViewUser_Defence, 0)));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && UnityEngine.Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchOtherLandInfo_Req>().roleID.GetValue());
+            Assert.Equal(HomelandViewerType.Viewer, GameHomeland.CurrentViewerType);
+            Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Plunder_Update_Main>().Player_Target_Name.text);
+            // A visitor neither colonizes nor gambles, and may leave at once.
+            Assert.Null(game.Button("ClickCasinoButton"));
+            Assert.True(game.Click("ClickReturnButton"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("PrepareAttack") != null, 1200));
+            Assert.Equal(HomelandViewerType.Owner, GameHomeland.CurrentViewerType);
+        }
+
+        [Fact]
+        public void ARevengeFromTheDefenceReportFightsItsAttackerAndMarksTheReportAvenged()
+        {
+            WarPath.GiveRoy(game);
+            game.Received.Clear();
+            Player.Click(game, DefenceReport().Button_Revenge);
             TakeRoyAndAttack();
             Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_EnterVendetta_Req>().mailID.GetValue());
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVendettaBattle_Req>().defenderID.GetValue());
