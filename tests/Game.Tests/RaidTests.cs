@@ -260,6 +260,12 @@ namespace Game.Tests
             WarPath.GiveRoy(game);
             game.Received.Clear();
             Player.Click(game, DefenceReport().Button_Revenge);
+            // Under a shield (bought earlier in the run) the player is asked first, and goes on.
+            if (GameManager.UserInfoMgr.MyResources.shieldTime > 0)
+            {
+                game.RunFrames(1);
+                Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ConfirmRevenWithoutShieldTime, 0)));
+            }
             TakeRoyAndAttack();
             Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_EnterVendetta_Req>().mailID.GetValue());
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVendettaBattle_Req>().defenderID.GetValue());
