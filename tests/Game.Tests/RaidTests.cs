@@ -6,9 +6,10 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The raid as the player makes it from the homeland, the stand-in answering: the challenge
+    /// The raids as the player makes them from the homeland, the stand-in answering: the challenge
     /// screen's attack matches the stand-in's opponent, whose defence can be looked at and whose
-    /// homeland is raided on map 208 and plundered.
+    /// homeland is raided on map 208 and plundered; the revenge and the visit from his defence
+    /// report; a replay of his raid; the player's own defence from the fort on map 208.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class RaidTests : IDisposable
