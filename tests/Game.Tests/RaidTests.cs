@@ -6,9 +6,10 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The raid as the player makes it from the homeland, the stand-in answering: the challenge
+    /// The raids as the player makes them from the homeland, the stand-in answering: the challenge
     /// screen's attack matches the stand-in's opponent, whose defence can be looked at and whose
-    /// homeland is raided on map 208 and plundered.
+    /// homeland is raided on map 208 and plundered; the revenge and the visit from his defence
+    /// report; a replay of his raid; the player's own defence from the fort on map 208.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class RaidTests : IDisposable
@@ -40,6 +41,23 @@ namespace Game.Tests
             Assert.True(game.Click("ClickAttackButton"));
             Assert.True(game.RunUntil(() => game.Button("AttackEnemy") != null, 60));
             return UnityEngine.Object.FindObjectOfType<UI_PlayerMatch_Data>();
+        }
+
+        /// <summary>
+        /// On the raid's lineup: Roy onto the airship, then attack, confirmed; the battle starts.
+        /// </summary>
+        private void TakeRoyAndAttack()
+        {
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
+            game.RunFrames(3);
+            Assert.True(game.Click("SelectHeroFromHome"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SelectButtonAttack"));
+            game.RunFrames(2);
+            Assert.True(game.Click("OnClickYesBtn"));
+            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+            game.RunFrames(3);
         }
 
         [Fact]
@@ -89,20 +107,10 @@ namespace Game.Tests
             WarPath.GiveRoy(game);
             OpenMatch();
             Assert.True(game.Click("AttackEnemy"));
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
-            game.RunFrames(3);
+            TakeRoyAndAttack();
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_EnterVersus_Req>().defenderID.GetValue());
             // His two crusaders, four flags and the gate stand on map 208.
             Assert.Equal(7, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
-
-            Assert.True(game.Click("SelectHeroFromHome"));
-            game.RunFrames(2);
-            Assert.True(game.Click("SelectButtonAttack"));
-            game.RunFrames(2);
-            Assert.True(game.Click("OnClickYesBtn"));
-            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-            game.RunFrames(3);
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVersusBattle_Req>().defenderID.GetValue());
             WarPath.DeployRoy(game, new Vector3(8f, 0f, 6f));
 
@@ -117,6 +125,12 @@ namespace Game.Tests
                 && UnityEngine.Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
             Assert.Equal(HomelandViewerType.Attacker, GameHomeland.CurrentViewerType);
             Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Plunder_Update_Main>().Player_Target_Name.text);
+            // His casino's wheel, one play of his goods.
+            Assert.True(game.Click("ClickCasinoButton"));
+            game.RunFrames(2);
+            Assert.True(UnityEngine.Object.FindObjectOfType<UI_Build_Casino_Data>().gameObject.activeSelf);
+            Assert.NotEmpty(CacinoBuilding.OtherGamblingGoodList);
+            Assert.True(game.Click("CloseSelf"));
             // Home once the robbery is counted up.
             Assert.True(WarPath.Fight(game, () => game.Button("ClickReturnButton").collider.enabled, 200));
             Assert.True(game.Click("ClickReturnButton"));
@@ -206,6 +220,61 @@ namespace Game.Tests
             Assert.True(game.Click("ReturnFun"));
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                 && game.Button("PrepareAttack") != null, 1200));
+        }
+
+        /// <summary>
+        /// The HUD's mail button: the report list opens on the defence reports; the rival's is the
+        /// first.
+        /// </summary>
+        private UI_ReplayList_Update_Sub DefenceReport()
+        {
+            HomelandUIMnger.ShowHomelandBaseUI();
+            game.RunFrames(1);
+            Assert.True(game.Click("ShowMailTypeUI"));
+            game.RunFrames(2);
+            UI_MailList_Data list = Player.Screen<UI_MailList_Data>(UI_Manager.UI_ObjectType.ResObject_MailList);
+            return list.UpdateDList.ReplayList_Table.transform.GetChild(0).GetComponent<UI_ReplayList_Update_Sub>();
+        }
+
+        [Fact]
+        public void TheDefenceReportsAttackerCanBeVisitedAndLeftAgain()
+        {
+            Player.Click(game, DefenceReport().Button);
+            game.Received.Clear();
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.MailViewUser_Defence, 0)));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && UnityEngine.Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchOtherLandInfo_Req>().roleID.GetValue());
+            Assert.Equal(HomelandViewerType.Viewer, GameHomeland.CurrentViewerType);
+            Assert.Equal(GameServer.World.RivalName, UnityEngine.Object.FindObjectOfType<UI_Plunder_Update_Main>().Player_Target_Name.text);
+            // A visitor neither colonizes nor gambles, and may leave at once.
+            Assert.Null(game.Button("ClickCasinoButton"));
+            Assert.True(game.Click("ClickReturnButton"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && game.Button("PrepareAttack") != null, 1200));
+            Assert.Equal(HomelandViewerType.Owner, GameHomeland.CurrentViewerType);
+        }
+
+        [Fact]
+        public void ARevengeFromTheDefenceReportFightsItsAttackerAndMarksTheReportAvenged()
+        {
+            WarPath.GiveRoy(game);
+            game.Received.Clear();
+            Player.Click(game, DefenceReport().Button_Revenge);
+            // Under a shield (bought earlier in the run) the player is asked first, and goes on.
+            if (GameManager.UserInfoMgr.MyResources.shieldTime > 0)
+            {
+                game.RunFrames(1);
+                Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ConfirmRevenWithoutShieldTime, 0)));
+            }
+            TakeRoyAndAttack();
+            Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_EnterVendetta_Req>().mailID.GetValue());
+            Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVendettaBattle_Req>().defenderID.GetValue());
+            // The battle finishes the revenge of that report instead of starting a raid.
+            Assert.Null(game.Request<P_CZ_StartVersusBattle_Req>());
+            Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_FinishVendetta_Req>().mailID.GetValue());
+            MailInfo report = GameServer.Replies.World.Mails.Find(m => m.id.GetValue() == GameServer.World.DefenceReportID);
+            Assert.Equal(1, report.data.GetValue()[report.data.GetValue().Count - 2]);
         }
     }
 }
