@@ -1,6 +1,5 @@
-// Stand-in of the game's servers: the social part of its player, the mail boxes. The LoadMail
-// answer lists whatever Mails holds; the raids group's defence reports (World.DefenceReports) join
-// it at the seed, and other groups may add their own reports.
+// Stand-in of the game's servers: the social part of its player (the mail boxes). Other groups may add their own reports to Mails (a defence report after a
+// raid, say): the mail answers list whatever it holds.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -13,6 +12,7 @@ namespace GameServer
 		public const ulong WelcomeMailID = 9001;
 		public const ulong SystemMailID = 9002;
 		public const ulong AttackReportID = 9003;
+		public const ulong DefenceReportID = 9004;
 		public const uint WelcomeDiamonds = 50;
 
 		/// <summary>
@@ -22,12 +22,12 @@ namespace GameServer
 
 		partial void SeedSocial()
 		{
-			// A mail in each box: a player's mail with 50 diamonds, a system notice, the report of
-			// an attack on the rival, and the raids' defence reports (the rival's raid).
+			// A mail in each box: a player's mail with 50 diamonds, a system notice, and the
+			// reports of an attack on the rival and of the rival's attack on the player.
 			this.Mails.Add(World.Mail(World.WelcomeMailID, MailTypeEnum.MTE_NORMAL, World.NormalMail("Admin", "Welcome", "A gift for you", RewardContentType.RCT_DIAMOND, World.WelcomeDiamonds)));
 			this.Mails.Add(World.Mail(World.SystemMailID, MailTypeEnum.MTE_SYSTEM, World.NormalMail("System", "Notice", "The server opens", RewardContentType.RCT_DIAMOND, 0)));
 			this.Mails.Add(World.Mail(World.AttackReportID, MailTypeEnum.MTE_ATTACK_CAMPAIGN, World.AttackReport(1, World.RivalID, World.RivalName, 3, 100, 10, 200, 100)));
-			this.Mails.AddRange(this.DefenceReports);
+			this.Mails.Add(World.Mail(World.DefenceReportID, MailTypeEnum.MTE_DEFEND_CAMPAIGN, World.DefenceReport(2, World.RivalID, World.RivalName, true, 110, 20, 100, 50)));
 		}
 
 		/// <summary>
@@ -80,6 +80,25 @@ namespace GameServer
 			data.AddRange(BitConverter.GetBytes(gold));
 			data.AddRange(BitConverter.GetBytes(crystal));
 			data.AddRange(BitConverter.GetBytes(0u));
+			return data;
+		}
+
+		/// <summary>
+		/// A defence report as MailDlgCtrl.DefendMailCampDataParse reads it: the campaign, its time,
+		/// the attacker, whether the attacker won, the attacker's score, the score lost, the gold and
+		/// crystal taken, not yet revenged, the attacker's icon.
+		/// </summary>
+		public static List<byte> DefenceReport(uint campaignID, uint attackerID, string attackerName, bool attackerWon, uint attackerScore, uint scoreLost, uint gold, uint crystal)
+		{
+			List<byte> data = World.ReportHead(campaignID, attackerID, attackerName);
+			data.Add(attackerWon ? (byte)1 : (byte)0);
+			data.AddRange(BitConverter.GetBytes(attackerScore));
+			data.Add(1);
+			data.AddRange(BitConverter.GetBytes(scoreLost));
+			data.AddRange(BitConverter.GetBytes(gold));
+			data.AddRange(BitConverter.GetBytes(crystal));
+			data.Add(0);
+			data.Add(0);
 			return data;
 		}
 
