@@ -3969,6 +3969,8 @@ private void TrySetupAllianceLand()
     if (mAllianceLandRoot != null)
     {
         mAllianceLandRoot.SetActive(true);
+        // The stations of the alliance the player is in now.
+        SetupAllianceBuildings();
     }
     else
     {

@@ -162,6 +162,7 @@ namespace GameServer
 				}
 				World.Alliance founded = world.Found(name, req.icon.GetValue(), req.autoJoin.GetValue());
 				ack.confraternityID.SetValue(founded.Brief.id.GetValue());
+				replies.AddRange(Replies.AllianceState(founded));
 				// The wanderer's application reaches the new leader.
 				foreach (JoinConfraternityChar applicant in founded.Applicants)
 				{
@@ -646,13 +647,23 @@ namespace GameServer
 			info.briefInfo = mine.Brief.DeepClone();
 			info.detailInfo.id.SetValue(mine.Brief.id.GetValue());
 			info.detailInfo.notice.SetValue(mine.Notice);
+			List<ProtocolBase> notices = Replies.AllianceState(mine);
+			notices.Insert(0, info);
+			return notices;
+		}
+
+		/// <summary>
+		/// The alliance's land stations, the player's contribution and alliance techs.
+		/// </summary>
+		private static List<ProtocolBase> AllianceState(World.Alliance mine)
+		{
 			P_MC_ConfraternityBuildingData_Ntf stations = new P_MC_ConfraternityBuildingData_Ntf();
 			mine.Stations.ForEach(b => stations.confraternityBuildings.Add(b.DeepClone()));
 			P_MC_CharacterContribute_Ntf contribution = new P_MC_CharacterContribute_Ntf();
 			contribution.confraternityCharacterContribute = Replies.World.Contribution.DeepClone();
 			P_MC_CharacterScience_Ntf sciences = new P_MC_CharacterScience_Ntf();
 			Replies.World.Sciences.ForEach(t => sciences.vecScience.Add(t.DeepClone()));
-			return new List<ProtocolBase> { info, stations, contribution, sciences };
+			return new List<ProtocolBase> { stations, contribution, sciences };
 		}
 	}
 }

@@ -99,10 +99,17 @@ namespace Game.Tests
                 Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
                 Assert.Equal("1/20", main.Update.Alliance_Member.text);
                 Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == GameServer.Replies.World.PlayerName && m.Player_Job == "Leader");
+
+                // The new alliance's land holds its castle only.
+                OpenAllianceLand();
+                Assert.Equal(1, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_CITY).Level);
+                Assert.Null(GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION));
             }
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
+                GameHomeland.gCtl.GotoHomeland();
+                mGame.RunFrames(2);
             }
         }
 
