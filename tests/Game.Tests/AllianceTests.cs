@@ -108,8 +108,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -289,8 +288,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -317,8 +315,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -382,8 +379,7 @@ namespace Game.Tests
             {
                 mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -416,9 +412,20 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
+        }
+
+        /// <summary>
+        /// Back from the alliance land to the homeland: the screen fades out (a second of real
+        /// time), then the homeland comes back.
+        /// </summary>
+        private void LeaveAllianceLand()
+        {
+            GameHomeland.gCtl.GotoHomeland();
+            CameraFade fade = UnityEngine.Object.FindObjectOfType<CameraFade>();
+            mGame.RunUntil(() => fade.ScreenOverlayColor.a >= 1f);
+            mGame.RunFrames(1);
         }
 
         /// <summary>
