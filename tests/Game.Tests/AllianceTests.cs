@@ -77,13 +77,15 @@ namespace Game.Tests
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 mGame.RunFrames(2);
 
+                // One click on the join type opens the alliance to all.
                 UI_Alliance_Create_Data create = OpenFoundingForm();
+                Assert.True(mGame.Click("ChangeType"));
                 Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 P_CM_CreateConfraternity_Req request = mGame.Request<P_CM_CreateConfraternity_Req>();
                 Assert.Equal("Dragons", request.name.GetValue());
                 Assert.Equal(1u, request.icon.GetValue());
-                Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, request.autoJoin.GetValue());
+                Assert.Equal((byte)UI_Type_AllianceType.Free, request.autoJoin.GetValue());
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
                 Assert.Equal("Fire", mGame.Request<P_CM_ModifyConfraternityDesc_Req>().desc.GetValue());
                 Assert.Equal("Meet at dawn", mGame.Request<P_CM_ModifyConfraternityNotice_Req>().notice.GetValue());
@@ -143,6 +145,68 @@ namespace Game.Tests
             }
             finally
             {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ALeaderHandsTheLeadToTheNewMemberThenLeavesTheAlliance()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("JoinAllianceFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ApplyFun", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "2/20"));
+                Shown<UI_Alliance_PalyerList_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_PalyerList).Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("TansferFun"));
+                Assert.True(mGame.Click("TansferMasterFun", (int)GameServer.World.ApplicantID));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickTansferYesBtn", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserGradation() == 0));
+                Assert.Equal(GameServer.World.ApplicantID, mGame.Request<P_CM_ChangeConfraternityLeader_Req>().charID.GetValue());
+                Assert.True(mGame.RunUntil(() => mGame.Received.FindAll(m => m.ID == P_CM_ListConfraternityMember_Req.PROTO_ID).Count > 0
+                    && GameServer.Replies.World.MyAlliance.Members.Exists(m => m.name.GetValue() == "Wanderer" && m.gradation.GetValue() == GameServer.Replies.LeaderGradation)));
+
+                // A plain member now: the settings offer to quit.
+                OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("QuitFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickQuitYesBtn"));
+                Assert.True(mGame.RunUntil(() => !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
+                Assert.NotNull(mGame.Request<P_CM_LeaveConfraternity_Req>());
+                Assert.Equal(0u, GameServer.Replies.World.AllianceID);
+                Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_List) is UI_Alliance_List_Data list && list.gameObject.activeSelf));
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void WithNoAllianceListedThePlayerCanStillSearch()
+        {
+            try
+            {
+                NotInAlliance();
+                mGame.Server.Answers[P_CM_ListConfraternity_Req.PROTO_ID] = new P_MC_ListConfraternity_Ack();
+                OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowSearchUI"));
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
+            }
+            finally
+            {
+                mGame.Server.Answers.Remove(P_CM_ListConfraternity_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
