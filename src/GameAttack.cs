@@ -520,11 +520,12 @@ public class GameAttack : MonoBehaviour
 			CanPlacedUnit defender = null;
 			UnitBaseInfo_Reader uReader = DataReaderClassEx<UnitBaseInfo, UnitBaseInfo_Reader>.getInstance();
 			// Works on a copy so the ally army info is not changed. A unit the spawner cannot
-			// place goes back to the end of the queue, so the loop exits only once every item has
-			// been placed.
+			// place goes back to the end of the queue; the loop ends when every item is placed or
+			// a whole round of the queue places none.
 			LinkedList<ConfraternityContributeArmyItem> items = new LinkedList<ConfraternityContributeArmyItem>(army.items);
+			int unplaced = 0;
 
-			while (items.Count != 0)
+			while (items.Count != 0 && unplaced < items.Count)
 			{
 				LinkedListNode<ConfraternityContributeArmyItem> item = items.First;
 				{
@@ -538,9 +539,11 @@ public class GameAttack : MonoBehaviour
 					if (defender == null)
 					{
 						items.AddLast(item);
+						unplaced++;
 					}
 					else
 					{
+						unplaced = 0;
 						defender.SetContributeInfo(armyInfo);
 					}
 				}

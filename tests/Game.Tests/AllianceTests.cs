@@ -505,6 +505,46 @@ namespace Game.Tests
             return land;
         }
 
+        [Fact]
+        public void TheAlliedCrusaderAMemberHoldsGoesIntoBattleFromTheFlag()
+        {
+            try
+            {
+                InAlliance();
+                // The allied crusader the player took, as the server tells it.
+                GameServer.World world = GameServer.Replies.World;
+                world.AllyArmy = new ConfraternityContributeArmyInfo();
+                world.AllyArmy.charID.SetValue(GameManager.UserInfoMgr.MyCharID);
+                ConfraternityContributeArmyItem soldier = new ConfraternityContributeArmyItem();
+                soldier.unitIndex.SetValue(WarPath.Crusader);
+                soldier.level.SetValue(1);
+                world.AllyArmy.items.Add(soldier);
+                P_MC_ConfraternityArmyInfo_Ntf held = new P_MC_ConfraternityArmyInfo_Ntf();
+                held.info = world.AllyArmy.DeepClone();
+                mGame.Send(held);
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.AllyArmyLeftCount == 1));
+
+                WarPath.GiveRoy(mGame);
+                WarPath.OpenWorldMap(mGame, WarPath.Progress());
+                WarPath.TapStage(mGame, 1);
+                WarPath.Enter(mGame, WarPath.Defenders(25500, 6500));
+                WarPath.TakeRoyAndAttack(mGame, 50);
+                Assert.True(mGame.Click("SelectFlagFromUI"));
+                mGame.RunFrames(1);
+                WarPath.Tap(mGame, new Vector3(5f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == WarPath.Crusader), 5));
+            }
+            finally
+            {
+                mGame.Server.Answers.Clear();
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                mGame.EnterHomeland();
+                GameServer.Replies.World.AllyArmy = null;
+                mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
+                mGame.RunFrames(2);
+            }
+        }
+
         private static string InformationBox()
         {
             UI_InformationBox_Data box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data;
