@@ -103,6 +103,11 @@ public class GameAttack : MonoBehaviour
 	private void OnBattleResultNtf(P_ZC_BattleResult_Ntf msg)
 	{
 		Combat_Result = (BattleResult)msg.isWin.GetValue();
+		// A duel has no result message of its own: its battle's result ends it.
+		if (battleType == BattleType.Duel)
+		{
+			EndDuelBattle();
+		}
 	}
 	#endregion
 
@@ -360,9 +365,9 @@ public class GameAttack : MonoBehaviour
 		}
 		else
 		{
-			HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Choose_Lineup);
 			if (!isReplayMode)
 			{
+				HomelandUIMnger.Push(UI_Manager.UI_ObjectType.ResObject_Choose_Lineup);
 				SetupAttackUI();
 			}
 			else

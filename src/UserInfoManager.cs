@@ -523,7 +523,9 @@ public class UserInfoManager : MonoBehaviour
 
     public void AddLandInfo(LandInfo newInfo)
     {
-        MyLandInfo.Add(newInfo);
+        // The list has a place for each of the four lands (SetLandInfo): the opened land takes
+        // its own, so the list never grows past the homeland's grounds.
+        MyLandInfo[newInfo.landID.GetValue()] = newInfo;
     }
 
     public byte MyLandID
@@ -1146,7 +1148,7 @@ public class UserInfoManager : MonoBehaviour
     /// A hero's pos is its rank among unit indices sorted ascending. Any change to
     /// myHeroAllInfoDict must be followed by this call to keep pos and myHeroPosList in step.
     /// </summary>
-    void resetHeroPos()
+    public void resetHeroPos()
     {
         myHeroPosList.Clear();
         foreach (KeyValuePair<ushort, HeroAllInfo> el in myHeroAllInfoDict)
@@ -2867,7 +2869,8 @@ public class UserInfoManager : MonoBehaviour
 
     /// <summary>
     /// Non-deleted normal mails go to MailCtrl with only their first reward. The whole list is then
-    /// cached under the type of its first entry, so each call is expected to carry a single type.
+    /// cached under the type of its first entry (mMailInfoDic and MailInfoList share it), so each
+    /// call is expected to carry a single type.
     /// </summary>
     private void UpdateMailInfo(List<MailInfo> mailInfoList)
     {
@@ -2930,6 +2933,9 @@ public class UserInfoManager : MonoBehaviour
             });
 
             mMailInfoDic[mailType] = mailList;
+            // The HUD's count and the mail list screen read the boxes here.
+            MailInfoList[mailType] = mailList;
+            needUpdateMailInfo = true;
         }
     }
 

@@ -1,12 +1,13 @@
 // Stand-in of the game's servers: the answers, in the client's own message classes. Each group of
 // jobs answers in a file of its own (Replies a partial class); what the player holds is the World.
-// This file holds the login sequence (platform login, zone, gate login, new character, the server's
-// time and the character, homeland, guide data), what the loading screen asks before the homeland
-// opens (the bag, buildings, unit research and skills, defence armies, the
+// This file holds the login sequence (platform login, zone, gate login with the session's handle
+// and the dictionaries open, new character, the server's time and the character, homeland, guide
+// data), what the loading screen asks before the homeland opens (the buildings, defence armies, the
 // client's saved custom data), the homeland's question for the last army taken to war, and a ping.
-// The character is created each time; the guide data says the tutorial is done (and so does the
-// achievement log: the tutorials of the first dungeons and the arena are finished). With the
-// homeland comes the player's full PvE and PvP stamina.
+// The character is created on the first login and listed on the later ones; unless the player is
+// new (BattlesWorld) the guide data says the tutorial is done (and so does the achievement log: the
+// tutorials of the first dungeons, the arena and the home defence are finished). With the homeland
+// comes the player's full PvE and PvP stamina.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -18,6 +19,7 @@ namespace GameServer
 		public const uint UserID = 10001;
 		public const uint CharID = 20001;
 		public const ushort ZoneID = 1;
+		public const ulong SessionHandle = 1;
 		public const string ZoneName = "Local";
 		public const uint Score = 120;
 		public const uint Diamond = 500;
@@ -39,7 +41,8 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		public static readonly ushort[] FinishedTutorials = { 504, 505, 506, 513 };
+		// 501: the first tutorial, which opens the workers.
+		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -104,8 +107,25 @@ namespace GameServer
 			case P_CG_Login_Req.PROTO_ID:
 				P_GC_Login_Ack login = new P_GC_Login_Ack();
 				login.serverTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
-				return Replies.One(login);
+				// A later login of the player (switch account) finds the character the first created.
+				if (Replies.Character != null)
+				{
+					login.chars.Add(Replies.Character.DeepClone());
+				}
+				// The session's handle, which a client that lost its connection gives back.
+				P_GC_HandleInfo_Ntf handle = new P_GC_HandleInfo_Ntf();
+				handle.handle.SetValue(Replies.SessionHandle);
+				// Dictionaries are open on this server: the client asks which one to use.
+				P_GC_DictOpenState_Ntf dicts = new P_GC_DictOpenState_Ntf();
+				dicts.isOpen.SetValue(1);
+				return new List<ProtocolBase> { login, handle, dicts };
 			case P_CM_CreateChar_Req.PROTO_ID:
+				P_CM_CreateChar_Req create = new P_CM_CreateChar_Req();
+				request.Read(ref create);
+				Replies.Character = new CharBriefInfo();
+				Replies.Character.charID.SetValue(Replies.CharID);
+				Replies.Character.nickname.SetValue(create.nickname.GetValue());
+				Replies.Character.gender.SetValue((byte)create.gender.GetValue());
 				P_MC_CreateChar_Ack created = new P_MC_CreateChar_Ack();
 				created.charID.SetValue(Replies.CharID);
 				return Replies.One(created);
@@ -114,7 +134,7 @@ namespace GameServer
 				selected.baseInfo.score.SetValue(Replies.Score);
 				selected.baseInfo.diamondNum.SetValue(Replies.Diamond);
 				ZoneLoginInfo zoneLogin = new ZoneLoginInfo();
-				zoneLogin.sessionHandle.SetValue(1UL);
+				zoneLogin.sessionHandle.SetValue(Replies.SessionHandle);
 				selected.zones.Add(zoneLogin);
 				// The server's clock comes with the character, as the client's timers count from it.
 				P_MC_SystemTime_Ntf time = new P_MC_SystemTime_Ntf();
@@ -127,6 +147,7 @@ namespace GameServer
 				homeland.info.diamond.SetValue(Replies.Diamond);
 				homeland.info.res1Num.SetValue(Replies.Gold);
 				homeland.info.res2Num.SetValue(Replies.Crystal);
+				homeland.vecLandInfo.AddRange(Replies.World.Lands);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
 				pve.charStamina.SetValue(Replies.PveStamina);
@@ -136,35 +157,17 @@ namespace GameServer
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
-				// Guide_Controller.ParseGuideData: next main stage, next PVP stage, main done, PVP done.
-				List<byte> guide = new List<byte>();
-				guide.AddRange(BitConverter.GetBytes(10));
-				guide.AddRange(BitConverter.GetBytes(1));
-				guide.AddRange(BitConverter.GetBytes(true));
-				guide.AddRange(BitConverter.GetBytes(true));
-				P_ZC_LoadGuideData_Ack guideData = new P_ZC_LoadGuideData_Ack();
-				guideData.data.SetValue(guide);
-				return Replies.One(guideData);
+				return Replies.One(Replies.GuideData());
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:
 				P_ZC_LoadBuildingInfo_Ack buildings = new P_ZC_LoadBuildingInfo_Ack();
 				buildings.vecBuildingInfo.AddRange(Replies.World.Buildings);
+				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
-			case P_CZ_ListItemPacket_Req.PROTO_ID:
-				// The player's bag: empty, with room for BagSize items.
-				P_ZC_ListItemPacket_Ack bag = new P_ZC_ListItemPacket_Ack();
-				bag.maxCount.SetValue(Replies.BagSize);
-				return Replies.One(bag);
-			case P_CZ_GetTechnologyInfo_Req.PROTO_ID:
-				// No unit researched yet: every unit at level 1.
-				return Replies.One(new P_ZC_GetTechnologyInfo_Ack());
-			case P_CZ_LoadUnitSkillData_Req.PROTO_ID:
-				// No unit skill learned yet: every unit's skill at level 1.
-				return Replies.One(new P_ZC_LoadUnitSkillData_Ack());
 			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
 				// No army taken to war yet: no template.
 				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
-				return Replies.One(new P_ZC_LoadAllDefendArmy_Ack());
+				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:
 				// What the client saved under the key; a key never saved holds nothing (the guide
 				// marker, key 16, a mark of 0: no marker passed).

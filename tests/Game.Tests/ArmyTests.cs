@@ -1,0 +1,184 @@
+using System;
+using System.Linq;
+using inch.dramevo;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The army's jobs from the stand-in server's homeland: its house (slot 9) trains soldiers from
+    /// the barracks' stock; the lineup's Back from an instance saves the lineup, which the server
+    /// keeps.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class ArmyTests : IDisposable
+    {
+        private readonly LiveGame game;
+
+        public ArmyTests(LiveGame game)
+        {
+            this.game = game;
+        }
+
+        public void Dispose()
+        {
+            game.Server.Answers.Clear();
+            game.ResetHomeland();
+        }
+
+        [Fact]
+        public void LineupBack_SavesTheLineupAndGoesBackToTheWorldMap()
+        {
+            WarPath.OpenWorldMap(game);
+            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+            Assert.NotNull(entry);
+            WarPath.Defenders(1, 25500, 6500);
+            WarPath.Enter(game);
+            Assert.True(game.Click("SelectHeroFromHome"));
+            game.RunFrames(2);
+
+            Assert.True(game.Click("GoBack", 0));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap && GameWorldmap.gCtl != null, 1200));
+            P_CZ_SaveCombatArmyTemplate_Req saved = game.Request<P_CZ_SaveCombatArmyTemplate_Req>();
+            ushort hero = Assert.Single(saved.vecArmyInfo).unitIndex.GetValue();
+            Assert.NotNull(game.Request<P_CZ_UseCombatArmyTemplate_Req>());
+            Assert.Equal(hero, Assert.Single(GameServer.Replies.World.CombatTemplate).unitIndex.GetValue());
+            Assert.Equal(hero, Assert.Single(GameManager.UserInfoMgr.LastUseCombatArmyTemplate).unitIndex.GetValue());
+        }
+
+        /// <summary>
+        /// The homeland's building list, and in it the building of that type.
+        /// </summary>
+        private void OpenBuilding(BuildingDetailType_Enum type)
+        {
+            Assert.True(game.Click("OpenBuildingList"));
+            game.RunFrames(2);
+            Assert.True(game.Click("ClickBuilding", (int)type));
+            game.RunFrames(3);
+        }
+
+        [Fact]
+        public void House_TrainsASoldierFromTheBarracksStock()
+        {
+            game.SetResources(5000, 3000, 500);
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_House);
+            UI_Build_Barracks_Data house = (UI_Build_Barracks_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_House);
+            Assert.True(house.gameObject.activeSelf);
+            game.Received.Clear();
+
+            Assert.True(game.Click("RecruitSoldier", (int)GameServer.World.Soldier));
+            game.RunFrames(3);
+            Assert.Equal(GameServer.World.Soldier, game.Request<P_CZ_EmployUnit_Req>().unitIndex.GetValue());
+            Assert.Equal(4950u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(GameServer.World.Soldier).UnitNum);
+        }
+
+        /// <summary>
+        /// The warehouse's entry of the bag's item of that type (its button carries the item).
+        /// </summary>
+        private static UIButtonMessage_Plus BagEntry(uint typeId)
+        {
+            foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
+            {
+                if (button.functionName == "OnClickNormalItem" && button.gameObject.activeInHierarchy)
+                {
+                    Item item = (Item)button.Par.Obj.GetType().GetField("item").GetValue(button.Par.Obj);
+                    if (item.typeID.GetValue() == typeId)
+                    {
+                        return button;
+                    }
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Warehouse_ListsTheBagSellsAnItemAndUsesAnExpItemOnAHero()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
+            UI_Build_Store_Data store = (UI_Build_Store_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Store);
+            Assert.True(store.gameObject.activeSelf);
+
+            // The iron sold: the server takes it out of the bag and the list shows what is left.
+            BagEntry(5001).gameObject.SendMessage("OnClick");
+            game.RunFrames(2);
+            Assert.Equal("Iron", store.Update.Item_Name.text);
+            Assert.True(game.Click("ShowSellItemWnd"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SellItem"));
+            game.RunFrames(2);
+            P_CZ_SellItem_Req sell = game.Request<P_CZ_SellItem_Req>();
+            Assert.Equal(1, sell.pos.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 10u - sell.count.GetValue()));
+            Assert.Equal(10 - sell.count.GetValue(), GameServer.Replies.World.Bag().Values.Where(i => i.typeID.GetValue() == 5001).Sum(i => i.count.GetValue()));
+
+            // An EXP item used on hero 2041 from the hero screen it opens.
+            BagEntry(8001).gameObject.SendMessage("OnClick");
+            game.RunFrames(2);
+            Assert.True(game.Click("UseExpItem"));
+            game.RunFrames(3);
+            UI_Hero_Data tavern = (UI_Hero_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Hero);
+            Assert.True(tavern.gameObject.activeSelf);
+            int row = HeroControl.GetInstance().GetHeroGallery().FindIndex(unit => unit.isOneOfGrp(GameServer.World.HeroIndex));
+            UI_HeroList_Sub entry = tavern.Update_HeroList.HeroListGrid.transform.Find("Hero_" + row).GetComponent<UI_HeroList_Sub>();
+            entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", true);
+            game.RunFrames(1);
+            entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", false);
+            entry.Button_UseExpItem.gameObject.SendMessage("OnClick");
+            P_CZ_UseExpItem_Req use = game.Request<P_CZ_UseExpItem_Req>();
+            Assert.Equal(8001u, use.itemID.GetValue());
+            Assert.Equal(GameServer.World.HeroInstance, use.heroID.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == 4u));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetHeroInfoByInstanceID(GameServer.World.HeroInstance).experience.GetValue() == 100));
+        }
+
+        [Fact]
+        public void AttackTechnology_ResearchesTheSoldierAndItsSkillForTheirItems()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
+            UI_Build_Train_Data train = (UI_Build_Train_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Train);
+            Assert.True(train.gameObject.activeSelf);
+            Assert.Equal("Shield wall", train.Label_SkillName.text);
+
+            // The soldier's research: 3 of its 5 fragments, and the second level.
+            Assert.True(game.Click("ShowUnitUpgradeConfirm"));
+            game.RunFrames(2);
+            Assert.True(game.Click("Upgrade_Science"));
+            game.RunFrames(2);
+            P_CZ_UpgradeUnitTechnology_Req tech = game.Request<P_CZ_UpgradeUnitTechnology_Req>();
+            Assert.Equal(GameServer.World.Soldier, tech.unitIndex.GetValue());
+            Assert.Equal(1, tech.unitlevel.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetMyUnitLevel(GameServer.World.Soldier) == 2));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(6101) == 2u));
+
+            // Its skill: 2 of the 5 skill stones.
+            Assert.True(game.Click("ShowSkillUpgradeConfirm"));
+            game.RunFrames(2);
+            Assert.True(game.Click("Upgrade_Skill"));
+            game.RunFrames(2);
+            Assert.Equal(1, game.Request<P_CZ_UpgradeUnitSkill_Req>().skillLevel.GetValue());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetUnitSkillLevel(GameServer.World.Soldier) == 2));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(6102) == 3u));
+
+            // The server keeps both: the homeland entered again has them.
+            Assert.True(game.Click("CloseSelf"));
+            Assert.True(game.EnterHomeland());
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetMyUnitLevel(GameServer.World.Soldier) == 2
+                && GameManager.UserInfoMgr.GetUnitSkillLevel(GameServer.World.Soldier) == 2));
+        }
+
+        [Fact]
+        public void UnitCard_ShowsTheSoldiersNameRaceSkillAndFigures()
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
+            Assert.True(game.Click("ShowUnitInfoUI", (int)GameServer.World.Soldier));
+            game.RunFrames(3);
+            UI_Unitinfo_Data card = (UI_Unitinfo_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_UnitInfo);
+            Assert.True(card.gameObject.activeSelf);
+            Assert.StartsWith("Soldier", card.Update.unitname.text);
+            Assert.Contains("100", card.Update.unithp.text);
+            Assert.EndsWith("Infantry", card.Update.unitrace.text);
+            Assert.Equal("Shield wall", card.Update.unitskillname.text);
+        }
+    }
+}
