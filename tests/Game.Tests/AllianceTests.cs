@@ -525,10 +525,11 @@ namespace Game.Tests
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.AllyArmyLeftCount == 1));
 
                 WarPath.GiveRoy(mGame);
-                WarPath.OpenWorldMap(mGame, WarPath.Progress());
+                WarPath.Defenders(1, 25500, 6500);
+                WarPath.OpenWorldMap(mGame);
                 WarPath.TapStage(mGame, 1);
-                WarPath.Enter(mGame, WarPath.Defenders(25500, 6500));
-                WarPath.TakeRoyAndAttack(mGame, 50);
+                WarPath.Enter(mGame);
+                WarPath.TakeRoyAndAttack(mGame);
                 Assert.True(mGame.Click("SelectFlagFromUI"));
                 mGame.RunFrames(1);
                 WarPath.Tap(mGame, new Vector3(5f, 0f, 6f));
@@ -537,9 +538,9 @@ namespace Game.Tests
             finally
             {
                 mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
                 mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
-                GameServer.Replies.World.AllyArmy = null;
                 mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
                 mGame.RunFrames(2);
             }
