@@ -28,13 +28,13 @@ namespace GameServer
 
 		public const uint KnightsID = 7;
 		public const uint RoguesID = 8;
-		public const uint KnightsLeaderID = 30001;
-		public const uint RoguesLeaderID = 30002;
-		public const uint RoguesMemberID = 30003;
-		public const uint ApplicantID = 30004;
+		public const uint KnightsLeaderID = 31001;
+		public const uint RoguesLeaderID = 31002;
+		public const uint RoguesMemberID = 31003;
+		public const uint ApplicantID = 31004;
 		public const ushort AllySoldier = 101;
 		public const ushort MaxMembers = 20;
-		public const uint EmbassyID = 190;
+		public const uint EmbassyID = 19;
 		public const ushort EmbassySlot = 19;
 		public const uint GovernorID = 90001;
 		public const ushort GovernorType = 2001;
