@@ -592,8 +592,7 @@ namespace GameServer
 			}
 			case P_CZ_EnterConfraternitySecretRuins_Req.PROTO_ID:
 			{
-				// The ruin's battle: the answer, then the battle's entry (the ruin's instance for
-				// the player's castle level, as the client chose it).
+				// The ruin's battle: the answer, then the battle's entry.
 				P_CZ_EnterConfraternitySecretRuins_Req req = new P_CZ_EnterConfraternitySecretRuins_Req();
 				request.Read(ref req);
 				P_ZC_EnterConfraternitySecretRuins_Ack ack = new P_ZC_EnterConfraternitySecretRuins_Ack();
@@ -604,7 +603,24 @@ namespace GameServer
 					replies = Replies.One(ack);
 					break;
 				}
-				replies = new List<ProtocolBase> { ack, new P_ZC_EnterInstance_Ack() };
+				// The ruin's instance for the castle's level, with its defenders as the battles keep them.
+				byte castle = 1;
+				world.Buildings.FindAll(b => b.type.GetValue() == (ushort)BuildingDetailType_Enum.BuildingDType_Castle).ForEach(b => castle = b.level.GetValue());
+				ConfraternitySecretRuinsInfo info = DataReaderClassEx<ConfraternitySecretRuinsInfo, ConfraternitySecretRuinsInfo_Reader>.getInstance().getInfo(ruin.type.GetValue());
+				ConfraternitySecretRuinsInstance fought = info?.instances.Find(i => i.level.GetValue() == castle);
+				P_ZC_EnterInstance_Ack entered = new P_ZC_EnterInstance_Ack();
+				List<UnitDefendInfo> defenders;
+				if (fought != null)
+				{
+					world.InstanceFought = fought.instanceID.GetValue();
+					world.ArenaOpponentFought = 0;
+					world.DuelFought = false;
+					if (world.InstanceDefenders.TryGetValue(world.InstanceFought, out defenders))
+					{
+						entered.vecDefendUnit.AddRange(defenders);
+					}
+				}
+				replies = new List<ProtocolBase> { ack, entered };
 				break;
 			}
 			}

@@ -546,6 +546,43 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void AMemberTakesRoyIntoBosssRuinAndItsBattleBegins()
+        {
+            try
+            {
+                InAlliance();
+                WarPath.GiveRoy(mGame);
+                WarPath.Defenders(1, 25500, 6500);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("GoToPage2"));
+                mGame.RunFrames(1);
+                Assert.True(mGame.Click("OnClickEnterBtn"));
+                mGame.RunFrames(3);
+                Assert.True(mGame.Click("TrySendHeroToTemplate", (int)WarPath.Roy));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("CombatArmyTemplateFightButton"));
+                mGame.RunFrames(2);
+                mGame.Click("CombatArmyTemplateUI_BattleBtn");
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null, 1200));
+                Assert.True(GameAttack.IsAllianceSecretRuin);
+                Assert.Equal(BattleType.Instance, GameAttack.battleType);
+                ConfraternitySecretRuins boss = GameServer.Replies.World.FindAlliance(GameServer.World.RoguesID).Ruins[0];
+                Assert.Equal(boss.id.GetValue(), mGame.Request<P_CZ_EnterConfraternitySecretRuins_Req>().id.GetValue());
+                Assert.Equal(WarPath.Roy, GameManager.UserInfoMgr.LastUseCombatArmyTemplate[0].unitIndex.GetValue());
+            }
+            finally
+            {
+                GameAttack.IsAllianceSecretRuin = false;
+                mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                mGame.EnterHomeland();
+            }
+        }
+
         private static string InformationBox()
         {
             UI_InformationBox_Data box = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_InformationBox) as UI_InformationBox_Data;
