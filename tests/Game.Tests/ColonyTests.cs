@@ -1,11 +1,13 @@
 using inch.dramevo;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// The colonies as a player sees them: the HUD's colony button, the colony screen's pages. The
-    /// stand-in server answers (Boss of its fixed world colonizes the player's homeland).
+    /// The colonies as a player sees them: a won raid's plunder view and its colony button, the HUD's
+    /// colony button, the colony screen's pages. The stand-in server answers (Boss of its fixed
+    /// world colonizes the player's homeland).
     /// </summary>
     [Collection(LiveGame.Name)]
     public class ColonyTests
@@ -15,6 +17,73 @@ namespace Game.Tests
         public ColonyTests(LiveGame game)
         {
             mGame = game;
+        }
+
+        [Fact]
+        public void AfterAWonRaidRoyGovernsTheRivalsHomelandAndIsRecalledFromTheColonyScreen()
+        {
+            try
+            {
+                // The raid on the rival, won by Roy.
+                WarPath.GiveRoy(mGame);
+                Assert.True(mGame.Click("PrepareAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickAttackButton"));
+                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
+                Assert.True(mGame.Click("AttackEnemy"));
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                    && Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
+                mGame.RunFrames(3);
+                Assert.True(mGame.Click("SelectHeroFromHome"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectButtonAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickYesBtn"));
+                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+                mGame.RunFrames(3);
+                WarPath.DeployRoy(mGame, new Vector3(8f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => Object.FindObjectOfType<UI_Account_Data>() != null, 3800));
+                WarPath.Fight(mGame, () => false, 80);
+                Assert.True(mGame.Click("CloseAccountScore"));
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                    && Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
+
+                // The embassy lets Roy stay as governor.
+                mGame.Received.Clear();
+                Assert.True(mGame.Click("ClickColonyButton"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickHeroButton", (int)WarPath.Roy));
+                Assert.True(mGame.Click("ClickColonizeButton"));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos.Count == 1));
+                Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CZ_Colonize_Req>().heroID.GetValue());
+                Assert.Equal(WarPath.RoyInstance, Assert.Single(GameServer.Replies.World.Colonies).heroID.GetValue());
+
+                Assert.True(WarPath.Fight(mGame, () => mGame.Button("ClickReturnButton").collider.enabled, 200));
+                Assert.True(mGame.Click("ClickReturnButton"));
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                    && mGame.Button("ShowColonyUI") != null, 1200));
+
+                // The colony screen's list: the governor called home.
+                Assert.True(mGame.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickPage1"));
+                mGame.RunFrames(1);
+                Assert.True(mGame.Click("OnClickRecallBtn", 0));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickYesToRecall", 0));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos[0].IsExpired));
+                Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CM_RevokeColonize_Req>().ColonizeHeroID.GetValue());
+                Assert.Empty(GameServer.Replies.World.Colonies);
+            }
+            finally
+            {
+                mGame.Server.Answers.Clear();
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
+                mGame.ResetHomeland();
+                mGame.Send(GameServer.Replies.ColonyData());
+                mGame.RunFrames(2);
+            }
         }
 
         [Fact]
