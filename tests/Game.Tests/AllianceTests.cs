@@ -77,13 +77,15 @@ namespace Game.Tests
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 mGame.RunFrames(2);
 
+                // One click on the join type opens the alliance to all.
                 UI_Alliance_Create_Data create = OpenFoundingForm();
+                Assert.True(mGame.Click("ChangeType"));
                 Assert.True(mGame.Click("Create"));
                 mGame.RunFrames(2);
                 P_CM_CreateConfraternity_Req request = mGame.Request<P_CM_CreateConfraternity_Req>();
                 Assert.Equal("Dragons", request.name.GetValue());
                 Assert.Equal(1u, request.icon.GetValue());
-                Assert.Equal((byte)UI_Type_AllianceType.NeedApprove, request.autoJoin.GetValue());
+                Assert.Equal((byte)UI_Type_AllianceType.Free, request.autoJoin.GetValue());
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CM_ListConfraternityMember_Req>() != null));
                 Assert.Equal("Fire", mGame.Request<P_CM_ModifyConfraternityDesc_Req>().desc.GetValue());
                 Assert.Equal("Meet at dawn", mGame.Request<P_CM_ModifyConfraternityNotice_Req>().notice.GetValue());
@@ -99,10 +101,16 @@ namespace Game.Tests
                 Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
                 Assert.Equal("1/20", main.Update.Alliance_Member.text);
                 Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == GameServer.Replies.World.PlayerName && m.Player_Job == "Leader");
+
+                // The new alliance's land holds its castle only.
+                OpenAllianceLand();
+                Assert.Equal(1, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_CITY).Level);
+                Assert.Null(GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION));
             }
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
+                LeaveAllianceLand();
             }
         }
 
@@ -137,6 +145,68 @@ namespace Game.Tests
             }
             finally
             {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void ALeaderHandsTheLeadToTheNewMemberThenLeavesTheAlliance()
+        {
+            try
+            {
+                UI_Alliance_Main_Data main = FoundDragons();
+                Assert.True(mGame.Click("JoinAllianceFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ApplyFun", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => main.Update.Alliance_Member.text == "2/20"));
+                Shown<UI_Alliance_PalyerList_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_PalyerList).Update.Button_Close.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("TansferFun"));
+                Assert.True(mGame.Click("TansferMasterFun", (int)GameServer.World.ApplicantID));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickTansferYesBtn", (int)GameServer.World.ApplicantID));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserGradation() == 0));
+                Assert.Equal(GameServer.World.ApplicantID, mGame.Request<P_CM_ChangeConfraternityLeader_Req>().charID.GetValue());
+                Assert.True(mGame.RunUntil(() => mGame.Received.FindAll(m => m.ID == P_CM_ListConfraternityMember_Req.PROTO_ID).Count > 0
+                    && GameServer.Replies.World.MyAlliance.Members.Exists(m => m.name.GetValue() == "Wanderer" && m.gradation.GetValue() == GameServer.Replies.LeaderGradation)));
+
+                // A plain member now: the settings offer to quit.
+                OpenAllianceBuilding<UI_Alliance_Main_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Main);
+                Assert.True(mGame.Click("OpenConfigFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("QuitFun"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickQuitYesBtn"));
+                Assert.True(mGame.RunUntil(() => !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
+                Assert.NotNull(mGame.Request<P_CM_LeaveConfraternity_Req>());
+                Assert.Equal(0u, GameServer.Replies.World.AllianceID);
+                Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_List) is UI_Alliance_List_Data list && list.gameObject.activeSelf));
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+            }
+        }
+
+        [Fact]
+        public void WithNoAllianceListedThePlayerCanStillSearch()
+        {
+            try
+            {
+                NotInAlliance();
+                mGame.Server.Answers[P_CM_ListConfraternity_Req.PROTO_ID] = new P_MC_ListConfraternity_Ack();
+                OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ShowSearchUI"));
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Search_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Search);
+            }
+            finally
+            {
+                mGame.Server.Answers.Remove(P_CM_ListConfraternity_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
             }
         }
@@ -282,8 +352,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -310,8 +379,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -375,8 +443,7 @@ namespace Game.Tests
             {
                 mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
         }
 
@@ -409,9 +476,20 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
-                mGame.RunFrames(2);
+                LeaveAllianceLand();
             }
+        }
+
+        /// <summary>
+        /// Back from the alliance land to the homeland: the screen fades out (a second of real
+        /// time), then the homeland comes back.
+        /// </summary>
+        private void LeaveAllianceLand()
+        {
+            GameHomeland.gCtl.GotoHomeland();
+            CameraFade fade = UnityEngine.Object.FindObjectOfType<CameraFade>();
+            mGame.RunUntil(() => fade.ScreenOverlayColor.a >= 1f);
+            mGame.RunFrames(1);
         }
 
         /// <summary>
@@ -425,6 +503,84 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => (land = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Alliance_Homeland) as UI_Root_Alliance_Homeland_Data) != null
                 && land.gameObject.activeSelf));
             return land;
+        }
+
+        [Fact]
+        public void TheAlliedCrusaderAMemberHoldsGoesIntoBattleFromTheFlag()
+        {
+            try
+            {
+                InAlliance();
+                // The allied crusader the player took, as the server tells it.
+                GameServer.World world = GameServer.Replies.World;
+                world.AllyArmy = new ConfraternityContributeArmyInfo();
+                world.AllyArmy.charID.SetValue(GameManager.UserInfoMgr.MyCharID);
+                ConfraternityContributeArmyItem soldier = new ConfraternityContributeArmyItem();
+                soldier.unitIndex.SetValue(WarPath.Crusader);
+                soldier.level.SetValue(1);
+                world.AllyArmy.items.Add(soldier);
+                P_MC_ConfraternityArmyInfo_Ntf held = new P_MC_ConfraternityArmyInfo_Ntf();
+                held.info = world.AllyArmy.DeepClone();
+                mGame.Send(held);
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.AllyArmyLeftCount == 1));
+
+                WarPath.GiveRoy(mGame);
+                WarPath.Defenders(1, 25500, 6500);
+                WarPath.OpenWorldMap(mGame);
+                WarPath.TapStage(mGame, 1);
+                WarPath.Enter(mGame);
+                WarPath.TakeRoyAndAttack(mGame);
+                Assert.True(mGame.Click("SelectFlagFromUI"));
+                mGame.RunFrames(1);
+                WarPath.Tap(mGame, new Vector3(5f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == WarPath.Crusader), 5));
+            }
+            finally
+            {
+                mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                mGame.EnterHomeland();
+                mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
+                mGame.RunFrames(2);
+            }
+        }
+
+        [Fact]
+        public void AMemberTakesRoyIntoBosssRuinAndItsBattleBegins()
+        {
+            try
+            {
+                InAlliance();
+                WarPath.GiveRoy(mGame);
+                WarPath.Defenders(1, 25500, 6500);
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("GoToPage2"));
+                mGame.RunFrames(1);
+                Assert.True(mGame.Click("OnClickEnterBtn"));
+                mGame.RunFrames(3);
+                Assert.True(mGame.Click("TrySendHeroToTemplate", (int)WarPath.Roy));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("CombatArmyTemplateFightButton"));
+                mGame.RunFrames(2);
+                mGame.Click("CombatArmyTemplateUI_BattleBtn");
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null, 1200));
+                Assert.True(GameAttack.IsAllianceSecretRuin);
+                Assert.Equal(BattleType.Instance, GameAttack.battleType);
+                ConfraternitySecretRuins boss = GameServer.Replies.World.FindAlliance(GameServer.World.RoguesID).Ruins[0];
+                Assert.Equal(boss.id.GetValue(), mGame.Request<P_CZ_EnterConfraternitySecretRuins_Req>().id.GetValue());
+                Assert.Equal(WarPath.Roy, GameManager.UserInfoMgr.LastUseCombatArmyTemplate[0].unitIndex.GetValue());
+            }
+            finally
+            {
+                GameAttack.IsAllianceSecretRuin = false;
+                mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                mGame.EnterHomeland();
+            }
         }
 
         private static string InformationBox()
