@@ -103,6 +103,9 @@ namespace GameServer
 				// The cellar's good for wine (WineSellInfo); the client takes the wine.
 				replies = Replies.One(new P_ZC_BuyWineGoods_Ack());
 				break;
+			case P_CZ_JoinActivity_Req.PROTO_ID:
+				replies = Replies.DrawLottery(request);
+				break;
 			case P_CZ_RefreshBlackMarketItemsAction_Ntf.PROTO_ID:
 				replies = Replies.One(Replies.RefreshBlackMarket());
 				break;
@@ -172,6 +175,44 @@ namespace GameServer
 				records.dailyRecord.Add(record);
 			}
 			replies.Add(records);
+			return replies;
+		}
+
+		/// <summary>
+		/// A draw of the mall's lottery (an AT_LOTTERY_LUA activity joined): its tickets taken, as
+		/// many prizes as tickets (the outputs of its draw, in turn) given and shown, then the
+		/// join as the activities answer it. Any other activity is left to them (null).
+		/// </summary>
+		private static List<ProtocolBase> DrawLottery(NetMsg request)
+		{
+			ushort id = Replies.Peek<P_CZ_JoinActivity_Req>(request).aitivityID.GetValue();
+			ActivityInfo info = ActivityInfo_Reader.getInstance().getInfo(id);
+			if (info == null || info.activityType.GetValue() != (byte)ActivityType.AT_LOTTERY_LUA)
+			{
+				return null;
+			}
+			List<ActivityParameter.LotteryItem> draws = new ActivityParameter.Lottery(info.paramVec).Items;
+			uint tickets = draws[0].inputs[0].body.item.count.GetValue();
+			List<ProtocolBase> replies = new List<ProtocolBase>();
+			P_ZC_LotteryReward_Ntf prizes = new P_ZC_LotteryReward_Ntf();
+			List<SyntheItem> outputs = draws[draws.Count - 1].outputs;
+			for (int i = 0; i < tickets; i++)
+			{
+				SyntheItem output = outputs[i % outputs.Count];
+				RewardContentInfo prize = new RewardContentInfo();
+				prize.rewardType.SetValue((byte)RewardContentType.RCT_ITEM);
+				prize.body.item = new RewardContentInfo.BODY.Item();
+				prize.body.item.itemType.SetValue(output.body.item.itemType.GetValue());
+				prize.body.item.count.SetValue((ushort)output.body.item.count.GetValue());
+				prizes.LotteryRewardVec.Add(prize);
+			}
+			replies.Add(prizes);
+			List<ProtocolBase> joined = null;
+			Replies.Progress(request, ref joined);
+			if (joined != null)
+			{
+				replies.AddRange(joined);
+			}
 			return replies;
 		}
 
