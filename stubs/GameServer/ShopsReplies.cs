@@ -154,6 +154,10 @@ namespace GameServer
 			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			foreach (GainContentInfo gain in info.items[times].gain.gainDetails)
 			{
+				if (gain.body.arenaCount != null)
+				{
+					Replies.World.ArenaChallengesLeft = (byte)gain.body.arenaCount.count.GetValue();
+				}
 				if (gain.body.pveStamina != null)
 				{
 					Replies.World.PveStamina += gain.body.pveStamina.count.GetValue();

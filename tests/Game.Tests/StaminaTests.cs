@@ -32,7 +32,7 @@ namespace Game.Tests
         {
             if (GameManager.GameState != GameStateEnum.GameState_GameWorldmap)
             {
-                WarPath.OpenWorldMap(mGame, WarPath.Progress());
+                WarPath.OpenWorldMap(mGame);
             }
             Assert.True(mGame.Click("AddPveStamina"));
             return Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
@@ -74,7 +74,7 @@ namespace Game.Tests
         public void ArenaChallengesBoughtForDiamondsGiveTheDaysTriesAgain()
         {
             // The player's arena standing with no challenge left today.
-            WarPath.ArenaServer(mGame, 100, 0, 30001, 90);
+            GameServer.Replies.World.ArenaChallengesLeft = 0;
             WarPath.OpenArena(mGame);
             UI_ArenaMatch_Data arena = UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>();
             Assert.Equal("0/5", arena.Label_ChallengeTimes.text);
@@ -86,6 +86,7 @@ namespace Game.Tests
             Assert.Equal(4, mGame.Request<P_CZ_BuyDailyItem_Req>().type.GetValue());
             mGame.RunFrames(3);
             Assert.Equal("5/5", arena.Label_ChallengeTimes.text);
+            Assert.Equal(5, GameServer.Replies.World.ArenaChallengesLeft);
             Assert.Equal(1, DailyController.GetInstance().GetArenaChallengeBuyCount());
         }
     }
