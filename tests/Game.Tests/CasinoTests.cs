@@ -8,6 +8,7 @@ namespace Game.Tests
     /// The casino of the stand-in's homeland (slot 14), opened from the building list: its wheel of
     /// ten goods (the diamonds 50 the top prize), the first play free, the next for the diamonds of
     /// GamblingBuildInfoC (10, then 20); the stand-in's prize is the first good still face down.
+    /// And the defeated opponent's casino, one play from the plunder screen.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class CasinoTests : IDisposable
@@ -23,6 +24,12 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            if (GameHomeland.CurrentViewerType != HomelandViewerType.Owner)
+            {
+                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
+                GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
+                mGame.ResetHomeland();
+            }
             Player.Leave(mGame);
         }
 
@@ -44,6 +51,26 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf && !casino.Free_Play.activeSelf, 3000));
             Assert.Equal(GameServer.Replies.Gold + 500, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal("x10", casino.Cost_Number.text);
+        }
+        [Fact]
+        public void TheDefeatedOpponentsCasinoGivesOnePlay()
+        {
+            ShopPath.Plunder(mGame);
+            // The plunder asks for his casino's goods as it opens.
+            Assert.True(mGame.RunUntil(() => CacinoBuilding.OtherGamblingGoodList.Count == 10, 60));
+            long gold = GameManager.UserInfoMgr.MyResources.Res1;
+            Assert.True(mGame.Click("ClickCasinoButton"));
+            UI_Build_Casino_Update casino = Player.Screen<UI_Build_Casino_Data>(UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
+            Assert.Equal("400", casino.Casino_block[0].Prize.Label.text);
+            Player.Click(mGame, casino.Play_Casino);
+
+            Assert.NotNull(mGame.Request<P_CZ_StartOpponentGamble_Req>());
+            Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf, 3000));
+            Assert.Equal(gold + 400, GameManager.UserInfoMgr.MyResources.Res1);
+            // One play only: the wheel's button is off.
+            mGame.Received.Clear();
+            Player.Click(mGame, casino.Play_Casino);
+            Assert.Null(mGame.Request<P_CZ_StartOpponentGamble_Req>());
         }
     }
 }
