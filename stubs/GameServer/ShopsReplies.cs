@@ -24,7 +24,8 @@ namespace GameServer
 			case P_CZ_BuyCommodityItem_Req.PROTO_ID:
 				P_CZ_BuyCommodityItem_Req buy = new P_CZ_BuyCommodityItem_Req();
 				request.Read(ref buy);
-				replies = Replies.One(Replies.BuyCommodity(buy.commodityItemID.GetValue()));
+				replies = new List<ProtocolBase>();
+				replies.Add(Replies.BuyCommodity(buy.commodityItemID.GetValue(), replies));
 				break;
 			case P_CZ_LoadBuyCommodityRecordInfo_Req.PROTO_ID:
 				P_ZC_LoadBuyCommodityRecordInfo_Ack records = new P_ZC_LoadBuyCommodityRecordInfo_Ack();
@@ -100,8 +101,16 @@ namespace GameServer
 				replies = Replies.One(won);
 				break;
 			case P_CZ_BuyWineGoods_Req.PROTO_ID:
-				// The cellar's good for wine (WineSellInfo); the client takes the wine.
-				replies = Replies.One(new P_ZC_BuyWineGoods_Ack());
+				// The cellar's good for wine (WineSellInfo) into the bag; the client takes the wine.
+				P_CZ_BuyWineGoods_Req wine = new P_CZ_BuyWineGoods_Req();
+				request.Read(ref wine);
+				WineSellInfo sold = DataReaderClassEx<WineSellInfo, WineSellInfo_Reader>.getInstance().getInfo((int)wine.id.GetValue());
+				replies = new List<ProtocolBase>();
+				if (sold != null)
+				{
+					Replies.Give(replies, sold.sellGoodID.GetValue(), (uint)sold.sellGoodNum.GetValue() * wine.count.GetValue());
+				}
+				replies.Add(new P_ZC_BuyWineGoods_Ack());
 				break;
 			case P_CZ_JoinActivity_Req.PROTO_ID:
 				replies = Replies.DrawLottery(request);
@@ -113,9 +122,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The good's contents as MallGoodInfoC gives them, its first-sale amount the first time.
+		/// The good's contents as MallGoodInfoC gives them, its first-sale amount the first time;
+		/// an item good's bag change added to bagChanges.
 		/// </summary>
-		private static P_ZC_BuyCommodityItem_Ack BuyCommodity(uint id)
+		private static P_ZC_BuyCommodityItem_Ack BuyCommodity(uint id, List<ProtocolBase> bagChanges)
 		{
 			P_ZC_BuyCommodityItem_Ack ack = new P_ZC_BuyCommodityItem_Ack();
 			ack.commodityItemID.SetValue(id);
@@ -133,6 +143,11 @@ namespace GameServer
 			item.commodityID.SetValue(good.SellGoodId.GetValue());
 			item.commodityNum.SetValue(times == 0 ? good.FirstSellNum.GetValue() : good.NormalSellNum.GetValue());
 			ack.vecCommodityItems.Add(item);
+			// Items go into the bag before the answer, which shows the bag's new count.
+			if (good.SellGoodType.GetValue() == (byte)RewardContentType.RCT_ITEM)
+			{
+				Replies.Give(bagChanges, item.commodityID.GetValue(), item.commodityNum.GetValue());
+			}
 			return ack;
 		}
 
@@ -198,6 +213,7 @@ namespace GameServer
 			List<ActivityParameter.LotteryItem> draws = new ActivityParameter.Lottery(info.paramVec).Items;
 			uint tickets = draws[0].inputs[0].body.item.count.GetValue();
 			List<ProtocolBase> replies = new List<ProtocolBase>();
+			Replies.TakeType(replies, (uint)ItemID.Ticket, tickets);
 			P_ZC_LotteryReward_Ntf prizes = new P_ZC_LotteryReward_Ntf();
 			List<SyntheItem> outputs = draws[draws.Count - 1].outputs;
 			for (int i = 0; i < tickets; i++)
@@ -209,6 +225,7 @@ namespace GameServer
 				prize.body.item.itemType.SetValue(output.body.item.itemType.GetValue());
 				prize.body.item.count.SetValue((ushort)output.body.item.count.GetValue());
 				prizes.LotteryRewardVec.Add(prize);
+				Replies.Give(replies, output.body.item.itemType.GetValue(), output.body.item.count.GetValue());
 			}
 			replies.Add(prizes);
 			List<ProtocolBase> joined = null;

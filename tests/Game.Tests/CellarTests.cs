@@ -34,6 +34,7 @@ namespace Game.Tests
         [Fact]
         public void WineCollectedAtTheWineryBuysHeroStonesInTheCellar()
         {
+            uint stonesHeld = GameManager.UserInfoMgr.getUserItemCount(6041);
             // The tap on the winery collects its wine.
             Assert.False(Winery.ClickMe());
             mGame.RunFrames(2);
@@ -54,6 +55,8 @@ namespace Game.Tests
             Assert.Equal(1, req.count.GetValue());
             mGame.RunFrames(3);
             Assert.Equal(200, GameManager.UserInfoMgr.GetCastleData(CastleData.nowWine));
+            // The stand-in puts the five stones into the bag.
+            Assert.Equal(stonesHeld + 5, GameManager.UserInfoMgr.getUserItemCount(6041));
             Assert.Equal("200", cellar.Label_Wine_Count.text);
         }
     }

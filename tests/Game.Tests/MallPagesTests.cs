@@ -6,7 +6,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The mall's sales page: the shipped sale (activity 1411: 300 crystal for 50 diamonds, twice at
-    /// most), bought through the activity the stand-in joins.
+    /// most), bought through the activity the stand-in joins; the lottery page: a ticket (3006, 30
+    /// diamonds) and its draw (activity 1421: five hero stones), answered by the stand-in.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class MallPagesTests : IDisposable
@@ -52,6 +53,34 @@ namespace Game.Tests
             Assert.Equal(450u, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal(3300u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.Equal((left - 1) + "/2", sale.TimeLimit_count.text);
+        }
+        [Fact]
+        public void TicketsBoughtForDiamondsDrawTheLotterysPrizes()
+        {
+            uint stones = GameManager.UserInfoMgr.getUserItemCount(6041);
+            UI_Mall_Data mall = OpenPage(0);
+            UI_Mall_Update_List page = mall.Update_List;
+            Assert.Equal("0", page.RandomPack_TicketNumber.text);
+            // With no ticket, the draw offers tickets.
+            Player.Click(mGame, page.RandomPack_Drew);
+            Assert.True(page.RandomPack_BuyTicket.activeSelf);
+            Assert.Equal("x30", page.RandomPack_BuyTicket1Cost.text);
+            Player.Click(mGame, page.RandomPack_BuyTicket1);
+            Player.Click(mGame, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.CDWndYesBtn);
+
+            Assert.Equal(3006u, mGame.Request<P_CZ_BuyCommodityItem_Req>().commodityItemID.GetValue());
+            mGame.RunFrames(3);
+            Assert.Equal(470u, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal("1", page.RandomPack_TicketNumber.text);
+
+            Player.Click(mGame, page.RandomPack_Drew);
+            Assert.Equal(1421, mGame.Request<P_CZ_JoinActivity_Req>().aitivityID.GetValue());
+            mGame.RunFrames(3);
+            Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount((uint)ItemID.Ticket));
+            Assert.Equal(stones + 5, GameManager.UserInfoMgr.getUserItemCount(6041));
+            // The chest opens on the prize.
+            Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd) is UI_ConfirmWnd_Data w
+                && w.WndUpdate.GetOneItemWnd.activeSelf, 1500));
         }
     }
 }
