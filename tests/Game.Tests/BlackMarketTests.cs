@@ -98,5 +98,24 @@ namespace Game.Tests
             Assert.Equal(49u, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal(3000u, GameManager.UserInfoMgr.MyResources.Res2);
         }
+        [Fact]
+        public void ARestockForDiamondsPutsTheSoldGoodsOnSaleAgain()
+        {
+            UI_Build_BlackMarket_Data market = OpenBlackMarket();
+            Player.Click(mGame, Slot(market, 0).Button_Unit);
+            Player.Click(mGame, ConfirmWindow.COWndYesBtn);
+            Assert.True(Slot(market, 0).SoldOut.gameObject.activeSelf);
+            market = OpenBlackMarket();
+
+            Player.Click(mGame, market.Update.Button_Refresh);
+            Assert.Equal("Restock the black market for diamonds?", ConfirmWindow.CDWndContent.text);
+            Player.Click(mGame, ConfirmWindow.CDWndYesBtn);
+
+            Assert.Equal((byte)BlackMarketRefreshEnum.BMRE_COST_RES, mGame.Request<P_CZ_RefreshBlackMarketItemsAction_Ntf>().refreshType.GetValue());
+            mGame.RunFrames(3);
+            Assert.True(GameManager.UserInfoMgr.MyResources.Diamond < 500u);
+            Assert.Equal(0, (int)GameManager.UserInfoMgr.BlackMarketItemFromSrv[0].status.GetValue());
+            Assert.False(Slot(market, 0).SoldOut.gameObject.activeSelf);
+        }
     }
 }
