@@ -259,12 +259,7 @@ namespace GameServer
 		/// </summary>
 		private static CharBriefInfo Speaker()
 		{
-			CharBriefInfo speaker = Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
-			if (!string.IsNullOrEmpty(Replies.World.NickName))
-			{
-				speaker.nickname.SetValue(Replies.World.NickName);
-			}
-			return speaker;
+			return Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
 		}
 	}
 }
