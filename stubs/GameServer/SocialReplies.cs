@@ -255,7 +255,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player as the zone sees it: the account's character.
+		/// The player as the zone sees it: the account's character, by the name it was last given.
 		/// </summary>
 		private static CharBriefInfo Speaker()
 		{

@@ -27,7 +27,7 @@ namespace GameServer
 			this.Mails.Add(World.Mail(World.WelcomeMailID, MailTypeEnum.MTE_NORMAL, World.NormalMail("Admin", "Welcome", "A gift for you", RewardContentType.RCT_DIAMOND, World.WelcomeDiamonds)));
 			this.Mails.Add(World.Mail(World.SystemMailID, MailTypeEnum.MTE_SYSTEM, World.NormalMail("System", "Notice", "The server opens", RewardContentType.RCT_DIAMOND, 0)));
 			this.Mails.Add(World.Mail(World.AttackReportID, MailTypeEnum.MTE_ATTACK_CAMPAIGN, World.AttackReport(1, World.RivalID, World.RivalName, 3, 100, 10, 200, 100)));
-			this.Mails.Add(World.Mail(World.DefenceReportID, MailTypeEnum.MTE_DEFEND_CAMPAIGN, World.DefenceReport(2, World.RivalID, World.RivalName, true, 110, 5, 150, 50)));
+			this.Mails.Add(World.Mail(World.DefenceReportID, MailTypeEnum.MTE_DEFEND_CAMPAIGN, World.DefenceReport(2, World.RivalID, World.RivalName, true, 110, 20, 100, 50)));
 		}
 
 		/// <summary>

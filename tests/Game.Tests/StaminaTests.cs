@@ -86,6 +86,7 @@ namespace Game.Tests
             Assert.Equal(4, mGame.Request<P_CZ_BuyDailyItem_Req>().type.GetValue());
             mGame.RunFrames(3);
             Assert.Equal("5/5", arena.Label_ChallengeTimes.text);
+            Assert.Equal(5, GameServer.Replies.World.ArenaChallengesLeft);
             Assert.Equal(1, DailyController.GetInstance().GetArenaChallengeBuyCount());
         }
     }
