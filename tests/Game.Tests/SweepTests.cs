@@ -6,8 +6,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// A stage swept from its entry card on the world map: every normal instance of the stage won,
-    /// a sweep ticket (7005) spent for the run, the instance's fixed reward credited.
+    /// A stage swept from its entry card on the world map: every normal instance of the stage (1, 3, 4)
+    /// won, the card showing the third one's cost and fixed reward, a sweep ticket (7005) spent for
+    /// the run, the instance's fixed reward credited.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class SweepTests : IDisposable
@@ -31,10 +32,14 @@ namespace Game.Tests
         [Fact]
         public void ASweepOfAWonStageSpendsATicketAndCreditsTheReward()
         {
-            WarPath.Won(1);
+            WarPath.Won(1, 3, 4);
             WarPath.OpenWorldMap(game);
             UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
             Assert.Equal(GameServer.World.SweepTickets.ToString(), entry.EntryUpdate.Label_ReapTicket.text);
+            Assert.Equal("6", entry.EntryUpdate.Label_StaminaCost.text);
+            Assert.True(entry.EntryUpdate.NormalFixReward[0].Self.activeSelf);
+            Assert.Equal(RewardGold.ToString(), entry.EntryUpdate.NormalFixReward[0].Label.text);
+            Assert.False(entry.EntryUpdate.NormalFixReward[1].Self.activeSelf);
             uint gold = GameManager.UserInfoMgr.MyResources.Res1;
 
             game.Received.Clear();
@@ -53,7 +58,7 @@ namespace Game.Tests
         [Fact]
         public void TenRunsWantVipFourAndAskTheServerNothing()
         {
-            WarPath.Won(1);
+            WarPath.Won(1, 3, 4);
             WarPath.OpenWorldMap(game);
             UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
 

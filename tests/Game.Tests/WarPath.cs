@@ -8,7 +8,7 @@ namespace Game.Tests
     /// <summary>
     /// The player's way to war, step by step as the player takes it (shared by the world map,
     /// battle and arena tests), and the server's part in it: the world map's chapter (stage 1 with
-    /// instance 1, stage 2 with instance 2), the instance's defenders (two crusaders), the hero Roy.
+    /// instances 1, 3, 4, stage 2 with instance 2), the instance's defenders (two crusaders), the hero Roy.
     /// </summary>
     public static class WarPath
     {
