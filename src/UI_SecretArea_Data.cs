@@ -760,8 +760,10 @@ public class UI_SecretArea_Data : UI_Base_Data
                     info.instances.Find(i => ((byte)i.level == castleLv));
                 if (instance != null)
                 {
-                    // The instance id is set before the enter message is sent.
+                    // The instance id is set before the enter message is sent, also where the
+                    // lineup reads the instance's challenge type.
                     GameWorldmap.NowInstanceID = instance.instanceID.GetValue();
+                    GameManager.UserInfoMgr.SetInstanceIDSoFar((ushort)GameWorldmap.NowInstanceID);
                     Message.Message_Confraternity.EnterSecretRuin(manager.GetLastUseArmyTemplate(), smRuinId);
                 }
             }

@@ -613,6 +613,7 @@ namespace GameServer
 				if (fought != null)
 				{
 					world.InstanceFought = fought.instanceID.GetValue();
+					world.RuinFought = ruin;
 					world.ArenaOpponentFought = 0;
 					world.DuelFought = false;
 					if (world.InstanceDefenders.TryGetValue(world.InstanceFought, out defenders))

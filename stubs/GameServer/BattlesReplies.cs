@@ -40,6 +40,7 @@ namespace GameServer
 					entered.vecDefendUnit.AddRange(defenders);
 				}
 				world.InstanceFought = instance;
+				world.RuinFought = null;
 				world.ArenaOpponentFought = 0;
 				world.DuelFought = false;
 				replies = Replies.One(entered);
@@ -259,11 +260,18 @@ namespace GameServer
 				result.score.SetValue((byte)UI_Type_BattleEvaluate.SSS);
 				result.progressRate.SetValue(100);
 				result.vecRewardInfo.AddRange(Replies.FixReward(instance));
+				if (world.RuinFought != null)
+				{
+					CharacterID me = new CharacterID();
+					me.SetValue(Replies.CharID);
+					world.RuinFought.passedMembers.Add(me);
+				}
 			}
 			else
 			{
 				result.score.SetValue((byte)UI_Type_BattleEvaluate.F);
 			}
+			world.RuinFought = null;
 			return new List<ProtocolBase> { battle, result };
 		}
 

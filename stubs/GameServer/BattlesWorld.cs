@@ -36,6 +36,11 @@ namespace GameServer
 		public uint ArenaOpponentFought;
 
 		/// <summary>
+		/// The secret ruin whose instance is being fought (null: none), passed when it is won.
+		/// </summary>
+		public ConfraternitySecretRuins RuinFought;
+
+		/// <summary>
 		/// Whether a hero duel against the colonizer's governor is being fought.
 		/// </summary>
 		public bool DuelFought;

@@ -572,6 +572,19 @@ namespace Game.Tests
                 ConfraternitySecretRuins boss = GameServer.Replies.World.FindAlliance(GameServer.World.RoguesID).Ruins[0];
                 Assert.Equal(boss.id.GetValue(), mGame.Request<P_CZ_EnterConfraternitySecretRuins_Req>().id.GetValue());
                 Assert.Equal(WarPath.Roy, GameManager.UserInfoMgr.LastUseCombatArmyTemplate[0].unitIndex.GetValue());
+
+                // Roy, taken in the template, stands in the lineup and wins the ruin's battle: the
+                // ruin is passed and the result leads home.
+                Assert.True(mGame.Click("SelectButtonAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickYesBtn"));
+                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+                WarPath.DeployRoy(mGame, new Vector3(5f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 2400));
+                Assert.Contains(boss.passedMembers, m => m.GetValue() == GameServer.Replies.CharID);
+                WarPath.Fight(mGame, () => false, 80);
+                Assert.True(mGame.Click("CloseAccountScore"));
+                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200));
             }
             finally
             {
