@@ -15,12 +15,13 @@ public class UI_Mall_Update_List_Main : MonoBehaviour
 	public GameObject Hot;
 
 	/// <summary>
-	/// The card's position for each region, in PkgRegionType order.
+	/// The card's position for each region, in PkgRegionType order; the package with no region
+	/// (NONE) shows the same cards as the default region NA and takes its place.
 	/// </summary>
 	public Vector3[] MenuPos;
 
 	public void SetMenuPosByType(PkgRegionType type)
 	{
-		Self.transform.localPosition = MenuPos[(int)type];
+		Self.transform.localPosition = MenuPos[type == PkgRegionType.NONE ? (int)PkgRegionType.NA : (int)type];
 	}
 }

@@ -82,5 +82,27 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd) is UI_ConfirmWnd_Data w
                 && w.WndUpdate.GetOneItemWnd.activeSelf, 1500));
         }
+
+        [Fact]
+        public void ThePackageWithNoRegionShowsTheAdOfferOnTheMainPage()
+        {
+            // The mall reads the region once, when its screen is made.
+            UI_Base_Data made = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Mall);
+            if (made != null) UnityEngine.Object.DestroyImmediate(made.gameObject);
+            Environment.SetEnvironmentVariable("GAME_PKG_REGION", "NONE");
+            try
+            {
+                Player.Click(mGame, Player.Homeland.Shop_button);
+                UI_Mall_Update_List page = Player.Screen<UI_Mall_Data>(UI_Manager.UI_ObjectType.ResObject_Mall).Update_List;
+                Assert.True(page.GameObject_Advertising.activeSelf);
+                Assert.EndsWith("Diamonds", page.Label_Advertising_Btn_Text.text);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GAME_PKG_REGION", null);
+                Player.Leave(mGame);
+                UnityEngine.Object.DestroyImmediate(HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Mall).gameObject);
+            }
+        }
     }
 }

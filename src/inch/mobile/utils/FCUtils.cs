@@ -10,7 +10,7 @@ namespace inch.mobile.utils
 	/// <summary>
 	/// The platform helper: the package's region, the config server, the packaged assets, the
 	/// device and the system language. The region and the config server come from the settings
-	/// GAME_PKG_REGION (NA, SA, CN or TW) and GAME_CONF_SERVER (environment), the config server
+	/// GAME_PKG_REGION (NA, SA, CN, TW, or NONE for the package with no region) and GAME_CONF_SERVER (environment), the config server
 	/// being this machine unless the setting names another.
 	/// </summary>
 	public class FCUtils
