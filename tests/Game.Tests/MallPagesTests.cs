@@ -7,7 +7,8 @@ namespace Game.Tests
     /// <summary>
     /// The mall's sales page: the shipped sale (activity 1411: 300 crystal for 50 diamonds, twice at
     /// most), bought through the activity the stand-in joins; the lottery page: a ticket (3006, 30
-    /// diamonds) and its draw (activity 1421: five hero stones), answered by the stand-in.
+    /// diamonds) and its draw (activity 1421: five hero stones), ten tickets (3007) and the ten draw
+    /// (1422) shown in the reward window, answered by the stand-in.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class MallPagesTests : IDisposable
@@ -81,6 +82,26 @@ namespace Game.Tests
             // The chest opens on the prize.
             Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd) is UI_ConfirmWnd_Data w
                 && w.WndUpdate.GetOneItemWnd.activeSelf, 1500));
+        }
+
+        [Fact]
+        public void TenTicketsDrawTenPrizesShownInTheRewardWindow()
+        {
+            uint stones = GameManager.UserInfoMgr.getUserItemCount(6041);
+            UI_Mall_Update_List page = OpenPage(0).Update_List;
+            Player.Click(mGame, page.RandomPack_DrewTen);
+            Player.Click(mGame, page.RandomPack_BuyTicket10);
+            Player.Click(mGame, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.CDWndYesBtn);
+            Assert.Equal(3007u, mGame.Request<P_CZ_BuyCommodityItem_Req>().commodityItemID.GetValue());
+            mGame.RunFrames(3);
+            Assert.Equal("10", page.RandomPack_TicketNumber.text);
+
+            Player.Click(mGame, page.RandomPack_DrewTen);
+            Assert.Equal(1422, mGame.Request<P_CZ_JoinActivity_Req>().aitivityID.GetValue());
+            Assert.True(mGame.RunUntil(() => HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_GetItem) is UI_GetItem_Data w
+                && w.gameObject.activeSelf && w.Update.TenList.activeSelf, 1500));
+            // Ten prizes, in turn five hero stones and an experience item.
+            Assert.Equal(stones + 25, GameManager.UserInfoMgr.getUserItemCount(6041));
         }
 
         [Fact]
