@@ -47,6 +47,11 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>() != null
                 && UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>().gameObject.activeInHierarchy, 60));
 
+            // The run's row: its number and its reward.
+            Transform row = UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>().Grid_Result.transform.Find("Result_00");
+            Assert.True(WarPath.Fight(game, () => row.gameObject.activeInHierarchy, 20));
+            Assert.Equal("1", row.GetComponentInChildren<UILabel>().text);
+            Assert.Equal("x" + RewardGold, row.GetComponentInChildren<UI_ItemListN_sub>().Number_Label.text);
             P_CZ_SweepInstance_Req sweep = game.Request<P_CZ_SweepInstance_Req>();
             Assert.Equal(1, sweep.instanceID.GetValue());
             Assert.Equal(1, sweep.count.GetValue());
