@@ -416,17 +416,12 @@ public class UserInfoManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Pads the land list to four entries, giving each added LandInfo a landID equal to its index.
-    /// MyLandInfo becomes the caller's list itself, so the padding is visible to the caller too.
+    /// The lands opened, as the server lists them: the homeland unlocks one ground for each, and
+    /// the next land opened is added after them (AddLandInfo).
     /// </summary>
     public void SetLandInfo(List<LandInfo> infoList)
     {
         MyLandInfo = infoList;
-        for (int i = infoList.Count; i < 4; i++)
-        {
-            MyLandInfo.Add(new LandInfo());
-            MyLandInfo[i].landID.SetValue((byte)i);
-        }
     }
 
     /// <summary>
@@ -523,9 +518,7 @@ public class UserInfoManager : MonoBehaviour
 
     public void AddLandInfo(LandInfo newInfo)
     {
-        // The list has a place for each of the four lands (SetLandInfo): the opened land takes
-        // its own, so the list never grows past the homeland's grounds.
-        MyLandInfo[newInfo.landID.GetValue()] = newInfo;
+        MyLandInfo.Add(newInfo);
     }
 
     public byte MyLandID

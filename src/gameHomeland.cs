@@ -2779,9 +2779,11 @@ private void LinkBuildings()
 	groundList[0] = tr.FindChild("PCM_Ground").gameObject;
 	slotList[0] = tr.FindChild("PCM_B_BoxA_A").gameObject;
 	
-	// Entries 1 to 3 are never filled here, so these checks always see null.
+	// Lands B to D (PCM_Ground_B, PCM_B_BoxA_B ...) stay hidden until they are opened.
 	for (int i = 1; i < 4; ++i)
 	{
+		groundList[i] = tr.FindChild("PCM_Ground_" + "ABCD"[i]).gameObject;
+		slotList[i] = tr.FindChild("PCM_B_BoxA_" + "ABCD"[i]).gameObject;
 		if (groundList[i] != null)
 		{
 			groundList[i].SetActive(false);

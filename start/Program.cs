@@ -144,12 +144,24 @@ namespace Start
 			{
 				Program.Child(slots, string.Format("A_{0:000}", i)).transform.position = Program.Land + new Vector3(20f * ((i - 1) % 5) - 40f, 0f, 20f * ((i - 1) / 5));
 			}
+			// Lands B to D, hidden until opened, each of 12 slots (B_001 ...) in rows beyond land A.
+			for (int land = 1; land < 4; land++)
+			{
+				string name = "ABCD".Substring(land, 1);
+				Program.Child(Program.Child(scene, "PCM_Ground_" + name), "Ground_1");
+				GameObject box = Program.Child(scene, "PCM_B_BoxA_" + name);
+				for (int i = 1; i <= 12; i++)
+				{
+					Program.Child(box, string.Format("{0}_{1:000}", name, i)).transform.position = Program.Land + new Vector3(20f * ((i - 1) % 5) - 40f, 0f, 20f * ((i - 1) / 5) + 60f * land + 20f);
+				}
+			}
 			Program.Child(scene, "PCM_AchievementStatue_a01").transform.position = Program.Land + new Vector3(60f, 0f, 40f);
 			Program.Child(scene, "PCM_Castle_A").transform.position = Program.Land + new Vector3(0f, 0f, -20f);
 			GameObject wayPoint = new GameObject("WayPoint");
 			Program.Child(wayPoint, "Start");
 			GameObject path = Program.Child(wayPoint, "A");
-			for (int i = 1; i <= 20; i++)
+			// A waypoint for each building slot of the four lands, in the order the lands open.
+			for (int i = 1; i <= 56; i++)
 			{
 				Program.Child(path, string.Format("A_{0:000}", i));
 			}

@@ -226,9 +226,13 @@ namespace Game.Tests
             Assert.True(Object.FindObjectOfType<UI_Building_Update_Main>().gameObject.activeInHierarchy);
         }
 
+        // The first slot of land B, after the main land's 20.
+        private const int LandBSlot = 20;
+
         [Fact]
         public void TheCastlesEvolutionOpensTheNextLand()
         {
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(LandBSlot));
             // The evolution window of land 1, as the homeland's action opens it.
             GameHomeland.gCtl.SendHomelandAct(HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, 1));
             game.RunFrames(2);
@@ -236,16 +240,23 @@ namespace Game.Tests
             game.Received.Clear();
 
             Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ReqOpenGround, 0)));
-            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue() == uint.MaxValue, 100));
+            Assert.True(game.RunUntil(() => GameHomeland.gCtl.GetBuildingSlot(LandBSlot) != null, 100));
 
             Assert.Equal(1, game.Request<P_CZ_OpenNewLand_Req>().landID.GetValue());
             Assert.Null(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>());
-            // The land takes its place among the homeland's four, its slots open.
-            Assert.Equal(4, GameManager.UserInfoMgr.MyLandInfo.Count);
+            // The land follows the main one, its slots open, and shows once its unlock effect is over.
+            Assert.Equal(2, GameManager.UserInfoMgr.MyLandInfo.Count);
             Assert.Equal(uint.MaxValue, GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue());
-            // The homeland entered again sets its grounds up from the four.
+            GameBuildingSlot slot = GameHomeland.gCtl.GetBuildingSlot(LandBSlot);
+            Assert.Equal("B_001", slot.name);
+            for (int i = 0; i < 60 && !slot.gameObject.activeInHierarchy; i++)
+            {
+                EngineHost.RunFrame(0.5f);
+            }
+            Assert.True(slot.gameObject.activeInHierarchy);
+            // The homeland entered again has the land too.
             Assert.True(game.EnterHomeland());
-            Assert.Equal(uint.MaxValue, GameManager.UserInfoMgr.MyLandInfo[1].slotInfoMask.GetValue());
+            Assert.True(GameHomeland.gCtl.GetBuildingSlot(LandBSlot).gameObject.activeInHierarchy);
         }
     }
 }
