@@ -943,6 +943,15 @@ public class PlayerCastle : BaseGameBuilding
             BuildingActBtnName.Build, UI_Type_Resources.None, 0);
     }
 
+    /// <summary>
+    /// A tap on the castle selects it and opens its slot menu (HomelandUIMnger.ShowMenuItem).
+    /// </summary>
+    public override bool ClickMe()
+    {
+        GameHomeland.gCtl.AddAction(new HomelandAction(HomelandUIMnger.PeekCmd(HomelandActCode.UpdateNowBuildingMenu, 0), 0f));
+        return true;
+    }
+
     public override void SetButtonList_Icon(UnityEngine.GameObject go)
     {
         // The castle uses fixed icon 3200 instead of the table lookup in the base class.

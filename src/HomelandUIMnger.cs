@@ -500,8 +500,8 @@ public static class HomelandUIMnger
         switch (btc)
         {
             case BuildingDetailType_Enum.BuildingDType_Castle:
-                // Init
-                UI_HomeLand_Manager.SetButtonList_Init(UiOwnerHomeLand, 1, 0);
+                // Init: build and upgrade
+                UI_HomeLand_Manager.SetButtonList_Init(UiOwnerHomeLand, 2, 0);
                 // Build
                 UI_HomeLand_Manager.SetButtonList_ButtonInfo(UiOwnerHomeLand, 1,
                     GameHomeland.gCtl.gameObject,
@@ -516,11 +516,11 @@ public static class HomelandUIMnger
                     UI_HomeLand_Manager.SetButtonList_ButtonTips_New_Display(UiOwnerHomeLand, 1, true);
                     UI_HomeLand_Manager.SetButtonList_ButtonTips_NewNumber(UiOwnerHomeLand, 1, newBuildCount);
                 }
-                // Upgrade
+                // Upgrade: the castle's evolution window, which opens the next land
                 UI_HomeLand_Manager.SetButtonList_ButtonInfo(UiOwnerHomeLand, 2,
                     GameHomeland.gCtl.gameObject,
-                    "ChangeUiState",
-                    10008,
+                    "SendHomelandAct",
+                    PeekCmd(HomelandActCode.ShowEvoConfirmWnd, GameManager.UserInfoMgr.MyLandInfo.Count),
                     BuildingActBtnName.Upgrade,
                     UI_Type_Resources.None,
                     0

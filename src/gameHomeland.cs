@@ -1763,13 +1763,14 @@ public void UpdateMe()
 		if (building != null)
 		{
 			// A selected building that is still working but has no diamond cost is deselected.
-			// Otherwise its speed-up button is refreshed every frame.
-			if (building.DiaCost == 0
-				&& (building.NowStatus == BuildingStateType_Enum.BuildingStateType_Build || building.NowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade))
+			// Otherwise a working one's speed-up button is refreshed every frame (an idle castle's
+			// menu keeps its upgrade).
+			bool working = building.NowStatus == BuildingStateType_Enum.BuildingStateType_Build || building.NowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade;
+			if (building.DiaCost == 0 && working)
 			{
 				UnselectSlot();
 			}
-			else
+			else if (working)
 			{
 				HomelandUIMnger.SetHomelandSpeedUpButton(building, 2);
 			}

@@ -217,8 +217,8 @@ namespace Game.Tests
         [Fact]
         public void TheCastlesSlotMenuOpensTheBuildingScreen()
         {
-            GameHomeland.gCtl.nowSelectedSlot = GameHomeland.gCtl.GetBuildingSlot(255);
-            HomelandUIMnger.ChangeToUiState(HomeLandUiState.SlotSelected, 0);
+            Tap(GameHomeland.gCtl.GetBuildingSlot(255).BuildingPt);
+            game.RunFrames(2);
 
             Assert.True(game.Click("ChangeUiState", 10004));
             game.RunFrames(2);
@@ -233,8 +233,10 @@ namespace Game.Tests
         public void TheCastlesEvolutionOpensTheNextLand()
         {
             Assert.Null(GameHomeland.gCtl.GetBuildingSlot(LandBSlot));
-            // The evolution window of land 1, as the homeland's action opens it.
-            GameHomeland.gCtl.SendHomelandAct(HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, 1));
+            // A tap on the castle opens its menu, whose upgrade opens the evolution window of land 1.
+            Tap(GameHomeland.gCtl.GetBuildingSlot(255).BuildingPt);
+            game.RunFrames(2);
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, 1)));
             game.RunFrames(2);
             Assert.True(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>().gameObject.activeInHierarchy);
             game.Received.Clear();
