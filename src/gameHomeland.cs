@@ -1763,13 +1763,14 @@ public void UpdateMe()
 		if (building != null)
 		{
 			// A selected building that is still working but has no diamond cost is deselected.
-			// Otherwise its speed-up button is refreshed every frame.
-			if (building.DiaCost == 0
-				&& (building.NowStatus == BuildingStateType_Enum.BuildingStateType_Build || building.NowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade))
+			// Otherwise a working one's speed-up button is refreshed every frame (an idle castle's
+			// menu keeps its upgrade).
+			bool working = building.NowStatus == BuildingStateType_Enum.BuildingStateType_Build || building.NowStatus == BuildingStateType_Enum.BuildingStateType_Upgrade;
+			if (building.DiaCost == 0 && working)
 			{
 				UnselectSlot();
 			}
-			else
+			else if (working)
 			{
 				HomelandUIMnger.SetHomelandSpeedUpButton(building, 2);
 			}
@@ -2779,9 +2780,11 @@ private void LinkBuildings()
 	groundList[0] = tr.FindChild("PCM_Ground").gameObject;
 	slotList[0] = tr.FindChild("PCM_B_BoxA_A").gameObject;
 	
-	// Entries 1 to 3 are never filled here, so these checks always see null.
+	// Lands B to D (PCM_Ground_B, PCM_B_BoxA_B ...) stay hidden until they are opened.
 	for (int i = 1; i < 4; ++i)
 	{
+		groundList[i] = tr.FindChild("PCM_Ground_" + "ABCD"[i]).gameObject;
+		slotList[i] = tr.FindChild("PCM_B_BoxA_" + "ABCD"[i]).gameObject;
 		if (groundList[i] != null)
 		{
 			groundList[i].SetActive(false);
