@@ -403,7 +403,7 @@ namespace Game.Tests
             finally
             {
                 HomelandUIMnger.ShowHomelandBaseUI();
-                GameHomeland.gCtl.GotoHomeland();
+                LeaveAllianceLand();
                 // The other tests' battles go without the tech.
                 mGame.Send(new P_MC_CharacterScience_Ntf());
                 mGame.RunFrames(2);
