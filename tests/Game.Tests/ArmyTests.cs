@@ -203,12 +203,7 @@ namespace Game.Tests
             try
             {
                 // Boss holds the homeland; the colony screen's resist page opens the lineup.
-                P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
-                ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
-                colonized.charID.SetValue(by.charID.GetValue());
-                colonized.heroID.SetValue(by.heroID.GetValue());
-                colonized.startTime.SetValue(by.startTime.GetValue());
-                game.Send(colonized);
+                game.Send(WarPath.ColonizedByBoss());
                 game.Send(GameServer.Replies.ColonyData());
                 Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
                 HomelandUIMnger.ShowHomelandBaseUI();

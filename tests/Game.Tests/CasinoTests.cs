@@ -55,7 +55,7 @@ namespace Game.Tests
         [Fact]
         public void TheDefeatedOpponentsCasinoGivesOnePlay()
         {
-            ShopPath.Plunder(mGame);
+            WarPath.Plunder(mGame);
             // The plunder asks for his casino's goods as it opens.
             Assert.True(mGame.RunUntil(() => CacinoBuilding.OtherGamblingGoodList.Count == 10, 60));
             long gold = GameManager.UserInfoMgr.MyResources.Res1;

@@ -25,28 +25,7 @@ namespace Game.Tests
             try
             {
                 // The raid on the rival, won by Roy.
-                WarPath.GiveRoy(mGame);
-                Assert.True(mGame.Click("PrepareAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("ClickAttackButton"));
-                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
-                Assert.True(mGame.Click("AttackEnemy"));
-                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                    && Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
-                mGame.RunFrames(3);
-                Assert.True(mGame.Click("SelectHeroFromHome"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("SelectButtonAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickYesBtn"));
-                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-                mGame.RunFrames(3);
-                WarPath.DeployRoy(mGame, new Vector3(8f, 0f, 6f));
-                Assert.True(WarPath.Fight(mGame, () => Object.FindObjectOfType<UI_Account_Data>() != null, 3800));
-                WarPath.Fight(mGame, () => false, 80);
-                Assert.True(mGame.Click("CloseAccountScore"));
-                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
-                    && Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
+                WarPath.Plunder(mGame);
 
                 // The embassy lets Roy stay as governor.
                 mGame.Received.Clear();
@@ -92,12 +71,7 @@ namespace Game.Tests
             try
             {
                 // Boss takes the homeland: the server's notice, then the colony data.
-                P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
-                ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
-                colonized.charID.SetValue(by.charID.GetValue());
-                colonized.heroID.SetValue(by.heroID.GetValue());
-                colonized.startTime.SetValue(by.startTime.GetValue());
-                mGame.Send(colonized);
+                mGame.Send(WarPath.ColonizedByBoss());
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
                 mGame.Send(GameServer.Replies.ColonyData());
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonizerInfo.Info.heroType.GetValue() == GameServer.World.GovernorType));

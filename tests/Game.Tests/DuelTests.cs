@@ -32,12 +32,7 @@ namespace Game.Tests
         public void RoyBeatsTheGovernorInTheDuelAndTheHomelandIsFreed()
         {
             // Boss holds the homeland (the server's notice and colony data, as the colony test has it).
-            ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
-            P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
-            colonized.charID.SetValue(by.charID.GetValue());
-            colonized.heroID.SetValue(by.heroID.GetValue());
-            colonized.startTime.SetValue(by.startTime.GetValue());
-            game.Send(colonized);
+            game.Send(WarPath.ColonizedByBoss());
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
             game.Send(GameServer.Replies.ColonyData());
             game.RunFrames(3);

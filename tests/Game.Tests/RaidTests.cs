@@ -43,23 +43,6 @@ namespace Game.Tests
             return UnityEngine.Object.FindObjectOfType<UI_PlayerMatch_Data>();
         }
 
-        /// <summary>
-        /// On the raid's lineup: Roy onto the airship, then attack, confirmed; the battle starts.
-        /// </summary>
-        private void TakeRoyAndAttack()
-        {
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
-            game.RunFrames(3);
-            Assert.True(game.Click("SelectHeroFromHome"));
-            game.RunFrames(2);
-            Assert.True(game.Click("SelectButtonAttack"));
-            game.RunFrames(2);
-            Assert.True(game.Click("OnClickYesBtn"));
-            Assert.True(game.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-            game.RunFrames(3);
-        }
-
         [Fact]
         public void TheMatchFindsTheOpponentAtTheCastlesCostAndHisDefenceCanBeLookedAt()
         {
@@ -107,7 +90,8 @@ namespace Game.Tests
             WarPath.GiveRoy(game);
             OpenMatch();
             Assert.True(game.Click("AttackEnemy"));
-            TakeRoyAndAttack();
+            WarPath.AwaitLineup(game);
+            WarPath.TakeRoyAndAttack(game);
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_EnterVersus_Req>().defenderID.GetValue());
             // His two crusaders, four flags and the gate stand on map 208.
             Assert.Equal(7, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
@@ -267,7 +251,8 @@ namespace Game.Tests
                 game.RunFrames(1);
                 Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ConfirmRevenWithoutShieldTime, 0)));
             }
-            TakeRoyAndAttack();
+            WarPath.AwaitLineup(game);
+            WarPath.TakeRoyAndAttack(game);
             Assert.Equal(GameServer.World.DefenceReportID, game.Request<P_CZ_EnterVendetta_Req>().mailID.GetValue());
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_StartVendettaBattle_Req>().defenderID.GetValue());
             // The battle finishes the revenge of that report instead of starting a raid.

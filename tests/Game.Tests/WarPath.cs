@@ -109,9 +109,52 @@ namespace Game.Tests
         {
             game.Received.Clear();
             Assert.True(game.Click("OnClickAttackButton"));
+            AwaitLineup(game);
+        }
+
+        /// <summary>
+        /// The server's notice that Boss has taken the player's homeland (the stand-in's colony).
+        /// </summary>
+        public static P_MC_Colonized_Ntf ColonizedByBoss()
+        {
+            ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
+            P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
+            colonized.charID.SetValue(by.charID.GetValue());
+            colonized.heroID.SetValue(by.heroID.GetValue());
+            colonized.startTime.SetValue(by.startTime.GetValue());
+            return colonized;
+        }
+
+        /// <summary>
+        /// The attack scene loaded, with the lineup to choose.
+        /// </summary>
+        public static void AwaitLineup(LiveGame game)
+        {
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
                 && Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
             game.RunFrames(3);
+        }
+
+        /// <summary>
+        /// A raid on the stand-in's rival won with Roy, then his homeland to plunder (the raids'
+        /// way: the attack, the match, the lineup, the battle, the result).
+        /// </summary>
+        public static void Plunder(LiveGame game)
+        {
+            GiveRoy(game);
+            Assert.True(game.Click("PrepareAttack"));
+            game.RunFrames(2);
+            Assert.True(game.Click("ClickAttackButton"));
+            Assert.True(game.RunUntil(() => game.Button("AttackEnemy") != null, 60));
+            Assert.True(game.Click("AttackEnemy"));
+            AwaitLineup(game);
+            TakeRoyAndAttack(game);
+            DeployRoy(game, new Vector3(8f, 0f, 6f));
+            Assert.True(Fight(game, () => Object.FindObjectOfType<UI_Account_Data>() != null, 3800));
+            Fight(game, () => false, 80);
+            Assert.True(game.Click("CloseAccountScore"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && Object.FindObjectOfType<UI_Plunder_Data>() != null, 1200));
         }
 
         /// <summary>
