@@ -998,7 +998,7 @@ public class GameAttack : MonoBehaviour
 		UserInfoManager userInfo = GameManager.UserInfoMgr;
 		int count = userInfo.LastUseCombatArmyTemplate.Count;
 		int curCursor = 0;
-		if(!mReadyToSpawnAllyArmy)
+		if(!mReadyToSpawnAllyArmy && mUnitBaseInfoCached != null)
 		{
 			unitId = mUnitBaseInfoCached.id.GetValue();
 			foreach (ArmyInfo info in userInfo.LastUseCombatArmyTemplate)

@@ -284,17 +284,8 @@ namespace Game.Tests
             try
             {
                 InAlliance();
-                OpenDonations();
-                Assert.True(mGame.RunUntil(() => mGame.Click("ApplyForAllyArmy")));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("PutUnitInCommitList"));
-                Assert.True(mGame.Click("ConfirmApply"));
-                Assert.True(mGame.RunUntil(() => InformationBox() == "Your request for troops is out"));
+                AskForASoldierAndTakeIt();
                 Assert.Equal(Soldier, mGame.Request<P_CM_StartConfraternityContributeArmy_Req>().items[0].unitIndex.GetValue());
-                Assert.True(mGame.Click("CloseApplyAllyArmyAndInfoBox"));
-
-                Assert.True(mGame.RunUntil(() => mGame.Click("TakeAllyArmy")));
-                Assert.True(mGame.RunUntil(() => InformationBox() == "The allied troops are yours"));
                 ConfraternityContributeArmyInfo held = GameManager.UserInfoMgr.GetAllyArmyInfo();
                 Assert.Equal(Soldier, Assert.Single(held.items).unitIndex.GetValue());
                 Assert.Equal(1, GameManager.UserInfoMgr.AllyArmyLeftCount);
@@ -506,34 +497,30 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheAlliedCrusaderAMemberHoldsGoesIntoBattleFromTheFlag()
+        public void TheSoldierTheAlliesSentGoesIntoARaidFromTheFlag()
         {
             try
             {
                 InAlliance();
-                // The allied crusader the player took, as the server tells it.
-                GameServer.World world = GameServer.Replies.World;
-                world.AllyArmy = new ConfraternityContributeArmyInfo();
-                world.AllyArmy.charID.SetValue(GameManager.UserInfoMgr.MyCharID);
-                ConfraternityContributeArmyItem soldier = new ConfraternityContributeArmyItem();
-                soldier.unitIndex.SetValue(WarPath.Crusader);
-                soldier.level.SetValue(1);
-                world.AllyArmy.items.Add(soldier);
-                P_MC_ConfraternityArmyInfo_Ntf held = new P_MC_ConfraternityArmyInfo_Ntf();
-                held.info = world.AllyArmy.DeepClone();
-                mGame.Send(held);
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.AllyArmyLeftCount == 1));
+                AskForASoldierAndTakeIt();
+                HomelandUIMnger.ShowHomelandBaseUI();
+                mGame.RunFrames(1);
 
+                // A raid with Roy; the flag puts the allied soldier on the field and he fights.
                 WarPath.GiveRoy(mGame);
-                WarPath.Defenders(1, 25500, 6500);
-                WarPath.OpenWorldMap(mGame);
-                WarPath.TapStage(mGame, 1);
-                WarPath.Enter(mGame);
+                Assert.True(mGame.Click("PrepareAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickAttackButton"));
+                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
+                Assert.True(mGame.Click("AttackEnemy"));
+                WarPath.AwaitLineup(mGame);
                 WarPath.TakeRoyAndAttack(mGame);
                 Assert.True(mGame.Click("SelectFlagFromUI"));
                 mGame.RunFrames(1);
-                WarPath.Tap(mGame, new Vector3(5f, 0f, 6f));
-                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == WarPath.Crusader), 5));
+                WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 1));
+                // Roy stays on the airship: only the soldier can wound a defender.
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Defence).Exists(u => u.unitAttribute.HP < u.unitAttribute.fullHP), 300));
             }
             finally
             {
@@ -766,6 +753,22 @@ namespace Game.Tests
             }
             mGame.RunFrames(2);
             return Shown<T>(type);
+        }
+
+        /// <summary>
+        /// The donation screen: the player asks for a soldier, an ally sends it, the player takes it.
+        /// </summary>
+        private void AskForASoldierAndTakeIt()
+        {
+            OpenDonations();
+            Assert.True(mGame.RunUntil(() => mGame.Click("ApplyForAllyArmy")));
+            mGame.RunFrames(2);
+            Assert.True(mGame.Click("PutUnitInCommitList"));
+            Assert.True(mGame.Click("ConfirmApply"));
+            Assert.True(mGame.RunUntil(() => InformationBox() == "Your request for troops is out"));
+            Assert.True(mGame.Click("CloseApplyAllyArmyAndInfoBox"));
+            Assert.True(mGame.RunUntil(() => mGame.Click("TakeAllyArmy")));
+            Assert.True(mGame.RunUntil(() => InformationBox() == "The allied troops are yours"));
         }
 
         private UI_Alliance_Donate_Data OpenDonations()

@@ -1,0 +1,60 @@
+using inch.dramevo;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The soldier (unit 101) the player holds from the barracks, taken into a raid on the
+    /// stand-in's rival: the lineup's soldier list, the combat bar's soldier, a tap in the deploy zone.
+    /// </summary>
+    [Collection(LiveGame.Name)]
+    public class SoldierRaidTests
+    {
+        private const ushort Soldier = 101;
+
+        private readonly LiveGame mGame;
+
+        public SoldierRaidTests(LiveGame game)
+        {
+            mGame = game;
+        }
+
+        [Fact]
+        public void ATrainedSoldierGoesIntoARaidAndWoundsADefender()
+        {
+            try
+            {
+                Assert.True(mGame.EnterHomeland());
+                Assert.True(GameManager.UserInfoMgr.GetUnitCount(Soldier) > 0);
+                Assert.True(mGame.Click("PrepareAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickAttackButton"));
+                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
+                Assert.True(mGame.Click("AttackEnemy"));
+                WarPath.AwaitLineup(mGame);
+                Assert.True(mGame.Click("SelectButtonSoldier"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectSoldierFromHome"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectButtonAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickYesBtn"));
+                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+                mGame.RunFrames(3);
+
+                Assert.True(mGame.Click("SelectUnitFromGUI", Soldier));
+                mGame.RunFrames(1);
+                WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 1));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Defence).Exists(u => u.unitAttribute.HP < u.unitAttribute.fullHP), 300));
+            }
+            finally
+            {
+                mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
+                mGame.EnterHomeland();
+            }
+        }
+    }
+}
