@@ -315,9 +315,7 @@ public class UnitAttribute
                 continue;
             }
 
-            // The research level is used directly as an index into the level list, so entry 0 must
-            // stand for level 0.
-            uint _attr = _ScienceInfo.lvInfo[science_level].attribute.GetValue();
+            uint _attr = _ScienceInfo.lvInfo[science_level - 1].attribute.GetValue();
 
             switch ((LDSP_ENHANCE_TYPE)_ScienceInfo.enhanceType.GetValue())
             {

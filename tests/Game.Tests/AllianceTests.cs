@@ -504,7 +504,13 @@ namespace Game.Tests
                 InAlliance();
                 AskForASoldierAndTakeIt();
                 HomelandUIMnger.ShowHomelandBaseUI();
-                mGame.RunFrames(1);
+                // The player holds the alliance's attack tech at level 1 (+2 attack).
+                CharacterScience attack = new CharacterScience();
+                attack.type.SetValue((byte)CharacterScienceType.CST_ATTACK);
+                attack.level.SetValue(1);
+                GameServer.Replies.World.Sciences.Add(attack);
+                GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
+                mGame.RunFrames(2);
 
                 // A raid with Roy; the flag puts the allied soldier on the field and he fights.
                 WarPath.GiveRoy(mGame);
@@ -519,6 +525,7 @@ namespace Game.Tests
                 mGame.RunFrames(1);
                 WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 1));
+                Assert.Equal(14u, WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == Soldier).unitAttribute.ValueOfAttack);
                 // Roy stays on the airship: only the soldier can wound a defender.
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Defence).Exists(u => u.unitAttribute.HP < u.unitAttribute.fullHP), 300));
             }
@@ -529,6 +536,7 @@ namespace Game.Tests
                 mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
                 mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
+                mGame.Send(new P_MC_CharacterScience_Ntf());
                 mGame.RunFrames(2);
             }
         }
