@@ -3,7 +3,8 @@ using inch.dramevo;
 using UnityEngine;
 
 /// <summary>
-/// Puts units on the battle grid through the UnitManager and tells the scene's controller
+/// Puts units on the battle grid through the UnitManager, lets each enter the world (as
+/// LoadGameManager does with its flags), and tells the scene's controller
 /// (GameAttack, GameDefence) of each one with the OnSpawnUnit message, whose SpawnUnitParam holds
 /// the unit and the position it was put at.
 /// </summary>
@@ -34,6 +35,7 @@ public class SpawnHelper
 		CanPlacedUnit unit = mUnitMgr.SpawnUnit(mAiMgr.GetGameGridN(), pos, unitIndex, level, side);
 		if (unit != null)
 		{
+			unit.EnterWorld();
 			OnSpawned(unit, pos);
 		}
 		return unit;

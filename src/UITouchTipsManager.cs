@@ -548,23 +548,16 @@ public class UITouchTipsManager
 	#endregion
 
 	#region battle
+	// The battle's hero icons are on its combat bar (where FstChapter and Guide_Mgr open the mask).
 	public void ShowTouchTips_Battle_hero(int index)
 	{
-		UI_Attack_Data data = Object.FindObjectOfType<UI_Attack_Data>();
-		if (data != null)
-		{
-			ShowAt(data.GetHeroList_Position(index), UI_Type_TouchTip.Hand);
-		}
+		ShowAt(UI_Attack_Manager.getInstance().GetNewUIHeroIcon(GameAttack.gCtl.GameObject_Combat, index), UI_Type_TouchTip.Hand);
 	}
 
 	public void ShowTouchTips_Battle_heroWithLabel(int index, string label)
 	{
-		UI_Attack_Data data = Object.FindObjectOfType<UI_Attack_Data>();
-		if (data != null)
-		{
-			ShowAt(data.GetHeroList_Position(index), UI_Type_TouchTip.LabelTipTR);
-			Tips.SetTipLabel(label);
-		}
+		ShowAt(UI_Attack_Manager.getInstance().GetNewUIHeroIcon(GameAttack.gCtl.GameObject_Combat, index), UI_Type_TouchTip.LabelTipTR);
+		Tips.SetTipLabel(label);
 	}
 
 	public void ShowTouchTips_Battle_Unit(int index)

@@ -206,9 +206,10 @@ namespace GameServer
 
 		/// <summary>
 		/// The guide progress the client saved; none for a new player who saved nothing yet (92: no
-		/// data, so the client starts the first guide stage); else the guide done.
+		/// data, so the client starts the first guide stage, the tutorial battle, whose defenders
+		/// come first: InstanceDefInfo's row of the tutorial's instance); else the guide done.
 		/// </summary>
-		internal static P_ZC_LoadGuideData_Ack GuideData()
+		internal static List<ProtocolBase> GuideData()
 		{
 			P_ZC_LoadGuideData_Ack ack = new P_ZC_LoadGuideData_Ack();
 			if (Replies.World.GuideData != null)
@@ -218,6 +219,7 @@ namespace GameServer
 			else if (Replies.World.NewPlayer)
 			{
 				ack.code.SetValue(92);
+				return new List<ProtocolBase> { Replies.InstanceDefence(World.TutorialInstance), ack };
 			}
 			else
 			{
@@ -229,7 +231,28 @@ namespace GameServer
 				guide.AddRange(BitConverter.GetBytes(true));
 				ack.data.SetValue(guide);
 			}
-			return ack;
+			return Replies.One(ack);
+		}
+
+		/// <summary>
+		/// The defenders of an instance as InstanceDefInfo places them (each unit's kind from
+		/// UnitBaseInfo), as the defender's main land.
+		/// </summary>
+		private static P_ZC_DefenderDefendData_Ntf InstanceDefence(uint instance)
+		{
+			DefendUnitData mainLand = new DefendUnitData();
+			InstanceDefInfo info = InstanceDefInfo_Reader.getInstance().getInfo((int)instance);
+			if (info != null)
+			{
+				foreach (InstanceUnitInfo unit in info.UnitInfo)
+				{
+					UnitBaseInfo kind = UnitBaseInfo_Reader.getInstance().getInfo(unit.UnitIndex.GetValue());
+					mainLand.defendUnits.Add(World.Units((UnitsType_Enum)kind.unitType.GetValue(), unit.UnitIndex.GetValue(), (int)unit.PosX.GetValue(), (int)unit.PosY.GetValue()));
+				}
+			}
+			P_ZC_DefenderDefendData_Ntf defence = new P_ZC_DefenderDefendData_Ntf();
+			defence.defendeData.units.Add(mainLand);
+			return defence;
 		}
 
 		/// <summary>

@@ -18,6 +18,8 @@ namespace GameServer
 		public const uint ArenaPoint = 100;
 		public const ushort SweepTicket = 7005;
 		public const ushort SweepTickets = 5;
+		// The tutorial battle's instance (AIManager's grid of BattleType.Tutorial).
+		public const uint TutorialInstance = 512;
 
 		/// <summary>
 		/// The instances the player has fought, by id (LoadRoleInstanceInfo lists them).

@@ -81,6 +81,8 @@ public class UICamera : MonoBehaviour
 	void OnDisable()
 	{
 		list.Remove(this);
+		// With no UI camera left, no UI collider is under a touch.
+		if (list.size == 0) lastHit = new RaycastHit();
 	}
 
 	void Update()

@@ -7,8 +7,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// A new player's way in (the stand-in's GAME_NEW_PLAYER setting): no guide progress, so the
-    /// first guide stage runs the first chapter's tutorial battle on map 103, and back in the
-    /// homeland the next stage points the player at the attack button.
+    /// first guide stage runs the first chapter's tutorial battle on map 103 (Roy placed, his skill
+    /// cast twice), and back in the homeland the next stage points the player at the attack button.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class TutorialTests : IDisposable
@@ -63,10 +63,29 @@ namespace Game.Tests
             Assert.Equal("[5D370C]The enemy is at the gates! Put Roy on the field.[-]", UnityEngine.Object.FindObjectOfType<UI_Talk3D_Data>().Text.text);
             Assert.Equal(1, SavedStage());
 
-            // No defender stands, so the battle ends and the homeland opens; stage 2 is saved and
-            // the hand points at the attack button.
+            // The tutorial's defenders (InstanceDefInfo's row 512, sent by the stand-in with the
+            // guide data) stand on the field.
+            Assert.Equal(4, WarPath.Units(SideTypeEnum.SideType_Defence).Count);
+
+            // The talk ends on a tap; the hand points at Roy's icon, and Roy is picked and placed.
+            Assert.True(game.Click("EndDialogue", 1));
+            Assert.True(game.RunUntil(() => GameObject.Find("Tip_Hand") != null, 600));
+            WarPath.DeployRoy(game, new Vector3(6f, 0f, 6f));
+            Assert.NotNull(GameAttack.gCtl.GetHeroOnField(WarPath.Roy));
+
+            // Each time his skill is ready the talk says so, and a tap on his icon casts it; after
+            // the second cast the enemy falls, the homeland opens, stage 2 is saved and the hand
+            // points at the attack button.
+            for (int talk = 2; talk <= 3; talk++)
+            {
+                Assert.True(WarPath.Fight(game, () => game.Button("EndDialogue", talk) != null, 400));
+                Assert.True(game.Click("EndDialogue", talk));
+                Assert.True(game.RunUntil(() => GameObject.Find("Tip_Hand") != null, 600));
+                Assert.True(game.Click("SelectUnitFromGUI"));
+            }
             Assert.True(WarPath.Fight(game, () => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
                 && GameObject.Find("Tip_Hand") != null, 1200));
+            Assert.Empty(WarPath.Units(SideTypeEnum.SideType_Defence));
             Assert.Equal(2, SavedStage());
             Assert.False(Guide_Controller.IsMainGuideDone);
             Assert.Equal(2, BitConverter.ToInt32(GameServer.Replies.World.GuideData.ToArray(), 0));
