@@ -524,7 +524,6 @@ namespace Game.Tests
                 mGame.Send(held);
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.AllyArmyLeftCount == 1));
 
-                WarPath.GiveRoy(mGame);
                 WarPath.Defenders(1, 25500, 6500);
                 WarPath.OpenWorldMap(mGame);
                 WarPath.TapStage(mGame, 1);
@@ -539,7 +538,6 @@ namespace Game.Tests
             {
                 mGame.Server.Answers.Clear();
                 GameServer.Replies.Reset();
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
                 mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
                 mGame.RunFrames(2);
@@ -552,7 +550,6 @@ namespace Game.Tests
             try
             {
                 InAlliance();
-                WarPath.GiveRoy(mGame);
                 WarPath.Defenders(1, 25500, 6500);
                 OpenAllianceLand();
                 GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
@@ -591,7 +588,6 @@ namespace Game.Tests
                 GameAttack.IsAllianceSecretRuin = false;
                 mGame.Server.Answers.Clear();
                 GameServer.Replies.Reset();
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
             }
         }

@@ -28,7 +28,6 @@ namespace Game.Tests
         {
             game.Server.Answers.Clear();
             GameServer.Replies.Reset();
-            game.Send(new P_ZC_LoadHeroInfo_Ack());
             game.EnterHomeland();
         }
 
@@ -48,7 +47,6 @@ namespace Game.Tests
         [Fact]
         public void TheLineupBeatsTheMatchedOpponentAndTheRecordShowsTheWin()
         {
-            WarPath.GiveRoy(game);
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
             // Only the opponent ranked above the player (900 against 1000) may be challenged.
@@ -101,7 +99,6 @@ namespace Game.Tests
         [Fact]
         public void WithNoChallengesLeftTheAttackSaysSoAndAsksTheServerNothing()
         {
-            WarPath.GiveRoy(game);
             GameServer.Replies.World.ArenaChallengesLeft = 0;
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
@@ -118,7 +115,6 @@ namespace Game.Tests
         [Fact]
         public void AnOpponentWhoseRankChangedMeanwhileIsNotFought()
         {
-            WarPath.GiveRoy(game);
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
 

@@ -33,7 +33,6 @@ namespace Game.Tests
         {
             game.Server.Answers.Clear();
             GameServer.Replies.Reset();
-            game.Send(new P_ZC_LoadHeroInfo_Ack());
             game.EnterHomeland();
             SetGold(GameServer.Replies.Gold);
         }
@@ -52,7 +51,6 @@ namespace Game.Tests
         /// </summary>
         private void EnterWithRoy(params int[] xz)
         {
-            WarPath.GiveRoy(game);
             SetGold(GameServer.Replies.Gold);
             WarPath.Defenders(1, xz);
             WarPath.OpenWorldMap(game);

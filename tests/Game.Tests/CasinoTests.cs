@@ -26,7 +26,6 @@ namespace Game.Tests
         {
             if (GameHomeland.CurrentViewerType != HomelandViewerType.Owner)
             {
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
                 mGame.ResetHomeland();
             }

@@ -57,7 +57,6 @@ namespace Game.Tests
             finally
             {
                 mGame.Server.Answers.Clear();
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
                 mGame.ResetHomeland();
                 mGame.Send(GameServer.Replies.ColonyData());

@@ -25,7 +25,6 @@ namespace Game.Tests
         {
             game.Server.Answers.Clear();
             GameServer.Replies.Reset();
-            game.Send(new P_ZC_LoadHeroInfo_Ack());
             GameManager.UserInfoMgr.SetArenaDefense(new List<UnitDefendInfo>());
             game.EnterHomeland();
         }
@@ -36,7 +35,6 @@ namespace Game.Tests
         /// </summary>
         private void OpenDefence(params int[] royAt)
         {
-            WarPath.GiveRoy(game);
             WarPath.ArenaHomeland(game, royAt);
             WarPath.OpenArena(game);
             Assert.True(game.Click("OpenDefenceUI"));

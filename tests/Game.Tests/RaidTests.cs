@@ -25,7 +25,6 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
-            game.Send(new P_ZC_LoadHeroInfo_Ack());
             GameHomeland.CurrentViewerType = HomelandViewerType.Owner;
             game.ResetHomeland();
         }
@@ -87,7 +86,6 @@ namespace Game.Tests
         [Fact]
         public void AWonRaidIsRewardedWithHisResourcesAndGoesOnToPlunderHisHomeland()
         {
-            WarPath.GiveRoy(game);
             OpenMatch();
             Assert.True(game.Click("AttackEnemy"));
             WarPath.AwaitLineup(game);
@@ -142,7 +140,6 @@ namespace Game.Tests
         [Fact]
         public void TheHomeDefenceIsSavedAndStandsWhereItWasSavedOnComingBack()
         {
-            WarPath.GiveRoy(game);
             OpenHomeDefence();
             Assert.Empty(GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.IsHero));
             // The random layout puts Roy in the heroes' area of the fort's level (RadDefAreaInfoC).
@@ -242,7 +239,6 @@ namespace Game.Tests
         [Fact]
         public void ARevengeFromTheDefenceReportFightsItsAttackerAndMarksTheReportAvenged()
         {
-            WarPath.GiveRoy(game);
             game.Received.Clear();
             Player.Click(game, DefenceReport().Button_Revenge);
             // Under a shield (bought earlier in the run) the player is asked first, and goes on.

@@ -29,7 +29,6 @@ namespace Game.Tests
             FenreBex.QuestGuider.getInstance().ClearActionQueue();
             Guide_Controller.RequestGuideData();
             game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200);
-            game.Send(new P_ZC_LoadHeroInfo_Ack());
             game.EnterHomeland();
         }
 

@@ -8,7 +8,8 @@ namespace Game.Tests
     /// <summary>
     /// The player's way to war, step by step as the player takes it (shared by the world map,
     /// battle and arena tests), and the server's part in it: the world map's chapter (stage 1 with
-    /// instances 1, 3, 4, stage 2 with instance 2), the instance's defenders (two crusaders), the hero Roy.
+    /// instances 1, 3, 4, stage 2 with instance 2), the instance's defenders (two crusaders), the hero Roy
+    /// (the stand-in's player's, with the figures below).
     /// </summary>
     public static class WarPath
     {
@@ -16,31 +17,11 @@ namespace Game.Tests
         // Roy's own id among the player's heroes (what a lineup names him by).
         public const uint RoyInstance = 7001;
         public const ushort Crusader = 1101;
-        // A crusader's figures (UnitExclusiveInfo) and Roy's (the hero the server sends).
+        // A crusader's figures (UnitExclusiveInfo) and Roy's (the stand-in's hero).
         public const int CrusaderHp = 100;
         public const int CrusaderDefence = 5;
         public const uint RoyAttack = 40;
         public const uint RoyHp = 400;
-
-        /// <summary>
-        /// The server gives the player Roy (the hero list the loading screen asked for).
-        /// </summary>
-        public static void GiveRoy(LiveGame game)
-        {
-            P_ZC_LoadHeroInfo_Ack heroes = new P_ZC_LoadHeroInfo_Ack();
-            Hero roy = new Hero();
-            roy.heroInstanceId.SetValue(RoyInstance);
-            roy.unitIndex.SetValue(Roy);
-            roy.unitLevel.SetValue(1);
-            roy.starLevel.SetValue(1);
-            roy.hasBattleAttribute.SetValue(1);
-            roy.battleAttribute.attack.SetValue(RoyAttack);
-            roy.battleAttribute.defence.SetValue(10);
-            roy.battleAttribute.maxHP.SetValue(RoyHp);
-            heroes.vecHeroInfo.Add(roy);
-            game.Send(heroes);
-            game.RunFrames(3);
-        }
 
         /// <summary>
         /// The player's progress as the stand-in keeps it: the instances won.
@@ -141,7 +122,6 @@ namespace Game.Tests
         /// </summary>
         public static void Plunder(LiveGame game)
         {
-            GiveRoy(game);
             Assert.True(game.Click("PrepareAttack"));
             game.RunFrames(2);
             Assert.True(game.Click("ClickAttackButton"));
@@ -164,7 +144,10 @@ namespace Game.Tests
         /// </summary>
         public static void TakeRoyAndAttack(LiveGame game)
         {
-            Assert.True(game.Click("SelectHeroFromHome"));
+            UIButtonMessage_Plus card = System.Array.Find(Object.FindObjectsOfType<UIButtonMessage_Plus>(), b => b.functionName == "SelectHeroFromHome"
+                && b.gameObject.activeInHierarchy && ((LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == Roy);
+            Assert.NotNull(card);
+            card.gameObject.SendMessage("OnClick");
             game.RunFrames(2);
             Assert.True(game.Click("SelectButtonAttack"));
             game.RunFrames(2);
