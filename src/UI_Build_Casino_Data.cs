@@ -5,8 +5,10 @@ using UnityEngine;
 /// <summary>
 /// Screen logic for the casino's wheel. Parameter 0 opens the player's own casino (CacinoBuilding),
 /// 1 the defeated opponent's (UI_Plunder_Data). A play spins the wheel and asks the server for the
-/// prize; OnResultAppear stops the wheel on it and gives it. The own wheel's first play is free,
-/// the next ones cost the diamonds GamblingBuildInfoC lists; the opponent's wheel gives one play.
+/// prize; OnResultAppear stops the wheel on it and gives it. The own wheel gives one free play;
+/// once played, the button refreshes it (P_CZ_RefreshGamblingItemsAction_Ntf) for the diamonds
+/// GamblingBuildInfoC lists for the refresh's number, and the server's new wheel gives the next
+/// play; the opponent's wheel gives one play.
 /// </summary>
 public class UI_Build_Casino_Data : UI_Base_Data
 {
@@ -16,6 +18,7 @@ public class UI_Build_Casino_Data : UI_Base_Data
 	private bool mOpponentPlayed = false;
 	private int mTopIndex = -1;
 	private int mPlayCost = 0;
+	private int mRefreshes = 0;
 
 	private List<GamblingItem> Items
 	{
@@ -93,21 +96,16 @@ public class UI_Build_Casino_Data : UI_Base_Data
 	private void ShowPlayButton()
 	{
 		List<GamblingItem> items = Items;
-		int taken = 0;
-		foreach (GamblingItem item in items)
-		{
-			if (item.status.GetValue() != 0)
-			{
-				taken++;
-			}
-		}
-		bool playable = taken < items.Count;
+		bool playable = items.Exists(item => item.status.GetValue() == 0);
 		mPlayCost = 0;
 		if (mIsPlayerOwn)
 		{
-			// The first play is free; the next ones cost the diamonds of the play's number.
-			mPlayCost = taken == 0 ? 0 : BuildingInfoSpot.GetCasinoRefreshCostDia(taken);
-			playable = playable && (taken == 0 || mPlayCost > 0);
+			// Once played, the wheel's refresh costs the diamonds of the refresh's number.
+			if (Played())
+			{
+				mPlayCost = BuildingInfoSpot.GetCasinoRefreshCostDia(mRefreshes + 1);
+				playable = mPlayCost > 0;
+			}
 		}
 		else
 		{
@@ -116,21 +114,21 @@ public class UI_Build_Casino_Data : UI_Base_Data
 		Update.SetButtonPlay_State(mPlayCost, !GameManager.UserInfoMgr.HaveMoney(mPlayCost), playable);
 	}
 
+	private bool Played()
+	{
+		return CacinoBuilding.GamblingGoodList.Exists(item => item.status.GetValue() == 1);
+	}
+
 	private void OnClickPlay()
 	{
 		ShowPlayButton();
-		List<GamblingItem> items = Items;
-		if (!items.Exists(item => item.status.GetValue() == 0) || (!mIsPlayerOwn && mOpponentPlayed))
+		if (mIsPlayerOwn && Played())
 		{
-			return;
-		}
-		if (mIsPlayerOwn && mPlayCost == 0 && items.Exists(item => item.status.GetValue() != 0))
-		{
-			GameManager._GMgr.ShowBuildingWarningInfo(HomelandMsgEnum.GetTodayCasinoMaxRefreshNum);
-			return;
-		}
-		if (mPlayCost > 0)
-		{
+			if (mPlayCost == 0)
+			{
+				GameManager._GMgr.ShowBuildingWarningInfo(HomelandMsgEnum.GetTodayCasinoMaxRefreshNum);
+				return;
+			}
 			if (!GameManager.UserInfoMgr.HaveMoney(mPlayCost))
 			{
 				GameManager._GMgr.ShowBuildingWarningInfo(HomelandMsgEnum.NotEnoughRes);
@@ -139,16 +137,28 @@ public class UI_Build_Casino_Data : UI_Base_Data
 			UI_ConfirmWnd_Data wnd = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.CostDiamondWnd, UIOpenOption.None,
 				(int)HomelandMsgEnum.ConfirmRefreshCasinoPlay_Tittle, (int)HomelandMsgEnum.ConfirmRefreshCasinoPlay_Content, StringReader_Type_Enum.Hints);
 			wnd.SetDiamondCost(mPlayCost, true);
-			wnd.SetCDWndYesBtn(gameObject, "ConfirmPlay", 0);
+			wnd.SetCDWndYesBtn(gameObject, "ConfirmRefresh", 0);
+			return;
+		}
+		if (!Items.Exists(item => item.status.GetValue() == 0) || (!mIsPlayerOwn && mOpponentPlayed))
+		{
 			return;
 		}
 		Play();
 	}
 
-	private void ConfirmPlay()
+	/// <summary>
+	/// The refresh paid: the server puts new goods on the wheel (OnUpdataCasinoSuccess).
+	/// </summary>
+	private void ConfirmRefresh()
 	{
 		HomelandUIMnger.Pop(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd);
-		Play();
+		GameManager.UserInfoMgr.DiamondSpendNoCheck(mPlayCost, true);
+		mRefreshes++;
+		P_CZ_RefreshGamblingItemsAction_Ntf req = new P_CZ_RefreshGamblingItemsAction_Ntf();
+		req.refreshType.SetValue((byte)CasinoStage_Enum.Stage_DiaRefresh);
+		req.instID.SetValue(CacinoBuilding.nowId);
+		GameManager.NetMgr.SendNetMessage(req, false, false);
 	}
 
 	private void Play()
@@ -169,7 +179,7 @@ public class UI_Build_Casino_Data : UI_Base_Data
 
 	/// <summary>
 	/// The server's prize: the wheel stops on the first good still on it that matches, and the prize
-	/// is given (a paid play's diamonds taken).
+	/// is given.
 	/// </summary>
 	private void OnResultAppear(CacinoItemInfo info)
 	{
@@ -182,10 +192,6 @@ public class UI_Build_Casino_Data : UI_Base_Data
 		}
 		items[index].status.SetValue((byte)(mIsPlayerOwn ? 1 : 2));
 		UI_Struct_ComplexItem prize = Prize(items[index]);
-		if (mIsPlayerOwn)
-		{
-			GameManager.UserInfoMgr.DiamondSpendNoCheck(mPlayCost, true);
-		}
 		RewardUtils.GainRes(new List<UI_Struct_ComplexItem> { prize });
 		Update.SetItem(prize);
 		Update.SetBigPrizeIsReward(index == mTopIndex);

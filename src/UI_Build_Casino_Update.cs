@@ -92,9 +92,12 @@ public class UI_Build_Casino_Update : MonoBehaviour
 	#region Init_Function
 	public void ResetLsit()
 	{
+		Table_List.Clear();
+		T_Index = 0;
 		for (int a = 0; a < UI_Build_Casino_Update.CasinoListLength; a++)
 		{
 			Casino_block[a].Get_Prize(false);
+			Table_List.Add(a);
 		}
 	}
 	public bool IsRotating()

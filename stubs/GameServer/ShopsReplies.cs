@@ -4,7 +4,8 @@
 // its goods on sale again on a refresh; the VIP presents, the daily one, and the total paid in cash
 // (none: real-money purchases stay unpaid); the daily purchases of stamina and arena challenges as
 // DailyInfo gives them, with the day's purchase record; the casino's plays, the own wheel's and
-// the defeated opponent's (the prize the first good still face down); the cellar's goods for wine. No cost is checked: the client does.
+// the defeated opponent's (the prize the first good still face down), the own wheel's refresh (its
+// goods face down again); the cellar's goods for wine. No cost is checked: the client does.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -79,6 +80,9 @@ namespace GameServer
 				break;
 			case P_CZ_StartGamble_Req.PROTO_ID:
 				replies = Replies.One(Replies.Gamble());
+				break;
+			case P_CZ_RefreshGamblingItemsAction_Ntf.PROTO_ID:
+				replies = Replies.One(Replies.RefreshWheel());
 				break;
 			case P_CZ_QueryOpponentGamblingItems_Req.PROTO_ID:
 				P_ZC_QueryOpponentGamblingItems_Ack opponent = new P_ZC_QueryOpponentGamblingItems_Ack();
@@ -271,6 +275,22 @@ namespace GameServer
 			}
 			ack.code.SetValue((ushort)Proto_Error_Enum.ERROR_FAIL);
 			return ack;
+		}
+
+		/// <summary>
+		/// The own casino's wheel refreshed: its goods face down again, as many as GamblingBuildInfoC
+		/// gives its level.
+		/// </summary>
+		private static P_ZC_RefreshGamblingItemsAction_Ntf RefreshWheel()
+		{
+			BuildingInfo casino = Replies.World.FindBuilding(World.CasinoID);
+			GamblingBuildInfoC info = DataReaderClassEx<GamblingBuildInfoC, GamblingBuildInfoC_Reader>.getInstance().getInfo(casino.level.GetValue());
+			List<GamblingItem> wheel = World.Wheel(World.CasinoGoods);
+			wheel.RemoveRange(info.rewardNum.GetValue(), wheel.Count - info.rewardNum.GetValue());
+			World.SetWheel(casino, wheel);
+			P_ZC_RefreshGamblingItemsAction_Ntf refreshed = new P_ZC_RefreshGamblingItemsAction_Ntf();
+			refreshed.vecGamblingInfos.AddRange(wheel);
+			return refreshed;
 		}
 
 		/// <summary>

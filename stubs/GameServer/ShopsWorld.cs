@@ -53,16 +53,7 @@ namespace GameServer
 			// top prize); CacinoBuilding.SetupMe: a count, then each good's status, type, id, count
 			// and quality.
 			BuildingInfo casino = World.Building(World.CasinoID, (ushort)BuildingDetailType_Enum.BuildingDType_GamblingHouse, 1, World.CasinoSlot);
-			List<byte> goods = new List<byte> { 10 };
-			foreach (GamblingItem good in World.Wheel(new uint[] { 500, 200, 1000, 500, 10, 2000, 1000, 300, 100, 50 }))
-			{
-				goods.Add(good.status.GetValue());
-				goods.Add(good.goodsType.GetValue());
-				goods.AddRange(BitConverter.GetBytes(good.goodsID.GetValue()));
-				goods.AddRange(BitConverter.GetBytes(good.goodsNum.GetValue()));
-				goods.AddRange(BitConverter.GetBytes(good.quality.GetValue()));
-			}
-			casino.data_bin.SetValue(goods);
+			World.SetWheel(casino, World.Wheel(World.CasinoGoods));
 			this.Buildings.Add(casino);
 			// The winery at level 1 on slot 15, with wine to collect (its data: the stored amount).
 			BuildingInfo winery = World.Building(World.WineryID, (ushort)BuildingDetailType_Enum.BuildingDType_Winery, 1, World.WinerySlot);
@@ -73,10 +64,32 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The own casino's goods: gold and crystal amounts, the diamonds 10 and 50.
+		/// </summary>
+		public static readonly uint[] CasinoGoods = { 500, 200, 1000, 500, 10, 2000, 1000, 300, 100, 50 };
+
+		/// <summary>
+		/// The casino's data holds its wheel: a count, then each good's status, type, id, count and quality.
+		/// </summary>
+		public static void SetWheel(BuildingInfo casino, List<GamblingItem> wheel)
+		{
+			List<byte> goods = new List<byte> { (byte)wheel.Count };
+			foreach (GamblingItem good in wheel)
+			{
+				goods.Add(good.status.GetValue());
+				goods.Add(good.goodsType.GetValue());
+				goods.AddRange(BitConverter.GetBytes(good.goodsID.GetValue()));
+				goods.AddRange(BitConverter.GetBytes(good.goodsNum.GetValue()));
+				goods.AddRange(BitConverter.GetBytes(good.quality.GetValue()));
+			}
+			casino.data_bin.SetValue(goods);
+		}
+
+		/// <summary>
 		/// A wheel of ten goods face down: gold, crystal, gold, crystal, diamonds, and again; the
 		/// diamonds the best.
 		/// </summary>
-		private static List<GamblingItem> Wheel(uint[] counts)
+		public static List<GamblingItem> Wheel(uint[] counts)
 		{
 			RewardContentType[] types = { RewardContentType.RCT_GOLD, RewardContentType.RCT_CRYSTAL };
 			List<GamblingItem> wheel = new List<GamblingItem>();

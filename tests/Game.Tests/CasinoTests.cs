@@ -6,8 +6,9 @@ namespace Game.Tests
 {
     /// <summary>
     /// The casino of the stand-in's homeland (slot 14), opened from the building list: its wheel of
-    /// ten goods (the diamonds 50 the top prize), the first play free, the next for the diamonds of
-    /// GamblingBuildInfoC (10, then 20); the stand-in's prize is the first good still face down.
+    /// ten goods (the diamonds 50 the top prize), one free play a wheel, the wheel then refreshed for
+    /// the diamonds of GamblingBuildInfoC (10, then 20); the stand-in's prize is the first good
+    /// still face down.
     /// And the defeated opponent's casino, one play from the plunder screen.
     /// </summary>
     [Collection(LiveGame.Name)]
@@ -51,6 +52,27 @@ namespace Game.Tests
             Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf && !casino.Free_Play.activeSelf, 3000));
             Assert.Equal(GameServer.Replies.Gold + 500, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal("x10", casino.Cost_Number.text);
+        }
+        [Fact]
+        public void AfterThePlayTheWheelIsRefreshedForDiamonds()
+        {
+            UI_Build_Casino_Update casino = OpenCasino();
+            Player.Click(mGame, casino.Play_Casino);
+            Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf && casino.Play_Casino.enabled, 3000));
+            uint diamonds = GameManager.UserInfoMgr.MyResources.Diamond;
+            Player.Click(mGame, casino.Play_Casino);
+            Player.Click(mGame, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.CDWndYesBtn);
+
+            P_CZ_RefreshGamblingItemsAction_Ntf refresh = mGame.Request<P_CZ_RefreshGamblingItemsAction_Ntf>();
+            Assert.Equal(GameServer.World.CasinoID, refresh.instID.GetValue());
+            Assert.Equal(diamonds - 10, GameManager.UserInfoMgr.MyResources.Diamond);
+            // The new wheel: its goods face down, a free play, the next refresh for 20.
+            Assert.True(mGame.RunUntil(() => !casino.Casino_block[0].TakenObj.activeSelf && casino.Free_Play.activeSelf, 60));
+            mGame.Received.Clear();
+            Player.Click(mGame, casino.Play_Casino);
+            Assert.NotNull(mGame.Request<P_CZ_StartGamble_Req>());
+            Assert.True(mGame.RunUntil(() => casino.Casino_block[0].TakenObj.activeSelf && casino.Play_Casino.enabled, 3000));
+            Assert.Equal("x20", casino.Cost_Number.text);
         }
         [Fact]
         public void TheDefeatedOpponentsCasinoGivesOnePlay()
