@@ -75,6 +75,13 @@ public class CameraFade : MonoBehaviour
 		else
 		{
 			ScreenOverlayColor = ScreenOverlayColor + mDeltaColor * delta;
+			// A step that ends within Color's equality of the target ends the fade; the check at
+			// the top would otherwise stop it there without its callback.
+			if (ScreenOverlayColor == mTargetColor)
+			{
+				ScreenOverlayColor = mTargetColor;
+				Finish();
+			}
 		}
 	}
 
