@@ -513,7 +513,6 @@ namespace Game.Tests
                 mGame.RunFrames(2);
 
                 // A raid with Roy; the flag puts the allied soldier on the field and he fights.
-                WarPath.GiveRoy(mGame);
                 Assert.True(mGame.Click("PrepareAttack"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("ClickAttackButton"));
@@ -533,7 +532,6 @@ namespace Game.Tests
             {
                 mGame.Server.Answers.Clear();
                 GameServer.Replies.Reset();
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
                 mGame.Send(new P_MC_ConfraternityArmyInfo_Ntf());
                 mGame.Send(new P_MC_CharacterScience_Ntf());
@@ -547,7 +545,6 @@ namespace Game.Tests
             try
             {
                 InAlliance();
-                WarPath.GiveRoy(mGame);
                 WarPath.Defenders(1, 25500, 6500);
                 OpenAllianceLand();
                 GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
@@ -586,7 +583,6 @@ namespace Game.Tests
                 GameAttack.IsAllianceSecretRuin = false;
                 mGame.Server.Answers.Clear();
                 GameServer.Replies.Reset();
-                mGame.Send(new P_ZC_LoadHeroInfo_Ack());
                 mGame.EnterHomeland();
             }
         }
