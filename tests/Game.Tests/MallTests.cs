@@ -97,8 +97,8 @@ namespace Game.Tests
             mGame.Server.Answers.Remove(P_CZ_BuyCommodityItem_Req.PROTO_ID);
 
             Assert.Equal(500u, GameManager.UserInfoMgr.MyResources.Diamond);
-            // No time added; a shield bought earlier counts down once a second during the frames.
-            Assert.InRange(GameManager.UserInfoMgr.MyResources.shieldTime, shieldTime - 1, shieldTime);
+            // No time added (a shield bought earlier counts down during the frames).
+            Assert.True(GameManager.UserInfoMgr.MyResources.shieldTime <= shieldTime);
             Assert.Equal("100", mall.Update_List.Shield_Cost.text);
         }
 

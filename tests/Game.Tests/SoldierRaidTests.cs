@@ -5,8 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The soldier (unit 101) the player holds from the barracks, taken into a raid on the
-    /// stand-in's rival: the lineup's soldier list, the combat bar's soldier, a tap in the deploy zone.
+    /// The soldier (unit 101) the player holds from the barracks, and his hero 2041, taken into a raid
+    /// on the stand-in's rival: the lineup's lists, the combat bar's unit, a tap in the deploy zone.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class SoldierRaidTests
@@ -48,6 +48,41 @@ namespace Game.Tests
                 WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 1));
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Defence).Exists(u => u.unitAttribute.HP < u.unitAttribute.fullHP), 300));
+            }
+            finally
+            {
+                mGame.Server.Answers.Clear();
+                GameServer.Replies.Reset();
+                mGame.EnterHomeland();
+            }
+        }
+        [Fact]
+        public void TheOtherHeroTheStandInsPlayerHoldsGoesIntoARaidAndIsPlaced()
+        {
+            const ushort Hero = 2041;
+            try
+            {
+                Assert.True(mGame.EnterHomeland());
+                Assert.True(mGame.Click("PrepareAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("ClickAttackButton"));
+                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
+                Assert.True(mGame.Click("AttackEnemy"));
+                WarPath.AwaitLineup(mGame);
+                UIButtonMessage_Plus card = System.Array.Find(Object.FindObjectsOfType<UIButtonMessage_Plus>(), b => b.functionName == "SelectHeroFromHome"
+                    && b.gameObject.activeInHierarchy && ((System.Collections.Generic.LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == Hero);
+                card.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectButtonAttack"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("OnClickYesBtn"));
+                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+                mGame.RunFrames(3);
+
+                Assert.True(mGame.Click("SelectUnitFromGUI", Hero));
+                mGame.RunFrames(1);
+                WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Hero), 40));
             }
             finally
             {
