@@ -56,8 +56,9 @@ namespace Game.Tests
                 mGame.EnterHomeland();
             }
         }
+
         [Fact]
-        public void TheOtherHeroTheStandInsPlayerHoldsGoesIntoARaidAndIsPlaced()
+        public void TheOtherHeroGoesIntoARaidAndHisLeadershipRaisesHisSoldiersHP()
         {
             const ushort Hero = 2041;
             try
@@ -73,6 +74,10 @@ namespace Game.Tests
                     && b.gameObject.activeInHierarchy && ((System.Collections.Generic.LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == Hero);
                 card.gameObject.SendMessage("OnClick");
                 mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectButtonSoldier"));
+                mGame.RunFrames(2);
+                Assert.True(mGame.Click("SelectSoldierFromHome"));
+                mGame.RunFrames(2);
                 Assert.True(mGame.Click("SelectButtonAttack"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("OnClickYesBtn"));
@@ -83,6 +88,14 @@ namespace Game.Tests
                 mGame.RunFrames(1);
                 WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Hero), 40));
+                Assert.True(mGame.Click("SelectUnitFromGUI", Soldier));
+                mGame.RunFrames(1);
+                WarPath.Tap(mGame, new Vector3(8f, 0f, 10f));
+                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 20));
+                // His first leadership skill (level 1: +5% HP) raises the soldier's 120 HP.
+                CanPlacedUnit soldier = WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == Soldier);
+                Assert.Equal(120f, soldier.unitAttribute.fullHP);
+                Assert.Equal(126f, soldier.FullHp);
             }
             finally
             {
