@@ -44,7 +44,9 @@ namespace Game.Tests
         public void ANewPlayerFightsTheTutorialBattleAndIsThenGuidedToTheAttackButton()
         {
             // A new session's client (its guide state reset, as on logging in, and no defenders of
-            // an earlier battle) and a new player.
+            // an earlier battle) and a new player, once the homeland's own answers are in (its
+            // defence's answer clears the defenders' list).
+            game.RunFrames(10);
             GameServer.Replies.World.NewPlayer = true;
             Guide_Controller.ResetGuideData();
             GameManager.UserInfoMgr.ServerDefenceArmyInfoMainLand = new System.Collections.Generic.List<UnitDefendInfo>();
