@@ -48,7 +48,8 @@ namespace Game.Tests
             long left = end - GameManager.TimeMgr.GetNowTimeBaseOnServer();
             UI_WorkerInfo_Update_Sub row = System.Array.Find(Object.FindObjectsOfType<UI_WorkerInfo_Update_Sub>(), s => s.BuffType == CharacterBuffType.CBT_BUILDING && s.gameObject.activeInHierarchy);
             Assert.True(row.HiringStatus.activeSelf);
-            Assert.Equal(BuildingInfoSpot.GetTimeStringForUiInfo((int)left), row.TimeLabel.text);
+            // The label counts down once a second: it shows now's time left, or a second more.
+            Assert.Contains(row.TimeLabel.text, new[] { BuildingInfoSpot.GetTimeStringForUiInfo((int)left), BuildingInfoSpot.GetTimeStringForUiInfo((int)left + 1) });
         }
     }
 }
