@@ -513,12 +513,7 @@ namespace Game.Tests
                 mGame.RunFrames(2);
 
                 // A raid with Roy; the flag puts the allied soldier on the field and he fights.
-                Assert.True(mGame.Click("PrepareAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("ClickAttackButton"));
-                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
-                Assert.True(mGame.Click("AttackEnemy"));
-                WarPath.AwaitLineup(mGame);
+                WarPath.OpenRaidLineup(mGame);
                 WarPath.TakeRoyAndAttack(mGame);
                 Assert.True(mGame.Click("SelectFlagFromUI"));
                 mGame.RunFrames(1);
@@ -567,10 +562,7 @@ namespace Game.Tests
 
                 // Roy, taken in the template, stands in the lineup and wins the ruin's battle: the
                 // ruin is passed and the result leads home.
-                Assert.True(mGame.Click("SelectButtonAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickYesBtn"));
-                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
+                WarPath.Attack(mGame);
                 WarPath.DeployRoy(mGame, new Vector3(5f, 0f, 6f));
                 Assert.True(WarPath.Fight(mGame, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 2400));
                 Assert.Contains(boss.passedMembers, m => m.GetValue() == GameServer.Replies.CharID);

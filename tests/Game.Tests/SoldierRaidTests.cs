@@ -27,26 +27,14 @@ namespace Game.Tests
             {
                 Assert.True(mGame.EnterHomeland());
                 Assert.True(GameManager.UserInfoMgr.GetUnitCount(Soldier) > 0);
-                Assert.True(mGame.Click("PrepareAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("ClickAttackButton"));
-                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
-                Assert.True(mGame.Click("AttackEnemy"));
-                WarPath.AwaitLineup(mGame);
+                WarPath.OpenRaidLineup(mGame);
                 Assert.True(mGame.Click("SelectButtonSoldier"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("SelectSoldierFromHome"));
                 mGame.RunFrames(2);
-                Assert.True(mGame.Click("SelectButtonAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickYesBtn"));
-                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-                mGame.RunFrames(3);
+                WarPath.Attack(mGame);
 
-                Assert.True(mGame.Click("SelectUnitFromGUI", Soldier));
-                mGame.RunFrames(1);
-                WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
-                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 1));
+                Assert.True(WarPath.Deploy(mGame, Soldier, new Vector3(8f, 0f, 6f), 1));
                 Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Defence).Exists(u => u.unitAttribute.HP < u.unitAttribute.fullHP), 300));
             }
             finally
@@ -64,34 +52,16 @@ namespace Game.Tests
             try
             {
                 Assert.True(mGame.EnterHomeland());
-                Assert.True(mGame.Click("PrepareAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("ClickAttackButton"));
-                Assert.True(mGame.RunUntil(() => mGame.Button("AttackEnemy") != null, 60));
-                Assert.True(mGame.Click("AttackEnemy"));
-                WarPath.AwaitLineup(mGame);
-                UIButtonMessage_Plus card = System.Array.Find(Object.FindObjectsOfType<UIButtonMessage_Plus>(), b => b.functionName == "SelectHeroFromHome"
-                    && b.gameObject.activeInHierarchy && ((System.Collections.Generic.LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == Hero);
-                card.gameObject.SendMessage("OnClick");
-                mGame.RunFrames(2);
+                WarPath.OpenRaidLineup(mGame);
+                WarPath.TakeHero(mGame, Hero);
                 Assert.True(mGame.Click("SelectButtonSoldier"));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("SelectSoldierFromHome"));
                 mGame.RunFrames(2);
-                Assert.True(mGame.Click("SelectButtonAttack"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickYesBtn"));
-                Assert.True(mGame.RunUntil(() => GameAttack.gCtl.GetBeInBattle(), 60));
-                mGame.RunFrames(3);
+                WarPath.Attack(mGame);
 
-                Assert.True(mGame.Click("SelectUnitFromGUI", Hero));
-                mGame.RunFrames(1);
-                WarPath.Tap(mGame, new Vector3(8f, 0f, 6f));
-                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Hero), 40));
-                Assert.True(mGame.Click("SelectUnitFromGUI", Soldier));
-                mGame.RunFrames(1);
-                WarPath.Tap(mGame, new Vector3(8f, 0f, 10f));
-                Assert.True(WarPath.Fight(mGame, () => WarPath.Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == Soldier), 20));
+                Assert.True(WarPath.Deploy(mGame, Hero, new Vector3(8f, 0f, 6f), 40));
+                Assert.True(WarPath.Deploy(mGame, Soldier, new Vector3(8f, 0f, 10f), 20));
                 // His first leadership skill (level 1: +5% HP) raises the soldier's 120 HP.
                 CanPlacedUnit soldier = WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == Soldier);
                 Assert.Equal(120f, soldier.unitAttribute.fullHP);

@@ -117,10 +117,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A raid on the stand-in's rival won with Roy, then his homeland to plunder (the raids'
-        /// way: the attack, the match, the lineup, the battle, the result).
+        /// From the homeland: the attack button, the challenge's attack (the match), its attack, and
+        /// the lineup to choose.
         /// </summary>
-        public static void Plunder(LiveGame game)
+        public static void OpenRaidLineup(LiveGame game)
         {
             Assert.True(game.Click("PrepareAttack"));
             game.RunFrames(2);
@@ -128,6 +128,15 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => game.Button("AttackEnemy") != null, 60));
             Assert.True(game.Click("AttackEnemy"));
             AwaitLineup(game);
+        }
+
+        /// <summary>
+        /// A raid on the stand-in's rival won with Roy, then his homeland to plunder (the raids'
+        /// way: the attack, the match, the lineup, the battle, the result).
+        /// </summary>
+        public static void Plunder(LiveGame game)
+        {
+            OpenRaidLineup(game);
             TakeRoyAndAttack(game);
             DeployRoy(game, new Vector3(8f, 0f, 6f));
             Assert.True(Fight(game, () => Object.FindObjectOfType<UI_Account_Data>() != null, 3800));
@@ -144,11 +153,27 @@ namespace Game.Tests
         /// </summary>
         public static void TakeRoyAndAttack(LiveGame game)
         {
+            TakeHero(game, Roy);
+            Attack(game);
+        }
+
+        /// <summary>
+        /// On the lineup: the hero's card (by his unit) onto the airship.
+        /// </summary>
+        public static void TakeHero(LiveGame game, ushort hero)
+        {
             UIButtonMessage_Plus card = System.Array.Find(Object.FindObjectsOfType<UIButtonMessage_Plus>(), b => b.functionName == "SelectHeroFromHome"
-                && b.gameObject.activeInHierarchy && ((LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == Roy);
+                && b.gameObject.activeInHierarchy && ((LinkedListNode<ArmyInfo>)b.Par.Obj).Value.unitIndex.GetValue() == hero);
             Assert.NotNull(card);
             card.gameObject.SendMessage("OnClick");
             game.RunFrames(2);
+        }
+
+        /// <summary>
+        /// On the lineup: attack, and the confirmation that the army is not full; the battle starts.
+        /// </summary>
+        public static void Attack(LiveGame game)
+        {
             Assert.True(game.Click("SelectButtonAttack"));
             game.RunFrames(2);
             Assert.True(game.Click("OnClickYesBtn"));
@@ -166,6 +191,18 @@ namespace Game.Tests
             game.RunFrames(1);
             Tap(game, at);
             Fight(game, () => false, 1);
+        }
+
+        /// <summary>
+        /// The unit picked on the combat bar and put on the field with a tap in the deploy zone;
+        /// whether it stands there within maxFrames of the fight.
+        /// </summary>
+        public static bool Deploy(LiveGame game, ushort unit, Vector3 at, int maxFrames)
+        {
+            Assert.True(game.Click("SelectUnitFromGUI", unit));
+            game.RunFrames(1);
+            Tap(game, at);
+            return Fight(game, () => Units(SideTypeEnum.SideType_Attack).Exists(u => u.unitAttribute.UnitID == unit), maxFrames);
         }
 
         /// <summary>
