@@ -70,18 +70,17 @@ public class CameraFade : MonoBehaviour
 		if (Mathf.Abs(ScreenOverlayColor.a - mTargetColor.a) <= Mathf.Abs(mDeltaColor.a) * delta)
 		{
 			ScreenOverlayColor = mTargetColor;
-			Finish();
 		}
 		else
 		{
 			ScreenOverlayColor = ScreenOverlayColor + mDeltaColor * delta;
-			// A step that ends within Color's equality of the target ends the fade; the check at
-			// the top would otherwise stop it there without its callback.
-			if (ScreenOverlayColor == mTargetColor)
-			{
-				ScreenOverlayColor = mTargetColor;
-				Finish();
-			}
+		}
+		// A step that reaches the target, or ends within Color's equality of it, ends the fade;
+		// the check at the top would otherwise stop it there without its callback.
+		if (ScreenOverlayColor == mTargetColor)
+		{
+			ScreenOverlayColor = mTargetColor;
+			Finish();
 		}
 	}
 
