@@ -1,11 +1,12 @@
 // Stand-in of the game's servers: the alliance's answers. The loading screen's alliance lists (the
 // alliances, the player's alliance's members, its applicants and its members' requests for troops),
-// the player's alliance with the homeland, search, join, founding, the members and applicants
-// (approve, refuse, kick, promote, transfer), the settings (notice, description, icon, join type,
-// disband, leave), the troops asked for, donated and taken, and the alliance's chat, which it
-// broadcasts back to the member who spoke; the colonies (the colony data with the homeland, a
-// colony made, a governor recalled, the governor of the player's homeland watched). What changes
-// is kept in the World.
+// the player's alliance with the homeland, search, join, founding (for its item), the members and
+// applicants (approve, refuse, kick, promote, transfer), the settings (notice, description, icon,
+// join type, disband, leave), the troops asked for, donated and taken, the alliance's chat, which
+// it broadcasts back to the member who spoke, the land's stations raised from the alliance's funds
+// and the treasure maps used; the colonies (the colony data with the homeland, a colony made, a
+// governor recalled, the governor of the player's homeland watched). What changes is kept in the
+// World.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -153,6 +154,8 @@ namespace GameServer
 					ack.code.SetValue(1);
 					break;
 				}
+				// The founding cost's items (ConfraternityCreateCostInfo 1) leave the bag.
+				Replies.Pay(replies, DataReaderClassEx<ConfraternityCreateCostInfo, ConfraternityCreateCostInfo_Reader>.getInstance().getInfo(1).cost);
 				World.Alliance founded = world.Found(name, req.icon.GetValue(), req.autoJoin.GetValue());
 				ack.confraternityID.SetValue(founded.Brief.id.GetValue());
 				replies.AddRange(Replies.AllianceState(founded));
@@ -348,10 +351,12 @@ namespace GameServer
 				}
 				P_MC_ConfraternityArmyInfo_Ntf army = new P_MC_ConfraternityArmyInfo_Ntf();
 				army.info = world.AllyArmy.DeepClone();
+				// The held troops and the request's removal come before the answer, whose handler
+				// redraws the player's own panel from both.
 				P_MC_RemoveConfraternityContribute_Brd removed = new P_MC_RemoveConfraternityContribute_Brd();
 				removed.charID.SetValue(Replies.CharID);
 				replies.Insert(0, army);
-				replies.Add(removed);
+				replies.Insert(1, removed);
 				break;
 			}
 			case P_CZ_ConfraternityContributeArmy_Req.PROTO_ID:
@@ -409,13 +414,23 @@ namespace GameServer
 			}
 			case P_CM_upgradeConfraternityBuilding_Req.PROTO_ID:
 			{
-				// The station is built or raised to the level asked for; every member is told.
+				// The station is built or raised to the level asked for, from the alliance's funds at
+				// that level's cost (AlBuildingInfoC); every member is told of both.
 				P_CM_upgradeConfraternityBuilding_Req req = new P_CM_upgradeConfraternityBuilding_Req();
 				request.Read(ref req);
 				replies = Replies.One(new P_MC_upgradeConfraternityBuilding_Ack());
 				if (mine == null)
 				{
 					break;
+				}
+				AlBuildingInfoC info = DataReaderClassEx<AlBuildingInfoC, AlBuildingInfoC_Reader>.getInstance().getInfo(req.buildingType.GetValue());
+				if (info != null && req.level.GetValue() >= 1 && req.level.GetValue() <= info.BuildingLvInfo.Count)
+				{
+					uint cost = info.BuildingLvInfo[req.level.GetValue() - 1].CostResNum.GetValue();
+					mine.Brief.bankroll.SetValue(mine.Brief.bankroll.GetValue() - Math.Min(cost, mine.Brief.bankroll.GetValue()));
+					P_MC_ConfraternityBankroll_Brd funds = new P_MC_ConfraternityBankroll_Brd();
+					funds.bankroll.SetValue(mine.Brief.bankroll.GetValue());
+					replies.Add(funds);
 				}
 				ConfraternityStation station = mine.Stations.Find(b => b.type.GetValue() == req.buildingType.GetValue());
 				if (station == null)
@@ -565,6 +580,9 @@ namespace GameServer
 					replies = Replies.One(ack);
 					break;
 				}
+				// The map used leaves the bag.
+				replies = new List<ProtocolBase>();
+				Replies.TakeType(replies, map, 1);
 				world.TreasureMap.count.SetValue((byte)(world.TreasureMap.count.GetValue() + 1));
 				world.TreasureMap.useTime.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
 				ConfraternitySecretRuins ruin = world.NewRuin(mine, (byte)(map - 9000), world.PlayerName);
@@ -578,7 +596,7 @@ namespace GameServer
 				used.treasureMap = world.TreasureMap.DeepClone();
 				P_MC_ConfraternitySecretRuins_Brd brd = new P_MC_ConfraternitySecretRuins_Brd();
 				brd.info = ruin.DeepClone();
-				replies = new List<ProtocolBase> { used, ack, brd };
+				replies.AddRange(new List<ProtocolBase> { used, ack, brd });
 				break;
 			}
 			case P_CM_ListConfraternitySecretRuins_Req.PROTO_ID:

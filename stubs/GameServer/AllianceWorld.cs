@@ -38,6 +38,7 @@ namespace GameServer
 		public const ushort EmbassySlot = 19;
 		public const uint GovernorID = 90001;
 		public const ushort GovernorType = 2001;
+		public const uint LowTreasureMap = 9001;
 
 		/// <summary>
 		/// The player's colonies: the heroes left as governors in defeated homelands.
@@ -139,8 +140,16 @@ namespace GameServer
 			soldier.unitIndex.SetValue(AllySoldier);
 			ask.items.Add(soldier);
 			rogues.Requests.Add(ask);
-			// Boss found a ruin with an old treasure map.
+			// Boss found a ruin with an old treasure map; the player holds one low-level map (9001),
+			// on the bag's first free place.
 			this.NewRuin(rogues, 1, "Boss");
+			SortedDictionary<ushort, Item> bag = this.Bag();
+			ushort pos = 0;
+			while (bag.ContainsKey(pos))
+			{
+				pos++;
+			}
+			bag[pos] = World.Stack(pos, LowTreasureMap, 1);
 			World.Count(knights);
 			World.Count(rogues);
 			// The old alliances have every station of their land at level 1.

@@ -72,8 +72,7 @@ namespace Game.Tests
         {
             try
             {
-                NotInAlliance();
-                GiveFoundingItems(1);
+                NewRun();
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 mGame.RunFrames(2);
 
@@ -101,6 +100,8 @@ namespace Game.Tests
                 Assert.Equal("Meet at dawn", main.Update.AllianceBroadCast.text);
                 Assert.Equal("1/20", main.Update.Alliance_Member.text);
                 Assert.Contains(main.Update.Alliance_date_List, m => m.Player_name == GameServer.Replies.World.PlayerName && m.Player_Job == "Leader");
+                // The founding item is spent.
+                Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(FoundingItem));
 
                 // The new alliance's land holds its castle only.
                 OpenAllianceLand();
@@ -212,7 +213,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ALeaderChangesTheNoticeAndTheJoinTypeThenDisbandsTheAlliance()
+        public void ALeaderChangesTheNoticeAndTheJoinTypeThenDisbandsTheAllianceAndCannotFoundASecond()
         {
             try
             {
@@ -223,6 +224,7 @@ namespace Game.Tests
                 config.Update.Input_BroadCast.value = "Hold the bridge";
                 Assert.True(mGame.Click("ChangeBroadCastFun"));
                 Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Notice == "Hold the bridge"));
+                Assert.True(mGame.RunUntil(() => GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text == "The notice is changed"));
 
                 // Founded as approving each applicant: opening and closing leaves it so; one click opens it to all.
                 config.Update.Button_Close.gameObject.SendMessage("OnClick");
@@ -243,6 +245,14 @@ namespace Game.Tests
                 Assert.True(mGame.RunUntil(() => !GameManager.UserInfoMgr.GetUserAllianceInfo().hasConfraternity));
                 Assert.NotNull(mGame.Request<P_CM_DisbandConfraternity_Req>());
                 Assert.Equal(0u, GameServer.Replies.World.AllianceID);
+
+                // The founding item was spent on Dragons: the form offers only the refusal (hint 562).
+                OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
+                mGame.RunFrames(2);
+                OpenFoundingForm();
+                Assert.Null(mGame.Button("Create"));
+                Assert.True(mGame.Click("ShowErrMsg"));
+                Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
             }
             finally
             {
@@ -279,16 +289,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMemberAsksForASoldierTheAlliesSendItAndHeTakesIt()
+        public void AMemberAsksForThreeSoldiersTheAlliesSendThemAndHeTakesThem()
         {
             try
             {
                 InAlliance();
-                AskForASoldierAndTakeIt();
-                Assert.Equal(Soldier, mGame.Request<P_CM_StartConfraternityContributeArmy_Req>().items[0].unitIndex.GetValue());
+                UI_Alliance_Donate_Data donate = AskForSoldiersAndTakeThem(3);
+                Assert.Equal(3, mGame.Request<P_CM_StartConfraternityContributeArmy_Req>().items.Count);
                 ConfraternityContributeArmyInfo held = GameManager.UserInfoMgr.GetAllyArmyInfo();
-                Assert.Equal(Soldier, Assert.Single(held.items).unitIndex.GetValue());
-                Assert.Equal(1, GameManager.UserInfoMgr.AllyArmyLeftCount);
+                Assert.Equal(3, held.items.FindAll(i => i.unitIndex.GetValue() == Soldier).Count);
+                Assert.Equal(3, GameManager.UserInfoMgr.AllyArmyLeftCount);
+                // The panel lists the three held, and the request is closed: Need again, no Get.
+                Assert.Equal(3, System.Array.FindAll(donate.Update.NeedList, n => n.Self.activeSelf).Length);
+                Assert.True(donate.Update.Button_Need.gameObject.activeSelf);
+                Assert.False(donate.Update.Button_Get.gameObject.activeSelf);
             }
             finally
             {
@@ -334,11 +348,15 @@ namespace Game.Tests
 
                 Assert.True(mGame.Click("OnClickBuildButton"));
                 mGame.RunFrames(2);
-                Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building);
+                UI_Alliance_Building_Data building = Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building);
+                Assert.Equal("20000", building.BuildingUpdate.LabelResCount.text);
                 Assert.True(mGame.Click("ReqBuildingLvUp", ConfraternityStationType.CST_DONATION));
                 Assert.True(mGame.RunUntil(() => GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).Level == 2));
                 Assert.Equal((byte)2, mGame.Request<P_CM_upgradeConfraternityBuilding_Req>().level.GetValue());
                 Assert.Equal(2, GameManager.UserInfoMgr.GetAllianceBuildingLevel(ConfraternityStationType.CST_DONATION));
+                // Level 2 costs the alliance's funds 5000 (AlBuildingInfoC).
+                Assert.Equal(15000u, GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue());
+                Assert.Equal("15000", building.BuildingUpdate.LabelResCount.text);
             }
             finally
             {
@@ -443,8 +461,8 @@ namespace Game.Tests
         {
             try
             {
+                NewRun();
                 InAlliance();
-                GiveItems(TreasureMap, 1);
                 OpenAllianceLand();
                 GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
                 mGame.RunFrames(2);
@@ -458,6 +476,9 @@ namespace Game.Tests
                 Assert.True(area.SecretUpdate.RuinsConfirmWndObj.activeSelf);
                 Assert.Equal(TreasureMap, mGame.Request<P_CZ_UseConfraternityTreasureMap_Req>().itemType.GetValue());
                 Assert.Equal("Maps used today 1/5", area.SecretUpdate.LabelPage1Count.text);
+                // The map is spent.
+                Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(TreasureMap));
+                Assert.Equal("0", area.SecretUpdate.LabelItemCount1.text);
 
                 Assert.True(mGame.Click("GoToPage2"));
                 mGame.RunFrames(1);
@@ -502,7 +523,7 @@ namespace Game.Tests
             try
             {
                 InAlliance();
-                AskForASoldierAndTakeIt();
+                AskForSoldiersAndTakeThem(1);
                 HomelandUIMnger.ShowHomelandBaseUI();
                 // The player holds the alliance's attack tech at level 1 (+2 attack).
                 CharacterScience attack = new CharacterScience();
@@ -586,22 +607,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FoundingIsRefusedWithoutTheItemAndForAnEmptyForbiddenOrOverlongName()
+        public void FoundingIsRefusedForAnEmptyForbiddenOrOverlongName()
         {
             try
             {
-                NotInAlliance();
-                GiveFoundingItems(0);
+                NewRun();
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 mGame.RunFrames(2);
                 UI_Alliance_Create_Data create = OpenFoundingForm();
-                Assert.True(mGame.Click("ShowErrMsg"));
-                Assert.Equal("Not enough to found an alliance", mGame.ErrorMessage());
-
-                GiveFoundingItems(1);
-                create.Update.Button_Close.gameObject.SendMessage("OnClick");
-                mGame.RunFrames(2);
-                create = OpenFoundingForm();
                 create.Update.Input_Name.value = string.Empty;
                 Assert.True(mGame.Click("Create"));
                 Assert.Equal("Enter a name", mGame.ErrorMessage());
@@ -626,8 +639,7 @@ namespace Game.Tests
         {
             try
             {
-                NotInAlliance();
-                GiveFoundingItems(1);
+                NewRun();
                 UI_Alliance_List_Data list = OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
                 Assert.True(mGame.RunUntil(() => list.Update.Alliance_date_List.Count == 2));
 
@@ -666,6 +678,7 @@ namespace Game.Tests
                 Assert.Equal(string.Empty, GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.name.GetValue() ?? string.Empty);
                 Assert.Null(mGame.Request<P_CM_ModifyConfraternityDesc_Req>());
                 Assert.True(create.gameObject.activeSelf);
+                Assert.Equal(1u, GameManager.UserInfoMgr.getUserItemCount(FoundingItem));
             }
             finally
             {
@@ -720,8 +733,7 @@ namespace Game.Tests
         /// </summary>
         private UI_Alliance_Main_Data FoundDragons()
         {
-            NotInAlliance();
-            GiveFoundingItems(1);
+            NewRun();
             OpenAllianceBuilding<UI_Alliance_List_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_List);
             mGame.RunFrames(2);
             OpenFoundingForm();
@@ -752,19 +764,27 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The donation screen: the player asks for a soldier, an ally sends it, the player takes it.
+        /// The donation screen: the player asks for count soldiers, the allies send them, the player
+        /// takes them.
         /// </summary>
-        private void AskForASoldierAndTakeIt()
+        private UI_Alliance_Donate_Data AskForSoldiersAndTakeThem(int count)
         {
-            OpenDonations();
-            Assert.True(mGame.RunUntil(() => mGame.Click("ApplyForAllyArmy")));
+            UI_Alliance_Donate_Data donate = OpenDonations();
+            // One tap each, once the button is offered.
+            Assert.True(mGame.RunUntil(() => mGame.Button("ApplyForAllyArmy") != null));
+            Assert.True(mGame.Click("ApplyForAllyArmy"));
             mGame.RunFrames(2);
-            Assert.True(mGame.Click("PutUnitInCommitList"));
+            for (int i = 0; i < count; i++)
+            {
+                Assert.True(mGame.Click("PutUnitInCommitList"));
+            }
             Assert.True(mGame.Click("ConfirmApply"));
             Assert.True(mGame.RunUntil(() => InformationBox() == "Your request for troops is out"));
             Assert.True(mGame.Click("CloseApplyAllyArmyAndInfoBox"));
-            Assert.True(mGame.RunUntil(() => mGame.Click("TakeAllyArmy")));
+            Assert.True(mGame.RunUntil(() => mGame.Button("TakeAllyArmy") != null));
+            Assert.True(mGame.Click("TakeAllyArmy"));
             Assert.True(mGame.RunUntil(() => InformationBox() == "The allied troops are yours"));
+            return donate;
         }
 
         private UI_Alliance_Donate_Data OpenDonations()
@@ -859,25 +879,15 @@ namespace Game.Tests
             world.Alliances.AddRange(new GameServer.World().Alliances);
         }
 
-        private void GiveFoundingItems(ushort count)
-        {
-            GiveItems(FoundingItem, count);
-        }
-
         /// <summary>
-        /// The server's notice of the player's bag: count items of that type.
+        /// A new run's player, outside any alliance: the stand-in's world as it starts, with the
+        /// founding item and a treasure map in the bag.
         /// </summary>
-        private void GiveItems(uint type, ushort count)
+        private void NewRun()
         {
-            P_ZC_ItemChanged_Ntf changed = new P_ZC_ItemChanged_Ntf();
-            changed.bag.type.SetValue((byte)ItemPacketType.IPT_CHARACTER);
-            changed.bag.id.SetValue(GameManager.UserInfoMgr.MyCharID);
-            Item item = new Item();
-            item.typeID.SetValue(type);
-            item.count.SetValue(count);
-            changed.infos.Add(item);
-            mGame.Send(changed);
-            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(type) == count));
+            NotInAlliance();
+            mGame.ResetHomeland();
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(FoundingItem) == 1));
         }
     }
 }

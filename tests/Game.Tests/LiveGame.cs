@@ -153,8 +153,8 @@ namespace Game.Tests
         /// </summary>
         public string ErrorMessage()
         {
-            UILabel label = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error;
-            return label.gameObject.activeInHierarchy ? label.text : null;
+            UI_ScreenMessage_Update message = UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>();
+            return message != null && message.Label_Error.gameObject.activeInHierarchy ? message.Label_Error.text : null;
         }
 
         /// <summary>
