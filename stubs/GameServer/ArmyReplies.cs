@@ -271,7 +271,8 @@ namespace GameServer
 			case P_CZ_WearEquip_Req.PROTO_ID:
 			{
 				// The bag's equipment at srcPos onto the hero (its packet's first free place after the
-				// exclusive equipment's 0).
+				// exclusive equipment's 0), in the place of what the hero wears of its type
+				// (EquipmentInfo), which goes back to the bag.
 				P_CZ_WearEquip_Req req = new P_CZ_WearEquip_Req();
 				request.Read(ref req);
 				SortedDictionary<ushort, Item> bag = world.Bag();
@@ -279,6 +280,13 @@ namespace GameServer
 				Item item;
 				if (bag.TryGetValue(req.srcPos.GetValue(), out item))
 				{
+					EquipmentInfo_Reader equipReader = DataReaderClassEx<EquipmentInfo, EquipmentInfo_Reader>.getInstance();
+					Item old = new List<Item>(worn.Values).Find(w => w.pos.GetValue() > 0
+						&& equipReader.getInfo((int)w.typeID.GetValue()).type.GetValue() == equipReader.getInfo((int)item.typeID.GetValue()).type.GetValue());
+					if (old != null)
+					{
+						Replies.Move(list, old, worn, ItemPacketType.IPT_HERO, req.heroID.GetValue(), bag, ItemPacketType.IPT_CHARACTER, Replies.CharID, 0);
+					}
 					Replies.Move(list, item, bag, ItemPacketType.IPT_CHARACTER, Replies.CharID, worn, ItemPacketType.IPT_HERO, req.heroID.GetValue(), 1);
 				}
 				list.Add(new P_ZC_WearEquip_Ack());
@@ -435,14 +443,31 @@ namespace GameServer
 			case P_CZ_UseExpItem_Req.PROTO_ID:
 			{
 				// One EXP item's experience (ExpUseInfo) to the hero (the request names the count the
-				// player holds).
+				// player holds); the hero rises each level whose experience (ExpInfoC, level L needs
+				// the sum of levels 1 to L) it now has, up to the top level (GlobalInfo 1), told by
+				// the level-up notice.
 				P_CZ_UseExpItem_Req req = new P_CZ_UseExpItem_Req();
 				request.Read(ref req);
 				Hero hero = world.FindHero(req.heroID.GetValue());
 				ExpUseInfo info = DataReaderClassEx<ExpUseInfo, ExpUseInfo_Reader>.getInstance().getInfo((int)req.itemID.GetValue());
 				Replies.TakeType(list, req.itemID.GetValue(), 1);
 				hero.experience.SetValue(hero.experience.GetValue() + info.effect.GetValue());
+				byte level = hero.unitLevel.GetValue();
+				uint maxLevel = uint.Parse(GlobalInfo_Reader.getInstance().getInfo(1).Value.GetValue());
+				while (level < maxLevel && ExpInfoC_Reader.getInstance().getInfo(level) != null && hero.experience.GetValue() >= ExpInfoC_Reader.getAmount(level))
+				{
+					level++;
+				}
+				P_ZC_HeroLevelUp_Ntf levelUp = new P_ZC_HeroLevelUp_Ntf();
+				levelUp.heroTypeIndex.SetValue(hero.unitIndex.GetValue());
+				levelUp.UpLvNum.SetValue((byte)(level - hero.unitLevel.GetValue()));
+				levelUp.curExp.SetValue((ushort)hero.experience.GetValue());
+				hero.unitLevel.SetValue(level);
 				list.Add(Replies.Changed(hero));
+				if (levelUp.UpLvNum.GetValue() > 0)
+				{
+					list.Add(levelUp);
+				}
 				list.Add(new P_ZC_UseExpItem_Ack());
 				replies = list;
 				break;

@@ -18,6 +18,7 @@ namespace GameServer
 		public const uint AttackTechID = 12;
 		public const ushort Soldier = 101;
 		public const ushort BarracksStock = 3;
+		public const ushort ExpItems = 50;
 
 		/// <summary>
 		/// The player's heroes as LoadHeroInfo lists them.
@@ -59,15 +60,24 @@ namespace GameServer
 			this.Heroes.Add(World.NewHero(World.HeroInstance, World.HeroIndex));
 			this.Bag((byte)ItemPacketType.IPT_HERO, World.HeroInstance)[0] = World.Equip(0, 7101);
 			this.FindHero(World.HeroInstance).leadershipSkillVec.AddRange(new[] { World.Leadership(1, 1, 1), World.Leadership(2, 2, 1) });
-			// The bag: the alliance's founding item, iron, EXP items, hero 2041's stones.
+			// The bag: the alliance's founding item, iron, EXP items (enough to raise a hero from
+			// level 1 to 10, its first evolve), hero 2041's stones.
 			SortedDictionary<ushort, Item> bag = this.Bag();
 			bag[0] = World.Stack(0, 1002, 1);
 			bag[1] = World.Stack(1, 5001, 10);
-			bag[2] = World.Stack(2, 8001, 5);
+			bag[2] = World.Stack(2, 8001, World.ExpItems);
 			bag[3] = World.Stack(3, 6041, 30);
 			// The soldier's fragments and skill stones, which its research and skill take.
 			bag[5] = World.Stack(5, 6101, 5);
 			bag[6] = World.Stack(6, 6102, 5);
+			// The swords and the sword scroll that the smithy and the heroes' gear act on, hero
+			// 2051's stones (its exchange) and rune stones (an exclusive equipment's skill or its
+			// upgrade, not both).
+			bag[7] = World.Equip(7, 3001);
+			bag[8] = World.Equip(8, 3002);
+			bag[9] = World.Scroll(9, 4001, 1);
+			bag[10] = World.Stack(10, 6051, 10);
+			bag[11] = World.Stack(11, 7002, 5);
 			// The infantry barracks with soldiers in stock (a count, then each unit, the time of its
 			// last refill and the number), and a house for their population.
 			List<byte> stock = new List<byte> { 1 };

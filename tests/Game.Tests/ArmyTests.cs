@@ -72,25 +72,6 @@ namespace Game.Tests
             Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(GameServer.World.Soldier).UnitNum);
         }
 
-        /// <summary>
-        /// The warehouse's entry of the bag's item of that type (its button carries the item).
-        /// </summary>
-        private static UIButtonMessage_Plus BagEntry(uint typeId)
-        {
-            foreach (UIButtonMessage_Plus button in UnityEngine.Object.FindObjectsOfType<UIButtonMessage_Plus>())
-            {
-                if (button.functionName == "OnClickNormalItem" && button.gameObject.activeInHierarchy)
-                {
-                    Item item = (Item)button.Par.Obj.GetType().GetField("item").GetValue(button.Par.Obj);
-                    if (item.typeID.GetValue() == typeId)
-                    {
-                        return button;
-                    }
-                }
-            }
-            return null;
-        }
-
         [Fact]
         public void Warehouse_ListsTheBagSellsAnItemAndUsesAnExpItemOnAHero()
         {
@@ -98,8 +79,9 @@ namespace Game.Tests
             UI_Build_Store_Data store = (UI_Build_Store_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Store);
             Assert.True(store.gameObject.activeSelf);
 
-            // The iron sold: the server takes it out of the bag and the list shows what is left.
-            BagEntry(5001).gameObject.SendMessage("OnClick");
+            // The iron sold for its price (10 gold each): the server takes it out of the bag and
+            // the list shows what is left.
+            Player.BagEntry(5001).gameObject.SendMessage("OnClick");
             game.RunFrames(2);
             Assert.Equal("Iron", store.Update.Item_Name.text);
             Assert.True(game.Click("ShowSellItemWnd"));
@@ -110,9 +92,11 @@ namespace Game.Tests
             Assert.Equal(1, sell.pos.GetValue());
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 10u - sell.count.GetValue()));
             Assert.Equal(10 - sell.count.GetValue(), GameServer.Replies.World.Bag().Values.Where(i => i.typeID.GetValue() == 5001).Sum(i => i.count.GetValue()));
+            Assert.Equal(GameServer.Replies.Gold + 10u * sell.count.GetValue(), GameManager.UserInfoMgr.MyResources.Res1);
 
-            // An EXP item used on hero 2041 from the hero screen it opens.
-            BagEntry(8001).gameObject.SendMessage("OnClick");
+            // An EXP item used on hero 2041 from the hero screen it opens: its 100 experience
+            // make the hero Lv.2 (ExpInfoC: Lv.1 needs 100).
+            Player.BagEntry(8001).gameObject.SendMessage("OnClick");
             game.RunFrames(2);
             Assert.True(game.Click("UseExpItem"));
             game.RunFrames(3);
@@ -127,8 +111,10 @@ namespace Game.Tests
             P_CZ_UseExpItem_Req use = game.Request<P_CZ_UseExpItem_Req>();
             Assert.Equal(8001u, use.itemID.GetValue());
             Assert.Equal(GameServer.World.HeroInstance, use.heroID.GetValue());
-            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == 4u));
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == GameServer.World.ExpItems - 1u));
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.GetHeroInfoByInstanceID(GameServer.World.HeroInstance).experience.GetValue() == 100));
+            Assert.Equal(2, GameManager.UserInfoMgr.GetHeroInfoByInstanceID(GameServer.World.HeroInstance).unitLevel.GetValue());
+            Assert.True(game.RunUntil(() => entry.LvLabel.text == "Lv.2"));
         }
 
         [Fact]
@@ -183,8 +169,6 @@ namespace Game.Tests
         [Fact]
         public void Warehouse_SharesAPieceOfEquipmentToTheChat()
         {
-            GameServer.Replies.World.Bag()[8] = GameServer.World.Equip(8, 3001);
-            Assert.True(game.EnterHomeland());
             OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
             // The equipment comes first in the list, and is shown.
             Assert.True(game.Click("ShowConfirmWnd"));

@@ -11,8 +11,10 @@ namespace Game.Tests
     /// hero page's skill, gifts, evolve and equipment) and the smithy (forge, strengthen), answered
     /// by the stand-in server. Its player holds Roy and hero 2041 (instance 7002, with its
     /// exclusive equipment and two leadership skills) and in the bag the founding item, 10 iron,
-    /// 5 EXP items and 30 of 2041's stones; a test that needs more sets the server's player
-    /// (ServerHolds) and enters the homeland again. Each test ends with the server's player anew.
+    /// 50 EXP items, 30 of 2041's stones, the swords 3001 and 3002, the sword scroll, 10 of 2051's
+    /// stones and 5 rune stones; a test of a state that play doesn't reach soon sets the server's
+    /// player (ServerHolds) and enters the homeland again. Each test ends with the server's player
+    /// anew.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class HeroTests : IDisposable
@@ -39,7 +41,6 @@ namespace Game.Tests
         [Fact]
         public void HeroJob_ExchangesAHeroForItsStonesAndRaisesItsActiveSkill()
         {
-            ServerHolds(world => world.Bag()[4] = GameServer.World.Stack(4, 6051, 10));
             UI_Hero_Data tavern = OpenTavern();
             int row = Row(HeroB);
             Assert.False(Gallery[row].owned);
@@ -71,16 +72,15 @@ namespace Game.Tests
         [Fact]
         public void EquipmentJob_ForgesASwordAtTheSmithyAndPutsItOnAHero()
         {
-            ServerHolds(world => world.Bag()[4] = GameServer.World.Scroll(4, 4001, 1));
             UI_Smithy_Data smithy = OpenSmithy();
             Click(smithy.Update_Main.Button_Forge);
             Assert.Equal("100", smithy.Update_Forge.Eq_Cost.text);
             Click(smithy.Update_Forge.Button_Create);
             Assert.Equal(1u, mGame.Request<P_CZ_SynthesizeEquip_Req>().equipSynthID.GetValue());
 
-            // The scroll and 2 iron for the sword, which takes the scroll's place.
+            // The scroll and 2 iron for a third sword, which takes the scroll's place.
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == GameServer.Replies.Gold - 100));
-            Assert.Single(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
+            Assert.Equal(3, UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD).Count);
             Assert.Equal(8u, GameManager.UserInfoMgr.getUserItemCount(5001));
             Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(4001));
             HomelandUIMnger.ShowHomelandBaseUI();
@@ -91,38 +91,28 @@ namespace Game.Tests
             Click(tavern.Update_HeroInfo.Button_Equip);
             UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
             Click(swordSlot.NoneButton);
-            Click(SelectEntry(tavern, 0).EquipButton);
+            Click(SelectEntry(tavern, 2).EquipButton);
             Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
             P_CZ_WearEquip_Req wear = mGame.Request<P_CZ_WearEquip_Req>();
             Assert.Equal(HeroAInstance, wear.heroID.GetValue());
-            Assert.Equal(4, wear.srcPos.GetValue());
+            Assert.Equal(9, wear.srcPos.GetValue());
 
             Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
             Assert.Equal("Sword", swordSlot.EquipName.text);
             Assert.False(tavern.Update_HeroEquip.SelectEquipUI.activeSelf);
-            Assert.Empty(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
+            Assert.Equal(2, UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD).Count);
         }
 
         [Fact]
-        public void StarButton_RefusesWithTooFewStonesAndAtTheTopStar()
+        public void StarButton_IsOffAtTheTopStar()
         {
-            ServerHolds(world => world.Bag()[3].count.SetValue(19));
-            UI_Hero_Data tavern = OpenTavern();
-            int requests = mGame.Received.Count;
-
-            Click(ListEntry(tavern, Row(HeroA)).AddStoneBtn);
-            Assert.Equal("Not enough stones.", Confirm.OKWndContent.text);
-            Click(Confirm.OKWndOkBtn);
-
-            // At the top star the button is off.
-            HomelandUIMnger.ShowHomelandBaseUI();
             ServerHolds(world =>
             {
                 world.FindHero(HeroAInstance).starLevel.SetValue(3);
                 world.Bag()[3].count.SetValue(99);
             });
-            tavern = OpenTavern();
-            requests = mGame.Received.Count;
+            UI_Hero_Data tavern = OpenTavern();
+            int requests = mGame.Received.Count;
             Assert.False(ListEntry(tavern, Row(HeroA)).AddStoneBtn.enabled);
             Click(ListEntry(tavern, Row(HeroA)).AddStoneBtn);
             Assert.DoesNotContain(mGame.Received.GetRange(requests, mGame.Received.Count - requests),
@@ -144,6 +134,14 @@ namespace Game.Tests
             UI_HeroList_Sub entry = ListEntry(tavern, Row(HeroA));
             Assert.True(mGame.RunUntil(() => Hero(HeroAInstance).starLevel.GetValue() == 2 && entry.StoneLabel.text == "10/40"));
             Assert.Equal(64, entry.StarsSprite.width);
+
+            // The third star needs 40: with the 10 left it is refused, nothing asked.
+            mGame.Received.Clear();
+            Click(entry.AddStoneBtn);
+            Assert.Equal("Not enough stones.", Confirm.OKWndContent.text);
+            Click(Confirm.OKWndOkBtn);
+            Assert.Null(mGame.Request<P_CZ_UpgradeStarLevel_Req>());
+            Assert.Equal(2, Hero(HeroAInstance).starLevel.GetValue());
         }
 
         [Fact]
@@ -182,18 +180,26 @@ namespace Game.Tests
             Assert.Equal("Lv.1", tavern.Label_TalentLv[0].text);
         }
 
-                [Fact]
+        [Fact]
         public void Evolve_NeedsTheHerosLevelThenRunsInTheTavernUntilTheEvolvedHeroComes()
         {
-            ServerHolds(world => world.FindHero(HeroAInstance).unitLevel.SetValue(9));
+            // At Lv.1 the advance (Lv.10) is refused.
             UI_Hero_Data tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Assert.False(tavern.Update_Advance.ButtonCollider.enabled);
+            mGame.Received.Clear();
+            UILabel warning = Warning;
             Click(tavern.Update_Advance.AdvanceButton);
+            Assert.Equal("Not enough resources", warning.text);
             Assert.Null(mGame.Request<P_CZ_EvolveHero_Req>());
-
             HomelandUIMnger.ShowHomelandBaseUI();
-            ServerHolds(world => world.FindHero(HeroAInstance).unitLevel.SetValue(10));
+            mGame.RunFrames(3);
+
+            // 45 of the warehouse's EXP items (4500 experience) raise the hero to Lv.10.
+            UseExpItems(45);
+            Assert.Equal(10, Hero(HeroAInstance).unitLevel.GetValue());
+            HomelandUIMnger.ShowHomelandBaseUI();
+            mGame.RunFrames(3);
             tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Assert.True(tavern.Update_Advance.ButtonCollider.enabled);
@@ -220,25 +226,29 @@ namespace Game.Tests
         [Fact]
         public void EquipmentSlot_OffersTheBagsEquipmentOfItsTypeAndTakesOffWhatTheHeroWears()
         {
-            // The server puts a long sword on the hero (a packet the client has is only changed by notices).
-            GameServer.Replies.World.Bag((byte)ItemPacketType.IPT_HERO, HeroAInstance)[1] = GameServer.World.Equip(1, 3002);
-            P_ZC_ItemChanged_Ntf worn = new P_ZC_ItemChanged_Ntf();
-            worn.bag.type.SetValue((byte)ItemPacketType.IPT_HERO);
-            worn.bag.id.SetValue(HeroAInstance);
-            worn.infos.Add(GameServer.World.Equip(1, 3002));
-            mGame.Send(worn);
-            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getHeroItemPacket(HeroAInstance).getItemAt(1) != null));
             UI_Hero_Data tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Click(tavern.Update_HeroInfo.Button_Equip);
-            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
-            Assert.Equal("Long sword", swordSlot.EquipName.text);
-
-            Click(swordSlot.EquipButton);
+            // No badge is held: its slot has nothing to wear.
             UILabel warning = Warning;
-            Click(tavern.Update_HeroEquip.ToolbarChangeBtn);
+            Click(tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_BADGE].NoneButton);
             Assert.Equal("No equipment to wear.", warning.text);
             Assert.False(tavern.Update_HeroEquip.SelectEquipUI.activeSelf);
+
+            // The sword slot offers the two swords held: the sword is worn, then the long sword in
+            // its place (the sword back in the bag).
+            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
+            Click(swordSlot.NoneButton);
+            Click(SelectEntry(tavern, 0).EquipButton);
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
+            Assert.Equal("Sword", swordSlot.EquipName.text);
+            Click(swordSlot.EquipButton);
+            Click(tavern.Update_HeroEquip.ToolbarChangeBtn);
+            Click(SelectEntry(tavern, 0).EquipButton);
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            Assert.True(mGame.RunUntil(() => swordSlot.EquipName.text == "Long sword"));
+            Assert.Equal(3001u, Assert.Single(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD)).typeID.GetValue());
 
             Click(swordSlot.EquipButton);
             Click(tavern.Update_HeroEquip.ToolbarUnloadBtn);
@@ -246,17 +256,12 @@ namespace Game.Tests
             Assert.Equal(HeroAInstance, takeOff.heroID.GetValue());
             Assert.Equal(1, takeOff.equipPos.GetValue());
             Assert.True(mGame.RunUntil(() => swordSlot.NoneObj.activeSelf));
-            Assert.Single(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
+            Assert.Equal(2, UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD).Count);
         }
 
         [Fact]
         public void Strengthen_IsRefusedWithoutTheGoldAndChargedOnlyWhenTheServerAgrees()
         {
-            ServerHolds(world =>
-            {
-                world.Bag()[8] = GameServer.World.Equip(8, 3001);
-                world.Bag()[9] = GameServer.World.Equip(9, 3002);
-            });
             SetGold(1199);
             UI_Smithy_Data smithy = OpenSmithy();
             Click(smithy.Update_Main.ButtonStrengthen);
@@ -284,8 +289,8 @@ namespace Game.Tests
             Click(page.Button_Strengthen);
             mGame.Server.Answers.Remove(P_CZ_EnhenceEquip_Req.PROTO_ID);
             P_CZ_EnhenceEquip_Req enhance = mGame.Request<P_CZ_EnhenceEquip_Req>();
-            Assert.Equal(8, enhance.destEquipPos.body.characterPacket.pos.GetValue());
-            Assert.Equal(9, Assert.Single(enhance.srcEquipPos).body.characterPacket.pos.GetValue());
+            Assert.Equal(7, enhance.destEquipPos.body.characterPacket.pos.GetValue());
+            Assert.Equal(8, Assert.Single(enhance.srcEquipPos).body.characterPacket.pos.GetValue());
             mGame.RunFrames(5);
             Assert.Equal(2000u, GameManager.UserInfoMgr.MyResources.Res1);
 
@@ -298,7 +303,7 @@ namespace Game.Tests
         [Fact]
         public void LeadershipWash_PaysOnTheReplyAndKeepsTheWashedSkillsOnlyWhenSaved()
         {
-            ServerHolds(world => world.Bag()[10] = GameServer.World.Stack(10, 7001, 1));
+            ServerHolds(world => world.Bag()[12] = GameServer.World.Stack(12, 7001, 1));
             UI_Hero_Data tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Click(tavern.Update_HeroInfo.Button_Leader);
@@ -330,7 +335,6 @@ namespace Game.Tests
         [Fact]
         public void ExclusiveSkill_NeedsItsStageAndRisesWithTheServersHero()
         {
-            ServerHolds(world => world.Bag()[11] = GameServer.World.Stack(11, 7002, 12));
             UI_Hero_Data tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Click(tavern.Update_HeroInfo.Button_ExclusiveEquip);
@@ -350,13 +354,25 @@ namespace Game.Tests
             Assert.Equal(1, upgrade.slotID.GetValue());
             Assert.True(mGame.RunUntil(() => page.UnlockObjs[0].activeSelf));
             Assert.True(page.MaxIcon[0].gameObject.activeSelf);
-            Assert.Equal(7u, GameManager.UserInfoMgr.getUserItemCount(7002));
+            Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(7002));
+
+            // The 5 rune stones are spent: the smithy's upgrade of the equipment (5 and 500 gold)
+            // is refused, nothing asked or paid.
+            HomelandUIMnger.ShowHomelandBaseUI();
+            mGame.RunFrames(3);
+            UI_Smithy_Data smithy = OpenSmithy();
+            Click(smithy.Update_Main.Button_Improved);
+            mGame.Received.Clear();
+            Assert.False(smithy.Update_Forge.Button_Create.collider.enabled);
+            Assert.False(mGame.Click("ImprovePage_Upgrade"));
+            Assert.Null(mGame.Request<P_CZ_UpgradeExclusiveEquip_Req>());
+            Assert.Equal(GameServer.Replies.Gold, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(7101u, GameManager.UserInfoMgr.getHeroItemPacket(HeroAInstance).getItemAt(0).typeID.GetValue());
         }
 
         [Fact]
         public void ARefusedSkillUpgradeOrWearIsAskedAgain()
         {
-            ServerHolds(world => world.Bag()[4] = GameServer.World.Equip(4, 3001));
             UI_Hero_Data tavern = OpenTavern();
             Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
             Click(tavern.Update_HeroInfo.Button_Skill);
@@ -385,18 +401,13 @@ namespace Game.Tests
             Assert.False(swordSlot.EquipObj.activeSelf);
             mGame.Received.Clear();
             Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
-            Assert.Equal(4, mGame.Request<P_CZ_WearEquip_Req>().srcPos.GetValue());
+            Assert.Equal(7, mGame.Request<P_CZ_WearEquip_Req>().srcPos.GetValue());
             Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
         }
 
         [Fact]
         public void SmithyStore_MeltsASwordAndSplitsAScrollIntoIron()
         {
-            ServerHolds(world =>
-            {
-                world.Bag()[4] = GameServer.World.Scroll(4, 4001, 1);
-                world.Bag()[8] = GameServer.World.Equip(8, 3001);
-            });
             UI_Smithy_Data smithy = OpenSmithy();
             Click(smithy.Update_Main.Button_Store);
             Assert.True(mGame.Click("ComfirmDismantle"));
@@ -404,11 +415,11 @@ namespace Game.Tests
             Assert.True(mGame.Click("DoDismantle"));
             mGame.RunFrames(3);
             P_CZ_SplitEquip_Req melt = mGame.Request<P_CZ_SplitEquip_Req>();
-            Assert.Equal(8, melt.splitItemPos.GetValue());
+            Assert.Equal(7, melt.splitItemPos.GetValue());
             Assert.Equal(3u, melt.splitID.GetValue());
             // The sword is gone for 2 iron (its melt rule).
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 12u));
-            Assert.Empty(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD));
+            Assert.Equal(3002u, Assert.Single(UserEquipPacket.getInstance().getEquipList(EquipTypeEnum.ET_SWORD)).typeID.GetValue());
 
             Assert.True(mGame.Click("CloseStorePage"));
             mGame.RunFrames(3);
@@ -418,7 +429,7 @@ namespace Game.Tests
             Assert.True(mGame.Click("ShowSplitScrollConfirm"));
             mGame.RunFrames(3);
             P_CZ_SplitEquip_Req split = mGame.Request<P_CZ_SplitEquip_Req>();
-            Assert.Equal(4, split.splitItemPos.GetValue());
+            Assert.Equal(9, split.splitItemPos.GetValue());
             Assert.Equal(2u, split.splitID.GetValue());
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(5001) == 13u));
             Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(4001));
@@ -427,7 +438,6 @@ namespace Game.Tests
         [Fact]
         public void SmithyImprove_UpgradesTheHerosExclusiveEquipment()
         {
-            ServerHolds(world => world.Bag()[11] = GameServer.World.Stack(11, 7002, 12));
             UI_Smithy_Data smithy = OpenSmithy();
             Click(smithy.Update_Main.Button_Improved);
             Assert.True(mGame.Click("ImprovePage_Upgrade"));
@@ -437,7 +447,7 @@ namespace Game.Tests
             Assert.Equal(11u, upgrade.equipSynthID.GetValue());
             // The rule's rune stones and gold for the next exclusive equipment.
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getHeroItemPacket(HeroAInstance).getItemAt(0).typeID.GetValue() == 7102));
-            Assert.Equal(7u, GameManager.UserInfoMgr.getUserItemCount(7002));
+            Assert.Equal(0u, GameManager.UserInfoMgr.getUserItemCount(7002));
             Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == GameServer.Replies.Gold - 500));
         }
 
@@ -486,19 +496,47 @@ namespace Game.Tests
 
         private UI_Smithy_Data OpenSmithy()
         {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Smithy);
+            UI_Smithy_Data smithy = (UI_Smithy_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Smithy);
+            Assert.True(smithy.gameObject.activeSelf);
+            return smithy;
+        }
+
+        private void OpenBuilding(BuildingDetailType_Enum building)
+        {
             UI_HomeLand_Update_Interface homeland = ((UI_HomeLand_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_HomeLand)).Update_Interface;
             Click(homeland.Button_Open_BuildingList);
             foreach (UI_HomeLand_BuildingList_Sub entry in homeland.BuildingSubList)
             {
-                if (entry.gameObject.activeSelf && entry.Button.Par.Obj is int type && type == (int)BuildingDetailType_Enum.BuildingDType_Smithy)
+                if (entry.gameObject.activeSelf && entry.Button.Par.Obj is int type && type == (int)building)
                 {
                     Click(entry.Button);
                     break;
                 }
             }
-            UI_Smithy_Data smithy = (UI_Smithy_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Smithy);
-            Assert.True(smithy.gameObject.activeSelf);
-            return smithy;
+        }
+
+        /// <summary>
+        /// The warehouse's EXP item used uses times on hero 2041 from the hero screen its Use opens:
+        /// a finger put on the hero's plus and lifted, each time until the server has taken one.
+        /// </summary>
+        private void UseExpItems(int uses)
+        {
+            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
+            Click(Player.BagEntry(8001));
+            Assert.True(mGame.Click("UseExpItem"));
+            mGame.RunFrames(3);
+            UI_Hero_Data tavern = (UI_Hero_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Hero);
+            for (int i = 0; i < uses; i++)
+            {
+                uint held = GameManager.UserInfoMgr.getUserItemCount(8001);
+                UI_HeroList_Sub entry = ListEntry(tavern, Row(HeroA));
+                entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", true);
+                mGame.RunFrames(1);
+                entry.Button_UseExpItem_Plus.gameObject.SendMessage("OnPress", false);
+                entry.Button_UseExpItem.gameObject.SendMessage("OnClick");
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held - 1));
+            }
         }
 
         private static UI_HeroList_Sub ListEntry(UI_Hero_Data tavern, int row)

@@ -5,7 +5,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// What the shop, quest and mail tests do as the player and as the server around the live game:
-    /// a click on a button, the player's resources set by the server, the screens closed.
+    /// a click on a button, the player's resources set by the server, the screens closed, the
+    /// warehouse's entry of an item.
     /// </summary>
     public static class Player
     {
@@ -66,6 +67,25 @@ namespace Game.Tests
         public static T Screen<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
         {
             return (T)HomelandUIMnger.GetUIData(type);
+        }
+
+        /// <summary>
+        /// The warehouse's entry of the bag's item of that type (its button carries the item).
+        /// </summary>
+        public static UIButtonMessage_Plus BagEntry(uint typeId)
+        {
+            foreach (UIButtonMessage_Plus button in Object.FindObjectsOfType<UIButtonMessage_Plus>())
+            {
+                if (button.functionName == "OnClickNormalItem" && button.gameObject.activeInHierarchy)
+                {
+                    Item item = (Item)button.Par.Obj.GetType().GetField("item").GetValue(button.Par.Obj);
+                    if (item.typeID.GetValue() == typeId)
+                    {
+                        return button;
+                    }
+                }
+            }
+            return null;
         }
     }
 }
