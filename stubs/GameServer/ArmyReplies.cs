@@ -443,9 +443,9 @@ namespace GameServer
 			case P_CZ_UseExpItem_Req.PROTO_ID:
 			{
 				// One EXP item's experience (ExpUseInfo) to the hero (the request names the count the
-				// player holds); the hero rises each level whose experience (ExpInfoC, level L needs
-				// the sum of levels 1 to L) it now has, up to the top level (GlobalInfo 1), told by
-				// the level-up notice.
+				// player holds); the hero rises past each level L whose experience it now has
+				// (ExpInfoC's NeedExp of levels 1 to L in all), up to the top level (GlobalInfo 1),
+				// told by the level-up notice.
 				P_CZ_UseExpItem_Req req = new P_CZ_UseExpItem_Req();
 				request.Read(ref req);
 				Hero hero = world.FindHero(req.heroID.GetValue());
