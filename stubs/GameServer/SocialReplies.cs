@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the social answers. An account registered, the mail boxes (the
 // list of boxes, each box's mails, read flags, attachments taken, mails deleted; kept in
 // World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone,
-// the settings' gift code, the session taken back after a lost connection, the compression
-// dictionary it offers (queried, downloaded, selected), and the developers' GM requests.
+// the settings' gift code (each code redeemed once, with its diamonds), the session taken back
+// after a lost connection, the compression dictionary it offers (queried, downloaded, selected),
+// and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -50,14 +51,19 @@ namespace GameServer
 				P_CM_GetAttachedItem_Req take = new P_CM_GetAttachedItem_Req();
 				request.Read(ref take);
 				MailInfo attached = Replies.FindMail(take.id.GetValue());
-				if (attached != null)
-				{
-					// The attachment is the player's now: the mail keeps its text only.
-					NormalMailData text = ParseMailInfoUtils.ParseMailInfo(attached);
-					attached.data.SetValue(World.NormalMail(text.senderName.GetValue(), text.title.GetValue(), text.content.GetValue(), RewardContentType.RCT_DIAMOND, 0));
-				}
+				NormalMailData text = attached != null ? ParseMailInfoUtils.ParseMailInfo(attached) : null;
 				P_MC_GetAttachedItem_Ack taken = new P_MC_GetAttachedItem_Ack();
 				taken.id.SetValue(take.id.GetValue());
+				if (text != null && text.vecRewardInfo.Count > 0)
+				{
+					// The attachment is the player's now: the mail keeps its text only.
+					attached.data.SetValue(World.NormalMail(text.senderName.GetValue(), text.title.GetValue(), text.content.GetValue(), RewardContentType.RCT_DIAMOND, 0));
+				}
+				else
+				{
+					// No such mail, or its attachment was taken already: refused, nothing is given.
+					taken.code.SetValue((ushort)(attached == null ? Proto_Error_Enum.ERROR_MAIL_NOT_EXIST : Proto_Error_Enum.ERROR_HAVETAKEREWARD));
+				}
 				replies = Replies.One(taken);
 				break;
 			case P_CM_DeleteMail_Req.PROTO_ID:
@@ -147,10 +153,24 @@ namespace GameServer
 				replies = Replies.One(res);
 				break;
 			case P_CM_ExchangeRewardCoding_Req.PROTO_ID:
-				// A gift code of the settings screen: redeemed.
+				// A gift code of the settings screen: redeemed once, with its reward (diamonds, which
+				// the server pushes as the client reads a diamond credit); a code used already in
+				// this run is refused as claimed.
+				P_CM_ExchangeRewardCoding_Req code = new P_CM_ExchangeRewardCoding_Req();
+				request.Read(ref code);
 				P_MC_ExchangeRewardCoding_Ack redeemed = new P_MC_ExchangeRewardCoding_Ack();
 				redeemed.charid.SetValue(Replies.CharID);
 				replies = Replies.One(redeemed);
+				if (Replies.World.GiftCodesUsed.Add(code.rewardCode.GetValue()))
+				{
+					P_ZC_MCashCharge_Ntf reward = new P_ZC_MCashCharge_Ntf();
+					reward.count.SetValue(World.GiftCodeDiamonds);
+					replies.Add(reward);
+				}
+				else
+				{
+					redeemed.code.SetValue((ushort)Proto_Error_Enum.ERROR_IDENTICAL_REWARD_CODEING);
+				}
 				break;
 			case P_CZ_ZoneChat_Req.PROTO_ID:
 				P_CZ_ZoneChat_Req chat = new P_CZ_ZoneChat_Req();

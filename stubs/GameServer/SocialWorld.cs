@@ -1,4 +1,4 @@
-// Stand-in of the game's servers: the social part of its player (the mail boxes). Other groups may add their own reports to Mails (a defence report after a
+// Stand-in of the game's servers: the social part of its player (the mail boxes, the gift codes redeemed). Other groups may add their own reports to Mails (a defence report after a
 // raid, say): the mail answers list whatever it holds.
 using System;
 using System.Collections.Generic;
@@ -14,11 +14,17 @@ namespace GameServer
 		public const ulong AttackReportID = 9003;
 		public const ulong DefenceReportID = 9004;
 		public const uint WelcomeDiamonds = 50;
+		public const uint GiftCodeDiamonds = 100;
 
 		/// <summary>
 		/// The player's mails of every box (MailInfo.type), as the mail answers list them.
 		/// </summary>
 		public readonly List<MailInfo> Mails = new List<MailInfo>();
+
+		/// <summary>
+		/// The gift codes the player has redeemed in this run: each redeems once.
+		/// </summary>
+		public readonly HashSet<string> GiftCodesUsed = new HashSet<string>();
 
 		partial void SeedSocial()
 		{

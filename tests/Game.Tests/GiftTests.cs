@@ -70,6 +70,12 @@ namespace Game.Tests
             Assert.Equal(5500u, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal(600u, GameManager.UserInfoMgr.MyResources.Diamond);
             Assert.Equal("0/100", screen.Update.Label_Title.text);
+
+            // Nothing left: refused with a warning, and nothing is asked for.
+            mGame.Received.Clear();
+            Player.Click(mGame, screen.Update.Button_TakeAll);
+            Assert.Null(mGame.Request<P_CZ_TakePresent_Req>());
+            Assert.Equal(DataReaderClassEx<TextInfo, String_Hits_Reader>.getInstance().getInfo((int)HomelandMsgEnum.AllGiftHaveBeenToken).content.GetValue(), mGame.ErrorMessage());
         }
 
         [Fact]

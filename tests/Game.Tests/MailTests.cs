@@ -7,8 +7,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The mail page of the chat screen: a mail the server sends, read, its attachment taken, then
-    /// deleted. Each test's mail has its own id.
+    /// The mail page of the chat screen: a mail the server sends, read, its attachment taken (once),
+    /// then deleted. Each test's mail has its own id.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class MailTests : IDisposable
@@ -100,6 +100,13 @@ namespace Game.Tests
             Player.Click(mGame, MailScreen.TakeButton);
             Assert.Equal(id, mGame.Request<P_CM_GetAttachedItem_Req>().id.GetValue());
             Assert.Equal(500u + GameServer.World.WelcomeDiamonds, GameManager.UserInfoMgr.MyResources.Diamond);
+            // Taken, the take button no longer takes a touch; a second take that gets through is
+            // refused by the server and gives nothing.
+            Assert.False(MailScreen.TakeButton.GetComponent<UnityEngine.BoxCollider>().enabled);
+            mGame.Received.Clear();
+            Player.Click(mGame, MailScreen.TakeButton);
+            Assert.NotNull(mGame.Request<P_CM_GetAttachedItem_Req>());
+            Assert.Equal(500u + GameServer.World.WelcomeDiamonds, GameManager.UserInfoMgr.MyResources.Diamond);
 
             Player.Click(mGame, MailScreen.CloseButton);
             Assert.True(row.ReceiveObj.activeSelf);
@@ -110,22 +117,6 @@ namespace Game.Tests
 
             Assert.False(row.gameObject.activeSelf);
             Assert.DoesNotContain(MailCtrl.GetInstance().GetMailList(), mail => mail.MailID == id);
-        }
-
-        [Fact]
-        public void AnAttachmentTheServerRefusesGivesNothing()
-        {
-            SendMail(7002, "Crystal", RewardContentType.RCT_CRYSTAL, 300);
-            Player.Click(mGame, OpenMailRow(7002).ButtonMail);
-            P_MC_GetAttachedItem_Ack refused = new P_MC_GetAttachedItem_Ack();
-            refused.code.SetValue(1);
-            refused.id.SetValue(7002);
-            mGame.Server.Answers[P_CM_GetAttachedItem_Req.PROTO_ID] = refused;
-            Player.Click(mGame, MailScreen.TakeButton);
-            mGame.Server.Answers.Remove(P_CM_GetAttachedItem_Req.PROTO_ID);
-
-            Assert.Equal(3000u, GameManager.UserInfoMgr.MyResources.Res2);
-            Assert.False(MailCtrl.GetInstance().GetMailList().Find(mail => mail.MailID == 7002).IsToken);
         }
 
         [Fact]

@@ -6,7 +6,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// A new account registered from the login screen's register button, then the login again.
+    /// A new account registered from the login screen's register button (a mistake refused first),
+    /// then the login again.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class RegistrationTests
@@ -34,9 +35,15 @@ namespace Game.Tests
                 Assert.True(login.Update_RegisterPage.page.activeSelf);
 
                 login.Update_RegisterPage.Input_Name.value = "newplayer";
-                login.Update_RegisterPage.Input_Password.value = "secret123";
                 login.Update_RegisterPage.Input_ReputPassword.value = "secret123";
                 mGame.Received.Clear();
+                // The password left empty: refused on the client, with its hint on the screen.
+                login.Update_RegisterPage.Button_Register.gameObject.SendMessage("OnClick");
+                mGame.RunFrames(1);
+                Assert.Equal("The two passwords are not the same.", mGame.ErrorMessage());
+                Assert.Null(mGame.Request<P_CL_RegistMember_Req>());
+
+                login.Update_RegisterPage.Input_Password.value = "secret123";
                 login.Update_RegisterPage.Button_Register.gameObject.SendMessage("OnClick");
                 Assert.True(mGame.RunUntil(() => mGame.Request<P_CL_RegistMember_Req>() != null, 300));
                 Assert.Equal("newplayer", mGame.Request<P_CL_RegistMember_Req>().username.GetValue());

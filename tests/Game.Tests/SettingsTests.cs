@@ -73,23 +73,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AGiftCodeIsRedeemedAndOneTheServerRefusesIsShownAsSuch()
+        public void AGiftCodeIsRedeemedOnceWithItsReward()
         {
+            uint diamonds = GameManager.UserInfoMgr.MyResources.Diamond;
             UI_Settings_Update_Setting settings = OpenSettings();
             Player.Click(mGame, settings.GiftCodeButton);
             Assert.True(settings.GiftCodeUI.activeSelf);
-            settings.CodeInput.value = "GIFT2026";
+            settings.CodeInput.value = "SETTINGS1";
             Player.Click(mGame, settings.ButtonReceive);
-            Assert.Equal("GIFT2026", mGame.Request<P_CM_ExchangeRewardCoding_Req>().rewardCode.GetValue());
+            Assert.Equal("SETTINGS1", mGame.Request<P_CM_ExchangeRewardCoding_Req>().rewardCode.GetValue());
             Assert.Equal("Gift code redeemed", Hint.text);
+            Assert.Equal(diamonds + GameServer.World.GiftCodeDiamonds, GameManager.UserInfoMgr.MyResources.Diamond);
 
-            P_MC_ExchangeRewardCoding_Ack twice = new P_MC_ExchangeRewardCoding_Ack();
-            twice.code.SetValue(113);
-            mGame.Server.Answers[P_CM_ExchangeRewardCoding_Req.PROTO_ID] = twice;
+            // The same code again: the server refuses it as claimed, and gives nothing.
             Player.Click(mGame, settings.GiftCodeButton);
             Player.Click(mGame, settings.ButtonReceive);
-            mGame.Server.Answers.Remove(P_CM_ExchangeRewardCoding_Req.PROTO_ID);
             Assert.Equal("This gift was already claimed", mGame.ErrorMessage());
+            Assert.Equal(diamonds + GameServer.World.GiftCodeDiamonds, GameManager.UserInfoMgr.MyResources.Diamond);
         }
     }
 }
