@@ -224,7 +224,7 @@ namespace Game.Tests
                 config.Update.Input_BroadCast.value = "Hold the bridge";
                 Assert.True(mGame.Click("ChangeBroadCastFun"));
                 Assert.True(mGame.RunUntil(() => GameServer.Replies.World.MyAlliance.Notice == "Hold the bridge"));
-                Assert.True(mGame.RunUntil(() => GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text == "The notice is changed"));
+                Assert.True(mGame.RunUntil(() => GameManager._GMgr.UI_ScreenMessage.GetComponent<UI_ScreenMessage_Data>().Component_Update.Label_Hint.text == "The alliance notice was changed."));
 
                 // Founded as approving each applicant: opening and closing leaves it so; one click opens it to all.
                 config.Update.Button_Close.gameObject.SendMessage("OnClick");
