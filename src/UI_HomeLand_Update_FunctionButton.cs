@@ -394,7 +394,7 @@ public class UI_HomeLand_Update_FunctionButton : MonoBehaviour
 		
 		Bak.width = 214 + (int)(Grid.cellWidth * (Length - 1));
 		
-		Tween_Position.Play(true);
+		Tween_Position.Play(true, false, null, null);
 		Tween_Alpha_Title.Play(true, true, 0.25f);
 		
 		Offset.SetActive(true);

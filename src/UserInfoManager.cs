@@ -1004,8 +1004,8 @@ public class UserInfoManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Syncs stock counts from the recruitable list into MyArmyInfo, adding any unit not yet
-    /// present. Units no longer recruitable keep their entries.
+    /// Adds each recruitable unit not yet in MyArmyInfo with its stock count; the units already in
+    /// the army keep their count (the soldiers recruited since, AddNewUnit).
     /// </summary>
     public void UpdateMyArmyInfo()
     {
@@ -1020,10 +1020,6 @@ public class UserInfoManager : MonoBehaviour
                 newInfo.unitIndex.SetValue(unitIndex);
                 newInfo.num.SetValue(item.StockCount.GetValue());
                 MyArmyInfo.Add(newInfo);
-            }
-            else
-            {
-                info.num.SetValue(item.StockCount.GetValue());
             }
         }
     }

@@ -3,10 +3,10 @@
 // requests (one building a type); the stand-in keeps in its World what each request changed: a new
 // building (a new id, level 0, on the slot asked for) and its work, as long as the client's building
 // table says; the level raised when the work is done; the mine's gold left after a collection. A new
-// land, opened with all its slots. A worker hired (a commodity of CommodityInfoC) gives its buff for
-// the plan's days, added to what is left of it. The new nickname becomes the character's; the
-// achievement whose icon the player shows is kept; the attacks on the homeland are reported once
-// when asked. It checks no costs and keeps no timers.
+// land, opened with all its slots (one beyond the homeland's four is refused). A worker hired (a
+// commodity of CommodityInfoC) gives its buff for the plan's days, added to what is left of it. The
+// new nickname becomes the character's; the achievement whose icon the player shows is kept; the
+// attacks on the homeland are reported once when asked. It checks no costs and keeps no timers.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -137,6 +137,14 @@ namespace GameServer
 				// The land opens with every slot of it open, and no building on it yet.
 				P_CZ_OpenNewLand_Req open = new P_CZ_OpenNewLand_Req();
 				request.Read(ref open);
+				if (open.landID.GetValue() >= World.HomelandLands)
+				{
+					// No such land: refused, nothing opened.
+					P_ZC_OpenNewLand_Ack refused = new P_ZC_OpenNewLand_Ack();
+					refused.code.SetValue((ushort)Proto_Error_Enum.ERROR_ID);
+					replies = Replies.One(refused);
+					break;
+				}
 				LandInfo land = World.Land(open.landID.GetValue());
 				world.Lands.Add(land);
 				P_ZC_OpenNewLand_Ntf opened = new P_ZC_OpenNewLand_Ntf();

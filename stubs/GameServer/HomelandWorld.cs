@@ -1,8 +1,9 @@
 // Stand-in of the game's servers: the homeland group's part of what the player holds, the work in
 // progress on the homeland's buildings (construction or upgrade, from its start to its end as the
 // client's building table times it), listed with the buildings when the homeland loads, the lands
-// opened (the main land first), the hired workers' buffs, the icon chosen, the attacks not yet
-// reported, and an achievement of three stars finished (its icon to show).
+// opened (the main land first; the homeland holds four), the hired workers' buffs, the icon chosen,
+// the attacks not yet reported (the rival's raid), and an achievement of three stars finished (its
+// icon to show).
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -41,10 +42,29 @@ namespace GameServer
 		/// </summary>
 		public const ushort IconAchievement = 701;
 
+		/// <summary>
+		/// The lands the homeland holds (A to D); a land beyond them is refused.
+		/// </summary>
+		public const int HomelandLands = 4;
+
 		partial void SeedHomeland()
 		{
 			this.Lands.Add(World.Land(0));
 			this.FinishedAchievements.Add(World.IconAchievement);
+			// The rival's raid of the defence report in the mail (campaign 2): the defence lost
+			// (result 2), 20 points, 100 gold and 50 crystal taken; the login tells the player.
+			DefendCampaignMailData raid = new DefendCampaignMailData();
+			raid.campaignID.SetValue(2);
+			raid.campaignTime.SetValue((int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			raid.attackerID.SetValue(World.RivalID);
+			raid.attackerName.SetValue(World.RivalName);
+			raid.campaignResult.SetValue(2);
+			raid.attackerScore.SetValue(110);
+			raid.scoreAlterType.SetValue(1);
+			raid.scoreAlterNum.SetValue(20);
+			raid.snatchRes1Num.SetValue(100);
+			raid.snatchRes2Num.SetValue(50);
+			this.DefendCampaigns.Add(raid);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@
 // The character is created on the first login and listed on the later ones; unless the player is
 // new (BattlesWorld) the guide data says the tutorial is done (and so does the achievement log: the
 // tutorials of the first dungeons, the arena and the home defence are finished). With the homeland
-// comes the player's full PvE and PvP stamina.
+// comes the player's full PvE and PvP stamina, and the end of an attack not yet reported.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -41,8 +41,9 @@ namespace GameServer
 		public const ushort BagSize = 100;
 		public const uint SmithyID = 6;
 		public const byte SmithyLevel = 2;
-		// 501: the first tutorial, which opens the workers.
-		public static readonly ushort[] FinishedTutorials = { 501, 504, 505, 506, 513, 515 };
+		// 501: the first tutorial, which opens the workers; 503: the one after which a tap on any idle
+		// building opens its screen (before it, only the barracks').
+		public static readonly ushort[] FinishedTutorials = { 501, 503, 504, 505, 506, 513, 515 };
 
 		/// <summary>
 		/// What the player holds and has changed in this run.
@@ -155,7 +156,14 @@ namespace GameServer
 				P_ZC_VersusStamina_Ntf pvp = new P_ZC_VersusStamina_Ntf();
 				pvp.pvpStamina.SetValue(Replies.PvpStamina);
 				pvp.recoverCalcStartTime.SetValue(now);
-				return new List<ProtocolBase> { homeland, pve, pvp };
+				List<ProtocolBase> entered = new List<ProtocolBase> { homeland, pve, pvp };
+				// An attack on the homeland not yet reported (HomelandWorld): the server tells that
+				// it has ended, and the client asks what it took.
+				if (Replies.World.DefendCampaigns.Count > 0)
+				{
+					entered.Add(new P_MC_CampaignEnd_Ntf());
+				}
+				return entered;
 			case P_CZ_LoadGuideData_Req.PROTO_ID:
 				return Replies.GuideData();
 			case P_CZ_LoadBuildingInfo_Req.PROTO_ID:

@@ -355,7 +355,7 @@ namespace Game.Tests
                 InAlliance();
                 OpenAllianceLand();
                 uint funds = GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue();
-                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION).ClickMe();
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_DONATION));
                 mGame.RunFrames(2);
                 UI_Donation_Data hall = Shown<UI_Donation_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Donation);
                 Assert.Equal("Donations today 0/5", hall.Label_DonateTimes.text);
@@ -383,7 +383,7 @@ namespace Game.Tests
                 GameServer.Replies.World.Contribution.contribute.SetValue(25);
                 GameServer.Replies.AllianceInfo().ForEach(mGame.Send);
                 OpenAllianceLand();
-                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_RESEARCH).ClickMe();
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_RESEARCH));
                 mGame.RunFrames(2);
                 Shown<UI_AllianceTech_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Tech);
                 Assert.True(mGame.Click("ReqLvUp", (int)CharacterScienceType.CST_ATTACK));
@@ -409,7 +409,7 @@ namespace Game.Tests
                 InAlliance();
                 OpenAllianceLand();
                 uint gold = GameManager.UserInfoMgr.MyResources.Res1;
-                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP).ClickMe();
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP));
                 mGame.RunFrames(2);
                 Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
 
@@ -446,7 +446,7 @@ namespace Game.Tests
                 InAlliance();
                 GiveItems(TreasureMap, 1);
                 OpenAllianceLand();
-                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA));
                 mGame.RunFrames(2);
                 UI_SecretArea_Data area = Shown<UI_SecretArea_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_SecretArea);
                 Assert.Equal("1", area.SecretUpdate.LabelItemCount1.text);
@@ -542,7 +542,7 @@ namespace Game.Tests
                 InAlliance();
                 WarPath.Defenders(1, 25500, 6500);
                 OpenAllianceLand();
-                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA));
                 mGame.RunFrames(2);
                 Assert.True(mGame.Click("GoToPage2"));
                 mGame.RunFrames(1);

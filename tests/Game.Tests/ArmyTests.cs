@@ -7,8 +7,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The army's jobs from the stand-in server's homeland: its house (slot 9) trains soldiers from
-    /// the barracks' stock; the lineup's Back from an instance saves the lineup, which the server
-    /// keeps.
+    /// the barracks' stock; a tap on the warehouse or the attack technology opens it; the lineup's
+    /// Back from an instance saves the lineup, which the server keeps.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class ArmyTests : IDisposable
@@ -56,6 +56,15 @@ namespace Game.Tests
             game.RunFrames(3);
         }
 
+        /// <summary>
+        /// A tap on the homeland's building of that type (idle: its screen opens).
+        /// </summary>
+        private void TapBuilding(BuildingDetailType_Enum type)
+        {
+            Player.Tap(game, GameHomeland.gCtl.GetFirstBuildingByType(type));
+            game.RunFrames(2);
+        }
+
         [Fact]
         public void House_TrainsASoldierFromTheBarracksStock()
         {
@@ -94,7 +103,7 @@ namespace Game.Tests
         [Fact]
         public void Warehouse_ListsTheBagSellsAnItemAndUsesAnExpItemOnAHero()
         {
-            OpenBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
+            TapBuilding(BuildingDetailType_Enum.BuildingDType_Warehouse);
             UI_Build_Store_Data store = (UI_Build_Store_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Store);
             Assert.True(store.gameObject.activeSelf);
 
@@ -134,7 +143,7 @@ namespace Game.Tests
         [Fact]
         public void AttackTechnology_ResearchesTheSoldierAndItsSkillForTheirItems()
         {
-            OpenBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
+            TapBuilding(BuildingDetailType_Enum.BuildingDType_AttackTechnology);
             UI_Build_Train_Data train = (UI_Build_Train_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_Train);
             Assert.True(train.gameObject.activeSelf);
             Assert.Equal("Shield wall", train.Label_SkillName.text);

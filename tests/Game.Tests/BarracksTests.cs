@@ -120,10 +120,12 @@ namespace Game.Tests
             Assert.Equal("x " + (army + 1), row.Label_Count.text);
             Assert.Equal("2/3", row.Additional_Count.text);
 
-            // The server keeps the stock: the homeland entered again shows 2.
+            // The homeland entered again: the stock as the server keeps it (2), the army with the
+            // soldier trained.
             Assert.True(game.Click("CloseSelf"));
             Assert.True(game.EnterHomeland());
             Assert.Equal(2, GameManager.UserInfoMgr.GetAtkUnitPool(Soldier).UnitNum);
+            Assert.Equal(army + 1, GameManager.UserInfoMgr.GetUnitCount(Soldier));
         }
 
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The casino of the stand-in's homeland (slot 14), opened from the building list: its wheel of
+    /// The casino of the stand-in's homeland (slot 14), opened by a tap on it: its wheel of
     /// ten goods (the diamonds 50 the top prize), one free play a wheel, the wheel then refreshed for
     /// the diamonds of GamblingBuildInfoC (10, then 20); the stand-in's prize is the first good
     /// still face down.
@@ -35,7 +35,8 @@ namespace Game.Tests
 
         private UI_Build_Casino_Update OpenCasino()
         {
-            return ShopPath.OpenBuilding<UI_Build_Casino_Data>(mGame, BuildingDetailType_Enum.BuildingDType_GamblingHouse, UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
+            Player.Tap(mGame, GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_GamblingHouse));
+            return Player.Screen<UI_Build_Casino_Data>(UI_Manager.UI_ObjectType.ResObject_Build_Casino).Update;
         }
 
         [Fact]

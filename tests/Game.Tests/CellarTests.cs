@@ -35,9 +35,8 @@ namespace Game.Tests
         public void WineCollectedAtTheWineryBuysHeroStonesInTheCellar()
         {
             uint stonesHeld = GameManager.UserInfoMgr.getUserItemCount(6041);
-            // The tap on the winery collects its wine.
-            Assert.False(Winery.ClickMe());
-            mGame.RunFrames(2);
+            // A tap on the winery collects its wine.
+            Player.Tap(mGame, Winery);
             Assert.Equal(300, GameManager.UserInfoMgr.GetCastleData(CastleData.nowWine));
 
             // The winery opens the cellar on the stones' page.

@@ -6,16 +6,19 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The homeland as the player touches it: a tap on a building selects it and opens its menu,
-    /// a drag moves the camera; the building menu's cancel and demolish, with the stand-in's
-    /// player keeping what they change.
+    /// The homeland as the player touches it: a tap on a building selects it and opens its menu
+    /// (or, idle, its screen), a drag moves the camera; the building menu's cancel and demolish,
+    /// with the stand-in's player keeping what they change; the castle's lands; the rival's raid
+    /// told after the login.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class HomelandTests : System.IDisposable
     {
         private const BuildingDetailType_Enum House = BuildingDetailType_Enum.BuildingDType_House;
-        // The house's own slot (BuildingInfoC).
+        private const BuildingDetailType_Enum GoldMine = BuildingDetailType_Enum.BuildingDType_MineRes1;
+        // The house's and the gold mine's own slots (BuildingInfoC).
         private const ushort HouseSlot = 6;
+        private const ushort MineSlot = 5;
 
         private readonly LiveGame game;
 
@@ -30,32 +33,32 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The stand-in's player has the house on its slot (at level; level 0 with work in
-        /// progress: being built), and the homeland is entered again.
+        /// The stand-in's player has the building of that type on its slot (at level; level 0 with
+        /// work in progress: being built), and the homeland is entered again.
         /// </summary>
-        private IGameBuilding HomelandWithTheHouse(byte level, bool working)
+        private IGameBuilding HomelandWith(BuildingDetailType_Enum type, ushort slot, byte level, bool working)
         {
             GameServer.World world = GameServer.Replies.World;
-            // The player's own house (the army's) makes way: this is the homeland's one house.
-            world.Buildings.RemoveAll(b => b.type.GetValue() == (ushort)House);
-            BuildingInfo built = LiveGame.Building(world.NewId(), House, level, HouseSlot);
+            // The player's own one of the type (the army's house) makes way: this is the homeland's one.
+            world.Buildings.RemoveAll(b => b.type.GetValue() == (ushort)type);
+            BuildingInfo built = LiveGame.Building(world.NewId(), type, level, slot);
             world.Buildings.Add(built);
             if (working)
             {
                 world.StartWork(built, 600);
             }
             Assert.True(game.EnterHomeland());
-            return GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt;
+            return GameHomeland.gCtl.GetBuildingSlot(slot).BuildingPt;
         }
 
-        /// <summary>
-        /// A tap on the building, where the main camera shows it.
-        /// </summary>
+        private IGameBuilding HomelandWithTheHouse(byte level, bool working)
+        {
+            return HomelandWith(House, HouseSlot, level, working);
+        }
+
         private void Tap(IGameBuilding building)
         {
-            // The camera's opening zoom (0.3 s) is over.
-            EngineHost.RunFrame(0.5f);
-            WarPath.Tap(game, building.Slot.transform.Find("C/Collider").position);
+            Player.Tap(game, building);
         }
 
         private static UI_HomeLand_Update_FunctionButton Menu()
@@ -63,24 +66,57 @@ namespace Game.Tests
             return Object.FindObjectOfType<UI_HomeLand_Update_FunctionButton>();
         }
 
-        [Fact]
-        public void ATapOnABuildingBeingBuiltSelectsItAndOpensItsMenu()
+        /// <summary>
+        /// A tap on the building, and the second that its menu takes to slide in.
+        /// </summary>
+        private void TapAndWaitForTheMenu(IGameBuilding building)
         {
-            IGameBuilding house = HomelandWithTheHouse(0, true);
+            Tap(building);
+            EngineHost.RunFrame(0.5f);
+            EngineHost.RunFrame(0.5f);
+            game.RunFrames(2);
+        }
 
-            Tap(house);
+        [Fact]
+        public void ATapOnABuildingBeingBuiltSelectsItAndOpensItsMenuHoweverOftenItClosed()
+        {
+            IGameBuilding mine = HomelandWith(GoldMine, MineSlot, 0, true);
 
-            Assert.Same(house.Slot, GameHomeland.gCtl.nowSelectedSlot);
-            Assert.NotNull(game.Button("ShowBuildingInfo", (int)House));
-            Assert.NotNull(game.Button("SpeedUpConstruct", (int)House));
-            Assert.NotNull(game.Button("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelBuildWnd, (int)house.ID)));
+            TapAndWaitForTheMenu(mine);
 
-            // Its info button opens the building's card.
-            Assert.True(game.Click("ShowBuildingInfo", (int)House));
+            Assert.Same(mine.Slot, GameHomeland.gCtl.nowSelectedSlot);
+            Assert.NotNull(game.Button("ShowBuildingInfo", (int)GoldMine));
+            Assert.NotNull(game.Button("SpeedUpConstruct", (int)GoldMine));
+            Assert.NotNull(game.Button("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelBuildWnd, (int)mine.ID)));
+
+            // Its info button opens the building's card, whole (its figures' icons, then its
+            // description).
+            Assert.True(game.Click("ShowBuildingInfo", (int)GoldMine));
             game.RunFrames(2);
             UI_Build_Info_Update card = Object.FindObjectOfType<UI_Build_Info_Update>();
             Assert.True(card.gameObject.activeInHierarchy);
-            Assert.Equal(UI_Manager.getInstance().Get_BuildingInfo_BuildingName((int)House), card.Label_f.text);
+            Assert.Equal(UI_Manager.getInstance().Get_BuildingInfo_BuildingName((int)GoldMine), card.Label_f.text);
+            Assert.Equal(BuildingInfoSpot.GetBuildingInfoStr(GoldMine, 0), card.Text_label.text);
+
+            // The card closed the menu; the mine tapped again: its menu, slid in, has its buttons.
+            Assert.True(game.Click("CloseSelf"));
+            game.RunFrames(2);
+            TapAndWaitForTheMenu(mine);
+            Assert.Same(mine.Slot, GameHomeland.gCtl.nowSelectedSlot);
+            Assert.NotNull(game.Button("ShowBuildingInfo", (int)GoldMine));
+            Assert.NotNull(game.Button("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowCancelBuildWnd, (int)mine.ID)));
+        }
+
+        [Fact]
+        public void ATapOnAnIdleBuildingOpensItsScreen()
+        {
+            // The stand-in's player is past the tutorial (achievement 503): its idle house opens.
+            Tap(GameHomeland.gCtl.GetFirstBuildingByType(House));
+            game.RunFrames(2);
+
+            UI_Base_Data screen = HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Build_House);
+            Assert.True(screen != null && screen.gameObject.activeSelf);
+            Assert.Null(GameHomeland.gCtl.nowSelectedSlot);
         }
     
         [Fact]
@@ -188,30 +224,37 @@ namespace Game.Tests
             Assert.Same(house, GameHomeland.gCtl.GetBuildingSlot(HouseSlot).BuildingPt);
         }
     
-        [Fact]
-        public void WhenAnAttackOnTheHomelandEndsThePlayerIsShownWhatItTook()
+        /// <summary>
+        /// The robbery notice shown, or null.
+        /// </summary>
+        private static UI_Root_AttackMessage_Update Notice()
         {
-            // Another player's raid, lost by the defence: 300 gold and 100 crystal taken, 10 points.
-            DefendCampaignMailData raid = new DefendCampaignMailData();
-            raid.campaignResult.SetValue(2);
-            raid.snatchRes1Num.SetValue(300);
-            raid.snatchRes2Num.SetValue(100);
-            raid.scoreAlterType.SetValue(1);
-            raid.scoreAlterNum.SetValue(10);
-            GameServer.Replies.World.DefendCampaigns.Add(raid);
-            game.Received.Clear();
-
-            game.Send(new P_MC_CampaignEnd_Ntf());
-            Assert.True(game.RunUntil(() => Object.FindObjectOfType<UI_Root_AttackMessage_Update>() != null, 100));
-
-            Assert.NotNull(game.Request<P_CM_BeAttackedStatisticsInfo_Req>());
             UI_Root_AttackMessage_Update notice = Object.FindObjectOfType<UI_Root_AttackMessage_Update>();
-            Assert.True(notice.gameObject.activeInHierarchy);
-            Assert.Equal("-300", notice.Label_Res1.text);
-            Assert.Equal("-100", notice.Label_Res2.text);
-            Assert.Equal("-10", notice.Label_Star.text);
+            return notice != null && notice.gameObject.activeInHierarchy ? notice : null;
+        }
+
+        [Fact]
+        public void TheRivalsRaidIsToldAfterTheLoginWithWhatItTookAndOnlyOnce()
+        {
+            // A new run's player, whom the rival raided (the defence report in the mail), logs in.
+            GameServer.Replies.Reset();
+            Player.LogInAgain(game);
+            Assert.True(game.RunUntil(() => Notice() != null, 100));
+
+            // The server told that the attack had ended; the client asked what it took.
+            Assert.NotNull(game.Request<P_CM_BeAttackedStatisticsInfo_Req>());
+            UI_Root_AttackMessage_Update notice = Notice();
+            Assert.Equal("-100", notice.Label_Res1.text);
+            Assert.Equal("-50", notice.Label_Res2.text);
+            Assert.Equal("-20", notice.Label_Star.text);
             // Its button leads to the defence mails.
-            Assert.NotNull(game.Button("ShowDefMail"));
+            Assert.True(game.Click("ShowDefMail"));
+            game.RunFrames(2);
+
+            // The homeland entered again: told once.
+            Assert.True(game.EnterHomeland());
+            game.RunFrames(10);
+            Assert.Null(Notice());
         }
     
         [Fact]
@@ -229,19 +272,26 @@ namespace Game.Tests
         // The first slot of land B, after the main land's 20.
         private const int LandBSlot = 20;
 
-        [Fact]
-        public void TheCastlesEvolutionOpensTheNextLand()
+        /// <summary>
+        /// A tap on the castle opens its menu, whose upgrade opens the evolution window of the next
+        /// land; the window's button asks for that land.
+        /// </summary>
+        private void AskForTheNextLand()
         {
-            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(LandBSlot));
-            // A tap on the castle opens its menu, whose upgrade opens the evolution window of land 1.
             Tap(GameHomeland.gCtl.GetBuildingSlot(255).BuildingPt);
             game.RunFrames(2);
-            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, 1)));
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ShowEvoConfirmWnd, GameManager.UserInfoMgr.MyLandInfo.Count)));
             game.RunFrames(2);
             Assert.True(Object.FindObjectOfType<UI_Build_Evolution_Castle_Data>().gameObject.activeInHierarchy);
             game.Received.Clear();
-
             Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.ReqOpenGround, 0)));
+        }
+
+        [Fact]
+        public void TheCastlesEvolutionOpensTheNextLandUpToTheHomelandsFour()
+        {
+            Assert.Null(GameHomeland.gCtl.GetBuildingSlot(LandBSlot));
+            AskForTheNextLand();
             Assert.True(game.RunUntil(() => GameHomeland.gCtl.GetBuildingSlot(LandBSlot) != null, 100));
 
             Assert.Equal(1, game.Request<P_CZ_OpenNewLand_Req>().landID.GetValue());
@@ -259,6 +309,18 @@ namespace Game.Tests
             // The homeland entered again has the land too.
             Assert.True(game.EnterHomeland());
             Assert.True(GameHomeland.gCtl.GetBuildingSlot(LandBSlot).gameObject.activeInHierarchy);
+
+            // Lands C and D; the homeland holds no fifth: the server refuses it and nothing opens.
+            for (int lands = 3; lands <= 4; lands++)
+            {
+                AskForTheNextLand();
+                Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.MyLandInfo.Count == lands, 100));
+            }
+            AskForTheNextLand();
+            game.RunFrames(5);
+            Assert.Equal(4, game.Request<P_CZ_OpenNewLand_Req>().landID.GetValue());
+            Assert.Equal(4, GameManager.UserInfoMgr.MyLandInfo.Count);
+            Assert.Equal(4, GameServer.Replies.World.Lands.Count);
         }
     }
 }

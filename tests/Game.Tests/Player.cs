@@ -5,7 +5,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// What the shop, quest and mail tests do as the player and as the server around the live game:
-    /// a click on a button, the player's resources set by the server, the screens closed.
+    /// a click on a button, a tap on a building, the player's resources set by the server, the
+    /// screens closed, a login again.
     /// </summary>
     public static class Player
     {
@@ -66,6 +67,42 @@ namespace Game.Tests
         public static T Screen<T>(UI_Manager.UI_ObjectType type) where T : UI_Base_Data
         {
             return (T)HomelandUIMnger.GetUIData(type);
+        }
+
+        /// <summary>
+        /// The settings' switch of account (offered when the SDK has a logout): the game starts over at
+        /// the login and comes back into the homeland with the character, as a player logging in again.
+        /// </summary>
+        public static void LogInAgain(LiveGame game)
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SDK_LOGOUT", "1");
+            try
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                game.RunFrames(1);
+                Xunit.Assert.True(game.Click("ShowSettingTypeUI"));
+                game.RunFrames(2);
+                Click(game, Screen<UI_Settings_Data>(UI_Manager.UI_ObjectType.ResObject_Settings).Update_Setting.SwitchAccount_Button);
+                game.Received.Clear();
+                Click(game, Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.YNWndYesBtn);
+                Xunit.Assert.True(game.RunUntil(() => game.Request<P_CM_SelectChar_Req>() != null, 3000));
+                Xunit.Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null
+                    && GameHomeland.gCtl.GetFirstBuildingByType(BuildingDetailType_Enum.BuildingDType_Castle) != null, 3000));
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("GAME_SDK_LOGOUT", null);
+            }
+        }
+
+        /// <summary>
+        /// A tap on the building where the main camera shows it (its model's collider), once the
+        /// camera's opening zoom (0.3 s) is over.
+        /// </summary>
+        public static void Tap(LiveGame game, IGameBuilding building)
+        {
+            EngineHost.RunFrame(0.5f);
+            WarPath.Tap(game, building.Slot.transform.Find("C/Collider").position);
         }
     }
 }
