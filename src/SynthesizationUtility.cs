@@ -14,10 +14,8 @@ public static class SynthesizationUtility
         CurrencyInfo info;
         switch ((SynthesizationItemType)type)
         {
-            // Currency table id 1 is used for crystal here, whereas CurrencyUtils maps crystal to
-            // 2, so the two lookups give different rows.
             case SynthesizationItemType.SIT_CRYSTAL:// 结晶
-                type = 1;
+                type = 2;
                 info = CurrencyInfo_Reader.getInstance().getInfo(type);
                 ci.m_ID = info.id.GetValue();
                 ci.m_Type = RewardContentType.RCT_CRYSTAL;
@@ -27,8 +25,7 @@ public static class SynthesizationUtility
                 break;
 
             case SynthesizationItemType.SIT_GOLD:// 金币
-                // Gold reads currency id 2 here, but CurrencyUtils uses id 1 for gold.
-                type = 2;
+                type = 1;
                 info = CurrencyInfo_Reader.getInstance().getInfo(type);
                 ci.m_ID = info.id.GetValue();
                 ci.m_Type = RewardContentType.RCT_GOLD;

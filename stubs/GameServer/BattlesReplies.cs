@@ -1,7 +1,9 @@
 // Stand-in of the game's servers: the battles group's answers: the world map's progress, an
-// instance's defenders, its start, its result and its sweep; the arena's standing, match, battle,
-// result and record, its defence lineup, its shown hero and its shop; the hero duel and the
-// overthrow it wins; the guide progress. Each battle is simulated by the client: the stand-in takes
+// instance's defenders, its start, its result and its sweep, the PvE stamina they spend and the
+// PvP stamina a raid spends; the arena's standing, match, battle (a challenge spent), result and
+// record, its defence lineup, its shown hero and its shop (which refuses a buy the points don't
+// pay for); the hero duel and the overthrow it wins; the guide progress. Each battle is simulated
+// by the client: the stand-in takes
 // the client's account of its end (no defender left standing is a win) and answers with the result
 // and what the client's tables say the instance yields.
 using System;
@@ -43,7 +45,7 @@ namespace GameServer
 				world.RuinFought = null;
 				world.ArenaOpponentFought = 0;
 				world.DuelFought = false;
-				replies = Replies.One(entered);
+				replies = new List<ProtocolBase> { Replies.SpendPveStamina(instance, 1), entered };
 				break;
 			case P_CZ_StartInstanceBattle_Req.PROTO_ID:
 				P_CZ_StartInstanceBattle_Req start = new P_CZ_StartInstanceBattle_Req();
@@ -59,11 +61,11 @@ namespace GameServer
 				replies = Replies.One(started);
 				break;
 			case P_CZ_SweepInstance_Req.PROTO_ID:
-				// A ticket taken for each run (the bag's change first), and each run yields the
-				// instance's fixed reward.
+				// The stamina of each run and a ticket for each run taken (the new stamina and the
+				// bag's change first), and each run yields the instance's fixed reward.
 				P_CZ_SweepInstance_Req sweep = new P_CZ_SweepInstance_Req();
 				request.Read(ref sweep);
-				replies = new List<ProtocolBase>();
+				replies = new List<ProtocolBase> { Replies.SpendPveStamina(sweep.instanceID.GetValue(), sweep.count.GetValue()) };
 				Replies.TakeType(replies, World.SweepTicket, sweep.count.GetValue());
 				P_ZC_SweepInstance_Ack swept = new P_ZC_SweepInstance_Ack();
 				for (int i = 0; i < sweep.count.GetValue(); i++)
@@ -119,19 +121,38 @@ namespace GameServer
 				arena.rankData.rank.SetValue(world.ArenaRankNow);
 				arena.rankData.charID.SetValue(Replies.CharID);
 				arena.rankData.leftChallengeCount.SetValue(world.ArenaChallengesLeft);
+				arena.rankData.lastChallengeTime.SetValue(world.ArenaLastChallenge);
 				arena.rankData.arenaPoint.SetValue(world.ArenaPoints);
 				arena.rankData.level.SetValue(Replies.CastleLevel);
 				arena.rankData.showedHeroUnitIndex.SetValue(world.ArenaShowedHero);
 				replies = Replies.One(arena);
 				break;
 			case P_CM_MatchArenaOpponents_Req.PROTO_ID:
+				// The rival ranked nearest above the player and the one nearest below.
 				P_MC_MatchArenaOpponents_Ack match = new P_MC_MatchArenaOpponents_Ack();
-				match.opponents.AddRange(world.ArenaOpponents);
+				ArenaOpponentBirefData above = null;
+				ArenaOpponentBirefData below = null;
+				foreach (ArenaOpponentBirefData rival in world.ArenaOpponents)
+				{
+					uint rank = rival.rank.GetValue();
+					if (rank < world.ArenaRankNow && (above == null || rank > above.rank.GetValue()))
+					{
+						above = rival;
+					}
+					else if (rank > world.ArenaRankNow && (below == null || rank < below.rank.GetValue()))
+					{
+						below = rival;
+					}
+				}
+				match.opponents.AddRange(new List<ArenaOpponentBirefData> { above, below }.FindAll(o => o != null));
 				replies = Replies.One(match);
 				break;
 			case P_CZ_EnterArenaBattle_Req.PROTO_ID:
+				// A challenge spent, now (the cool-down counts from it).
 				P_CZ_EnterArenaBattle_Req challenge = new P_CZ_EnterArenaBattle_Req();
 				request.Read(ref challenge);
+				world.ArenaChallengesLeft--;
+				world.ArenaLastChallenge = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				world.ArenaOpponentFought = challenge.opponentCharID.GetValue();
 				world.InstanceFought = 0;
 				world.DuelFought = false;
@@ -156,6 +177,8 @@ namespace GameServer
 				replies = Replies.One(new P_ZC_SetArenaShowedHero_Ack());
 				break;
 			case P_CZ_ResetArenaCooldown_Req.PROTO_ID:
+				// The cool-down over: no challenge counts against it.
+				world.ArenaLastChallenge = 0;
 				replies = Replies.One(new P_ZC_ResetArenaCooldown_Ack());
 				break;
 			case P_CZ_PurchaseArenaTime_Req.PROTO_ID:
@@ -185,16 +208,31 @@ namespace GameServer
 				break;
 			case P_CZ_BuyArenaGoods_Req.PROTO_ID:
 				// The points the goods cost (ArenaShopInfo), spent; the goods themselves the client
-				// credits.
+				// credits. A buy the points don't pay for is refused.
 				P_CZ_BuyArenaGoods_Req buy = new P_CZ_BuyArenaGoods_Req();
 				request.Read(ref buy);
 				ArenaShopInfo goods = ArenaShopInfo_Reader.getInstance().getInfo(buy.GoodsID.GetValue());
-				if (goods != null)
+				P_ZC_BuyArenaGoods_Ack bought = new P_ZC_BuyArenaGoods_Ack();
+				uint cost = goods != null ? goods.sellPrice.GetValue() * buy.count.GetValue() : 0;
+				if (cost > world.ArenaPoints)
 				{
-					uint cost = goods.sellPrice.GetValue() * buy.count.GetValue();
-					world.ArenaPoints = cost < world.ArenaPoints ? world.ArenaPoints - cost : 0;
+					bought.code.SetValue((ushort)Proto_Error_Enum.ERROR_NOTENOUGHRESOURCE);
 				}
-				replies = Replies.One(new P_ZC_BuyArenaGoods_Ack());
+				else
+				{
+					world.ArenaPoints -= cost;
+				}
+				replies = Replies.One(bought);
+				break;
+			case P_CZ_reducepvpStamina_Req.PROTO_ID:
+				// A raid's PvP stamina (GlobalInfo's consumption), which the client spent itself.
+				GlobalInfo consumption = DataReaderClassEx<GlobalInfo, GlobalInfo_Reader>.getInstance().getInfo((int)GlobalInfoDef.GID_PvpConsumption);
+				world.PvpStamina = Math.Max(0, world.PvpStamina - int.Parse(consumption.Value.GetValue()));
+				replies = Replies.One(new P_ZC_reducepvpStamina_Ack());
+				break;
+			case P_CZ_recoverpvpStamina_Req.PROTO_ID:
+				// Kept in the count, not answered (the client waits on nothing), as the PvE points.
+				world.PvpStamina += Replies.Peek<P_CZ_recoverpvpStamina_Req>(request).pvpStamina.GetValue();
 				break;
 			case P_CZ_QueryArenaArmy_Req.PROTO_ID:
 				P_ZC_QueryArenaArmy_Ack lineup = new P_ZC_QueryArenaArmy_Ack();
@@ -202,6 +240,21 @@ namespace GameServer
 				replies = Replies.One(lineup);
 				break;
 			}
+		}
+
+		/// <summary>
+		/// The PvE stamina of runs of an instance (InstanceBaseInfoC's staminaConsumption), spent
+		/// from the server's count, and the count as the client reads it.
+		/// </summary>
+		private static P_ZC_charStamina_Ntf SpendPveStamina(uint instance, uint runs)
+		{
+			InstanceBaseInfoC info = InstanceBaseInfoC_Reader.getInstance().getInfo((int)instance);
+			int cost = info != null ? info.staminaConsumption.GetValue() * (int)runs : 0;
+			Replies.World.PveStamina = Math.Max(0, Replies.World.PveStamina - cost);
+			P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
+			stamina.charStamina.SetValue((uint)Replies.World.PveStamina);
+			stamina.recoverCalcStartTime.SetValue(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+			return stamina;
 		}
 
 		/// <summary>

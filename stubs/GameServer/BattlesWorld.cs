@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the battles group's part of its player and of its small fixed
 // world: the instances the player has won, each instance's defenders, the battle being fought (what
-// a battle's end answers for), sweep tickets in the bag, and the arena: the player's standing, its
-// defence lineup, its record and the opponents it is matched with; whether the player is new (the
+// a battle's end answers for), sweep tickets in the bag, the PvP stamina, and the arena: the
+// player's standing (its challenges left and the time of its last), its defence lineup, its record
+// and the other players it is matched with; whether the player is new (the
 // setting GAME_NEW_PLAYER=1: no guide progress, no tutorial finished), and the guide progress the
 // client saved.
 using System;
@@ -50,10 +51,17 @@ namespace GameServer
 		public uint BattleSerialNo;
 
 		/// <summary>
+		/// The PvP stamina as the server counts it: the full stamina it starts with, the points the
+		/// client reports recovered, less what each raid took.
+		/// </summary>
+		public int PvpStamina = (int)Replies.PvpStamina;
+
+		/// <summary>
 		/// The player's arena standing.
 		/// </summary>
 		public uint ArenaRankNow = ArenaRank;
 		public byte ArenaChallengesLeft = ArenaChallenges;
+		public long ArenaLastChallenge;
 		public uint ArenaPoints = ArenaPoint;
 		public ushort ArenaShowedHero;
 
@@ -65,7 +73,8 @@ namespace GameServer
 		public readonly List<ArenaRecordData> ArenaRecords = new List<ArenaRecordData>();
 
 		/// <summary>
-		/// The arena's other players, and each one's defence lineup.
+		/// The arena's other players, and each one's defence lineup (the match offers the nearest
+		/// ranked above the player and the nearest below).
 		/// </summary>
 		public readonly List<ArenaOpponentBirefData> ArenaOpponents = new List<ArenaOpponentBirefData>();
 		public readonly Dictionary<uint, List<UnitDefendInfo>> ArenaOpponentArmies = new Dictionary<uint, List<UnitDefendInfo>>();
@@ -95,14 +104,15 @@ namespace GameServer
 				pos++;
 			}
 			bag[pos] = World.Stack(pos, SweepTicket, SweepTickets);
-			// The world map's instances (normal 1 and 2, hard 101 and 102): two crusaders each.
-			foreach (uint instance in new uint[] { 1, 2, 101, 102 })
+			// The world map's instances (normal 1 to 4, hard 101 and 102): two crusaders each.
+			foreach (uint instance in new uint[] { 1, 2, 3, 4, 101, 102 })
 			{
 				this.InstanceDefenders[instance] = new List<UnitDefendInfo> { World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 25500, 6500, 27500, 4500) };
 			}
-			// Two rivals: one ranked above the player, one below; each defends with two crusaders.
+			// Three rivals: two ranked above the player, one below; each defends with two crusaders.
 			this.ArenaOpponent(30001, "Rival 30001", 900, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
 			this.ArenaOpponent(30002, "Rival 30002", 1100, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
+			this.ArenaOpponent(30003, "Rival 30003", 800, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
 		}
 
 		private void ArenaOpponent(uint charId, string name, uint rank, UnitDefendInfo army)

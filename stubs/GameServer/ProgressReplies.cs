@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: the answers of the progression jobs (quests, achievements,
-// presents, activities, ranking), from what the World keeps and the client's shipped tables.
+// presents, activities and the gain of a present of the season, ranking), from what the World
+// keeps and the client's shipped tables.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +16,36 @@ namespace GameServer
 			AchievementID achievement = new AchievementID();
 			achievement.SetValue(id);
 			return achievement;
+		}
+
+		/// <summary>
+		/// A currency the server credits (gold, crystal or diamonds): the server's count raised, and
+		/// the player's new amount as the client reads it (GMAddRes's answer, by resource type).
+		/// </summary>
+		private static P_ZC_GMAddRes_Ack Credit(SyntheItem output)
+		{
+			P_ZC_GMAddRes_Ack credit = new P_ZC_GMAddRes_Ack();
+			byte type;
+			uint count;
+			switch ((SynthesizationItemType)output.type.GetValue())
+			{
+			case SynthesizationItemType.SIT_GOLD:
+				type = 1;
+				count = output.body.gold.count.GetValue();
+				break;
+			case SynthesizationItemType.SIT_CRYSTAL:
+				type = 2;
+				count = output.body.crystal.count.GetValue();
+				break;
+			default:
+				type = 0;
+				count = output.body.diamond.count.GetValue();
+				break;
+			}
+			Replies.World.Resources[type] += count;
+			credit.resType.SetValue(type);
+			credit.resNum.SetValue(Replies.World.Resources[type]);
+			return credit;
 		}
 
 		static partial void Progress(NetMsg request, ref List<ProtocolBase> replies)
@@ -132,7 +163,18 @@ namespace GameServer
 				change.record = record.DeepClone();
 				P_ZC_JoinActivity_Ack joined = new P_ZC_JoinActivity_Ack();
 				joined.aitivityID.SetValue(activity);
-				replies = new List<ProtocolBase> { change, joined };
+				replies = new List<ProtocolBase> { change };
+				// A present of the season (AT_GETSTAMINA): the client leaves its gain to the server,
+				// which credits its outputs and sends the player's new amounts.
+				ActivityInfo season = ActivityInfo_Reader.getInstance().getInfo(activity);
+				if (season != null && season.activityType.GetValue() == (byte)ActivityType.AT_GETSTAMINA)
+				{
+					foreach (SyntheItem output in new ActivityParameter.GetStamina(season.paramVec).Item.outputs)
+					{
+						replies.Add(Replies.Credit(output));
+					}
+				}
+				replies.Add(joined);
 				break;
 			case P_CZ_LoadPresentInfo_Req.PROTO_ID:
 				P_ZC_LoadPresentInfo_Ack presents = new P_ZC_LoadPresentInfo_Ack();

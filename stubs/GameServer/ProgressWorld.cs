@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: what the progression jobs keep for the run (the quests and the
-// presents in the inbox as the server holds them, the achievements, the activity records), and the
-// player's start in them.
+// presents in the inbox as the server holds them, the achievements, the activity records, the
+// currencies the server credits), and the player's start in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,6 +39,13 @@ namespace GameServer
 		/// The achievements finished, their rewards taken (the tutorials' first).
 		/// </summary>
 		public readonly List<ushort> FinishedAchievements = new List<ushort>(Replies.FinishedTutorials);
+
+		/// <summary>
+		/// The player's diamonds, gold and crystal (GMAddRes's resource types 0, 1 and 2) as the
+		/// server counts them: the start's and what the server itself credits (a present of the
+		/// season); the client's own spends and gains the stand-in doesn't see.
+		/// </summary>
+		public readonly uint[] Resources = { Replies.Diamond, Replies.Gold, Replies.Crystal };
 
 		/// <summary>
 		/// The player's record in each activity joined, by activity id.

@@ -7,7 +7,7 @@
 // The character is created on the first login and listed on the later ones; unless the player is
 // new (BattlesWorld) the guide data says the tutorial is done (and so does the achievement log: the
 // tutorials of the first dungeons, the arena and the home defence are finished). With the homeland
-// comes the player's full PvE and PvP stamina.
+// comes the player's PvE and PvP stamina as the server counts them.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -150,10 +150,10 @@ namespace GameServer
 				homeland.vecLandInfo.AddRange(Replies.World.Lands);
 				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				P_ZC_charStamina_Ntf pve = new P_ZC_charStamina_Ntf();
-				pve.charStamina.SetValue(Replies.PveStamina);
+				pve.charStamina.SetValue((uint)Replies.World.PveStamina);
 				pve.recoverCalcStartTime.SetValue(now);
 				P_ZC_VersusStamina_Ntf pvp = new P_ZC_VersusStamina_Ntf();
-				pvp.pvpStamina.SetValue(Replies.PvpStamina);
+				pvp.pvpStamina.SetValue((uint)Replies.World.PvpStamina);
 				pvp.recoverCalcStartTime.SetValue(now);
 				return new List<ProtocolBase> { homeland, pve, pvp };
 			case P_CZ_LoadGuideData_Req.PROTO_ID:

@@ -38,7 +38,7 @@ namespace GameServer
 
 		/// <summary>
 		/// The PvE stamina as the server counts it: the full stamina it starts with, the points the
-		/// client reports recovered, the stamina bought.
+		/// client reports recovered, the stamina bought, less what the instances took.
 		/// </summary>
 		public int PveStamina = (int)Replies.PveStamina;
 
