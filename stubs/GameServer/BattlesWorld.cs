@@ -109,10 +109,13 @@ namespace GameServer
 			{
 				this.InstanceDefenders[instance] = new List<UnitDefendInfo> { World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 25500, 6500, 27500, 4500) };
 			}
-			// Three rivals: two ranked above the player, one below; each defends with two crusaders.
+			// Five rivals: four ranked above the player (a day's three challenges won climb past three
+			// of them), one below; each defends with two crusaders.
 			this.ArenaOpponent(30001, "Rival 30001", 900, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
 			this.ArenaOpponent(30002, "Rival 30002", 1100, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
 			this.ArenaOpponent(30003, "Rival 30003", 800, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
+			this.ArenaOpponent(30004, "Rival 30004", 700, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
+			this.ArenaOpponent(30005, "Rival 30005", 600, World.Units(UnitsType_Enum.UnitsType_Crusader, Crusader, 15500, 6000, 20000, 4000));
 		}
 
 		private void ArenaOpponent(uint charId, string name, uint rank, UnitDefendInfo army)

@@ -157,7 +157,8 @@ namespace GameServer
 
 		/// <summary>
 		/// A daily purchase of DailyInfo's type (1 stamina, 4 arena challenges): the answer, the new
-		/// stamina when the good gives stamina (its next item's gain), and the day's purchase record.
+		/// stamina when the good gives stamina (its next item's gain), the arena tries' purchase
+		/// answer when it gives those, and the day's purchase record.
 		/// </summary>
 		private static List<ProtocolBase> BuyDailyItem(byte type)
 		{
@@ -175,7 +176,10 @@ namespace GameServer
 			{
 				if (gain.body.arenaCount != null)
 				{
+					// The arena's tries: the purchase's own answer, on which the client takes its
+					// diamonds.
 					Replies.World.ArenaChallengesLeft = (byte)gain.body.arenaCount.count.GetValue();
+					replies.Add(new P_ZC_PurchaseArenaTime_Ack());
 				}
 				if (gain.body.pveStamina != null)
 				{

@@ -8,7 +8,7 @@ namespace Game.Tests
     /// <summary>
     /// The achievements over the stand-in's: castle builder (one star, the castle at level 2, 10
     /// diamonds) done and its reward waiting, then its two-star step (the castle at level 6, 20
-    /// diamonds).
+    /// diamonds); the star collection (nine stars of the three-star achievements) under way.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class AchievementTests : IDisposable
@@ -60,6 +60,10 @@ namespace Game.Tests
             // The row goes on to the chain's next step, under way.
             Assert.Equal("Raise the castle to level 6", row.Label_info.text);
             Assert.False(row.Button.gameObject.activeSelf);
+            // The star collection counts the stars anew: the three-star achievement's 3 and the
+            // next step's 1 of its 9.
+            Assert.Contains(screen.Update.Achieve_date_List, d => d.Name == "Star collector");
+            Assert.Contains(screen.Update.Achieve_date_List, d => d.present == 44);
         }
 
         [Fact]

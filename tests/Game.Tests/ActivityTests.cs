@@ -9,8 +9,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The activities of the shipped table over the stand-in's records: the daily check-in 1601
-    /// (day 1: 200 gold), the free gold event 1602 and the first recharge 224 (200 diamonds once
-    /// 100 are recharged).
+    /// (day 1: 200 gold), the season's present 1602 (500 gold, which the server credits) and the
+    /// first recharge 224 (200 diamonds once 100 are recharged).
     /// </summary>
     [Collection(LiveGame.Name)]
     public class ActivityTests : IDisposable
@@ -43,6 +43,8 @@ namespace Game.Tests
             Player.Click(mGame, Player.Homeland.CheckIn_button);
             UI_CheckIn_Data screen = Player.Screen<UI_CheckIn_Data>(UI_Manager.UI_ObjectType.ResObject_CheckIn);
             Assert.True(screen.Button_Claim.collider.enabled);
+            // Day 1's reward names what it gives.
+            Assert.Equal("Gold", screen.GetComponentInChildren<UI_ItemListN_sub>().Name_Label.text);
 
             Player.Click(mGame, screen.Button_Claim);
             Assert.Equal(CheckIn, mGame.Request<P_CZ_JoinActivity_Req>().aitivityID.GetValue());
@@ -69,17 +71,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnEventsRewardIsTakenOnce()
+        public void TheSeasonsPresentIsTakenOnceAndTheServerCreditsItsGold()
         {
             Player.Click(mGame, Player.Homeland.EVENT_button);
             UI_Event_Data screen = Player.Screen<UI_Event_Data>(UI_Manager.UI_ObjectType.ResObject_Event);
             Assert.Equal("Presents of the season", screen.Update.Label_EventName.text);
             UI_Event_List_Sub row = screen.Update.Grid_EventList.transform.GetChild(0).GetComponent<UI_Event_List_Sub>();
             Assert.Equal("Take 500 gold once", row.Label_info.text);
+            Assert.Equal("Gold", row.GetComponentInChildren<UI_ItemListN_sub>().Name_Label.text);
             Assert.True(row.Button.collider.enabled);
 
             Player.Click(mGame, row.Button);
             Assert.Equal(FreeGold, mGame.Request<P_CZ_JoinActivity_Req>().aitivityID.GetValue());
+            // The client leaves a present of the season's gain to the server, whose notice brings it.
+            Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == 5500, 30));
+            Assert.Equal(3000u, GameManager.UserInfoMgr.MyResources.Res2);
             Assert.True(row.Clear.activeSelf);
             Assert.Equal(1u, ((ActivityGetStaminaObject)ActivityControl.GetInstance().GetActivityObject(FreeGold)).GetJoinCoount());
         }

@@ -8,9 +8,11 @@ namespace Game.Tests
 {
     /// <summary>
     /// The arena as the player takes it: opened from the homeland's attack button (the castle at
-    /// level 5), an opponent matched and challenged, the fight run by the player's defence lineup on
-    /// its own against the opponent's, the server's result shown, back to the arena and its record.
-    /// The fight runs on fixed 50 ms frames and is bounded by a frame count.
+    /// level 5), an opponent matched (the rivals nearest above and below) and challenged, a
+    /// challenge spent, the fight run by the player's defence lineup on its own against the
+    /// opponent's, the server's result shown, back to the arena and its record; the day's three
+    /// challenges spent (the cool-down cleared for diamonds), then the tries bought. The fight runs
+    /// on fixed 50 ms frames and is bounded by a frame count.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class ArenaTests : IDisposable
@@ -27,8 +29,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
-            GameServer.Replies.Reset();
-            game.EnterHomeland();
+            game.ResetHomeland();
         }
 
         private int ChallengeButtons()
@@ -44,6 +45,24 @@ namespace Game.Tests
             return count;
         }
 
+        /// <summary>
+        /// The arena's challenge of the rival ranked above, won by the lineup, and back to the arena.
+        /// </summary>
+        private void ChallengeAndWin()
+        {
+            Assert.True(game.Click("ChallengePlayer"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
+                && UnityEngine.Object.FindObjectOfType<UI_ArenaBattleUI_Data>() != null, 1200));
+            UI_ArenaBattleUI_Data screen = null;
+            Assert.True(WarPath.Fight(game, () => (screen = UnityEngine.Object.FindObjectOfType<UI_ArenaBattleUI_Data>()) != null
+                && screen.GameObject_Result.activeInHierarchy, 3000));
+            Assert.True(screen.GameObject_Win.activeSelf);
+            Assert.True(game.Click("ArenaComeBack"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                && UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>() != null && game.Button("OpenDefenceUI") != null, 1200));
+            game.RunFrames(5);
+        }
+
         [Fact]
         public void TheLineupBeatsTheMatchedOpponentAndTheRecordShowsTheWin()
         {
@@ -51,6 +70,7 @@ namespace Game.Tests
             WarPath.OpenArena(game);
             // Only the opponent ranked above the player (900 against 1000) may be challenged.
             Assert.Equal(1, ChallengeButtons());
+            Assert.Equal("3/5", UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>().Label_ChallengeTimes.text);
 
             game.Received.Clear();
             Assert.True(game.Click("ChallengePlayer"));
@@ -89,6 +109,13 @@ namespace Game.Tests
                 && UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>() != null, 1200));
             game.RunFrames(5);
             Assert.NotNull(game.Request<P_CM_MatchArenaOpponents_Req>());
+            // The challenge was spent and the win took the rival's rank; the match offers the rival
+            // now ranked above (800), whose attack waits for the cool-down.
+            Assert.Equal("2/5", UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>().Label_ChallengeTimes.text);
+            Assert.Equal(900u, GameManager.UserInfoMgr.SelfArenaRank.rank.GetValue());
+            Assert.Contains(GameManager.UserInfoMgr.ArenaOpponents, o => o.rank.GetValue() == 800);
+            Assert.NotNull(game.Button("ShowScreenError", 7007));
+            Assert.Equal(0, ChallengeButtons());
             Assert.True(game.Click("QueryArenaRecord"));
             Assert.True(game.RunUntil(() => GameObject.Find("Record_00") != null, 60));
             UI_ArenaMatch_Record_Sub row = GameObject.Find("Record_00").GetComponent<UI_ArenaMatch_Record_Sub>();
@@ -97,19 +124,48 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WithNoChallengesLeftTheAttackSaysSoAndAsksTheServerNothing()
+        public void WithTheDaysChallengesSpentTheAttackSaysSoAndTheTriesAreBoughtForDiamonds()
         {
-            GameServer.Replies.World.ArenaChallengesLeft = 0;
             WarPath.ArenaHomeland(game, 15000, 6000);
             WarPath.OpenArena(game);
-            Assert.Equal(0, ChallengeButtons());
+            // Three challenges won, the cool-down after each cleared for its diamonds.
+            for (int left = 2; left >= 0; left--)
+            {
+                ChallengeAndWin();
+                Assert.Equal(left + "/5", UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>().Label_ChallengeTimes.text);
+                if (left > 0)
+                {
+                    uint diamonds = GameManager.UserInfoMgr.MyResources.Diamond;
+                    Assert.True(game.Click("OpenClearChallengeCDUI"));
+                    game.RunFrames(2);
+                    Player.Click(game, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.CDWndYesBtn);
+                    Assert.True(game.RunUntil(() => ChallengeButtons() == 1, 120));
+                    Assert.True(GameManager.UserInfoMgr.MyResources.Diamond < diamonds);
+                }
+            }
+            // The purchase of the tries is offered only now.
+            UI_ArenaMatch_Data arena = UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>();
+            Assert.True(arena.Button_ChallengeTimes_ADD.gameObject.activeSelf);
 
             game.Received.Clear();
-            Assert.True(game.Click("ShowScreenError"));
+            Assert.True(game.Click("ShowScreenError", 7008));
             game.RunFrames(5);
             Assert.Equal("No challenges left today.", UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Error.text);
             Assert.Null(game.Request<P_CZ_EnterArenaBattle_Req>());
             Assert.Equal(GameStateEnum.GameState_GameHomeLand, GameManager.GameState);
+
+            // The day's tries bought again (DailyInfo 4: 20 diamonds, once a day at VIP 0).
+            uint before = GameManager.UserInfoMgr.MyResources.Diamond;
+            Assert.True(game.Click("OpenPurchaseArenaTimeUI"));
+            UI_ConfirmWnd_Update window = Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
+            Assert.Equal("x20", window.CDWndCostLabel.text);
+            Player.Click(game, window.CDWndYesBtn);
+            Assert.Equal(4, game.Request<P_CZ_BuyDailyItem_Req>().type.GetValue());
+            game.RunFrames(3);
+            Assert.Equal("5/5", arena.Label_ChallengeTimes.text);
+            Assert.Equal(before - 20, GameManager.UserInfoMgr.MyResources.Diamond);
+            Assert.Equal(5, GameServer.Replies.World.ArenaChallengesLeft);
+            Assert.False(arena.Button_ChallengeTimes_ADD.gameObject.activeSelf);
         }
 
         [Fact]

@@ -32,9 +32,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
-            GameServer.Replies.Reset();
-            game.EnterHomeland();
-            SetGold(GameServer.Replies.Gold);
+            game.ResetHomeland();
         }
 
         private void SetGold(uint gold)
@@ -65,6 +63,8 @@ namespace Game.Tests
         public void RoyDeployedWithATapBeatsTheDefendersAndTheWonResultIsCredited()
         {
             EnterWithRoy(25500, 6500, 27500, 4500);
+            // The entry took instance 1's stamina, as the server counts it.
+            Assert.Equal(GameServer.Replies.PveStamina - 6, (uint)GameManager.UserInfoMgr.PveStamina.CurrentValue);
 
             CanPlacedUnit roy = WarPath.Units(SideTypeEnum.SideType_Attack).Find(u => u.unitAttribute.UnitID == WarPath.Roy);
             Assert.NotNull(roy);
@@ -95,8 +95,18 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap && GameWorldmap.gCtl != null
                 && UnityEngine.Object.FindObjectOfType<UI_WorldMap_Data>() != null, 1200));
             Assert.Equal(2, GameManager.UserInfoMgr.GetInstanceLevelSoFar());
-            Assert.True(game.Click("GoBackToHomeLand"));
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200));
+
+            // Stage 1's hard page (instance 101, open once instance 1 is won) offers its attack.
+            game.RunFrames(5);
+            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+            Player.Click(game, entry.EntryUpdate.Button_Page2);
+            Assert.False(entry.EntryUpdate.HardCard_Lock.activeSelf);
+            Assert.Equal("OnClickAttackButton", entry.EntryUpdate.HardCard_Attack.functionName);
+            game.Received.Clear();
+            entry.EntryUpdate.HardCard_Attack.gameObject.SendMessage("OnClick");
+            WarPath.AwaitLineup(game);
+            Assert.Equal(101u, game.Request<P_CZ_EnterInstance_Req>().instanceID.GetValue());
+            Assert.Equal(BattleType.Instance, GameAttack.battleType);
         }
 
         [Fact]

@@ -159,7 +159,8 @@ namespace Game.Tests
 
         /// <summary>
         /// Closes the open screens and goes back into the stand-in's homeland, as a new player's, with
-        /// its resources.
+        /// its resources, its PvE stamina (the entered instances spent it) and none of the day's
+        /// purchases made.
         /// </summary>
         public void ResetHomeland()
         {
@@ -170,6 +171,13 @@ namespace Game.Tests
             GameServer.Replies.Reset();
             EnterHomeland();
             SetResources(GameServer.Replies.Gold, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
+            P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
+            stamina.charStamina.SetValue(GameServer.Replies.PveStamina);
+            stamina.recoverCalcStartTime.SetValue(GameManager.TimeMgr.GetNowTime());
+            Send(stamina);
+            RunFrames(3);
+            DailyController.GetInstance().SetStaminaBuyCount(0);
+            DailyController.GetInstance().SetArenaChallegeBuyCount(0);
         }
 
         /// <summary>

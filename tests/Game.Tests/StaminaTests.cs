@@ -7,8 +7,8 @@ namespace Game.Tests
     /// <summary>
     /// The day's stamina purchases from the world map's stamina button (DailyInfo 1: 30 stamina,
     /// 10 diamonds the first time, 20 the second, two a day at VIP 0), answered by the stand-in
-    /// with the new stamina and the day's purchase record; and the arena's challenges (DailyInfo 4:
-    /// 20 diamonds, once a day at VIP 0).
+    /// with the new stamina and the day's purchase record (the arena's challenges, DailyInfo 4, are
+    /// bought in ArenaTests, once the day's are spent).
     /// </summary>
     [Collection(LiveGame.Name)]
     public class StaminaTests : IDisposable
@@ -69,25 +69,6 @@ namespace Game.Tests
             Assert.Null(mGame.Request<P_CZ_BuyDailyItem_Req>());
             Assert.Equal("No more stamina to buy today", mGame.ErrorMessage());
             Assert.Equal(GameServer.Replies.Diamond, GameManager.UserInfoMgr.MyResources.Diamond);
-        }
-        [Fact]
-        public void ArenaChallengesBoughtForDiamondsGiveTheDaysTriesAgain()
-        {
-            // The player's arena standing with no challenge left today.
-            GameServer.Replies.World.ArenaChallengesLeft = 0;
-            WarPath.OpenArena(mGame);
-            UI_ArenaMatch_Data arena = UnityEngine.Object.FindObjectOfType<UI_ArenaMatch_Data>();
-            Assert.Equal("0/5", arena.Label_ChallengeTimes.text);
-            Assert.True(mGame.Click("OpenPurchaseArenaTimeUI"));
-            UI_ConfirmWnd_Update window = Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate;
-            Assert.Equal("x20", window.CDWndCostLabel.text);
-            Player.Click(mGame, window.CDWndYesBtn);
-
-            Assert.Equal(4, mGame.Request<P_CZ_BuyDailyItem_Req>().type.GetValue());
-            mGame.RunFrames(3);
-            Assert.Equal("5/5", arena.Label_ChallengeTimes.text);
-            Assert.Equal(5, GameServer.Replies.World.ArenaChallengesLeft);
-            Assert.Equal(1, DailyController.GetInstance().GetArenaChallengeBuyCount());
         }
     }
 }

@@ -7,8 +7,9 @@ namespace Game.Tests
 {
     /// <summary>
     /// A stage swept from its entry card on the world map: every normal instance of the stage (1, 3, 4)
-    /// won, the card showing the third one's cost and fixed reward, a sweep ticket (7005) spent for
-    /// the run, the instance's fixed reward credited.
+    /// won by play, the card showing the third one's cost and fixed reward, a sweep ticket (7005)
+    /// and the run's stamina spent, the instance's fixed reward credited; ten runs refused for the
+    /// stamina first, then below VIP 4.
     /// </summary>
     [Collection(LiveGame.Name)]
     public class SweepTests : IDisposable
@@ -30,11 +31,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ASweepOfAWonStageSpendsATicketAndCreditsTheReward()
+        public void ASweepOfAStageWonByPlaySpendsATicketAndStaminaAndCreditsTheReward()
         {
-            WarPath.Won(1, 3, 4);
             WarPath.OpenWorldMap(game);
+            // No sweep before every normal instance of the stage is won.
             UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+            game.Received.Clear();
+            Player.Click(game, entry.EntryUpdate.Button_Page1ReapOnce);
+            Assert.Null(game.Request<P_CZ_SweepInstance_Req>());
+            for (int card = 0; card < 3; card++)
+            {
+                WarPath.WinInstance(game, 1, card);
+            }
+            // The three battles took 6 stamina each.
+            Assert.Equal(12, GameManager.UserInfoMgr.PveStamina.CurrentValue);
+            entry = WarPath.TapStage(game, 1);
             Assert.Equal(GameServer.World.SweepTickets.ToString(), entry.EntryUpdate.Label_ReapTicket.text);
             Assert.Equal("6", entry.EntryUpdate.Label_StaminaCost.text);
             Assert.True(entry.EntryUpdate.NormalFixReward[0].Self.activeSelf);
@@ -58,19 +69,24 @@ namespace Game.Tests
             Assert.Equal(gold + RewardGold, GameManager.UserInfoMgr.MyResources.Res1);
             Assert.Equal(GameServer.World.SweepTickets - 1, (int)GameManager.UserInfoMgr.getUserItemCount(GameServer.World.SweepTicket));
             Assert.Equal((GameServer.World.SweepTickets - 1).ToString(), entry.EntryUpdate.Label_ReapTicket.text);
-        }
+            Assert.Equal(6, GameManager.UserInfoMgr.PveStamina.CurrentValue);
+            Player.Click(game, UnityEngine.Object.FindObjectOfType<UI_SweepResult_Data>().Button_OK);
 
-        [Fact]
-        public void TenRunsWantVipFourAndAskTheServerNothing()
-        {
-            WarPath.Won(1, 3, 4);
-            WarPath.OpenWorldMap(game);
-            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
-
+            // Ten runs want 60 stamina (the player has 6), then VIP 4: refused, the server asked
+            // nothing.
             game.Received.Clear();
             Player.Click(game, entry.EntryUpdate.Button_Page1ReapTen);
-            game.RunFrames(3);
+            Assert.Equal("Not enough stamina.", game.ErrorMessage());
+            for (int bought = 0; bought < 2; bought++)
+            {
+                Assert.True(game.Click("AddPveStamina"));
+                Player.Click(game, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.SpWnd_OK.transform);
+            }
+            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.PveStamina.CurrentValue == 66, 30));
+            Player.Click(game, entry.EntryUpdate.Button_Page1ReapTen);
+            Assert.Equal("Your VIP level is too low.", game.ErrorMessage());
             Assert.Null(game.Request<P_CZ_SweepInstance_Req>());
+            Assert.Equal(GameServer.World.SweepTickets - 1, (int)GameManager.UserInfoMgr.getUserItemCount(GameServer.World.SweepTicket));
         }
     }
 }

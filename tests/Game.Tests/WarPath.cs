@@ -94,6 +94,32 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// From the world map: the stage's card's attack (its instance's lineup), Roy onto the
+        /// airship unless the last lineup left him there, the attack, Roy on the field, the two
+        /// crusaders beaten, and from the won result back to the world map.
+        /// </summary>
+        public static void WinInstance(LiveGame game, int stage, int card)
+        {
+            UI_InstanceEntry_Data entry = TapStage(game, stage);
+            game.Received.Clear();
+            entry.EntryUpdate.NormalCard_Attack[card].gameObject.SendMessage("OnClick");
+            AwaitLineup(game);
+            if (!GameManager.UserInfoMgr.LastUseCombatArmyTemplate.Exists(a => a.unitIndex.GetValue() == Roy))
+            {
+                TakeHero(game, Roy);
+            }
+            Attack(game);
+            DeployRoy(game, new Vector3(5f, 0f, 6f));
+            Assert.True(Fight(game, () => Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 2400));
+            Fight(game, () => false, 80);
+            Assert.True(Object.FindObjectOfType<UI_InstanceAccount_Update>().WinObj.activeSelf);
+            Assert.True(game.Click("CloseAccountScore"));
+            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameWorldmap && GameWorldmap.gCtl != null
+                && Object.FindObjectOfType<UI_WorldMap_Data>() != null, 1200));
+            game.RunFrames(5);
+        }
+
+        /// <summary>
         /// The server's notice that Boss has taken the player's homeland (the stand-in's colony).
         /// </summary>
         public static P_MC_Colonized_Ntf ColonizedByBoss()

@@ -22,12 +22,7 @@ namespace Game.Tests
         public void Dispose()
         {
             game.Server.Answers.Clear();
-            GameServer.Replies.Reset();
-            P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
-            stamina.charStamina.SetValue(GameServer.Replies.PveStamina);
-            stamina.recoverCalcStartTime.SetValue(GameManager.TimeMgr.GetNowTime());
-            game.Send(stamina);
-            game.EnterHomeland();
+            game.ResetHomeland();
         }
 
         private static InstanceCtl Stage(int stage)
@@ -74,22 +69,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EnteringWithTooLittleStaminaAsksTheServerNothing()
+        public void EachEntrySpendsStaminaAndWithTooLittleLeftTheServerIsAskedNothing()
         {
             WarPath.OpenWorldMap(game);
-            // The player has 5 stamina left; instance 1 costs 6.
-            P_ZC_charStamina_Ntf stamina = new P_ZC_charStamina_Ntf();
-            stamina.charStamina.SetValue(5);
-            stamina.recoverCalcStartTime.SetValue(GameManager.TimeMgr.GetNowTime());
-            game.Send(stamina);
-            game.RunFrames(3);
-            UI_InstanceEntry_Data entry = WarPath.TapStage(game, 1);
+            // Instance 1 costs 6 of the player's 30 at each entry, as the server counts it: five
+            // battles won leave none.
+            for (int entries = 1; entries <= 5; entries++)
+            {
+                WarPath.WinInstance(game, 1, 0);
+                Assert.Equal(GameServer.Replies.PveStamina - 6 * entries, (uint)GameManager.UserInfoMgr.PveStamina.CurrentValue);
+            }
+            WarPath.TapStage(game, 1);
             game.Received.Clear();
 
             Assert.True(game.Click("OnClickAttackButton"));
             game.RunFrames(3);
 
             Assert.Null(game.Request<P_CZ_EnterInstance_Req>());
+            Assert.Equal("Not enough stamina.", game.ErrorMessage());
             Assert.Equal(GameStateEnum.GameState_GameWorldmap, GameManager.GameState);
         }
     }
