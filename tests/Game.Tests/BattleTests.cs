@@ -106,7 +106,12 @@ namespace Game.Tests
             entry.EntryUpdate.HardCard_Attack.gameObject.SendMessage("OnClick");
             WarPath.AwaitLineup(game);
             Assert.Equal(101u, game.Request<P_CZ_EnterInstance_Req>().instanceID.GetValue());
-            Assert.Equal(BattleType.Instance, GameAttack.battleType);
+            // Roy is aboard from the last lineup; the hard instance's crusaders fall as well.
+            WarPath.Attack(game);
+            WarPath.DeployRoy(game, DeployAt);
+            Assert.True(WarPath.Fight(game, () => UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Data>() != null, 2400));
+            WarPath.Fight(game, () => false, 80);
+            Assert.True(UnityEngine.Object.FindObjectOfType<UI_InstanceAccount_Update>().WinObj.activeSelf);
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace Game.Tests
             // Stage 1 is saved as passed and the tutorial battle opens on map 103, Roy lent for it,
             // the talk figure telling the player what to do.
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_Talk3D_Data>() != null, 1200));
+                && UnityEngine.Object.FindObjectOfType<UI_Talk3D_Data>() != null && GameAttack.gCtl.GetDataUpdateTimes() > 0, 1200));
             Assert.Equal(BattleType.Tutorial, GameAttack.battleType);
             Assert.NotNull(GameObject.Find("Battlefield(Clone)"));
             HeroAllInfo roy;

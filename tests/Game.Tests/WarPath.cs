@@ -133,12 +133,13 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The attack scene loaded, with the lineup to choose.
+        /// The attack scene loaded, with the lineup to choose, and its first tick run (the one that
+        /// puts the defenders on the field: a tick waits for 16 ms of frames).
         /// </summary>
         public static void AwaitLineup(LiveGame game)
         {
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameAttack && GameAttack.gCtl != null
-                && Object.FindObjectOfType<UI_ChooseLineup_Data>() != null, 1200));
+                && Object.FindObjectOfType<UI_ChooseLineup_Data>() != null && GameAttack.gCtl.GetDataUpdateTimes() > 0, 1200));
             game.RunFrames(3);
         }
 
