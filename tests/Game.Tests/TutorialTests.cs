@@ -43,12 +43,14 @@ namespace Game.Tests
         [Fact]
         public void ANewPlayerFightsTheTutorialBattleAndIsThenGuidedToTheAttackButton()
         {
-            // A new session's client (its guide state reset, as on logging in, and no defenders of
-            // an earlier battle) and a new player, once the homeland's own answers are in (its
-            // defence's answer clears the defenders' list).
+            // A new session's client (its guide state reset, as on logging in, no defenders of an
+            // earlier battle and no heroes: the homeland's loading lists them, so Roy is lent) and
+            // a new player, once the homeland's own answers are in (its defence's answer clears
+            // the defenders' list).
             game.RunFrames(10);
             GameServer.Replies.World.NewPlayer = true;
             Guide_Controller.ResetGuideData();
+            GameManager.UserInfoMgr.updateHeroInfo(new System.Collections.Generic.List<Hero>());
             GameManager.UserInfoMgr.ServerDefenceArmyInfoMainLand = new System.Collections.Generic.List<UnitDefendInfo>();
             game.Received.Clear();
             Guide_Controller.RequestGuideData();
