@@ -1086,6 +1086,9 @@ public class UI_Defense_Data : UI_Base_Data
     /// <param name="par"></param>
     private void ChangeDefUnitLeftCount(ChangeDefUnitCountPar par)
     {
+        // The spy layout loads no unit lists (ShowImp), so there is no count to show.
+        if (viewType != SceneViewerType.Owner)
+            return;
         UnitBaseInfo_Reader baseReader = UnitBaseInfo_Reader.getInstance();
 
         UnitBaseInfo_Reader.DefUnitType type = UnitBaseInfo_Reader.GetDefType(par.unitType);

@@ -53,14 +53,20 @@ public class UI_PlayerMatch_Data : UI_Base_Data
 
 	/// <summary>
 	/// The match's cost (MatchConsumeInfoC of the castle's level) is charged when the server
-	/// answers with an opponent.
+	/// answers with an opponent; with too little gold it is refused as the challenge's attack
+	/// refuses it.
 	/// </summary>
 	private void MatchEnemy()
 	{
+		MatchConsumeInfoC cost = DataReaderClassEx<MatchConsumeInfoC, MatchConsumeInfoC_Reader>.getInstance().getInfo(GameManager.UserInfoMgr.CastleLv);
+		if (!GameManager.UserInfoMgr.HaveRes1(cost != null ? (int)cost.resNum.GetValue() : 0))
+		{
+			GameManager._GMgr.ShowBuildingWarningInfo(HomelandMsgEnum.NotEnoughRes, 2f);
+			return;
+		}
 		mEnemy = null;
 		Button_Attack.gameObject.SetActive(false);
 		Button_Watch.gameObject.SetActive(false);
-		MatchConsumeInfoC cost = DataReaderClassEx<MatchConsumeInfoC, MatchConsumeInfoC_Reader>.getInstance().getInfo(GameManager.UserInfoMgr.CastleLv);
 		GameManager.UserInfoMgr.LastMatchCost = cost != null ? (int)cost.resNum.GetValue() : 0;
 		GameHomeland.gCtl.gameObject.SendMessage("MatchDefendEnemy");
 	}

@@ -52,10 +52,23 @@ namespace Game.Tests
             // Castle level 5 matches for 300 gold (MatchConsumeInfoC).
             Assert.Equal(GameServer.Replies.Gold - 300, GameManager.UserInfoMgr.MyResources.Res1);
 
-            Assert.True(game.Click("WatchEnemy"));
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
-            game.RunFrames(5);
+            // His defence opens in the defence scene, its screen in the spy layout (which shows no
+            // count of the player's own units: none is thrown at its empty lists).
+            System.IO.TextWriter log = Console.Error;
+            System.IO.StringWriter errors = new System.IO.StringWriter();
+            Console.SetError(errors);
+            try
+            {
+                Assert.True(game.Click("WatchEnemy"));
+                Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
+                    && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
+                game.RunFrames(5);
+            }
+            finally
+            {
+                Console.SetError(log);
+            }
+            Assert.DoesNotContain("Exception", errors.ToString());
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchDefenderInfo_Req>().defenderID.GetValue());
             Assert.Equal(2, GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.unitAttribute.UnitID == GameServer.World.RivalDefender).Count);
 
@@ -65,6 +78,23 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                 && game.Button("AttackEnemy") != null, 1200));
             Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+        }
+
+        [Fact]
+        public void TheMatchsNextWithTooLittleGoldIsRefusedAsTheAttackIs()
+        {
+            // 200 gold left, a search costs 300: Next asks for no opponent, charges nothing and
+            // keeps the one shown.
+            UI_PlayerMatch_Data match = OpenMatch();
+            game.SetResources(200, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
+            game.Received.Clear();
+            Assert.True(game.Click("MatchEnemy"));
+            game.RunFrames(5);
+            Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+            Assert.Equal("Not enough resources", game.ErrorMessage());
+            Assert.Equal(200u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(0, GameManager.UserInfoMgr.LastMatchCost);
+            Assert.NotNull(game.Button("AttackEnemy"));
         }
 
         [Fact]
