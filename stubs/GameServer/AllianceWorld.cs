@@ -50,9 +50,9 @@ namespace GameServer
 		public ColonizedInfo ColonizedBy;
 
 		/// <summary>
-		/// Boss colonizes the player's homeland with his hero Roy, now.
+		/// Boss colonizes the player's homeland with his hero Roy, now (the world's set-up).
 		/// </summary>
-		public ColonizedInfo ColonizeByBoss()
+		private ColonizedInfo ColonizeByBoss()
 		{
 			this.ColonizedBy = new ColonizedInfo();
 			this.ColonizedBy.charID.SetValue(RoguesLeaderID);
@@ -139,8 +139,9 @@ namespace GameServer
 			soldier.unitIndex.SetValue(AllySoldier);
 			ask.items.Add(soldier);
 			rogues.Requests.Add(ask);
-			// Boss found a ruin with an old treasure map.
+			// Boss found a ruin with an old treasure map, and holds the player's homeland as his colony.
 			this.NewRuin(rogues, 1, "Boss");
+			this.ColonizeByBoss();
 			World.Count(knights);
 			World.Count(rogues);
 			// The old alliances have every station of their land at level 1.

@@ -164,8 +164,15 @@ namespace GameServer
 				buildings.vecBuildingUpgradeInfo.AddRange(Replies.World.BuildingWork);
 				return Replies.One(buildings);
 			case P_CZ_LoadCombatArmyTemplate_Req.PROTO_ID:
-				// No army taken to war yet: no template.
-				return Replies.One(new P_ZC_LoadCombatArmyTemplate_Ack());
+				// The lineup the player saved last (template 0); none before the first.
+				P_ZC_LoadCombatArmyTemplate_Ack templates = new P_ZC_LoadCombatArmyTemplate_Ack();
+				if (Replies.World.CombatTemplate.Count > 0)
+				{
+					ArmyTemplateInfo template = new ArmyTemplateInfo();
+					Replies.World.CombatTemplate.ForEach(a => template.vecArmyInfo.Add(a.DeepClone()));
+					templates.vecArmyTemplateInfo.Add(template);
+				}
+				return Replies.One(templates);
 			case P_CZ_LoadAllDefendArmy_Req.PROTO_ID:
 				return Replies.One(Replies.DefendArmies());
 			case P_CZ_LoadCustomData_Req.PROTO_ID:

@@ -202,10 +202,9 @@ namespace Game.Tests
         {
             try
             {
-                // Boss holds the homeland; the colony screen's resist page opens the lineup.
-                game.Send(WarPath.ColonizedByBoss());
-                game.Send(GameServer.Replies.ColonyData());
-                Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
+                // Boss holds the homeland (the world's set-up); the colony screen's resist page opens
+                // the lineup.
+                Assert.True(GameManager.UserInfoMgr.IsColonized);
                 HomelandUIMnger.ShowHomelandBaseUI();
                 game.RunFrames(1);
                 Assert.True(game.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
@@ -233,8 +232,6 @@ namespace Game.Tests
             }
             finally
             {
-                GameServer.Replies.World.ColonizedBy = null;
-                game.Send(GameServer.Replies.ColonyData());
                 HomelandUIMnger.ShowHomelandBaseUI();
                 game.RunFrames(2);
             }

@@ -27,32 +27,40 @@ namespace Game.Tests
                 // The raid on the rival, won by Roy.
                 WarPath.Plunder(mGame);
 
-                // The embassy lets Roy stay as governor.
-                mGame.Received.Clear();
-                Assert.True(mGame.Click("ClickColonyButton"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("ClickHeroButton", (int)WarPath.Roy));
-                Assert.True(mGame.Click("ClickColonizeButton"));
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos.Count == 1));
-                Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CZ_Colonize_Req>().heroID.GetValue());
-                Assert.Equal(WarPath.RoyInstance, Assert.Single(GameServer.Replies.World.Colonies).heroID.GetValue());
+                // The plunder homeland loads the saved lineup, the raid's: the colony screen offers
+                // its heroes, and the embassy lets Roy stay as governor.
+                mGame.RunFrames(10);
+                Assert.Equal(WarPath.Roy, Assert.Single(GameManager.UserInfoMgr.LastUseCombatArmyTemplate).unitIndex.GetValue());
+                // The colony screens throw nothing (their hero previews, the colonies' progress,
+                // the notice of the colony's end).
+                Assert.DoesNotContain("Exception", WarPath.Errors(() =>
+                {
+                    mGame.Received.Clear();
+                    Assert.True(mGame.Click("ClickColonyButton"));
+                    mGame.RunFrames(2);
+                    Assert.True(mGame.Click("ClickHeroButton", (int)WarPath.Roy));
+                    Assert.True(mGame.Click("ClickColonizeButton"));
+                    Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos.Count == 1));
+                    Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CZ_Colonize_Req>().heroID.GetValue());
+                    Assert.Equal(WarPath.RoyInstance, Assert.Single(GameServer.Replies.World.Colonies).heroID.GetValue());
 
-                Assert.True(WarPath.Fight(mGame, () => mGame.Button("ClickReturnButton").collider.enabled, 200));
-                Assert.True(mGame.Click("ClickReturnButton"));
-                Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
-                    && mGame.Button("ShowColonyUI") != null, 1200));
+                    Assert.True(WarPath.Fight(mGame, () => mGame.Button("ClickReturnButton").collider.enabled, 200));
+                    Assert.True(mGame.Click("ClickReturnButton"));
+                    Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
+                        && mGame.Button("ShowColonyUI") != null, 1200));
 
-                // The colony screen's list: the governor called home.
-                Assert.True(mGame.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickPage1"));
-                mGame.RunFrames(1);
-                Assert.True(mGame.Click("OnClickRecallBtn", 0));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("OnClickYesToRecall", 0));
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos[0].IsExpired));
-                Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CM_RevokeColonize_Req>().ColonizeHeroID.GetValue());
-                Assert.Empty(GameServer.Replies.World.Colonies);
+                    // The colony screen's list: the governor called home.
+                    Assert.True(mGame.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
+                    mGame.RunFrames(2);
+                    Assert.True(mGame.Click("OnClickPage1"));
+                    mGame.RunFrames(1);
+                    Assert.True(mGame.Click("OnClickRecallBtn", 0));
+                    mGame.RunFrames(2);
+                    Assert.True(mGame.Click("OnClickYesToRecall", 0));
+                    Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonyInfos[0].IsExpired));
+                    Assert.Equal(WarPath.RoyInstance, mGame.Request<P_CM_RevokeColonize_Req>().ColonizeHeroID.GetValue());
+                    Assert.Empty(GameServer.Replies.World.Colonies);
+                }));
             }
             finally
             {
@@ -69,11 +77,10 @@ namespace Game.Tests
         {
             try
             {
-                // Boss takes the homeland: the server's notice, then the colony data.
-                mGame.Send(WarPath.ColonizedByBoss());
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
-                mGame.Send(GameServer.Replies.ColonyData());
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.ColonizerInfo.Info.heroType.GetValue() == GameServer.World.GovernorType));
+                // Boss holds the homeland (the world's set-up): the colony data of the login says so.
+                Assert.True(GameManager.UserInfoMgr.IsColonized);
+                Assert.Equal("Boss", GameManager.UserInfoMgr.ColonizerInfo.Info.nickName.GetValue());
+                Assert.Equal(GameServer.World.GovernorType, GameManager.UserInfoMgr.ColonizerInfo.Info.heroType.GetValue());
 
                 HomelandUIMnger.ShowHomelandBaseUI();
                 mGame.RunFrames(1);
@@ -88,9 +95,6 @@ namespace Game.Tests
             }
             finally
             {
-                // The homeland is free again: the server's colony data.
-                GameServer.Replies.World.ColonizedBy = null;
-                mGame.Send(GameServer.Replies.ColonyData());
                 HomelandUIMnger.ShowHomelandBaseUI();
                 mGame.RunFrames(2);
             }

@@ -22,20 +22,20 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            // A new world, whose colony data the client is told again, as at login: Boss holds the
+            // homeland once more.
             game.Server.Answers.Clear();
-            GameServer.Replies.World.ColonizedBy = null;
-            game.Send(GameServer.Replies.ColonyData());
             game.ResetHomeland();
+            game.Send(GameServer.Replies.ColonyData());
+            game.RunFrames(2);
         }
 
         [Fact]
         public void RoyBeatsTheGovernorInTheDuelAndTheHomelandIsFreed()
         {
-            // Boss holds the homeland (the server's notice and colony data, as the colony test has it).
-            game.Send(WarPath.ColonizedByBoss());
-            Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.IsColonized));
-            game.Send(GameServer.Replies.ColonyData());
-            game.RunFrames(3);
+            // Boss holds the homeland (the world's set-up, told with the login's colony data).
+            Assert.True(GameManager.UserInfoMgr.IsColonized);
+            Assert.NotNull(GameServer.Replies.World.ColonizedBy);
 
             Assert.True(game.Click("ShowColonyUI", (int)UI_Type_Colony.PageResist));
             Assert.True(game.RunUntil(() => GameManager.UserInfoMgr.ColonizerInfo.Governor != null, 60));

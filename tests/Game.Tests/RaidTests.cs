@@ -54,21 +54,13 @@ namespace Game.Tests
 
             // His defence opens in the defence scene, its screen in the spy layout (which shows no
             // count of the player's own units: none is thrown at its empty lists).
-            System.IO.TextWriter log = Console.Error;
-            System.IO.StringWriter errors = new System.IO.StringWriter();
-            Console.SetError(errors);
-            try
+            Assert.DoesNotContain("Exception", WarPath.Errors(() =>
             {
                 Assert.True(game.Click("WatchEnemy"));
                 Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
                     && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
                 game.RunFrames(5);
-            }
-            finally
-            {
-                Console.SetError(log);
-            }
-            Assert.DoesNotContain("Exception", errors.ToString());
+            }));
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchDefenderInfo_Req>().defenderID.GetValue());
             Assert.Equal(2, GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.unitAttribute.UnitID == GameServer.World.RivalDefender).Count);
 

@@ -94,19 +94,6 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The server's notice that Boss has taken the player's homeland (the stand-in's colony).
-        /// </summary>
-        public static P_MC_Colonized_Ntf ColonizedByBoss()
-        {
-            ColonizedInfo by = GameServer.Replies.World.ColonizeByBoss();
-            P_MC_Colonized_Ntf colonized = new P_MC_Colonized_Ntf();
-            colonized.charID.SetValue(by.charID.GetValue());
-            colonized.heroID.SetValue(by.heroID.GetValue());
-            colonized.startTime.SetValue(by.startTime.GetValue());
-            return colonized;
-        }
-
-        /// <summary>
         /// The attack scene loaded, with the lineup to choose.
         /// </summary>
         public static void AwaitLineup(LiveGame game)
@@ -260,6 +247,26 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => game.Request<P_CM_MatchArenaOpponents_Req>() != null
                 && Object.FindObjectOfType<UI_ArenaMatch_Data>() != null && game.Button("OpenDefenceUI") != null, 60));
             game.RunFrames(2);
+        }
+
+        /// <summary>
+        /// What the game logged to its error stream while play ran (an exception a screen threw
+        /// and the engine caught).
+        /// </summary>
+        public static string Errors(System.Action play)
+        {
+            System.IO.TextWriter log = System.Console.Error;
+            System.IO.StringWriter errors = new System.IO.StringWriter();
+            System.Console.SetError(errors);
+            try
+            {
+                play();
+            }
+            finally
+            {
+                System.Console.SetError(log);
+            }
+            return errors.ToString();
         }
     }
 }
