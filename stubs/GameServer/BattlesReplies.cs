@@ -257,7 +257,8 @@ namespace GameServer
 
 		/// <summary>
 		/// An instance's end: the battle's result, then the instance's (its fixed reward when won),
-		/// and the instance counted among those fought.
+		/// and the instance counted among those fought; a won alliance ruin is marked passed and its
+		/// members told.
 		/// </summary>
 		private static List<ProtocolBase> InstanceEnd(World world, P_CZ_BattleEnd_Ntf end)
 		{
@@ -276,6 +277,7 @@ namespace GameServer
 			P_ZC_BattleResult_Ntf battle = new P_ZC_BattleResult_Ntf();
 			battle.deadArmy.AddRange(end.deadAttackers);
 			P_ZC_InstanceResult_Ntf result = new P_ZC_InstanceResult_Ntf();
+			List<ProtocolBase> replies = new List<ProtocolBase> { battle, result };
 			if (won)
 			{
 				fought.winTimes.SetValue(fought.winTimes.GetValue() + 1);
@@ -288,6 +290,10 @@ namespace GameServer
 					CharacterID me = new CharacterID();
 					me.SetValue(Replies.CharID);
 					world.RuinFought.passedMembers.Add(me);
+					// The alliance's members are told the ruin has one more member passed.
+					P_MC_ConfraternitySecretRuins_Brd passed = new P_MC_ConfraternitySecretRuins_Brd();
+					passed.info = world.RuinFought.DeepClone();
+					replies.Add(passed);
 				}
 			}
 			else
@@ -295,7 +301,7 @@ namespace GameServer
 				result.score.SetValue((byte)UI_Type_BattleEvaluate.F);
 			}
 			world.RuinFought = null;
-			return new List<ProtocolBase> { battle, result };
+			return replies;
 		}
 
 		/// <summary>

@@ -535,7 +535,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMemberTakesRoyIntoBosssRuinAndItsBattleBegins()
+        public void AMemberTakesRoyIntoBosssRuinAndWinsItAndItIsMarkedPassed()
         {
             try
             {
@@ -569,6 +569,17 @@ namespace Game.Tests
                 WarPath.Fight(mGame, () => false, 80);
                 Assert.True(mGame.Click("CloseAccountScore"));
                 Assert.True(mGame.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand && GameHomeland.gCtl != null, 1200));
+
+                // The members are told: back in the secret area, the ruin shows one member passed
+                // and its Enter takes no touch.
+                OpenAllianceLand();
+                GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SECRETAREA).ClickMe();
+                mGame.RunFrames(2);
+                UI_SecretArea_Data area = Shown<UI_SecretArea_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_SecretArea);
+                Assert.True(mGame.Click("GoToPage2"));
+                mGame.RunFrames(1);
+                Assert.Equal("1", area.SecretUpdate.PassNumLabel.text);
+                Assert.False(area.SecretUpdate.EnterBtn.collider.enabled);
             }
             finally
             {
