@@ -1,7 +1,8 @@
 // Stand-in of the game's servers: the social answers. An account registered, the mail boxes (the
 // list of boxes, each box's mails, read flags, attachments taken, mails deleted; kept in
-// World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone,
-// the settings' gift code, the session taken back after a lost connection, the compression
+// World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone
+// and relays the rival's share of his raid on the player as the homeland first opens, the
+// settings' gift code, the session taken back after a lost connection, the compression
 // dictionary it offers (queried, downloaded, selected), and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
@@ -21,6 +22,12 @@ namespace GameServer
 		{
 			if (replies != null)
 			{
+				// The zone's chat as the homeland first opens: the rival shares his raid on the
+				// player there, the replay the defence report names.
+				if (request.ID == P_CZ_QueryNewestReplays_Req.PROTO_ID && Replies.World.Replays.Count > 0)
+				{
+					replies.Add(Replies.SharedReplay(Replies.World.Replays[0]));
+				}
 				return;
 			}
 			switch (request.ID)
@@ -260,6 +267,23 @@ namespace GameServer
 		private static CharBriefInfo Speaker()
 		{
 			return Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
+		}
+
+		/// <summary>
+		/// The rival's message in the zone chat that shares a replay.
+		/// </summary>
+		private static P_ZC_ZoneChat_Brd SharedReplay(ReplayData replay)
+		{
+			P_ZC_ZoneChat_Brd shared = new P_ZC_ZoneChat_Brd();
+			shared.briefData.charID.SetValue(World.RivalID);
+			shared.briefData.nickname.SetValue(World.RivalName);
+			shared.content.text.SetValue("Look at my raid!");
+			ChatDataItem item = new ChatDataItem();
+			item.type.SetValue((byte)ChatDataItemType.CDIT_REPLAY);
+			item.body.replay = new ChatDataItem.BODY._Replay();
+			item.body.replay.replayData = replay.DeepClone();
+			shared.content.dataItems.Add(item);
+			return shared;
 		}
 	}
 }
