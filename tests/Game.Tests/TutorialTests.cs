@@ -73,6 +73,10 @@ namespace Game.Tests
             // The talk ends on a tap; the hand points at Roy's icon, and Roy is picked and placed.
             Assert.True(game.Click("EndDialogue", 1));
             Assert.True(game.RunUntil(() => GameObject.Find("Tip_Hand") != null, 600));
+            // Dropped beyond the deploy zone (the enemy's side) he is refused with its warning.
+            WarPath.DeployRoy(game, new Vector3(40f, 0f, 6f));
+            Assert.Equal("Place your troops inside the deploy zone.", game.ErrorMessage());
+            Assert.Null(GameAttack.gCtl.GetHeroOnField(WarPath.Roy));
             WarPath.DeployRoy(game, new Vector3(6f, 0f, 6f));
             Assert.NotNull(GameAttack.gCtl.GetHeroOnField(WarPath.Roy));
 
