@@ -1,8 +1,8 @@
 // Stand-in of the game's servers: the social answers. An account registered, the mail boxes (the
 // list of boxes, each box's mails, read flags, attachments taken, mails deleted; kept in
 // World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone
-// and relays the rival's share of his raid on the player as the homeland first opens, the
-// settings' gift code, the session taken back after a lost connection, the compression
+// and relays the rival's share of his raid on the player once the player has read its defence
+// report, the settings' gift code, the session taken back after a lost connection, the compression
 // dictionary it offers (queried, downloaded, selected), and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
@@ -22,12 +22,6 @@ namespace GameServer
 		{
 			if (replies != null)
 			{
-				// The zone's chat as the homeland first opens: the rival shares his raid on the
-				// player there, the replay the defence report names.
-				if (request.ID == P_CZ_QueryNewestReplays_Req.PROTO_ID && Replies.World.Replays.Count > 0)
-				{
-					replies.Add(Replies.SharedReplay(Replies.World.Replays[0]));
-				}
 				return;
 			}
 			switch (request.ID)
@@ -52,6 +46,13 @@ namespace GameServer
 					}
 				}
 				replies = Replies.One(new P_MC_SetMailReadFlag_Ack());
+				// The rival's raid on the player, which the defence report names, is shared in the
+				// zone chat (by the rival) once the player has read that report.
+				if (read.vecReadMail.Exists(id => id.GetValue() == World.DefenceReportID) && !Replies.World.ReplayShared && Replies.World.Replays.Count > 0)
+				{
+					Replies.World.ReplayShared = true;
+					replies.Add(Replies.SharedReplay(Replies.World.Replays[0]));
+				}
 				break;
 			case P_CM_GetAttachedItem_Req.PROTO_ID:
 				P_CM_GetAttachedItem_Req take = new P_CM_GetAttachedItem_Req();

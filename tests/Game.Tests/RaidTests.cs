@@ -193,17 +193,14 @@ namespace Game.Tests
         [Fact]
         public void AReplaySharedInTheChatPlaysTheRaidOnMap208AndPlaysAgainFromItsResult()
         {
-            // The defence report's replay is "coming soon": no battle loads.
+            // The defence report's replay is "coming soon": no battle loads. The report read, the
+            // world's chat relays the rival's share of that raid.
             Player.Click(game, DefenceReport().Button);
             Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.OpenReplayMenu, 2)));
             game.RunFrames(3);
             Assert.Equal("Coming soon.", UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Info.text);
             Assert.Equal(GameStateEnum.GameState_GameHomeLand, GameManager.GameState);
             HomelandUIMnger.ShowHomelandBaseUI();
-
-            // As a session's homeland first opens, it asks for the zone's newest replays; the
-            // world's chat relays with them the rival's share of his raid on the player.
-            Message.Message_Replay.QueryNewestReplays();
             Assert.True(game.RunUntil(() => ChatCtrl.GetInstance().GetGlobalChatList().Exists(c => c.msg.briefData.charID.GetValue() == GameServer.World.RivalID
                 && c.msg.content.dataItems.Count > 0 && c.msg.content.dataItems[0].body.replay.replayData.defenderCharID.GetValue() == GameServer.Replies.CharID)));
             Assert.True(game.Click("ShowChatUI"));
