@@ -51,9 +51,9 @@ namespace GameServer
 		public ColonizedInfo ColonizedBy;
 
 		/// <summary>
-		/// Boss colonizes the player's homeland with his hero Roy, now.
+		/// Boss colonizes the player's homeland with his hero Roy, now (the world's set-up).
 		/// </summary>
-		public ColonizedInfo ColonizeByBoss()
+		private ColonizedInfo ColonizeByBoss()
 		{
 			this.ColonizedBy = new ColonizedInfo();
 			this.ColonizedBy.charID.SetValue(RoguesLeaderID);
@@ -140,9 +140,10 @@ namespace GameServer
 			soldier.unitIndex.SetValue(AllySoldier);
 			ask.items.Add(soldier);
 			rogues.Requests.Add(ask);
-			// Boss found a ruin with an old treasure map; the player holds one low-level map (9001),
-			// on the bag's first free place.
+			// Boss found a ruin with an old treasure map, and holds the player's homeland as his colony;
+			// the player holds one low-level map (9001), on the bag's first free place.
 			this.NewRuin(rogues, 1, "Boss");
+			this.ColonizeByBoss();
 			SortedDictionary<ushort, Item> bag = this.Bag();
 			ushort pos = 0;
 			while (bag.ContainsKey(pos))

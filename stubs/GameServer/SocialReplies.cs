@@ -1,9 +1,10 @@
 // Stand-in of the game's servers: the social answers. An account registered, the mail boxes (the
 // list of boxes, each box's mails, read flags, attachments taken, mails deleted; kept in
-// World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone,
-// the settings' gift code (each code redeemed once, with its diamonds), the session taken back
-// after a lost connection, the compression dictionary it offers (queried, downloaded, selected),
-// and the developers' GM requests.
+// World.Mails for the run), the zone chat, which broadcasts what the player says back to the zone
+// and relays the rival's share of his raid on the player once the player has read its defence
+// report, the settings' gift code (each code redeemed once, with its diamonds), the session taken
+// back after a lost connection, the compression dictionary it offers (queried, downloaded,
+// selected), and the developers' GM requests.
 using System.Collections.Generic;
 using inch.dramevo;
 using ObraDor;
@@ -46,6 +47,13 @@ namespace GameServer
 					}
 				}
 				replies = Replies.One(new P_MC_SetMailReadFlag_Ack());
+				// The rival's raid on the player, which the defence report names, is shared in the
+				// zone chat (by the rival) once the player has read that report.
+				if (read.vecReadMail.Exists(id => id.GetValue() == World.DefenceReportID) && !Replies.World.ReplayShared && Replies.World.Replays.Count > 0)
+				{
+					Replies.World.ReplayShared = true;
+					replies.Add(Replies.SharedReplay(Replies.World.Replays[0]));
+				}
 				break;
 			case P_CM_GetAttachedItem_Req.PROTO_ID:
 				P_CM_GetAttachedItem_Req take = new P_CM_GetAttachedItem_Req();
@@ -280,6 +288,23 @@ namespace GameServer
 		private static CharBriefInfo Speaker()
 		{
 			return Replies.Character != null ? Replies.Character.DeepClone() : new CharBriefInfo();
+		}
+
+		/// <summary>
+		/// The rival's message in the zone chat that shares a replay.
+		/// </summary>
+		private static P_ZC_ZoneChat_Brd SharedReplay(ReplayData replay)
+		{
+			P_ZC_ZoneChat_Brd shared = new P_ZC_ZoneChat_Brd();
+			shared.briefData.charID.SetValue(World.RivalID);
+			shared.briefData.nickname.SetValue(World.RivalName);
+			shared.content.text.SetValue("Look at my raid!");
+			ChatDataItem item = new ChatDataItem();
+			item.type.SetValue((byte)ChatDataItemType.CDIT_REPLAY);
+			item.body.replay = new ChatDataItem.BODY._Replay();
+			item.body.replay.replayData = replay.DeepClone();
+			shared.content.dataItems.Add(item);
+			return shared;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: the social part of its player (the mail boxes, the gift codes redeemed). Other groups may add their own reports to Mails (a defence report after a
 // raid, say): the mail answers list whatever it holds.
+// Also whether the rival has shared his raid on the player in the zone chat yet.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -25,6 +26,11 @@ namespace GameServer
 		/// The gift codes the player has redeemed in this run: each redeems once.
 		/// </summary>
 		public readonly HashSet<string> GiftCodesUsed = new HashSet<string>();
+
+		/// <summary>
+		/// Whether the rival has shared his raid on the player in the zone chat yet.
+		/// </summary>
+		public bool ReplayShared;
 
 		partial void SeedSocial()
 		{

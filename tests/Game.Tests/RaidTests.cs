@@ -52,10 +52,15 @@ namespace Game.Tests
             // Castle level 5 matches for 300 gold (MatchConsumeInfoC).
             Assert.Equal(GameServer.Replies.Gold - 300, GameManager.UserInfoMgr.MyResources.Res1);
 
-            Assert.True(game.Click("WatchEnemy"));
-            Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
-                && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
-            game.RunFrames(5);
+            // His defence opens in the defence scene, its screen in the spy layout (which shows no
+            // count of the player's own units: none is thrown at its empty lists).
+            Assert.DoesNotContain("Exception", WarPath.Errors(() =>
+            {
+                Assert.True(game.Click("WatchEnemy"));
+                Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameDefence && GameDefence.gCtl != null
+                    && UnityEngine.Object.FindObjectOfType<UI_Defense_Data>() != null, 1200));
+                game.RunFrames(5);
+            }));
             Assert.Equal(GameServer.World.RivalID, game.Request<P_CZ_WatchDefenderInfo_Req>().defenderID.GetValue());
             Assert.Equal(2, GameDefence.gCtl.GetUnitMgr().GetAllUnitObject().FindAll(u => u.unitAttribute.UnitID == GameServer.World.RivalDefender).Count);
 
@@ -65,6 +70,23 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => GameManager.GameState == GameStateEnum.GameState_GameHomeLand
                 && game.Button("AttackEnemy") != null, 1200));
             Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+        }
+
+        [Fact]
+        public void TheMatchsNextWithTooLittleGoldIsRefusedAsTheAttackIs()
+        {
+            // 200 gold left, a search costs 300: Next asks for no opponent, charges nothing and
+            // keeps the one shown.
+            UI_PlayerMatch_Data match = OpenMatch();
+            game.SetResources(200, GameServer.Replies.Crystal, GameServer.Replies.Diamond);
+            game.Received.Clear();
+            Assert.True(game.Click("MatchEnemy"));
+            game.RunFrames(5);
+            Assert.Null(game.Request<P_CZ_MatchDefendEnemy_Req>());
+            Assert.Equal("Not enough resources", game.ErrorMessage());
+            Assert.Equal(200u, GameManager.UserInfoMgr.MyResources.Res1);
+            Assert.Equal(0, GameManager.UserInfoMgr.LastMatchCost);
+            Assert.NotNull(game.Button("AttackEnemy"));
         }
 
         [Fact]
@@ -171,18 +193,16 @@ namespace Game.Tests
         [Fact]
         public void AReplaySharedInTheChatPlaysTheRaidOnMap208AndPlaysAgainFromItsResult()
         {
-            // The zone's newest replays came with the homeland; another player shares the first.
-            ReplayData replay = GameManager.UserInfoMgr.GetNewestReplayList().First.Value;
-            Assert.Equal(GameServer.World.RivalID, replay.attackerCharID.GetValue());
-            P_ZC_ZoneChat_Brd shared = new P_ZC_ZoneChat_Brd();
-            shared.briefData.nickname.SetValue("Other");
-            ChatDataItem item = new ChatDataItem();
-            item.type.SetValue((byte)ChatDataItemType.CDIT_REPLAY);
-            item.body.replay = new ChatDataItem.BODY._Replay();
-            item.body.replay.replayData = replay;
-            shared.content.dataItems.Add(item);
-            game.Send(shared);
+            // The defence report's replay is "coming soon": no battle loads. The report read, the
+            // world's chat relays the rival's share of that raid.
+            Player.Click(game, DefenceReport().Button);
+            Assert.True(game.Click("SendHomelandAct", HomelandUIMnger.PeekCmd(HomelandActCode.OpenReplayMenu, 2)));
             game.RunFrames(3);
+            Assert.Equal("Coming soon.", UnityEngine.Object.FindObjectOfType<UI_ScreenMessage_Update>().Label_Info.text);
+            Assert.Equal(GameStateEnum.GameState_GameHomeLand, GameManager.GameState);
+            HomelandUIMnger.ShowHomelandBaseUI();
+            Assert.True(game.RunUntil(() => ChatCtrl.GetInstance().GetGlobalChatList().Exists(c => c.msg.briefData.charID.GetValue() == GameServer.World.RivalID
+                && c.msg.content.dataItems.Count > 0 && c.msg.content.dataItems[0].body.replay.replayData.defenderCharID.GetValue() == GameServer.Replies.CharID)));
             Assert.True(game.Click("ShowChatUI"));
             game.RunFrames(2);
 

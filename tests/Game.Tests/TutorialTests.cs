@@ -43,12 +43,14 @@ namespace Game.Tests
         [Fact]
         public void ANewPlayerFightsTheTutorialBattleAndIsThenGuidedToTheAttackButton()
         {
-            // A new session's client (its guide state reset, as on logging in, and no defenders of
-            // an earlier battle) and a new player, once the homeland's own answers are in (its
-            // defence's answer clears the defenders' list).
+            // A new session's client (its guide state reset, as on logging in, no defenders of an
+            // earlier battle and no heroes: the homeland's loading lists them, so Roy is lent) and
+            // a new player, once the homeland's own answers are in (its defence's answer clears
+            // the defenders' list).
             game.RunFrames(10);
             GameServer.Replies.World.NewPlayer = true;
             Guide_Controller.ResetGuideData();
+            GameManager.UserInfoMgr.updateHeroInfo(new System.Collections.Generic.List<Hero>());
             GameManager.UserInfoMgr.ServerDefenceArmyInfoMainLand = new System.Collections.Generic.List<UnitDefendInfo>();
             game.Received.Clear();
             Guide_Controller.RequestGuideData();
@@ -71,6 +73,10 @@ namespace Game.Tests
             // The talk ends on a tap; the hand points at Roy's icon, and Roy is picked and placed.
             Assert.True(game.Click("EndDialogue", 1));
             Assert.True(game.RunUntil(() => GameObject.Find("Tip_Hand") != null, 600));
+            // Dropped beyond the deploy zone (the enemy's side) he is refused with its warning.
+            WarPath.DeployRoy(game, new Vector3(40f, 0f, 6f));
+            Assert.Equal("Place your troops inside the deploy zone.", game.ErrorMessage());
+            Assert.Null(GameAttack.gCtl.GetHeroOnField(WarPath.Roy));
             WarPath.DeployRoy(game, new Vector3(6f, 0f, 6f));
             Assert.NotNull(GameAttack.gCtl.GetHeroOnField(WarPath.Roy));
 
