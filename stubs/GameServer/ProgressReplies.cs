@@ -87,8 +87,9 @@ namespace GameServer
 				replies = new List<ProtocolBase> { achievements, finished, waiting };
 				break;
 			case P_CZ_TakeAchievementReward_Req.PROTO_ID:
-				// The client adds the diamonds itself; the achievement is finished and the next of
-				// its chain in the table begins.
+				// The client adds the diamonds itself on the answer; the achievement is finished and
+				// the next of its chain in the table begins before it, so the answer finds the list
+				// already moved on.
 				P_CZ_TakeAchievementReward_Req takeAchievement = new P_CZ_TakeAchievementReward_Req();
 				request.Read(ref takeAchievement);
 				ushort achievementId = takeAchievement.achievementID.GetValue();
@@ -99,7 +100,7 @@ namespace GameServer
 				tookAchievement.achievementID.SetValue(achievementId);
 				P_ZC_FinishAchievement_Ntf finishAchievement = new P_ZC_FinishAchievement_Ntf();
 				finishAchievement.achievementID.SetValue(achievementId);
-				replies = new List<ProtocolBase> { tookAchievement, finishAchievement };
+				replies = new List<ProtocolBase> { finishAchievement };
 				List<AchievementID> next = Replies.World.AcceptAchievements(achievementId);
 				if (next.Count > 0)
 				{
@@ -107,6 +108,7 @@ namespace GameServer
 					accept.achievementIDList.AddRange(next);
 					replies.Add(accept);
 				}
+				replies.Add(tookAchievement);
 				break;
 			case P_CM_LoadRankInfo_Ntf.PROTO_ID:
 				// The arena's ranks (type 0) from rankBegin to rankEnd.
