@@ -145,11 +145,7 @@ namespace GameServer
 			this.NewRuin(rogues, 1, "Boss");
 			this.ColonizeByBoss();
 			SortedDictionary<ushort, Item> bag = this.Bag();
-			ushort pos = 0;
-			while (bag.ContainsKey(pos))
-			{
-				pos++;
-			}
+			ushort pos = Replies.FreePos(bag, 0);
 			bag[pos] = World.Stack(pos, LowTreasureMap, 1);
 			World.Count(knights);
 			World.Count(rogues);

@@ -596,7 +596,7 @@ namespace GameServer
 			}
 		}
 
-		private static ushort FreePos(SortedDictionary<ushort, Item> bag, ushort from)
+		internal static ushort FreePos(SortedDictionary<ushort, Item> bag, ushort from)
 		{
 			ushort pos = from;
 			while (bag.ContainsKey(pos))

@@ -98,11 +98,7 @@ namespace GameServer
 			}
 			// Sweep tickets in the bag, on its first free place.
 			SortedDictionary<ushort, Item> bag = this.Bag();
-			ushort pos = 0;
-			while (bag.ContainsKey(pos))
-			{
-				pos++;
-			}
+			ushort pos = Replies.FreePos(bag, 0);
 			bag[pos] = World.Stack(pos, SweepTicket, SweepTickets);
 			// The world map's instances (normal 1 to 4, hard 101 and 102): two crusaders each.
 			foreach (uint instance in new uint[] { 1, 2, 3, 4, 101, 102 })

@@ -1,6 +1,5 @@
-// Stand-in of the game's servers: the social part of its player (the mail boxes, the gift codes redeemed). Other groups may add their own reports to Mails (a defence report after a
+// Stand-in of the game's servers: the social part of its player (the mail boxes, the gift codes redeemed, whether the rival has shared his raid on the player in the zone chat yet). Other groups may add their own reports to Mails (a defence report after a
 // raid, say): the mail answers list whatever it holds.
-// Also whether the rival has shared his raid on the player in the zone chat yet.
 using System;
 using System.Collections.Generic;
 using System.Text;
