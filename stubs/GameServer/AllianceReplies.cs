@@ -3,10 +3,10 @@
 // the player's alliance with the homeland, search, join, founding (for its item), the members and
 // applicants (approve, refuse, kick, promote, transfer), the settings (notice, description, icon,
 // join type, disband, leave), the troops asked for, donated and taken, the alliance's chat, which
-// it broadcasts back to the member who spoke, the land's stations raised from the alliance's funds
-// and the treasure maps used; the colonies (the colony data with the homeland, a colony made, a
-// governor recalled, the governor of the player's homeland watched). What changes is kept in the
-// World.
+// it broadcasts back to the member who spoke, the land's stations raised from the alliance's funds,
+// the treasure maps used and the shop's goods bought; the colonies (the colony data with the
+// homeland, a colony made, a governor recalled, the governor of the player's homeland watched).
+// What changes is kept in the World.
 using System;
 using System.Collections.Generic;
 using inch.dramevo;
@@ -500,15 +500,21 @@ namespace GameServer
 			}
 			case P_CZ_BuyGoods_Req.PROTO_ID:
 			{
-				// A good of the client's shop table (ShopBuildInfo); the client pays and shows it.
+				// A good of the client's shop table (ShopBuildInfo) into the bag; the client pays and shows it.
 				P_CZ_BuyGoods_Req req = new P_CZ_BuyGoods_Req();
 				request.Read(ref req);
 				P_ZC_BuyGoods_Ack ack = new P_ZC_BuyGoods_Ack();
-				if (mine == null || DataReaderClassEx<ShopBuildInfo, ShopBuildInfo_Reader>.getInstance().getInfo((int)req.id.GetValue()) == null)
+				ShopBuildInfo good = DataReaderClassEx<ShopBuildInfo, ShopBuildInfo_Reader>.getInstance().getInfo((int)req.id.GetValue());
+				replies = new List<ProtocolBase>();
+				if (mine == null || good == null)
 				{
 					ack.code.SetValue(1);
 				}
-				replies = Replies.One(ack);
+				else
+				{
+					Replies.Give(replies, good.sellID.GetValue(), req.count.GetValue());
+				}
+				replies.Add(ack);
 				break;
 			}
 			case P_CZ_Colonize_Req.PROTO_ID:

@@ -427,6 +427,7 @@ namespace Game.Tests
                 InAlliance();
                 OpenAllianceLand();
                 uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+                uint held = GameManager.UserInfoMgr.getUserItemCount(8001);
                 Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP));
                 mGame.RunFrames(2);
                 Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
@@ -447,6 +448,8 @@ namespace Game.Tests
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.MyResources.Res1 == gold - 200));
                 Assert.Equal(2, mGame.Received.FindAll(m => m.ID == P_CZ_BuyGoods_Req.PROTO_ID).Count);
                 Assert.Equal(1u, mGame.Request<P_CZ_BuyGoods_Req>().id.GetValue());
+                // The good is in the bag.
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held + 1));
             }
             finally
             {
