@@ -28,10 +28,7 @@ namespace Game.Tests
                 Assert.True(mGame.EnterHomeland());
                 Assert.True(GameManager.UserInfoMgr.GetUnitCount(Soldier) > 0);
                 WarPath.OpenRaidLineup(mGame);
-                Assert.True(mGame.Click("SelectButtonSoldier"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("SelectSoldierFromHome"));
-                mGame.RunFrames(2);
+                WarPath.TakeSoldiers(mGame);
                 WarPath.Attack(mGame);
 
                 Assert.True(WarPath.Deploy(mGame, Soldier, new Vector3(8f, 0f, 6f), 1));
@@ -54,10 +51,7 @@ namespace Game.Tests
                 Assert.True(mGame.EnterHomeland());
                 WarPath.OpenRaidLineup(mGame);
                 WarPath.TakeHero(mGame, Hero);
-                Assert.True(mGame.Click("SelectButtonSoldier"));
-                mGame.RunFrames(2);
-                Assert.True(mGame.Click("SelectSoldierFromHome"));
-                mGame.RunFrames(2);
+                WarPath.TakeSoldiers(mGame);
                 WarPath.Attack(mGame);
 
                 Assert.True(WarPath.Deploy(mGame, Hero, new Vector3(8f, 0f, 6f), 40));

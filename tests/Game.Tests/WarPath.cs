@@ -183,6 +183,17 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// On the lineup: the soldier list, and the soldiers from home onto the airship.
+        /// </summary>
+        public static void TakeSoldiers(LiveGame game)
+        {
+            Assert.True(game.Click("SelectButtonSoldier"));
+            game.RunFrames(2);
+            Assert.True(game.Click("SelectSoldierFromHome"));
+            game.RunFrames(2);
+        }
+
+        /// <summary>
         /// On the lineup: attack, and the confirmation that the army is not full; the battle starts.
         /// </summary>
         public static void Attack(LiveGame game)
