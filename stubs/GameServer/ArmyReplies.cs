@@ -281,8 +281,8 @@ namespace GameServer
 				if (bag.TryGetValue(req.srcPos.GetValue(), out item))
 				{
 					EquipmentInfo_Reader equipReader = DataReaderClassEx<EquipmentInfo, EquipmentInfo_Reader>.getInstance();
-					Item old = new List<Item>(worn.Values).Find(w => w.pos.GetValue() > 0
-						&& equipReader.getInfo((int)w.typeID.GetValue()).type.GetValue() == equipReader.getInfo((int)item.typeID.GetValue()).type.GetValue());
+					byte type = equipReader.getInfo((int)item.typeID.GetValue()).type.GetValue();
+					Item old = new List<Item>(worn.Values).Find(w => w.pos.GetValue() > 0 && equipReader.getInfo((int)w.typeID.GetValue()).type.GetValue() == type);
 					if (old != null)
 					{
 						Replies.Move(list, old, worn, ItemPacketType.IPT_HERO, req.heroID.GetValue(), bag, ItemPacketType.IPT_CHARACTER, Replies.CharID, 0);
