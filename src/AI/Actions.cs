@@ -15,7 +15,7 @@ namespace AI
 
 		void onAttackFailed(CanPlacedUnit owner)
 		{
-			owner.GetAICtrl().getActionControl().setAction(null);
+			owner.GetAICtrl().getActionControl().forceSetAction(null);
 			owner.GetAICtrl().getBehaviourControl().onMessage(EventType.AttackFailed, null);
 		}
 
