@@ -99,6 +99,8 @@ namespace AI
 
         Behaviour[] m_behaviours = new Behaviour[13];
 
+        BehaviourInfo[] m_behaviourInfos = new BehaviourInfo[13];
+
         private BinaryHeap<BehaviourInfo> m_behaviourTimes = new BinaryHeap<BehaviourInfo>(13);
 
         /// <summary>
@@ -121,7 +123,9 @@ namespace AI
             Behaviour behaviour = Behaviour.getBahaviour(type);
             m_behaviours[(int)behaviour.getType()] = behaviour;
             m_behaviourPrioritys.Add(behaviour.getPriority(), behaviour);
-            AddBehaviour2Heap(new BehaviourInfo(behaviour));
+            BehaviourInfo info = new BehaviourInfo(behaviour);
+            m_behaviourInfos[(int)behaviour.getType()] = info;
+            AddBehaviour2Heap(info);
         }
         public void exitBehaviour(BehaviourType type)
         {
@@ -146,7 +150,7 @@ namespace AI
                 if (info == null || info.m_nextTime > m_currentTime) break;
                 m_behaviourTimes.Remove();
                 Behaviour behaviour = info.m_behaviour;
-                if (!hasBehaviour(behaviour.getType())) continue;
+                if (!hasBehaviour(behaviour.getType()) || m_behaviourInfos[(int)behaviour.getType()] != info) continue;
                 // m_nextTime 0 marks a behaviour not yet run. It gets Enter once, then Process.
                 if (info.m_nextTime == 0)
                 {
@@ -158,7 +162,7 @@ namespace AI
                     behaviour.onMessage(EventType.Behaviour_Process, m_owner, null);
                 }
                 // The handler may have exited the behaviour. Interval 0 runs it once only.
-                if (!hasBehaviour(behaviour.getType())) continue;
+                if (!hasBehaviour(behaviour.getType()) || m_behaviourInfos[(int)behaviour.getType()] != info) continue;
                 if (behaviour.getInterval() == 0) continue;
                 info.m_nextTime += behaviour.getInterval();
                 AddBehaviour2Heap(info);
