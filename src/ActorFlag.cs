@@ -37,9 +37,12 @@ public class ActorFlag : ActorBase
         else if (GameAttack.gCtl != null)
         {
             List<CanPlacedUnit> list = AI.AIFunctions.getUnitByType(inch.dramevo.UnitsType_Enum.UnitsType_Gate);
-            // Throws if there is no gate.
-            CanPlacedUnit gate = list[0];
-            gate.OnBeginDamaged(context);
+            // Nothing takes the damage if there is no gate.
+            if (list.Count > 0)
+            {
+                CanPlacedUnit gate = list[0];
+                gate.OnBeginDamaged(context);
+            }
         }
     }
 
