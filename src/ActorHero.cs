@@ -169,7 +169,10 @@ public class ActorHero : ActorBase
             }
 
             // 如果我已经死了，我也不应该使用圆盘
-            gameAttack.SetHeroSkillReady(unitAttribute.UnitID, (Already && healthState == HealthStateEnum.HealthState_Alive));
+            if (gameAttack != null)
+            {
+                gameAttack.SetHeroSkillReady(unitAttribute.UnitID, (Already && healthState == HealthStateEnum.HealthState_Alive));
+            }
         }
 
     }
