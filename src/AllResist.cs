@@ -22,7 +22,7 @@ public class AllResist : SkillScript
         //读取两个buff信息
         BuffInfoC _buff1 = TelvaTorLib.getBuffBySkill(_item.info, 0);
         BuffInfoC _buff2 = TelvaTorLib.getBuffBySkill(_item.info, 1);
-        // The skill stops only when both buffs are missing; if just one is missing, that one is
+        // The skill stops only when both buffs are missing; if just one is missing, the other is
         // still used below.
         if (_buff1 == null && _buff2 == null)
         {
@@ -45,7 +45,8 @@ public class AllResist : SkillScript
                         pack.PushTask(new AddBuff(0, _caster, _unit, _buff1, _item.lv));
                         // The buff reads this value through AllResistBuff.BUFF_VALUE, so the key
                         // must match on both sides.
-                        _unit.GetBuffController().SetParamter(_buff1.id.GetValue(), AllResistBuff.BUFF_VALUE, skillValue);
+                        if (_buff1 != null)
+                            _unit.GetBuffController().SetParamter(_buff1.id.GetValue(), AllResistBuff.BUFF_VALUE, skillValue);
                         //增加攻击类型buff（魔法）
                         pack.PushTask(new AddBuff(0, _caster, _unit, _buff2, _item.lv));
                     }
