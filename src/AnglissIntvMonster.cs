@@ -122,9 +122,9 @@ public class AnglissIntvMonster : SkillScript
 
         if (BOOM_BUFF_INFO != null && DEAD_BOOM_LEVEL > 0)
         {
-            // Both blast limits are computed from the heal gift values, not from DEAD_BOOM_VALUES.
-            float BoomMaxValue = AnglissSkillValue.calcBoomMaxValue(hero, DEAD_BOOM_LEVEL, HEAL_VALUES);
-            float BoomMaxValueLimitMaxHPRatio = AnglissSkillValue.calcBoomMaxLimitValue(hero, DEAD_BOOM_LEVEL, HEAL_VALUES);
+            // Both blast limits are computed from DEAD_BOOM_VALUES.
+            float BoomMaxValue = AnglissSkillValue.calcBoomMaxValue(hero, DEAD_BOOM_LEVEL, DEAD_BOOM_VALUES);
+            float BoomMaxValueLimitMaxHPRatio = AnglissSkillValue.calcBoomMaxLimitValue(hero, DEAD_BOOM_LEVEL, DEAD_BOOM_VALUES);
 
             // The accumulated damage is reset to 0 and the caps are stored on the buff controller
             // before the buff is added, so a recast starts counting from zero.
