@@ -508,6 +508,8 @@ public class AnimController : MonoBehaviour {
 	}
 
 	CanPlacedUnit _Unit = null;
+	// Run speed after InitRunningSpd, the base that UpdateRunningSpd scales.
+	float _InitRunSpd = 1.0f;
 	// 初始化跑步动画时的动画速度
 	public void InitRunningSpd()
 	{
@@ -533,6 +535,7 @@ public class AnimController : MonoBehaviour {
 		{
 		    // Multiplies into the current speed, so each extra call compounds the factor.
 		    Run.speed *= RunSpd;
+		    _InitRunSpd = Run.speed;
 		}
 	}
 
@@ -548,9 +551,9 @@ public class AnimController : MonoBehaviour {
 		AnimationState Run = UnitAnimCtlr[AnimData.Run[0].name];
 		if(Run != null && _Unit != null)
 		{
-			// Also multiplicative. For example, speed 1.5 with nowSpeed 2 and MoveSpeed 4 becomes
-			// 0.75. MoveSpeed must be nonzero.
-			Run.speed *= nowSpeed / _Unit.unitAttribute.MoveSpeed;
+			// Scales the speed set by InitRunningSpd. For example, speed 1.5 with nowSpeed 2 and
+			// MoveSpeed 4 becomes 0.75. MoveSpeed must be nonzero.
+			Run.speed = _InitRunSpd * nowSpeed / _Unit.unitAttribute.MoveSpeed;
 		}
 	}
 	
