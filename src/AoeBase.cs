@@ -479,7 +479,7 @@ public class LineAOE : AoeBase
 
             if (isUnitAvaliable(mCaster))
             {
-                mCasterCell = GetAOEProperCell(mGrid, size, mCasterCell, mTargetCell);
+                mCasterCell = GetAOEProperCell(mGrid, size, mCasterCell, mTargetCell) ?? mCasterCell;
             }
             int x = mTargetCell.getX() - mCasterCell.getX();
             int y = mTargetCell.getY() - mCasterCell.getY();
