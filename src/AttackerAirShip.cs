@@ -45,7 +45,9 @@ public class AttackerAirShip : MonoBehaviour
 		Vector3 toTarget = targetPosition - tm.position;
 		toTarget.y = 0;
 		float distance = toTarget.magnitude;
-		if (distance > 0)
+		// The turn rate shrinks with distance, so the ship settles into a circle of radius about
+		// 4.4 around its target and never gets closer; a new target is picked inside 5.
+		if (distance > 5f)
 		{
 			toTarget.Normalize();
 			float turnFactor = 15f;
@@ -56,7 +58,7 @@ public class AttackerAirShip : MonoBehaviour
 		}
 		else
 		{
-			// A new random target is picked only when the distance is exactly zero.
+			// A new random target is picked once the ship is within 5 of it.
 			changeTarTime = 0;
 
 			Vector3 offset = new Vector3();
