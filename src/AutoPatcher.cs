@@ -78,10 +78,11 @@ public class AutoPatcher {
 		try
 		{
 			HttpWebRequest Myrq = (HttpWebRequest) WebRequest.Create(URL);    
-			HttpWebResponse myrp = (HttpWebResponse) Myrq.GetResponse();
+			using (HttpWebResponse myrp = (HttpWebResponse) Myrq.GetResponse())
+			using (Stream st = myrp.GetResponseStream())
+			using (Stream so = new FileStream(filename, FileMode.Create))
+			{
 			m_TotalBytes = myrp.ContentLength;
-			Stream st = myrp.GetResponseStream();
-			Stream so = new FileStream(filename, FileMode.Create);
 			m_DownloadedByte = 0;
 			byte[] by = new byte[1024];
 
@@ -96,6 +97,7 @@ public class AutoPatcher {
 			so.Close();
 			st.Close();
 			return true;
+			}
 		}
 		catch (Exception e) 
 		{
