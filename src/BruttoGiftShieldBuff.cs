@@ -9,9 +9,8 @@ public class BruttoGiftShieldBuff : BuffScript
 	public override void Act(BuffContext context)
 	{
         CanPlacedUnit self = context.self;
-        // This reads damageContext before the null check below, so a null context fails here
-        // first.
-        CanPlacedUnit target = context.damageContext.srcUnit;
+        // The target is only read when a damage context is present.
+        CanPlacedUnit target = context.damageContext != null ? context.damageContext.srcUnit : null;
         BuffStatus buffStatus = context.buffStatus;
 
         if ( context.damageContext != null )
@@ -32,11 +31,12 @@ public class BruttoGiftShieldBuff : BuffScript
             else
             {
                 self.GetBuffController().SetParamter(buffStatus.ID, KEY_SHIELD_VALUE, 0f);
-                // When the shield breaks, its value is subtracted from both extra damage fields,
-                // not from the base fields. For example, a shield of 100 against a hit of 150
-                // takes 100 off each extra field.
-                context.damageContext.extraMagicDmg -= shieldValue;
-                context.damageContext.extraPhysicsDmg -= shieldValue;
+                // When the shield breaks, its value is taken off the hit once, through the extra
+                // damage fields: from the magic damage first, the rest from the physical. For
+                // example, a shield of 100 against a hit of 150 leaves 50.
+                float absorbMagic = System.Math.Min(shieldValue, System.Math.Max(context.damageContext.baseMagicDmg + context.damageContext.extraMagicDmg, 0f));
+                context.damageContext.extraMagicDmg -= absorbMagic;
+                context.damageContext.extraPhysicsDmg -= System.Math.Min(shieldValue - absorbMagic, System.Math.Max(context.damageContext.basePhysicsDmg + context.damageContext.extraPhysicsDmg, 0f));
                 // The buff removes itself as soon as the shield is used up.
                 self.RemoveBuffById(buffStatus.ID);
             }
