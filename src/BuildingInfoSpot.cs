@@ -2026,7 +2026,7 @@ public static class BuildingInfoSpot
 			}
 			else
 			{
-				num = (int)dbiReader.getInfo( level + 1 ).maxCount.GetValue() - (int)dbiReader.getInfo( level ).maxCount.GetValue();
+				num = (int)GetDonationLimit( level + 1 ) - (int)GetDonationLimit( level );
 			}
 			utilityList.Add( addTxt + "+" + num.ToString() );
 		}break;
