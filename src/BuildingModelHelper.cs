@@ -59,7 +59,10 @@ public class BuildingModelHelper
         {
             int code = (int)cst * NORMAL_MULTIPLIER + level;
             AlBuildingModelInfo modelInfo = smAlModelInfoReader.getInfo(code);
-            normalObject = ResourceLoader.getInstance().Load(MODEL_ROOTPATH + modelInfo.normalPrefab.GetValue(), ResourceLoader.ResType.prefab) as GameObject;
+            if (modelInfo != null)
+            {
+                normalObject = ResourceLoader.getInstance().Load(MODEL_ROOTPATH + modelInfo.normalPrefab.GetValue(), ResourceLoader.ResType.prefab) as GameObject;
+            }
         }
 
         return normalObject;
