@@ -179,7 +179,7 @@ public class BuildingNerd : MonoBehaviour
 
     /// <summary>
     /// Skips walking and places the working instance at endObject directly. The instance is
-    /// parented under wayPt's parent.
+    /// parented under wayPt's parent, or under this nerd's parent when wayPt is null.
     /// </summary>
     public void TeleportTo(GameObject endObject, GameBuildingSlot buildSlot, Transform wayPt)
     {
@@ -194,7 +194,7 @@ public class BuildingNerd : MonoBehaviour
             nma.Warp(wayPt.position);
         }
 		nerdWorkingObject = (GameObject)(Instantiate((GameObject)(ResourceLoader.getInstance().Load("Unit/SimpleUnit/Worker_Nerding", ResourceLoader.ResType.prefab))));
-        nerdWorkingObject.transform.parent = wayPt.parent;
+        nerdWorkingObject.transform.parent = wayPt != null ? wayPt.parent : transform.parent;
         nerdWorkingObject.transform.position = endObject.transform.position;
 		// Left inactive until BackToBed reactivates it.
 		gameObject.SetActive(false);
