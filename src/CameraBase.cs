@@ -113,6 +113,7 @@ public class CameraBase {
                 timeDistanceAni.Value = 0F;
                 timeDistanceAni.SetValueArea(0F, 0F);
             }
+            typeCode = value;
         }
     }
 
@@ -263,6 +264,11 @@ public class CameraBase {
             {
                 shakeFix += ((lastShakeFix - shakeFix) * 0.5f);
             }
+        }
+        else
+        {
+            lastShakeFix = Vector3.zero;
+            shakeFix = Vector3.zero;
         }
     }
     public void StopShake()
@@ -610,6 +616,8 @@ public class CameraBase {
         fromRotation = cameraTm.rotation.eulerAngles;
         Quaternion tmpRot = Quaternion.LookRotation(camDir);
         targetRotation = tmpRot.eulerAngles;
+        targetRotation.x = fromRotation.x + Mathf.DeltaAngle(fromRotation.x, targetRotation.x);
+        targetRotation.y = fromRotation.y + Mathf.DeltaAngle(fromRotation.y, targetRotation.y);
         timeRotateAni.SetTime(inTime);
     }
     private void SetRot()

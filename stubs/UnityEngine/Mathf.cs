@@ -89,5 +89,12 @@ namespace UnityEngine
 		{
 			return t - Mathf.Floor(t / length) * length;
 		}
+
+		// The shortest turn, in degrees, from current to target: from -180 to 180.
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = Mathf.Repeat(target - current, 360f);
+			return delta > 180f ? delta - 360f : delta;
+		}
 	}
 }
