@@ -143,7 +143,7 @@ public class CameraMaskCollider : MonoBehaviour {
 		else if(TestTouch())
 		{
 			// Exactly one finger; multi-finger input is ignored.
-			if(Input.touchCount == 1)
+			if(Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				pos = Input.GetTouch(0).position;
 				return true;
