@@ -171,14 +171,15 @@ public class CameraMove : MonoBehaviour {
     }
     public void MoveToZero() {
         // Above 25 the camera drifts back at 10% of the gap per second and clears flagMoveToZero
-        // once it passes 25. Below 25 it drifts at 5% and the flag stays set.
+        // once it is within 0.01 of 25. Below 25 it drifts at 5% and the flag stays set.
         if (nowCamPos.x > 25.0f)
         {
             float camPosFixer = (nowCamPos.x - 25.0f);
             camPosFixer *= Time.deltaTime * 0.1f;
             nowCamPos.x -= camPosFixer;
-            if (nowCamPos.x < 25.0f)
+            if (nowCamPos.x - 25.0f < 0.01f)
             {
+                nowCamPos.x = 25.0f;
                 flagMoveToZero = false;
             }
         }
