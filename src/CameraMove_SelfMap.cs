@@ -187,6 +187,7 @@ public class CameraMove_SelfMap : MonoBehaviour
 		AudioListener tempAudioListener = gameObject.GetComponentInChildren<AudioListener>();
 		Destroy (tempAudioListener);
 
+		selectedCamera = gameObject.camera;
 		paraSite = new CameraBase(gameObject.camera, CameraType.Orbit);
 		paraSite.NowPos = CameraStartLookAt;
 		
