@@ -1317,6 +1317,9 @@ public class CanPlacedUnit : HeapNode<CanPlacedUnit>
         // Pending skill tasks are marked to interrupt so they do not keep acting after death.
         this.TryInterrupt();
 
+        ActorHero.HeroGetIn -= HeroGetIn;
+        ActorHero.HeroGetOut -= HeroGetOut;
+
         healthState = HealthStateEnum.HealthState_Deading;
 
 
