@@ -88,7 +88,7 @@ public class Citizen : MonoBehaviour
             }
             return;
         }
-        if (waitTime.x < waitTime.y)
+        if (waitTime.x <= waitTime.y)
         {
             waitTime.x += Time.deltaTime;
             if (waitTime.x > waitTime.y)
