@@ -380,9 +380,9 @@ public class CostManager
 		{
 			bool costTypeExits = true;
 
-			// Every existing entry of the same type is examined, so if sumCost already holds two
-			// matching entries the amount is added to both.
-			for (int i = 0; i != sumCost.costDetails.Count; ++i)
+			// The scan stops at the first entry that absorbs the amount, so it is added to one
+			// entry only.
+			for (int i = 0; i != sumCost.costDetails.Count && costTypeExits; ++i)
 			{
 				byte costType = sumCost.costDetails[i].costType.GetValue();
 
