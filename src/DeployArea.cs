@@ -155,8 +155,8 @@ public class DeployArea : MonoBehaviour
         timeBlink = 0f;
 
 
-        // The bounds are built from the default or current attack corners before the battle-type
-        // switch below changes them, so taps are tested against this box.
+        // The bounds are built from the default or current attack corners; RescaleAtkAreaSize
+        // later moves them onto the drawn deploy area.
         boundingArea = new Bounds(Vector3.zero, Vector3.zero);
         boundingArea.SetMinMax(this.boundingAreaMin, this.boundingAreaMax);
 
@@ -312,6 +312,8 @@ public class DeployArea : MonoBehaviour
             blinkMatB = mt[1].renderer.material;
             mAtkBlink.transform.position = pos;
         }
+        // Taps are tested against the drawn area, which covers the spawn rect.
+        boundingArea = new Bounds(pos, new Vector3(xValue, 0, zValue));
     }
     public void RescaleDefAreaSize(Rect newDefArea)
     {
@@ -422,6 +424,7 @@ public class DeployArea : MonoBehaviour
 
 	void Update()
 	{
+		if(timeBlink > 0f) timeBlink -= Time.deltaTime;
 		// Only defence mode has a grid material, so this return also keeps gridMat from being used
 		// when it was never assigned.
 		if(GameManager.GameState != GameStateEnum.GameState_GameDefence) return;
