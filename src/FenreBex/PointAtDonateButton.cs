@@ -326,15 +326,22 @@ namespace FenreBex
             UserInfoManager userInforManager = GameManager.UserInfoMgr;
             System.Collections.Generic.List<inch.dramevo.RoleInstanceInfo> userPassedInstanceList = GameManager.UserInfoMgr.RoleInstanceInfoList;
 
-            // Starts at the newest entry of RoleInstanceInfoList. There is no guard for an empty
-            // list here, unlike SelectMaxPassedInstance.
+            // Starts at the newest entry of RoleInstanceInfoList. An empty list shows no arrow.
             int lastIndex = userPassedInstanceList.Count - 1; 
+            if (lastIndex < 0)
+            {
+                return;
+            }
             // Zero wins on the newest entry means it was reached but not beaten, so the arrow goes
             // to the one before it. Example: entries with winTimes [3, 1, 0] make lastIndex go 2
             // -> 1. If the list holds a single unbeaten entry, lastIndex becomes -1.
             if (0u >= userPassedInstanceList[lastIndex].winTimes.GetValue())
             {
                 --lastIndex; // 当前打到的没胜利
+            }
+            if (lastIndex < 0)
+            {
+                return;
             }
             uint actionID = userInforManager.GetLevelIDByInstanceID(userPassedInstanceList[lastIndex].instanceID.GetValue());
             GameWorldmap.gCtl.ShowArrowOnInstance(actionID);
@@ -395,19 +402,14 @@ namespace FenreBex
             System.Collections.Generic.List<inch.dramevo.DWORD> vecInstanceID = pInstanceInfo.normalInstanceList;
             int arraryIndex = 0;
 
-            // The index counts the entries of vecInstanceID in 0..lastIndex that differ from the
-            // chosen instance ID. Example: lastIndex 2 with the chosen ID at vecInstanceID[2]
-            // gives 2; if the ID is absent, it gives lastIndex + 1. vecInstanceID must hold at
-            // least lastIndex + 1 entries.
-            for (int i = 0; i <= lastIndex; ++i)
+            // The index is the position of the chosen instance ID within vecInstanceID. If the ID
+            // is absent, it stays 0.
+            for (int i = 0; i < vecInstanceID.Count; ++i)
             {
                 if (vecInstanceID[i] == userPassedInstanceList[lastIndex].instanceID.GetValue())
                 {
-                    continue;
-                }
-                else
-                {
-                    ++arraryIndex;
+                    arraryIndex = i;
+                    break;
                 }
             }
             // The index passed here is a card position on the level screen, not an index into
