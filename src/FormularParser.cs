@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 public class FormularParser
 {
 	/// <summary>
@@ -127,7 +128,7 @@ public class FormularParser
 	private bool IsAnOperator(char c)
 	{
 		bool result = false;
-		if(c == '+' || c == '-' || c == '*' || c == '/' || c == '%' )
+		if(c == '+' || c == '-' || c == '*' || c == '/' || c == '%' || c == '^' )
 			result = true;
 		
 		return result;
@@ -156,6 +157,10 @@ public class FormularParser
 		{
 			result = lval % rval;
 		}
+		else if(op == '^')
+		{
+			result = (float)Math.Pow(lval, rval);
+		}
 		return result;
 	}
 	
@@ -166,7 +171,7 @@ public class FormularParser
 		OpPrecedance OpInStackOp = getPrecedance(OpInStack);
 		OpPrecedance Op1Op = getPrecedance(Op);
 		
-		if(OpInStackOp > Op1Op)
+		if(OpInStackOp > Op1Op || (OpInStackOp == Op1Op && Op != '^'))
 			return true;
 		
 		return false;
@@ -214,8 +219,8 @@ public class FormularParser
 			}
 			else if(IsAnOperator(StrInput[i]))
 			{
-				// Only operators of strictly higher precedence are moved to the output before the
-				// new one is pushed.
+				// Operators of higher precedence, or of equal precedence for left-associative ones,
+				// are moved to the output before the new one is pushed.
 				while( (OpStack.Count != 0) && (IsAnOperator(OpStack.Peek().ToCharArray()[0])) && (IsHigherPrecedence(OpStack.Peek().ToCharArray()[0],StrInput[i])) )
 				{
 					builder.Append(OpStack.Pop() + " ");
@@ -255,18 +260,18 @@ public class FormularParser
 		{
 			if( (IsAnOperator(container[i][0])) && (basket.Count>1) )
 			{
-				float b = float.Parse(basket.Pop());
-				float a = float.Parse(basket.Pop());
+				float b = float.Parse(basket.Pop(), CultureInfo.InvariantCulture);
+				float a = float.Parse(basket.Pop(), CultureInfo.InvariantCulture);
 				char op = container[i][0];
 				float res = ApplyOperation(op,a,b);
 				
-				basket.Push(res.ToString());
+				basket.Push(res.ToString(CultureInfo.InvariantCulture));
 			}	
 			else if( (IsAnOperator(container[i][0])) && (basket.Count==1) )
 			{
 				// With only one value on the stack, the operator applies to a default left
 				// operand: "-5" gives 0-5 = -5, "*5" gives 1*5, and "%5" gives (5+1)%5 = 1.
-				float EqVal = float.Parse(basket.Pop());
+				float EqVal = float.Parse(basket.Pop(), CultureInfo.InvariantCulture);
 				float res =0.0f;
 				char op = container[i][0];
 				if(op == '/' || op == '*')
@@ -283,7 +288,7 @@ public class FormularParser
 				}
 				float result = ApplyOperation(op,res,EqVal);
 				
-				basket.Push(result.ToString());
+				basket.Push(result.ToString(CultureInfo.InvariantCulture));
 			}
 			else if(Char.IsDigit(container[i][0]))
 			{
@@ -304,7 +309,7 @@ public class FormularParser
 						// Arguments come off the value stack last-first; pushing them onto
 						// ParamsList and popping again restores written order, so f(1,2) is called
 						// with {1, 2}.
-						ParamsList.Push( (float.Parse(basket.Pop())));
+						ParamsList.Push( (float.Parse(basket.Pop(), CultureInfo.InvariantCulture)));
 					}
 					
 					List<float> asd = new List<float>();
@@ -312,7 +317,7 @@ public class FormularParser
 					{
 						asd.Add(ParamsList.Pop());
 					}
-					basket.Push(FunctionsWithParams[name].FunctionOp.Invoke(asd.ToArray()).ToString());
+					basket.Push(FunctionsWithParams[name].FunctionOp.Invoke(asd.ToArray()).ToString(CultureInfo.InvariantCulture));
 				}	
 				else
 				{
@@ -331,7 +336,7 @@ public class FormularParser
 		// An empty or value-less formula returns 0.
 		if(basket.Count > 0)
 		{
-			FinalResult = float.Parse(basket.Pop());
+			FinalResult = float.Parse(basket.Pop(), CultureInfo.InvariantCulture);
 		}
 		
 		// basket is instance state, so it is cleared to keep leftover values out of the next
