@@ -185,8 +185,8 @@ public class FranzIntv : SkillScript
 
 	/// <summary>
 	/// Returns whichever of target and challenger should be kept. maxDistance and TargetHp are
-	/// reset on every call, so a non-null target is always replaced by any enemy challenger. The
-	/// distance and HP comparisons never decide the result.
+	/// taken from the current target, so the farther enemy wins, and on equal distance the one
+	/// with more HP.
 	/// </summary>
 	private CanPlacedUnit GetCanPlacedUnitByFarsideRange(CanPlacedUnit caster, CanPlacedUnit target, CanPlacedUnit challenger)
 	{
@@ -195,11 +195,15 @@ public class FranzIntv : SkillScript
 			return target;
 
 		float totalDistance = 0;
-		float TargetHp = 0;
+		float TargetHp = target != null ? target.unitAttribute.HP : 0;
 		float maxDistance = 0;
 
 		float casterHalf = caster.unitAttribute.UnitVolume * 0.5f;
 		float challengerHalf = challenger.unitAttribute.UnitVolume * 0.5f;
+
+		// The current target's distance is measured between the two units the same way
+		if (target != null)
+			maxDistance = Vector3.Distance(caster.getPerformer().getPosition(), target.getPerformer().getPosition()) - casterHalf - target.unitAttribute.UnitVolume * 0.5f;
 
 		totalDistance = Vector3.Distance(caster.getPerformer().getPosition(), challenger.getPerformer().getPosition());
 
