@@ -172,8 +172,9 @@ public class FranzIntvMonster : SkillScript
         if (challenger.sideType == caster.sideType) return target;
 
         var distance = 0f;
-        var back = 0f;
-        var hp = 0f;
+        var back = target == null ? 0f : Vector3.Distance(caster.getPerformer().getPosition(), target.getPerformer().getPosition())
+            - caster.unitAttribute.UnitVolume * 0.5f - target.unitAttribute.UnitVolume * 0.5f;
+        var hp = target == null ? 0f : target.unitAttribute.HP;
         
         // Distance is measured edge to edge by subtracting half of each unit's volume. For
         // example, centres 5 apart with volumes 2 and 1 give 5 - 1 - 0.5 = 3.5.
