@@ -25,14 +25,14 @@ public class FrostBulletBuff : BuffScript
         performer.Follow(0f, 3600f);
         performer.Start();
 
-        // Raises the level to at least 1, although the stat change below is always applied at
-        // level 1.
+        // Raises the level to at least 1; the stat change below is applied at the current
+        // level.
         if (buffStatus.CurrLv < 1)
         {
             buffStatus.CurrLv = 1;
         }
         
-        LittleWhiteLib.AttrChange(self, context,1);
+        LittleWhiteLib.AttrChange(self, context,buffStatus.CurrLv);
     }
     
     public override void Remove(BuffContext context)
