@@ -61,13 +61,13 @@ public class GameGridN
 	}
 	
 	/// <summary>
-	/// Splits a flat index with x = index / columns and y = the remainder. GetCell(x, y) returns
+	/// Splits a flat index with x = index / rows and y = the remainder. GetCell(x, y) returns
 	/// null when the result is off the grid.
 	/// </summary>
 	public Cell GetCell(int cellIndex)
 	{
-		int x = cellIndex / m_Columns;	
-		int y = cellIndex - (x * m_Columns);	
+		int x = cellIndex / m_Rows;	
+		int y = cellIndex - (x * m_Rows);	
 		
 		return GetCell(x, y);
 	}
@@ -188,11 +188,11 @@ public class GameGridN
 	}
 
 	/// <summary>
-	/// Uses x * m_Columns + y.
+	/// Uses x * m_Rows + y.
 	/// </summary>
 	public int GetCellIndex(int x, int y)
 	{
-		return (x * m_Columns + y);
+		return (x * m_Rows + y);
 	}
 
 	public int GetCellIndex(Pos2D pos)
