@@ -1257,14 +1257,15 @@ public class GameWorldmap : MonoBehaviour
         int instanceID = par.instanceID; // reward compound ID
         int type = par.rewardType; // equipment resource material scroll
         UI_WorldMap_Info_Manager worldmapMgr = UI_WorldMap_Info_Manager.getInstance();
+        SetHardRewardButtonGray(par);
         worldmapMgr.Show_ItemList(TheUI_WorldmapInstanceInfo, listIndex, buttonIndex);
         worldmapMgr.Set_ItemList_Item(TheUI_WorldmapInstanceInfo, complexItemList[buttonIndex].ToArray());
     }
 
     /// <summary>
     /// Rebuilds the shared per-category lists from the random reward compound and greys out the
-    /// button when its category is empty. The lists are shared, so ShowHardRewardDetail shows
-    /// whatever the last call left in them: the final card's compound.
+    /// button when its category is empty. The lists are shared, so ShowHardRewardDetail calls
+    /// this first to rebuild them from its own card's compound.
     /// </summary>
     private void SetHardRewardButtonGray(HardRewardPar par)
     {
