@@ -150,9 +150,9 @@ public class Guide_Controller
             // 去重
             currPVPGuideStage = NextPVPGuideStage;
 
-            // PVPGuideScriptMap is empty, so indexing any stage here throws instead of reaching
-            // the null check.
-            QScript qScript = GuideScriptMap[(int)GuideStageType.PVPGuide][currPVPGuideStage];
+            // A stage with no entry in PVPGuideScriptMap yields null and reaches the null check.
+            QScript[] pvpScripts = GuideScriptMap[(int)GuideStageType.PVPGuide];
+            QScript qScript = (currPVPGuideStage >= 0 && currPVPGuideStage < pvpScripts.Length) ? pvpScripts[currPVPGuideStage] : null;
 
             if (qScript != null)
                 QScriptExecuter.Instance.LoadScript(qScript);
