@@ -33,8 +33,8 @@ namespace Harmonic
                 if (o != null)
                 {
                     mHandlingT = o.transform;
-                    // The offset is captured in world space, once, at begin.
-                    mPadding = mHandlingT.position - mUnitT.position;
+                    // The offset is captured once, at begin, relative to the unit's rotation.
+                    mPadding = Quaternion.Inverse(mUnitT.rotation) * (mHandlingT.position - mUnitT.position);
                 }
             }
             else
