@@ -42,8 +42,7 @@ namespace Harmonic
                 mPadding.x = mPadding.x / tf.lossyScale.x;
                 mPadding.y = mPadding.y / tf.lossyScale.y;
                 mPadding.z = mPadding.z / tf.lossyScale.z;
-                // This snapshot is used as the destination only when the target no longer exists
-                // at begin.
+                // This snapshot is used as the destination when the target no longer exists.
                 mTargetPos = mTarget.transform.TransformPoint(mPadding);
             }
         }
@@ -52,7 +51,12 @@ namespace Harmonic
         {
             if (mTargetT != null && mHandlingT != null)
             {
-                mDesPos = mTargetT.TransformPoint(mPadding) - mHandlingT.position;
+                mTargetPos = mTargetT.TransformPoint(mPadding);
+                mDesPos = mTargetPos - mHandlingT.position;
+            }
+            else if (mHandlingT != null)
+            {
+                mDesPos = mTargetPos - mHandlingT.position;
             }
             if (mTimePassed < mDuration && mHandlingT != null)
             {
