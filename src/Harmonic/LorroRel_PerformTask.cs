@@ -26,8 +26,8 @@ namespace Harmonic
 			mPendingKill	= false;
 			mInvoker		= null;
 			
-			// Every handler joins the static Pool and nothing shown ever takes it out, so
-			// StopAllTasks reaches handlers that have already finished.
+			// Every handler joins the static Pool and leaves it in JobDone, so StopAllTasks
+			// reaches only handlers that have not finished.
 			PerformHandler.Pool.Add(this);
 		}
 		
@@ -354,6 +354,7 @@ namespace Harmonic
 			pTasks	= null;
 			
 			mPendingKill	= true;
+			PerformHandler.Pool.Remove(this);
 		}
 		#endregion delayed task
 	}
