@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class HealthBarController : MonoBehaviour {
 	GameObject LvNum;
+	Vector3 LvNumBasePos;
 	GameObject LvComp;
 	GameObject Health;
 	/// <summary>
@@ -16,6 +17,7 @@ public class HealthBarController : MonoBehaviour {
 		LvNum = FindObj("LvNum",gameObject);
 		if(LvNum != null)
 		{
+			LvNumBasePos = LvNum.transform.localPosition;
 			LvNum.SetActive(false);
 		}
 		LvComp = FindObj("LvComp",gameObject);
@@ -77,6 +79,7 @@ public class HealthBarController : MonoBehaviour {
             	Sed.SetActive(true);
 				if(mat!=null && mat2!=null)
 				{
+					LvNum.transform.localPosition = LvNumBasePos;
 					LvNum.transform.Translate(new Vector3(0.11f,0,0));
 					mat.SetFloat("_Num",num/10);
 					mat2.SetFloat("_Num",num%10);
