@@ -131,12 +131,19 @@ public class HeroControl {
 
 			//get hero star,
 			var unitIndex = unit.heroGroup[0];
-			var exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
+			uint exchangeId = 0;
+			// GetExchangeID throws for an id with no exchange record; id 0 then finds no record.
+			try {
+				exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
+			} catch (KeyNotFoundException) {
+			}
 			var exchangeChgInfo = mHeroExChangeInfoReader.getInfo((int)exchangeId);
-			// Shown star level comes from the first gain entry of the exchange record, which
-			// assumes every group's first id has an exchange record with at least one gain detail.
-			var starLevel = exchangeChgInfo.gain.gainDetails[0].body.hero.starLevel.GetValue();
-			unit.allInfo.serverHeroInfo.starLevel.SetValue(starLevel);
+			// Shown star level comes from the first gain entry of the exchange record, when the
+			// group's first id has one; that record is assumed to have at least one gain detail.
+			if (exchangeChgInfo != null) {
+				var starLevel = exchangeChgInfo.gain.gainDetails[0].body.hero.starLevel.GetValue();
+				unit.allInfo.serverHeroInfo.starLevel.SetValue(starLevel);
+			}
 			mHeroGallery[j] = unit;
 		}
 	}
@@ -245,7 +252,12 @@ public class HeroControl {
 	/// false when no exchange record exists.
 	/// </summary>
 	private bool isHeroCanbeExchanged(UInt16 unitIndex) {
-		var exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
+		uint exchangeId = 0;
+		// GetExchangeID throws for an id with no exchange record; id 0 then finds no record.
+		try {
+			exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
+		} catch (KeyNotFoundException) {
+		}
 		var exchangeInfo = mHeroExChangeInfoReader.getInfo((int)exchangeId);
 		if (exchangeInfo == null) {
 			return false;
@@ -392,8 +404,8 @@ public class HeroControl {
                 }
 
                 int needItemNum = skillData.skillCostItem.Count;
-                // At max level cost and required stage fall to 0, so the check below passes for a
-                // maxed skill.
+                // At max level cost and required stage fall to 0, so the check below also excludes
+                // a maxed skill.
                 bool isMaxLevel = skillLevel == needItemNum;
                 int cost = isMaxLevel ? 0 : (int)skillData.skillCostItem[skillLevel].cost.costDetails[0].body.item.count.GetValue();
                 bool hasItemEnough = GameManager.UserInfoMgr.getUserItemCount(7002) >= cost;
@@ -403,7 +415,7 @@ public class HeroControl {
 
                 // type 1 returns the gallery position, type 2 the skill slot j within the first
                 // hero that qualifies; any other type never returns early and ends at -1.
-                if (hasItemEnough && genLevelEnough) {
+                if (!isMaxLevel && hasItemEnough && genLevelEnough) {
                     // 内层循环序号为专武类型
                     if (type == 1) {
                         return index;
