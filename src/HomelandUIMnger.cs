@@ -213,8 +213,8 @@ public static class HomelandUIMnger
             if (oldTop != null)
             {
                 oldTop.Hide();
+                smUIStack.RemoveFirst();
             }
-            smUIStack.RemoveFirst();
         }
 
         smUIStack.AddFirst(uiData);
@@ -1330,7 +1330,7 @@ public static class HomelandUIMnger
 
                     if (newUnits.Count == 0)
                     {
-                        return;
+                        break;
                     }
 
                     // 研究所除外，其他技术进入defence
