@@ -119,8 +119,11 @@ public class IlyinaExclusive3 : SkillScript
 		values[0] = LittleWhiteLib.CalcSkillValue(EffectRule_Type_Enum.Damage, skillId, lv);
 		values[1] = LittleWhiteLib.CalcSkillValue(EffectRule_Type_Enum.Stun, skillId, lv);
 		// This reads the buff loaded above, or one loaded by an earlier call when the list is
-		// empty.
-		values[2] = (int)STUN_BUFF_INFO.LifeSpan.GetValue();
+		// empty, and stays zero when none is loaded.
+		if (STUN_BUFF_INFO != null)
+		{
+			values[2] = (int)STUN_BUFF_INFO.LifeSpan.GetValue();
+		}
 		
 		return values;		
 	}	
