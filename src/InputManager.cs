@@ -634,6 +634,7 @@ public class InputManager : UnityEngine.MonoBehaviour {
 						InputManager.isTouchInGUI = false;
 						InputManager.twoFirstDownPos = UnityEngine.Input.touches[1].position;
 						InputManager.twoNowDownPos = InputManager.twoFirstDownPos;
+						InputManager.twoDownPassedTime = 0f;
 						input3 = InputManager.InputType_Enum.InputType_TwoFirstDown;
 						break;
 					case UnityEngine.TouchPhase.Moved:
@@ -641,9 +642,8 @@ public class InputManager : UnityEngine.MonoBehaviour {
 						InputManager.flagFirstTwoDown = false;
 						InputManager.twoNowDownPos = UnityEngine.Input.touches[1].position;
 						InputManager.twoDeltaPos = UnityEngine.Input.touches[1].deltaPosition;
-						// twoDownPassedTime is never set to 0 here, so it stays at its initial -1
-						// and this branch only yields TwoDown unless that timer is started from
-						// elsewhere.
+						// twoDownPassedTime starts at 0 when the second finger goes down, so a hold
+						// past longDownTime yields TwoLongDown here.
 						if (InputManager.twoDownPassedTime > InputManager.longDownTime) {
 							input3 = InputManager.InputType_Enum.InputType_TwoLongDown;
 						}
@@ -653,6 +653,7 @@ public class InputManager : UnityEngine.MonoBehaviour {
 						break;
 					case UnityEngine.TouchPhase.Ended:
 						InputManager.flagTwoClick = InputManager.CheckClick(1);
+						InputManager.twoDownPassedTime = -1f;
 						InputManager.flagTwoTouched = false;
 						InputManager.flagTwoSwiftToOne = true;
 						InputManager.oneDeltaPos = UnityEngine.Vector2.zero;
@@ -708,10 +709,9 @@ public class InputManager : UnityEngine.MonoBehaviour {
 				}
 				else {
 					InputManager.flagFirstDown = false;
-					// The mouse delta is previous minus current, the opposite sign of a touch
-					// deltaPosition; handlers of OnFingerMove see reversed direction between
-					// platforms.
-					InputManager.oneDeltaPos = InputManager.oneNowDownPos - new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y);
+					// The mouse delta is current minus previous, the same sign as a touch
+					// deltaPosition.
+					InputManager.oneDeltaPos = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y) - InputManager.oneNowDownPos;
 					InputManager.oneNowDownPos = new UnityEngine.Vector2(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y);
 					InputManager.flagTouchAndMoved = true;
 					if (InputManager.oneDeltaPos.magnitude > InputManager.dpiFix) {
@@ -807,9 +807,9 @@ public class InputManager : UnityEngine.MonoBehaviour {
 				break;
 			}
 		}
-		// The finger events pass unless both UI flags are set; the extra clause still lets a
+		// The finger events pass only while neither UI flag is set; the extra clause still lets a
 		// touch-up through when a down was reported, so OnFingerDown and OnFingerUp stay paired.
-		if (!InputManager.isTouchInGUI || !InputManager.flagHaveTouchedGui || (InputManager.hasTouchDownInGUI && input == InputManager.InputType_Enum.InputType_OneTouchUp)) {
+		if ((!InputManager.isTouchInGUI && !InputManager.flagHaveTouchedGui) || (InputManager.hasTouchDownInGUI && input == InputManager.InputType_Enum.InputType_OneTouchUp)) {
 			if (input == InputManager.InputType_Enum.InputType_OneTouchDown) {
 				InputManager.hasTouchDownInGUI = true;
 				if (InputManager.OnFingerDown != null) {
