@@ -396,9 +396,9 @@ public static class InputManagerV2
                 //如果是使用螢幕觸控或模擬觸控
                 lastTouchCount = nowTouchCount;          //取得上次Touch值
                 nowTouchCount = Input.touchCount;   //取得Touch值
-                // NowSectionStep(1) needs at least two sections. The flag is only set here and
-                // never cleared in this method.
-                if (nowTouchCount > 1 && NowSectionStep(1) == TouchStep.FirstDown)
+                // NowSectionStep(1) needs at least two sections. The flag is set here and
+                // cleared once no fingers are down.
+                if (nowTouchCount > 1 && touchSections.Length > 1 && NowSectionStep(1) == TouchStep.FirstDown)
                 {
                     flagFirstTwoTouched = true;
                 }
@@ -448,6 +448,7 @@ public static class InputManagerV2
             else if (nowTouchCount < 1)
             {
                 flagHaveTwoTouched = false;
+                flagFirstTwoTouched = false;
             }
 
             for (int i = 0; i < touchSections.Length; i++)
