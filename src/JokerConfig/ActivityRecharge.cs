@@ -44,10 +44,12 @@ namespace JokerConfig
 
         public override int GetAvailableJointCount()
         {
-            // Both operands are uint, so the subtraction is done before Math.Max and wraps instead
-            // of going negative when joinCount exceeds limitCount; Math.Max of a uint against 0
-            // cannot clamp it.
-            return (int)(Math.Max(rechargeRange.Item.limitCount - joinCount, 0));
+            // A limitCount of zero means no cap and gives the -1 no-limit marker. Both operands are
+            // uint, so the counts are compared before subtracting; a reached or exceeded limit gives
+            // zero.
+            if (rechargeRange.Item.limitCount == 0) return -1;
+
+            return joinCount >= rechargeRange.Item.limitCount ? 0 : (int)(rechargeRange.Item.limitCount - joinCount);
         }
 
         override protected void OnCloseImp()
