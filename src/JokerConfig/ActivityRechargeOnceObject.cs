@@ -43,9 +43,14 @@ namespace JokerConfig
 
         public override int GetAvailableJointCount()
         {
-            // The subtraction is done on uint, so once joinCount passes the limit it wraps to a
-            // huge value before the int cast, and Max against 0 has no effect.
-            return (int)System.Math.Max((uint)rechargeOnce.Item.limitCount - joinCount, 0u);
+            // A zero limit means unlimited and gives the -1 no-limit marker. Otherwise the
+            // subtraction is done on long, so once joinCount passes the limit the result is
+            // clamped to 0 by Max before the int cast.
+            if (rechargeOnce.Item.limitCount == 0)
+            {
+                return -1;
+            }
+            return (int)System.Math.Max((long)rechargeOnce.Item.limitCount - joinCount, 0L);
         }
 
         protected override void OnCloseImp()
