@@ -703,7 +703,7 @@ namespace JokerEvent
         public MadeEquipmentEvt()
             : base(Joker_Event_Type.MadeEquipment)
         {
-            arg = new CompleteBuildingArgs();
+            arg = new MadeEquipmentArgs();
         }
     }
 
@@ -946,7 +946,7 @@ namespace JokerEvent
         public TalentPointsEvt()
             : base(Joker_Event_Type.TalentPoints)
         {
-            arg = new DefendArmyArgs();
+            arg = new TalentPointsArgs();
         }
     }
 
@@ -974,7 +974,7 @@ namespace JokerEvent
         public UnitUpgradeEvt()
             : base(Joker_Event_Type.UnitUpgrade)
         {
-            arg = new DefendArmyArgs();
+            arg = new UnitUpgradeArgs();
         }
     }
 
@@ -1002,7 +1002,7 @@ namespace JokerEvent
         public EnterInstanceEvt()
             : base(Joker_Event_Type.EnterInstance)
         {
-            arg = new DefendArmyArgs();
+            arg = new EnterInstanceArgs();
         }
     }
 
