@@ -174,8 +174,8 @@ public class LeoIntv : SkillScript
 		LittleWhiteLib.FilterUnitToOne(UnitsType_Enum.UnitsType_DefenceFlag, ref units);
 		foreach (var _su in units) {
 			if ( caster.sideType != _su.sideType ) {
-				// The stun buff level is UP_LEVEL, not BOOM_LEVEL.
-				pack.PushTask(new AddBuff(0, caster, _su, STUN_BUFF_INFO, UP_LEVEL));
+				// The stun buff level is BOOM_LEVEL.
+				pack.PushTask(new AddBuff(0, caster, _su, STUN_BUFF_INFO, BOOM_LEVEL));
 			}
 		}
 	}
