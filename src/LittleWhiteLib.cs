@@ -938,9 +938,9 @@ public class LittleWhiteLib
         // nothing reuses the type picked by an earlier effect, or Count if none was picked.
         AttrEnhanceType te = AttrEnhanceType.Count;
 
-        // The buff status ID is used directly as the library key here, not a LibId read from
-        // BuffInfoC.
-        BuffLibInfoC buffLibInfoC = DataReaderClassEx<BuffLibInfoC, BuffLibInfoC_Reader>.getInstance().getInfo(badgeID);
+        // The buff status ID selects the BuffInfoC, whose LibId is the library key.
+        BuffInfoC buffInfoC = DataReaderClassEx<BuffInfoC, BuffInfoC_Reader>.getInstance().getInfo(badgeID);
+        BuffLibInfoC buffLibInfoC = DataReaderClassEx<BuffLibInfoC, BuffLibInfoC_Reader>.getInstance().getInfo(buffInfoC.LibId.GetValue());
         foreach (EffectItem item in buffLibInfoC.EffectList)
         {
             //过滤无关的效果
