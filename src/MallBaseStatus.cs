@@ -57,7 +57,11 @@ public struct MallBaseStatus
     public static int GetPageByMallId(int mallId) 
     {
         inch.dramevo.MallGoodInfoC datInfo = BuildingInfoSpot.mallGoodInfoReader.getInfo(mallId);
-        // There is no null check, unlike the constructor, so an unknown mallId fails here.
+        // As in the constructor, an unknown mallId gives -1.
+        if (datInfo == null)
+        {
+            return -1;
+        }
         return (int)datInfo.PageId.GetValue();
     }
 
