@@ -175,11 +175,15 @@ public struct AffixHelper
 			// copies; e.g. 3 copies with powersOverlap[1] = 20 gives 120.
 			int countEffect100 = 100;
 			if(optionalAffixes.Count > 1){
-				countEffect100 += optionalAffixes[0].affixInfo.powersOverlap[optionalAffixes.Count - 2].GetValue();
+				countEffect100 += optionalAffixes[0].affixInfo.powersOverlap[Mathf.Min(optionalAffixes.Count - 2, optionalAffixes[0].affixInfo.powersOverlap.Count - 1)].GetValue();
 			}
+			int prevAddAP = ret.addAP;
+			int prevMulAP = ret.mulAP;
+			int prevAddHP = ret.addHP;
+			int prevMulHP = ret.mulHP;
 			foreach(AffixLevelInfo alInfo in optionalAffixes){
-				// The level is used unclamped here, unlike the other methods.
-				int powerWithoutMuti = alInfo.affixInfo.powers[alInfo.level - 1].GetValue();
+				// Levels above the table are clamped to the last power entry.
+				int powerWithoutMuti = alInfo.affixInfo.powers[Mathf.Min(alInfo.level, alInfo.affixInfo.powers.Count) - 1].GetValue();
 				switch((AffixEffectTypeEnum)alInfo.affixInfo.effectType.GetValue()){
 				case AffixEffectTypeEnum.AFET_ATTACK_ADD:
                     ret.addAP += powerWithoutMuti;
@@ -197,22 +201,22 @@ public struct AffixHelper
 					break;
 				}
 			}
-			// The scale is applied to the whole running total for this effect type, which already
-			// includes earlier affix IDs of the same type.
+			// The scale is applied only to this affix ID's share of the running total for its
+			// effect type.
 			switch((AffixEffectTypeEnum)optionalAffixes[0].affixInfo.effectType.GetValue()){
 			case AffixEffectTypeEnum.AFET_ATTACK_ADD:
 				// Dividing by 1000 undoes the percent and the tenfold storage scale; e.g. 50 * 120
 				// / 1000 = 6.
-				ret.addAP = ret.addAP * countEffect100 / 1000;
+				ret.addAP = prevAddAP + (ret.addAP - prevAddAP) * countEffect100 / 1000;
 				break;
 			case AffixEffectTypeEnum.AFET_ATTACK_MUL:
-				ret.mulAP = ret.mulAP * countEffect100 / 1000;
+				ret.mulAP = prevMulAP + (ret.mulAP - prevMulAP) * countEffect100 / 1000;
 				break;
 			case AffixEffectTypeEnum.AFET_HP_ADD:
-                ret.addHP = ret.addHP * countEffect100 / 1000;
+                ret.addHP = prevAddHP + (ret.addHP - prevAddHP) * countEffect100 / 1000;
 				break;
 			case AffixEffectTypeEnum.AFET_HP_MUL:
-                ret.mulHP = ret.mulHP * countEffect100 / 1000;
+                ret.mulHP = prevMulHP + (ret.mulHP - prevMulHP) * countEffect100 / 1000;
 				break;
 			default:
 				break;
