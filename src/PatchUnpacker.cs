@@ -29,7 +29,8 @@ public class PatchUnpacker
 		for (int idx = strLen; 0 <= idx; --idx)
 		{
 			string str = dirList[idx];
-			if (str.EndsWith(dirname))
+			// Only folders named with the "./" prefix are matched: the separator is read after the dot.
+			if ((str.StartsWith("./") || str.StartsWith(".\\")) && str.EndsWith(dirname))
 			{
 				return str + str.Substring(1, 1) + filename;
 			}
@@ -82,7 +83,7 @@ public class PatchUnpacker
 				
 				if(!dotSA)
 				{
-					originalName = CorrectPathName(dirList,originalName);
+					originalName = CorrectPathName(dirList,originalName) ?? originalName;
 				}
 				fileName = Path.Combine(TarFolder,originalName);
 				if(!IsInsideFolder(TarFolder,fileName)) continue;
