@@ -108,9 +108,9 @@ public class PumpkinHeadHitBuff : BuffScript
                     obj.target = current;
                     obj.baseMagicDmg = this.result_dmg;
                     obj.srcBuffID = this.bs.ID;
-                    // Stun needs a positive value, a 15 roll from isHit, a passing CalcStun check,
+                    // Stun needs a positive value, a stun chance roll from isHit, a passing CalcStun check,
                     // a loaded stun info and CanAddBuff to allow it.
-                    if (((this.result_stun > 0f) && LittleWhiteLib.isHit(15)) && (LittleWhiteLib.CalcStun(self, current, (uint)this.result_stun) && (this.STUN_BUFF_INFO != null) && LittleWhiteLib.CanAddBuff(current, info)))
+                    if (((this.result_stun > 0f) && LittleWhiteLib.isHit(this.result_stun_p)) && (LittleWhiteLib.CalcStun(self, current, (uint)this.result_stun) && (this.STUN_BUFF_INFO != null) && LittleWhiteLib.CanAddBuff(current, info)))
                     {
                         pack.PushTask(new AddBuff(0f, self, current, this.STUN_BUFF_INFO, 0));
                         // The stun's extra damage is set before DoDamage is queued, so it arrives
