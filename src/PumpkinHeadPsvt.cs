@@ -313,10 +313,10 @@ class GhostDanceValue
         // 攻击时晕眩伤害的穿透
         #endregion
         uint per = 0;
-        // Needs three values although only the first is returned as the penetration.
+        // Needs three values; the third is returned as the penetration.
         if (values != null && values.Count >= 3)
         {
-            per = values[0].GetValue();
+            per = values[2].GetValue();
         }
         return per;
     }
