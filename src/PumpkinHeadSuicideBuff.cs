@@ -34,6 +34,7 @@ public class PumpkinHeadSuicideBuff : BuffScript
             this.STUN_BUFF_INFO = DataReaderClassEx<inch.dramevo.BuffInfoC, BuffInfoC_Reader>.getInstance().getInfo(this.stunbuffid);
         }
         this.result_dmg = self.GetBuffController().GetParamter<float>(this.bs.ID, RESULT_DMG);
+        this.result_stun = self.GetBuffController().GetParamter<float>(this.bs.ID, RESULT_STUN);
         // With no positive damage parameter, neither the blast nor the effect happens.
         if (this.result_dmg > 0f)
         {
@@ -64,7 +65,7 @@ public class PumpkinHeadSuicideBuff : BuffScript
                     obj.baseMagicDmg = this.result_dmg;
                     obj.srcBuffID = this.bs.ID;
                     pack.PushTask(new DoDamage(0f, obj));
-                    // result_stun is never set in this class, so CalcStun always gets 0.
+                    // result_stun is read from the RESULT_STUN parameter in Act.
                     if ((this.STUN_BUFF_INFO != null) && (LittleWhiteLib.CalcStun(self, current, (uint)this.result_stun) && LittleWhiteLib.CanAddBuff(current, info)))
                     {
                         pack.PushTask(new AddBuff(0f, self, current, this.STUN_BUFF_INFO, 0));
