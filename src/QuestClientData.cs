@@ -147,6 +147,7 @@ public class QuestClientData
 		
 		if(objCount != questObjs.Count)
 		{
+			objCount = Math.Min(objCount, questObjs.Count);
 		}
 		
 		foreach(QuestObject obj in questObjs)
@@ -159,8 +160,7 @@ public class QuestClientData
 			clientData.mQuestObjects.Add(clientobj);
 		}
 		
-		// Loops over the config count, so the server must send at least that many objectives or
-		// indexing throws.
+		// Loops over the config count, capped at the number of objectives sent by the server.
 		for(int i = 0 ; i < objCount ; ++i)
 		{
 			clientData.mQuestObjects[i].desc = info.objects[i].desc.GetValue();
