@@ -108,10 +108,9 @@ namespace QuestObjectProcess
                         goal = goals.body.upgradeBuilding.buildingLv.GetValue();
                         ushort bdType = goals.body.upgradeBuilding.buildingType.GetValue();
                         progress = (uint)GameManager.UserInfoMgr.GetBuildingTypeMaxLevel((BuildingDetailType_Enum)bdType);
-                        // Reduced to done or not done: the result is 1/1 only when the highest
-                        // level equals the goal level exactly. A building already above the goal
-                        // level gives 0/1.
-                        progress = progress == goal ? 1u : 0u;
+                        // Reduced to done or not done: the result is 1/1 when the highest
+                        // level reaches or passes the goal level, and 0/1 otherwise.
+                        progress = progress >= goal ? 1u : 0u;
                         goal = 1;
                     }
                     break;
