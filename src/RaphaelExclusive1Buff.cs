@@ -51,8 +51,11 @@ public class RaphaelExclusive1Buff : BuffScript
 			else
 			{
 				// 吸收打破，被护盾吸收的伤害正常减去
-				dmgCtx.extraPhysicsDmg -= _shiledValue;
-				dmgCtx.extraMagicDmg -= _shiledValue;
+				// The shield is taken once: from the physical part first, the rest from the magic
+				// part, neither part going below 0.
+				float cut = Mathf.Min(dmgCtx.basePhysicsDmg + dmgCtx.extraPhysicsDmg, _shiledValue);
+				dmgCtx.extraPhysicsDmg -= cut;
+				dmgCtx.extraMagicDmg -= Mathf.Min(dmgCtx.baseMagicDmg + dmgCtx.extraMagicDmg, _shiledValue - cut);
 				
 				// 护盾值清零
 				_shiledValue = 0;
