@@ -117,13 +117,13 @@ public class RaphaelIntv : SkillScript
                         pack.PushTask(new AddBuff(0, caster, unit, UP_DEF_MAG_BUFF_INFO, Skill_Level));
                     }
                 }
-                // Each ally in range, caster included, is cleared of stuns, but the defence buffs
-                // go to the caster, once per ally.
+                // Each ally in range, caster included, is cleared of stuns and given the defence
+                // buffs.
                 if (RESIST_LEVEL > 0 && GIFT_PHY_DEF_BUFF_INFO != null && GIFT_MAG_DEF_BUFF_INFO != null)
                 {
                     unit.RemoveBuffByType(EffectRule_Type_Enum.Stun);
-                    pack.PushTask(new AddBuff(0, caster, caster, GIFT_PHY_DEF_BUFF_INFO, RESIST_LEVEL));
-                    pack.PushTask(new AddBuff(0, caster, caster, GIFT_MAG_DEF_BUFF_INFO, RESIST_LEVEL));
+                    pack.PushTask(new AddBuff(0, caster, unit, GIFT_PHY_DEF_BUFF_INFO, RESIST_LEVEL));
+                    pack.PushTask(new AddBuff(0, caster, unit, GIFT_MAG_DEF_BUFF_INFO, RESIST_LEVEL));
                 }
 
             }
