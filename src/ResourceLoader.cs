@@ -474,7 +474,7 @@ public class ResourceLoader
         }
         if (mResInfos[index].Bundle == null) {
             mResInfos[index].Bundle = BlockLoad(mResInfos[index].ResPath);
-            if (mResInfos[index].MaxReference > 1) {//need other bundle reference, put it to monitor queue , high priority bundle put to front
+            if (mResInfos[index].MaxReference > 1 && mResInfos[index].ListNode == null) {//need other bundle reference, put it to monitor queue , high priority bundle put to front
                 LinkedListNode<short> node;
                 if (mNodeBuffer.Count == 0) {
                     node = new LinkedListNode<short>(index);
