@@ -534,6 +534,20 @@ public struct RewardUtils
 					}
 					sumSheet[index] = shieldContent;
 					break;
+				case RewardContentType.RCT_WINERES:
+					RewardContentInfo wineContent = sumSheet[index];
+					if (wineContent == null)
+					{
+						wineContent = obj.DeepClone();
+					}
+					else
+					{
+						uint wineCount = wineContent.body.wineRes.count.GetValue();
+						uint objWineCount = obj.body.wineRes.count.GetValue();
+						wineContent.body.wineRes.count.SetValue(wineCount + objWineCount);
+					}
+					sumSheet[index] = wineContent;
+					break;
 				case RewardContentType.RCT_PVPSTAMINA:
 					// PVP stamina is dropped from the result, as is any type without a case.
 					break;
