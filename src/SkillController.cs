@@ -433,12 +433,12 @@ public class SkillController
 			{
 				continue;
 			}
-			// Cooling counts down only while not ready; on reaching 0 it is refilled to CDTime
-			// before being marked ready, so PutSkillCD and GetCDRatio read a full cooldown.
+			// Cooling counts down only while not ready; on reaching 0 it is held at 0 when marked
+			// ready, so GetCDLeftTime reads 0 and GetCDRatio reads a full ratio.
 			item.Cooling -= deltaTime;
 			if (item.Cooling <= 0)
 			{
-				item.Cooling = item.CDTime;
+				item.Cooling = 0;
 				item.IsReady = true;
                 JokerEventSender.SendHeroSkillReady(this.TriggerUnit.unitAttribute.UnitID, item.SkillID);
 			}
