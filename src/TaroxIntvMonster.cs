@@ -107,9 +107,8 @@ public class TaroxIntvMonster : SkillScript {
 				{
 					float extra1 = TaroxIntvGiftValue.calcWeakenPhyValue(caster, info, BROKEN_LEVEL);
 					float extra2 = TaroxIntvGiftValue.calcWeakenMagValue(caster, info, BROKEN_LEVEL);
-					// This replaces the base physics damage after the gift bonus was added; the
-					// order matters for the final result.
-					context.basePhysicsDmg = extra1;
+					// These set the physical and magic defence weakening applied to the target.
+					context.weakenPhyDef = extra1;
 					context.weakenMagDef = extra2;
 				}
 				
