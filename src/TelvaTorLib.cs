@@ -120,10 +120,10 @@ public class TelvaTorLib
         }
         else
         {
-            // Unlike the branch above, this path does not check the pool for null before AddRange.
+            // Like the branch above, this path treats a null pool as empty.
             units = AIFunctions.getAllUnits();
             List<CanPlacedUnit> unitList = new List<CanPlacedUnit>();
-            unitList.AddRange(units);
+            unitList.AddRange(units ?? new HashSet<CanPlacedUnit>());
             foreach (CanPlacedUnit u in unitList)
             {
                 if (u.sideType == sideType)
