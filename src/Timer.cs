@@ -67,9 +67,12 @@ public class Timer {
                  
                  if (Invoker.RunOnce)
                  {
-                     // Remove(node) throws if the handler has already cleared the list with
-                     // StopAllTimers.
-                     TimerFunList.Remove(node);
+                     // The node is removed only if the handler has not already cleared the list
+                     // with StopAllTimers.
+                     if (node.List == TimerFunList)
+                     {
+                         TimerFunList.Remove(node);
+                     }
                  }
                  else
                  {
