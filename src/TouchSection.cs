@@ -163,9 +163,8 @@ internal class TouchSection
             this.NowTouchStep = TouchStep.Moving;
             this.flagStill = false;
           }
-          // Previous minus current here, but the mouse path below computes current minus previous,
-          // so the sign of LastMovedStep differs by platform.
-          this.lastMovedStep = vector3 - this.nowTouchPos;
+          // Current minus previous, matching the mouse path below.
+          this.lastMovedStep = this.nowTouchPos - vector3;
           this.offsetPosToStart = this.nowTouchPos - this.startDownPos;
         }
         else if (touch.phase == TouchPhase.Ended)
@@ -223,7 +222,6 @@ internal class TouchSection
       // On the press frame the position stays exactly at the start point.
       if (this.NowTouchStep == TouchStep.None || this.NowTouchStep == TouchStep.FirstDown)
         return;
-      this.downTime += Time.deltaTime;
       Vector3 vector3 = this.nowTouchPos;
       if (!InputManagerV2.FlagBuffTouchPosition)
       {
