@@ -53,8 +53,8 @@ public class TreeManPsvt : SkillScript {
 			byte giftLevel = item1.GiftLevel;
 			
 			GiftInfo gfInfo = JokerConfig.Skill_Set.getInstance().GetGiftInfoByID(giftID);
-			// Gift levels start at 1. A level of 0 would index -1 and throw an exception.
-			List<DWORD> value = gfInfo.LvInfo[giftLevel - 1].vals;
+			// Gift levels start at 1. A level of 0 means the gift is not learned and has no values.
+			List<DWORD> value = giftLevel > 0 ? gfInfo.LvInfo[giftLevel - 1].vals : null;
 
 			// Gift roles are set by their position in the list: 0 is stun, 1 is duration and 2 is
 			// power. The list must have at least three entries.
