@@ -334,14 +334,14 @@ public class UITween_Alpha : MonoBehaviour
 
 		if (GetTweenListCount() > 0)
 		{
-			// A zero or negative duration is applied in one step. The component stays disabled,
-			// and the single direct Update call jumps to the end value and fires the
-			// notifications.
+			// A zero or negative duration is applied in one step. Without a delay the component
+			// stays disabled, and the single direct Update call jumps to the end value and fires
+			// the notifications; with a delay it stays enabled until the delay has passed.
 			if (Duration <= 0)
 			{
 				if (this != null)
 				{
-					enabled = false;
+					enabled = Delay > 0;
 				}
 				Duration = 0;
 				Update();
@@ -422,10 +422,12 @@ public class UITween_Alpha : MonoBehaviour
                 {
                     if (Forward)
                     {
+                        alpha = From;
                         SetAnime(From);
                     }
                     else
                     {
+                        alpha = To;
                         SetAnime(To);
                     }
                 }
@@ -658,7 +660,7 @@ public class UITween_Alpha : MonoBehaviour
 	void SendMessageList()
 	{
 		if (GetMessageListCount () > 0) {
-			for (int i = 0; i < MessageListCount; i++) {
+			for (int i = 0; i < MessageListCount && i < MessageList.Count; i++) {
 				Msg = MessageList [i];
 				if (Msg.m_eventReceiver != null && Msg.m_callWhenFinished != null) {
 					// Each list entry receives its own m_par, which may be null, and is never
