@@ -319,8 +319,8 @@ public class UITween_AlphaPanel : MonoBehaviour
 
 		if (GetTweenListCount() > 0)
 		{
-			// An instant tween disables the component and finishes inside the direct Update call.
-			if (Duration <= 0)
+			// An instant tween with no delay disables the component and finishes inside the direct Update call.
+			if (Duration <= 0 && Delay <= 0)
 			{
 				if (this != null)
 				{
@@ -402,10 +402,12 @@ public class UITween_AlphaPanel : MonoBehaviour
 				{
 					if (Forward)
 					{
+						alpha = From;
 						SetAnime(From);
 					}
 					else
 					{
+						alpha = To;
 						SetAnime(To);
 					}
 				}
@@ -622,7 +624,7 @@ public class UITween_AlphaPanel : MonoBehaviour
 	void SendMessageList()
 	{
 		if (GetMessageListCount () > 0) {
-			for (int i = 0; i < MessageListCount; i++) {
+			for (int i = 0; i < MessageListCount && i < MessageList.Count; i++) {
 				Msg = MessageList [i];
 				if (Msg.m_eventReceiver != null && Msg.m_callWhenFinished != null) {
 					Msg.m_eventReceiver.SendMessage (Msg.m_callWhenFinished, Msg.m_par, SendMessageOptions.DontRequireReceiver);
