@@ -259,8 +259,8 @@ public class UITween_LabelCount : MonoBehaviour{
     }
 
     /// <summary>
-    /// With zero Duration, Update runs once right away, lands on the end value and fires the finish
-    /// events in the same call.
+    /// With zero Duration and no Delay, Update runs once right away, lands on the end value and fires
+    /// the finish events in the same call.
     /// </summary>
     private void PlayStart(bool _Forward){
         Forward = _Forward;
@@ -269,9 +269,9 @@ public class UITween_LabelCount : MonoBehaviour{
 
         if(Label != null){
             if(Duration <= 0){
-                // Disabling before the single Update keeps Unity from calling Update again next
-                // frame and firing the events twice.
-                if(this != null){enabled = false;}
+                // With no Delay, disabling before the single Update keeps Unity from calling Update
+                // again next frame and firing the events twice.
+                if(this != null){enabled = Delay > 0;}
                 Duration = 0f;
                 Update();
             }//if
@@ -333,9 +333,11 @@ public class UITween_LabelCount : MonoBehaviour{
                 // which beats any rounding drift.
                 if(ResetWhenFinsh == true){
                     if(Forward == true){
+                        text_count = From;
                         SetAnime(From);
                     }//if
                     else{
+                        text_count = To;
                         SetAnime(To);
                     }//else
                 }//if
@@ -423,7 +425,7 @@ public class UITween_LabelCount : MonoBehaviour{
     
     private void SendMessageList(){
         if(GetMessageListCount() > 0){
-            for(int temp_Index = 0; temp_Index < MessageListCount; temp_Index++){
+            for(int temp_Index = 0; temp_Index < MessageListCount && temp_Index < MessageList.Count; temp_Index++){
                 Msg = MessageList[temp_Index];
                 if(Msg.m_eventReceiver != null && Msg.m_callWhenFinished != null){
                     Msg.m_eventReceiver.SendMessage(Msg.m_callWhenFinished, Msg.m_par, SendMessageOptions.DontRequireReceiver);
