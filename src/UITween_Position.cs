@@ -323,9 +323,9 @@ public class UITween_Position : MonoBehaviour{
 
         if(GetTweenListCount() > 0){
             if(Duration <= 0){
-                // Disabled before the single Update so the finish events fire only once for a
-                // zero-length move.
-                if(this != null){enabled = false;}
+                // Without a delay, disabled before the single Update so the finish events fire only
+                // once for a zero-length move; with a delay, Update keeps running until it ends.
+                if(this != null){enabled = Delay > 0;}
                 Duration = 0f;
                 Update();
             }//if
@@ -385,9 +385,11 @@ public class UITween_Position : MonoBehaviour{
                 // at the last computed position.
                 if(ResetWhenFinsh == true){
                     if(Forward == true){
+                        Vct = From;
                         SetAnime(From);
                     }//if
                     else{
+                        Vct = To;
                         SetAnime(To);
                     }//else
                 }//if
@@ -586,7 +588,7 @@ public class UITween_Position : MonoBehaviour{
     /// </summary>
     private void SendMessageList(){
         if(GetMessageListCount() > 0){
-            for(int temp_Index = 0; temp_Index < MessageListCount; temp_Index++){
+            for(int temp_Index = 0; temp_Index < MessageListCount && temp_Index < MessageList.Count; temp_Index++){
                 Msg = MessageList[temp_Index];
                 if(Msg.m_eventReceiver != null && Msg.m_callWhenFinished != null){
                     Msg.m_eventReceiver.SendMessage(Msg.m_callWhenFinished, Msg.m_par, SendMessageOptions.DontRequireReceiver);
