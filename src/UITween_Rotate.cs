@@ -491,14 +491,13 @@ public class UITween_Rotate : MonoBehaviour
 
         if (GetTweenListCount() > 0)
         {
-            // With zero duration the component is disabled and Update is called once by hand. The
-            // delay check then fails on that call unless Delay is 0, so with a positive Delay the
-            // final value and the messages never arrive.
+            // With zero duration Update is called once by hand. With a positive Delay the
+            // component stays enabled so later frames count the delay and then finish.
             if (Duration <= 0)
             {
                 if (this != null)
                 {
-                    this.enabled = false;
+                    this.enabled = Delay > 0;
                 }
 
                 Duration = 0;
@@ -592,10 +591,12 @@ public class UITween_Rotate : MonoBehaviour
                 {
                     if (Forward)
                     {
+                        Vct = From;
                         SetAnime(From);
                     }
                     else
                     {
+                        Vct = To;
                         SetAnime(To);
                     }
                 }
@@ -881,7 +882,7 @@ public class UITween_Rotate : MonoBehaviour
         // up.
         if (GetMessageListCount() > 0)
         {
-            for (int i = 0; i < MessageListCount; i++)
+            for (int i = 0; i < MessageListCount && i < MessageList.Count; i++)
             {
                 Msg = MessageList[i];
 
