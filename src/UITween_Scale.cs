@@ -458,11 +458,11 @@ if (Duration <= 0)
 {
 if (this != null)
 {
-this.enabled = false;
+this.enabled = Delay > 0;
 }
 
 // Negative durations passed to Play become 0 here. The manual Update call then applies the final
-// scale only if Delay is 0.
+// scale only if Delay is 0; otherwise Update applies it once Delay has passed.
 Duration = 0;
 Update();
 }
@@ -548,11 +548,13 @@ if (ResetWhenFinsh)
 {
 if (Forward)
 {
-SetAnime(From);
+Vct = From;
+SetAnime(Vct);
 }
 else
 {
-SetAnime(To);
+Vct = To;
+SetAnime(Vct);
 }
 }
 
@@ -826,7 +828,7 @@ void SendMessageList()
 {
 if (GetMessageListCount() > 0)
 {
-for (int i = 0; i < MessageListCount; i++)
+for (int i = 0; i < MessageListCount && i < MessageList.Count; i++)
 {
 Msg = MessageList[i];
 
