@@ -242,7 +242,7 @@ public class UITween_Shake : MonoBehaviour
 			{
 				if (this != null)
 				{
-					base.enabled = false;
+					base.enabled = this.Delay > 0f;
 				}
 				this.Duration = 0f;
 				// Update is called directly so that the first jitter, or the finish, happens on
@@ -362,7 +362,7 @@ public class UITween_Shake : MonoBehaviour
 		{
 			// MessageListCount is refreshed just above. Adding receivers from inside a callback
 			// does not lengthen this pass.
-			for (int i = 0; i < this.MessageListCount; i++)
+			for (int i = 0; i < this.MessageListCount && i < this.MessageList.Count; i++)
 			{
 				this.Msg = this.MessageList[i];
 				if (this.Msg.m_eventReceiver != null && this.Msg.m_callWhenFinished != null)
