@@ -346,7 +346,7 @@ public class UITween_SpriteScale : MonoBehaviour
 			{
 				if (this != null)
 				{
-					base.enabled = false;
+					base.enabled = this.Delay > 0f;
 				}
 				this.Duration = 0f;
 				this.Update();
@@ -420,10 +420,12 @@ public class UITween_SpriteScale : MonoBehaviour
 				{
 					if (this.Forward)
 					{
+						this.Vct = this.From;
 						this.SetAnime(this.From);
 					}
 					else
 					{
+						this.Vct = this.To;
 						this.SetAnime(this.To);
 					}
 				}
@@ -640,9 +642,10 @@ public class UITween_SpriteScale : MonoBehaviour
 	{
 		if (this.GetMessageListCount() > 0)
 		{
-			for (int i = 0; i < this.MessageListCount; i++)
+			List<UI_Struct_ButtonMessage> list = new List<UI_Struct_ButtonMessage>(this.MessageList);
+			for (int i = 0; i < list.Count; i++)
 			{
-				this.Msg = this.MessageList[i];
+				this.Msg = list[i];
 				if (this.Msg.m_eventReceiver != null && this.Msg.m_callWhenFinished != null)
 				{
 					this.Msg.m_eventReceiver.SendMessage(this.Msg.m_callWhenFinished, this.Msg.m_par, SendMessageOptions.DontRequireReceiver);
