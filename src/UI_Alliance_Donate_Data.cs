@@ -1069,13 +1069,21 @@ private void OnConfraternityContributeBrd(ConfraternityContributeArmyInfo info)
 		SetUpApplyListView();
 	} else {
 		// If the broadcast's charID is not in the map, listIndex ends equal to the map length, and
-		// that index is what gets passed to SetUpEachDonateApply.
+		// the whole list is rebuilt instead.
+		if (mDonateApplyListIndexMap == null) {
+			return;
+		}
 		int length = mDonateApplyListIndexMap.Length;
 		int listIndex = 0;
 		for (; listIndex < length; ++listIndex) {
 			if (mDonateApplyListIndexMap[listIndex].charID.GetValue() == info.charID.GetValue()) {
 				break;
 			}
+		}
+		
+		if (listIndex == length) {
+			SetUpDonationApplyList();
+			return;
 		}
 		
 		SetUpEachDonateApply(listIndex, info, true);
