@@ -372,12 +372,16 @@ public class UI_Alliance_Main_Data : UI_Base_Data
             SetMeun_Change( this.gameObject, "ChangeGradationFun", (int)charID );
         }
 
-        // The full menu is shown only when kicking is allowed. When re-grading is not allowed, the
+        // The full menu is shown when kicking or re-grading is allowed. When re-grading is not allowed, the
         // limited menu is shown, and that can replace it.
         if( Ablekick )
         {
             ShowMenuList(i);
             SetMeun_Kick( this.gameObject, "KickMember", (int)charID );
+        }
+        else if( Ablechange )
+        {
+            ShowMenuList(i);
         }
         if (Ablechange == false)
         {
