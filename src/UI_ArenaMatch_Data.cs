@@ -762,8 +762,11 @@ public class UI_ArenaMatch_Data : UI_Base_Data
 	/// </summary>
 	private void SelectHeadIcon(SelectHeadParam param)
 	{
-		// Only the new choice is checked here; the previously checked icon is not unchecked by
-		// this method.
+		// All icons are unchecked first, then only the new choice is checked.
+		for (int i = 0; i < HeadIconSubList.size; ++i)
+		{
+			Set_HeadIcon_CheckBox(i, false);
+		}
 		mSelectHeadParam							= param;
 		Set_HeadIcon_CheckBox(param.index, true);
 	}
