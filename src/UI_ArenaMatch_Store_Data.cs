@@ -375,7 +375,9 @@ public class UI_ArenaMatch_Store_Data : UI_Base_Data {
 
 	private void OnBuyArenaItemSuccess() {
 		UserInfoManager userInfoMgr = GameManager.UserInfoMgr;
-		GainResources(mBuyItemParam.item);
+		UI_Struct_ComplexItem gain_item = mBuyItemParam.item;
+		gain_item.m_Count *= uiData.GetSellCount();
+		GainResources(gain_item);
 		// Points are deducted locally by the price times the chosen quantity, so uiData must still
 		// hold the buy window that made this purchase.
 		mArenaPoint -= mBuyItemParam.sellPrice * (uint)uiData.GetSellCount();
