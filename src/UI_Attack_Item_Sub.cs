@@ -11,6 +11,8 @@ public class UI_Attack_Item_Sub : MonoBehaviour {
 	public int ID = -1;
 	public int CountB = 0;
 
+	private bool m_Moved = false;
+
 	public void SetInfo(UI_Struct_ComplexItem ItmeStruct)
 	{
 		Sub.SetListItem(ItmeStruct);
@@ -19,6 +21,7 @@ public class UI_Attack_Item_Sub : MonoBehaviour {
 		ID = ItmeStruct.m_ID;
 		CountB = ItmeStruct.m_Count;
 		Lc.From = ItmeStruct.m_Count;
+		m_Moved = false;
 	}
 
 	public void Change_Count(int Count)
@@ -38,10 +41,13 @@ public class UI_Attack_Item_Sub : MonoBehaviour {
 	public void Move(int MoveY)
 	{
 		// Starting from the current position lets a shift begun mid-slide continue from where the
-		// entry is.
+		// entry is, and adding to the earlier target keeps the rest of that shift. A move made
+		// while the entry is hidden does not count, since a revived entry is placed anew.
+		Vector3 Base = m_Moved ? PT.To : Self.transform.localPosition;
 		PT.From = Self.transform.localPosition;
 
-		PT.To = new Vector3(Self.transform.localPosition.x, Self.transform.localPosition.y + MoveY, Self.transform.localPosition.z);
+		PT.To = new Vector3(Base.x, Base.y + MoveY, Base.z);
+		m_Moved = Self.activeSelf;
 		PT.Play(true);
 	}
 
@@ -51,6 +57,7 @@ public class UI_Attack_Item_Sub : MonoBehaviour {
 
 		PT.From = Self.transform.localPosition;
 		PT.To = new Vector3(Self.transform.localPosition.x + 100, Self.transform.localPosition.y , Self.transform.localPosition.z);
+		m_Moved = false;
 		PT.Play(true);
 	}
 
@@ -65,5 +72,6 @@ public class UI_Attack_Item_Sub : MonoBehaviour {
 	public void Close()
 	{
 		Self.SetActive(false);
+		m_Moved = false;
 	}
 }
