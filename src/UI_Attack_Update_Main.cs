@@ -220,6 +220,7 @@ public class UI_Attack_Update_Main : MonoBehaviour {
 						// the others shift down one cell to make room.
 						Sub.Self.transform.localPosition = new Vector3 (0.0f, 180.0f, 0.0f);
 						Sub.Self.SetActive (true);
+						Sub.Change_Count (Sub.CountB + ItemStruct.m_Count);
 						Sub.Move (-180);
 						foreach (UI_Attack_Item_Sub Sub2 in Rw_Item_List) {
 							if (Sub2 != Sub) {
@@ -228,6 +229,7 @@ public class UI_Attack_Update_Main : MonoBehaviour {
 						}
 					}
 				} else {
+					Sub.CountB += ItemStruct.m_Count;
 					Sub.Disappear ();
 					foreach (UI_Attack_Item_Sub Sub2 in Rw_Item_List) {
 						if (Sub2.Self.transform.localPosition.y < Sub.Self.transform.localPosition.y) {
