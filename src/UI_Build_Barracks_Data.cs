@@ -365,7 +365,7 @@ public class UI_Build_Barracks_Data : UI_Base_Data
             }
         }
 
-        return -1;
+        return length - 1;
     }
 
     /// <summary>
