@@ -303,8 +303,9 @@ public class UI_Build_BlackMarket_Update : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
 
-        // If the popup was already destroyed, GetComponent here fails; Hide_Item_get destroys
-        // popups without stopping these coroutines.
+        // The popup may already be destroyed; Hide_Item_get destroys popups without stopping
+        // these coroutines.
+        if (Item_G == null) yield break;
         ItemGetList.Remove(Item_G.GetComponent<UI_Build_BlackMarket_Update_ItemGetListSub>());
         Destroy(Item_G);
     }
