@@ -100,7 +100,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
     public UIGrid                Colony_ListGrid;
     /// <summary>
     /// Hard cap on rows. Set_ColonyList_Base skips index 14 and above, so those colonies never get
-    /// a row, and the other setters index past the array end.
+    /// a row, and the other setters ignore those indices.
     /// </summary>
     private static int           ColonyListLength = 14;
     private UI_Build_Colony_ListSub[] Colony_Sub = new UI_Build_Colony_ListSub[ColonyListLength];
@@ -201,7 +201,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
     /// </summary>
     public void Set_ColonyList_Retrun(int Index, bool Retrun)
     {
-		if(Colony_Sub[Index]!= null)
+		if(Index < ColonyListLength && Colony_Sub[Index]!= null)
 		{
         Colony_Sub[Index].Flag.SetActive(Retrun);
         if (Retrun)
@@ -223,7 +223,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
 
     public void Set_ColonyList_ReCallButton(int Index, GameObject fun_target, string fun_name, int fun_par)
     {
-        if (Colony_Sub[Index] != null)
+        if (Index < ColonyListLength && Colony_Sub[Index] != null)
         {
             UI_Manager.SetButtonFunction(Colony_Sub[Index].ReCall, fun_target, fun_name, fun_par);
         }
@@ -233,7 +233,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
 
     public void Set_ColonyList_SetTime(int Index, string time)
     {
-        if (Colony_Sub[Index] != null)
+        if (Index < ColonyListLength && Colony_Sub[Index] != null)
         {
             Colony_Sub[Index].Time_Count.text = time;
         }
@@ -241,7 +241,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
 
     public void Set_ColonyList_ChangeReward(int Index, UI_Struct_ComplexItem Struct, int MaxCount)
     {
-        if (Colony_Sub[Index] != null)
+        if (Index < ColonyListLength && Colony_Sub[Index] != null)
         {
             Colony_Sub[Index].Sub.SetListItemL(Struct);
             Colony_Sub[Index].Reward_Count.text = "x" + Struct.m_Count.ToString() + "/" + MaxCount.ToString();
@@ -250,7 +250,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
 
     public void Set_ColonyList_Changestage(int Index, int Stage)
     {
-        if (Colony_Sub[Index] != null)
+        if (Index < ColonyListLength && Colony_Sub[Index] != null)
         {
             Colony_Sub[Index].Set_Progress_count(Stage);
         }
@@ -262,7 +262,7 @@ public class UI_Build_Colony_Update : MonoBehaviour
     /// </summary>
     public void ReMoveColony(int Index)
     {
-		if(Colony_Sub[Index]!= null)
+		if(Index < ColonyListLength && Colony_Sub[Index]!= null)
 		{
         Colony_Sub[Index].Self.SetActive(false);
 
