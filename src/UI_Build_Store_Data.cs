@@ -638,10 +638,10 @@ public class UI_Build_Store_Data : UI_Base_Data
                 uint id = allInfo.serverHeroInfo.heroInstanceId.GetValue();
                 int icon = (int)allInfo.baseInfoC.headIcon.GetValue();
                 Item[] equips = _UMgr.getHeroItemPacket(id).getItems(ItemCategory.IC_EQUIPMENT);
-                // A hero with no equipment packet ends the whole hero loop with break, not
-                // continue, so heroes at later positions add nothing either.
+                // A hero with no equipment packet is skipped with continue, so heroes at later
+                // positions are still listed.
                 if (equips == null || equips.Length == 0)
-                    break;
+                    continue;
                 // Slot 0 of each hero packet is skipped, so only entries from index 1 onward are
                 // listed as worn equipment.
                 for (int n = 1; n < equips.Length; ++n)
@@ -1608,10 +1608,9 @@ public class UI_Build_Store_Data : UI_Base_Data
     void SendSellItemToSrv(SellItemPara reqPara)
     {
         P_CZ_SellItem_Req req = new P_CZ_SellItem_Req();
-        // The count is read again from whatever confirm window is on top, not taken from reqPara
-        // or mSellItem; on the overflow path that window is the yes/no prompt, not the sell window
-        // that Pop already closed.
-        int count = ((UI_ConfirmWnd_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd)).GetSellCount();
+        // The count is taken from mSellItem, which every sell path sets before the request is
+        // sent, since the sell window is already closed by then.
+        int count = mSellItem.count;
         req.count.SetValue((ushort)count);
         req.pos.SetValue(reqPara.item.pos.GetValue());
         GameManager.NetMgr.SendNetMessage(req);
