@@ -531,6 +531,9 @@ public class UI_Build_Train_Data : UI_Base_Data
     // 設定兵種列表New狀態
     public void SetUnitList_isNew(int index, bool isShow)
     {
+        if(index >= UnitListLength)
+            return;
+
         UnitListSub[index].Object_New.SetActive(isShow);
     }
 
@@ -998,10 +1001,12 @@ public class UI_Build_Train_Data : UI_Base_Data
             // 兵種可否升
             bool unitCanUpgrade    = mUnitCanUps[index];
 
-            // The upgrade buttons are bound only when the unit can upgrade; otherwise they keep
-            // the binding they had before this call.
+            // When the unit cannot upgrade, the upgrade buttons are bound to it with CanUpgrade
+            // false.
             if (!unitCanUpgrade)
             {
+                SetButtonUpgradeUnit  (gameObject, "ShowUnitUpgradeConfirm",  Parse(false, index, nowId, (int)costManager.GetCostCount(scienceCost)));
+                SetButtonUpgradeSkill(gameObject, "ShowSkillUpgradeConfirm", Parse(false, index, nowId, (int)costManager.GetCostCount(curSkillCost)));
                 return;
             }
 
