@@ -347,8 +347,8 @@ public class UI_Building_Manager
 	}
 
 	/// <summary>
-	/// Set_Button_List1, Set_Button_List2 and Set_Button_List3 all forward to
-	/// UI_Building_Data.Set_Button_List1 with the same arguments.
+	/// Set_Button_List1, Set_Button_List2 and Set_Button_List3 each forward to the matching
+	/// UI_Building_Data method with the same arguments.
 	/// </summary>
 	public void Set_Button_List1( GameObject TargetObject,
 								  GameObject fun_target,
@@ -368,7 +368,7 @@ public class UI_Building_Manager
 	{
 		if ( TargetObject != null )
 		{
-			TargetObject.GetComponent<UI_Building_Data>().Set_Button_List1( fun_target, fun_name, fun_par );
+			TargetObject.GetComponent<UI_Building_Data>().Set_Button_List2( fun_target, fun_name, fun_par );
 		}		
 	}
 
@@ -379,7 +379,7 @@ public class UI_Building_Manager
 	{
 		if ( TargetObject != null )
 		{
-			TargetObject.GetComponent<UI_Building_Data>().Set_Button_List1( fun_target, fun_name, fun_par );
+			TargetObject.GetComponent<UI_Building_Data>().Set_Button_List3( fun_target, fun_name, fun_par );
 		}		
 	}
 	
