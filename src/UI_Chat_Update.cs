@@ -274,10 +274,10 @@ public class UI_Chat_Update : MonoBehaviour
 		// create a serial of gameobjects
 		if (index >= mGlobalSubList.Count)
 		{
-			// The upper bound is re-read each pass while Add grows the list, so the loop stops
+			// The upper bound is taken once before Add grows the list, so the loop stops
 			// once Count is index + 1. The name suffix holds only the two low decimal digits, so
 			// rows 5 and 105 are both named "..._05".
-			for (int i = 0; i <= index - mGlobalSubList.Count; ++i)
+			for (int i = 0, n = index - mGlobalSubList.Count; i <= n; ++i)
 			{
 				GameObject obj = UI_Manager.CreateObject(tmp, "GlobalChat_" + ((index + i) / 10 % 10) + ((index + i) % 10) ,GlobalGridObj.transform);
 				obj.SetActive(true);
@@ -459,7 +459,7 @@ public class UI_Chat_Update : MonoBehaviour
 		// create a serial of gameobjects
 		if (index >= mClanSubList.Count)
 		{
-			for (int i = 0; i <= index - mClanSubList.Count; ++i)
+			for (int i = 0, n = index - mClanSubList.Count; i <= n; ++i)
 			{
 				GameObject obj = UI_Manager.CreateObject(tmp, "ClanChat_" + ((index + i) / 10 % 10) + ((index + i) % 10) ,ClanGridObj.transform);
 				obj.SetActive(true);
@@ -571,7 +571,7 @@ public class UI_Chat_Update : MonoBehaviour
 	{
 		if (index >= mMailSubList.Count)
 		{
-            for (int i = 0; i <= index - mMailSubList.Count; ++i)
+            for (int i = 0, n = index - mMailSubList.Count; i <= n; ++i)
 			{
 				GameObject obj = UI_Manager.CreateObject(MailObj, "Mail_" + ((index + i) / 10 % 10) + ((index + i) % 10), SystemGridObj.transform);
 				obj.SetActive(true);
@@ -601,6 +601,7 @@ public class UI_Chat_Update : MonoBehaviour
 		}
 		else
 		{
+			mMailSubList[index].GiftIcon.gameObject.SetActive(true);
 			if (isGetGift)
 			{
 				UI_Manager.SetSpriteColorState(mMailSubList[index].GiftIcon, UI_Type_SpriteColorState.Disabled);
