@@ -1017,9 +1017,16 @@ public class UI_ChooseLineup_Data:UI_Base_Data,JokerEvent.JokerEventListener
             }
             if (FindArmyInfoLinkedList(s => s.unitIndex.GetValue() == index, ReadySoldiers, out ArmyInfo))
             {
-                ArmyInfo.num.SetValue((UInt16)(ArmyInfo.num.GetValue() - num));
+                UInt16 owned = ArmyInfo.num.GetValue();
+                if (num > owned)
+                {
+                    num = owned;
+                    usedSoldier.num.SetValue(num);
+                }
+                ArmyInfo.num.SetValue((UInt16)(owned - num));
                 
-                CombatSoldiers.AddLast(usedSoldier);
+                if (num != 0)
+                    CombatSoldiers.AddLast(usedSoldier);
             }
         }
     }
