@@ -311,7 +311,7 @@ public class UI_Config_Update : MonoBehaviour {
     {
         // Rows that were never filled are skipped quietly. Only SetHeroList_Time logs an error for
         // such a row.
-        if (HeroMenu_Sub[index].HaveData)
+        if (HeroMenu_Sub[index] != null && HeroMenu_Sub[index].HaveData)
         {
             HeroMenu_Sub[index].SetHeroList_MainButton(fun_target, fun_name, fun_par);
         }
@@ -362,7 +362,7 @@ public class UI_Config_Update : MonoBehaviour {
     {
         // Returns null for rows that were never filled, so callers must check before using the
         // result.
-        if (HeroMenu_Sub[index].HaveData)
+        if (HeroMenu_Sub[index] != null && HeroMenu_Sub[index].HaveData)
         {
             return HeroMenu_Sub[index].Main_Button.gameObject;
         }
@@ -379,7 +379,7 @@ public class UI_Config_Update : MonoBehaviour {
 
     public void SetHeroList_Time(int index , string t)
     {
-        if (HeroMenu_Sub[index].HaveData)
+        if (HeroMenu_Sub[index] != null && HeroMenu_Sub[index].HaveData)
         {
             HeroMenu_Sub[index].Label_Time.text = t;
         }
