@@ -193,6 +193,10 @@ public class UI_ConfirmWnd_Update : MonoBehaviour
 			GetOneItemWnd.SetActive(false);
 		}
 		
+		if (GetTenWnd.activeSelf)
+			GetTenWnd.SetActive(false);
+		if (Stretch1.activeSelf)
+			Stretch1.SetActive(false);
 		if (SpWnd.activeSelf)
 			SpWnd.SetActive(false);
         if (Stretch2.activeSelf)
