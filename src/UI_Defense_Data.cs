@@ -971,14 +971,18 @@ public class UI_Defense_Data : UI_Base_Data
             {
                 this.SetDenfenceList_Data(defenceIndex, serverIndex, unitLevel, mMsgListner, "ChangeToUnit", serverIndex);
                 // The index map records which server index sits in each UI slot so later count
-                // updates can find the slot. With 15 entries for towers and traps and 50 for
-                // soldiers, a 16th tower would run past the end of the array.
+                // updates can find the slot. The tower and trap maps grow when more units arrive
+                // than they currently hold.
+                if (defenceIndex >= defenceIndexMap.Length)
+                    System.Array.Resize(ref defenceIndexMap, defenceIndex + 1);
                 defenceIndexMap[defenceIndex] = serverIndex;
                 defenceIndex++;
             }
             else if (catEnum == UnitBaseInfo_Reader.DefUnitType.Trap)
             {
                 this.SetTrapList_Data(trapIndex, serverIndex, unitLevel, mMsgListner, "ChangeToUnit", serverIndex);
+                if (trapIndex >= trapIndexMap.Length)
+                    System.Array.Resize(ref trapIndexMap, trapIndex + 1);
                 trapIndexMap[trapIndex] = serverIndex;
                 trapIndex++;
             }
