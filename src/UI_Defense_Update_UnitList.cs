@@ -333,7 +333,7 @@ public class UI_Defense_Update_UnitList : MonoBehaviour {
         UI_Manager.PlayTween(Tween_DenfenceList, false, false);
         DargTabel.SetActive(false);
 
-        Grid_Soldier.Reposition();
+        Grid_Denfence.Reposition();
     }
     public void SetDenfenceListDisappear() {
         StartCoroutine(DragCameraReset());
@@ -352,7 +352,7 @@ public class UI_Defense_Update_UnitList : MonoBehaviour {
         UI_Manager.PlayTween(Tween_TrapList, false, false);
         DargTabel.SetActive(false);
 
-        Grid_Soldier.Reposition();
+        Grid_Trap.Reposition();
     }
     public void SetTrapListDisappear() {
         StartCoroutine(DragCameraReset());
