@@ -217,6 +217,9 @@ public class UI_Donation_Data : UI_Base_Data
 
     protected override void HideImp()
     {
+        // A hidden window gets no reply, so the pending donation is dropped and the donate
+        // buttons work again on the next show.
+        mDonationPending = null;
         Close();
     }
 
@@ -372,8 +375,11 @@ public class UI_Donation_Data : UI_Base_Data
 
 	private void ClickDonateButton(DonationItemInfo dii)
 	{
-        // Only one pending donation is held. A second click before the reply replaces it, and the
-        // reply then charges the later item.
+        // Only one pending donation is held. A second click before the reply is ignored.
+        if (mDonationPending != null)
+        {
+            return;
+        }
         mDonationPending = dii;
 
         // 发送 捐献请求
