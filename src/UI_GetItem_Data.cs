@@ -153,10 +153,14 @@ public class UI_GetItem_Data : UI_Base_Data {
                         break;
                     default:
                         ItemQualityEnum quality = ItemQualityEnum.IQT_COUNT;
-                        ItemInfo iteminfo = ItemInfo_Reader.getInstance().getInfo(mParam.RewardList[i].m_ID);
-                        // Category 2 items take their quality from the equipment table, and all
-                        // others from the item table.
-                        if ((ProtoByte)iteminfo.category == (byte)2)
+                        ItemInfo iteminfo = mParam.RewardList[i].m_Type == RewardContentType.RCT_ITEM
+                            ? ItemInfo_Reader.getInstance().getInfo(mParam.RewardList[i].m_ID) : null;
+                        // Non-item rewards keep the default quality. Category 2 items take their
+                        // quality from the equipment table, and all others from the item table.
+                        if (iteminfo == null)
+                        {
+                        }
+                        else if ((ProtoByte)iteminfo.category == (byte)2)
                         {
                             EquipmentInfo euqumentInfo = EquipmentInfo_Reader.getInstance().getInfo(mParam.RewardList[i].m_ID);
                             quality = (ItemQualityEnum)euqumentInfo.quality.GetValue();
