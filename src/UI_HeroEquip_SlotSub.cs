@@ -33,14 +33,16 @@ public class UI_HeroEquip_SlotSub : MonoBehaviour {
 		IconBack.spriteName = Manager.Get_EquipmentInfo_SpriteName_Background(quality);
 		EquipIcon.spriteName = Manager.Get_SpriteName(UI_Type_UIReader.Icon,iconId);
 		EquipName.text = Manager.Get_String(StringReader_Type_Enum.Item_Text,nameId);
-		// Affix labels are only switched on here; a slot reused with fewer affixes keeps earlier
-		// labels active. affix must not exceed three entries.
+		// Affix labels past affix.Length are switched off, so a reused slot shows only the new
+		// affixes. affix must not exceed three entries.
 		for(int i=0;i<affix.Length;i++)
 		{
 			Affix[i].text = Manager.Get_String(StringReader_Type_Enum.Item_Text,affix[i].NameId) 
 				+ string.Format(Manager.Get_String(StringReader_Type_Enum.UserInterface, 3715), affix[i].Lv);
 			Affix[i].gameObject.SetActive(true);
 		}
+		for(int i=affix.Length;i<Affix.Length;i++)
+			Affix[i].gameObject.SetActive(false);
 		int count = 0;
 		// baseAttribute needs six entries, one per EquipBaseAttributeEnum value in order; nonzero
 		// values are packed into the first free label, so at most three may be nonzero.
