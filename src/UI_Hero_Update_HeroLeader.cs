@@ -193,6 +193,7 @@ public class UI_Hero_Update_HeroLeader : MonoBehaviour {
 	{
 		// Negative indexes are not filtered; only indexes of four and above are ignored.
 		if(Index<AbilityList_Length){
+			AbilityListSub[Index].Self.SetActive(true);
 			AbilityListSub[Index].Active.SetActive(true);
 			AbilityListSub[Index].Lcok.SetActive(false);
 			AbilityListSub[Index].SetLeaderShip(LeaderStruct);
@@ -342,6 +343,7 @@ public class UI_Hero_Update_HeroLeader : MonoBehaviour {
 			// The arrow beside a filled slot shows only for slots that have a skill; the reset
 			// above hides all of them.
 			ArrowList[Index].SetActive(true);
+			AbilityListBSub[Index].Self.SetActive(true);
 			AbilityListBSub[Index].Card.SetActive(true);
 			AbilityListBSub[Index].Empty.SetActive(false);//塞入資料的才開啟
 			AbilityListBSub[Index].SetLeaderShip(LeaderStruct);
