@@ -899,13 +899,17 @@ public class UI_Hero_Update_HeroList : MonoBehaviour {
 		}
 		else if(count < tempCount)
 		{
-			for(int i=count; i<tempCount;i++)
+			for(int i=0; i<tempCount;i++)
 			{
-				HeroSubList[i].gameObject.SetActive(false);
+				HeroSubList[i].gameObject.SetActive(i < count);
 			}
 		}
 		else if(count > tempCount)
 		{
+			foreach(UI_HeroList_Sub t in HeroSubList)
+			{
+				t.gameObject.SetActive(true);
+			}
 			for(int i=tempCount; i < count; i++)
 			{
 				GameObject temp = UI_Manager.CreateObject(DefaultHero,"Hero_"+i.ToString(),HeroListGrid.transform);
