@@ -35,10 +35,10 @@ public class UI_HomeLand_Update_HeroList_sub : MonoBehaviour
 				State_Label.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface, 138);
 				State_Bak.spriteName = UI_Manager.getInstance().Get_SpriteName(UI_Type_UIReader.Interface, 45020);
 				break;
-			// For the evolving state the label and background are set, but the overlay stays
-			// hidden, so the text is not visible.
+			// For the evolving state this shows the state overlay with its label and
+			// background.
 			case UI_Type_HeroListIconState.Evolutioning:
-				State.SetActive(false);
+				State.SetActive(true);
 				State_Label.text = UI_Manager.getInstance().Get_String(StringReader_Type_Enum.UserInterface, 136);
 				State_Bak.spriteName = UI_Manager.getInstance().Get_SpriteName(UI_Type_UIReader.Interface, 45019);
 				break;
