@@ -1144,11 +1144,11 @@ public class UI_HomeLand_Update_Interface : MonoBehaviour
             UI_Manager manager = UI_Manager.getInstance();
             HeroListSub[index].Sprite_Icon.spriteName = manager.Get_SpriteName_WithSuffix(UI_Type_UIReader.Head, HeroIconID, UI_Type_SuffixType.Copy);
             HeroListSub[index].IconBack.spriteName = manager.GetHeroHeadBackByQuality(quality);
-            // Stars are only switched on here, never off, so reusing a slot for a hero with fewer
-            // stars leaves the extra stars showing. starLv must not go past the length of Stars.
-            for (int j = 0; j < starLv; j++)
+            // The first starLv stars are switched on and the rest switched off, so a reused slot
+            // shows only the current hero's stars.
+            for (int j = 0; j < HeroListSub[index].Stars.Length; j++)
             {
-                HeroListSub[index].Stars[j].gameObject.SetActive(true);
+                HeroListSub[index].Stars[j].gameObject.SetActive(j < starLv);
             }
             HeroListSub[index].Label_Level.SetContentParams(Level.ToString());
 
