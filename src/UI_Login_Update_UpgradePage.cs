@@ -90,14 +90,14 @@ public class UI_Login_Update_UpgradePage : MonoBehaviour {
     }
 
     /// <summary>
-    /// The label block is moved to -132 plus half the height of Download_FileInfo, for example -132
-    /// + 40 / 2 = -112, even though it is the introduce text that changes here.
+    /// The label block is moved to -132 plus half the height of Upgrade_Info_introduce, for example -132
+    /// + 40 / 2 = -112.
     /// </summary>
     public void Set_Label_Upgrade_Info_introduce(string Text)
     {
         Upgrade_Info_introduce.text = Text;
         Label_Objet.transform.localPosition = new Vector3(Label_Objet.transform.localPosition.x,
-            -132 + Download_FileInfo.height / 2, Label_Objet.transform.localPosition.z);
+            -132 + Upgrade_Info_introduce.height / 2, Label_Objet.transform.localPosition.z);
     }
 
     
