@@ -262,7 +262,14 @@ public class UI_MailList_UpdateDEFList : MonoBehaviour
     {
         if (index < Replay_D_MaxListLength)
         {
-            Def_date_List[index].Can_Revenge = CanRevenge;
+            for (int m = 0; m < Replay_D_nowListLength; m++)
+            {
+                if (Def_date_List[m].index == index)
+                {
+                    Def_date_List[m].Can_Revenge = CanRevenge;
+                    break;
+                }
+            }
         }
     }
     //刪除訊息
