@@ -278,8 +278,7 @@ public class UI_MailList_UpdateMsgList : MonoBehaviour
         }
     }
     /// <summary>
-    /// After the delete animation this sets UIList to 0, which leaves recycling off; the player
-    /// list version sets it to 1.
+    /// After the delete animation this sets UIList back to 1, which turns recycling on again.
     /// </summary>
     public IEnumerator UIListchange_D()
     {
@@ -287,6 +286,6 @@ public class UI_MailList_UpdateMsgList : MonoBehaviour
         yield return new WaitForSeconds(0.8f); // 0.8秒間一時停止
 
         if (UIList == -1)
-            UIList = 0;
+            UIList = 1;
     }
 }
