@@ -41,6 +41,8 @@ public class UI_Mail_ReplayResult_Data : UI_Base_Data {
     /// </summary>
     private List<UI_Mail_ReplayResult_Sub> RewardItemList = new List<UI_Mail_ReplayResult_Sub>();
     private List<UI_Mail_ReplayResult_Sub> PlunderItemList = new List<UI_Mail_ReplayResult_Sub>();
+    private float? RewardGridBaseX;
+    private float? PlunderGridBaseX;
     #endregion
 
     /// <summary>
@@ -114,7 +116,7 @@ public class UI_Mail_ReplayResult_Data : UI_Base_Data {
     #region 战斗奖励列表-接口
     /// <summary>
     /// Creates only the rows missing to reach listLength, and leaves them hidden until shown. The
-    /// grid is then shifted from its current x by half the span of the items. For example, 3 items
+    /// grid is then shifted from its original x by half the span of the items. For example, 3 items
     /// with a cell width of 100 move it left by 100. With 0 items the term is negative, so it moves
     /// right by half a cell.
     /// </summary>
@@ -132,7 +134,8 @@ public class UI_Mail_ReplayResult_Data : UI_Base_Data {
         //重新摆位
         float cellWidth = Grid_Reward.cellWidth;
         Vector3 pos = Grid_Reward.transform.localPosition;
-        pos.x -= (listLength - 1) * cellWidth / 2;
+        if (RewardGridBaseX == null) RewardGridBaseX = pos.x;
+        pos.x = RewardGridBaseX.Value - (listLength - 1) * cellWidth / 2;
         Grid_Reward.transform.localPosition = pos;
     }
 
@@ -166,7 +169,8 @@ public class UI_Mail_ReplayResult_Data : UI_Base_Data {
         //重新摆位
         float cellWidth = Grid_Plunder.cellWidth;
         Vector3 pos = Grid_Plunder.transform.localPosition;
-        pos.x -= (listLength - 1) * cellWidth / 2;
+        if (PlunderGridBaseX == null) PlunderGridBaseX = pos.x;
+        pos.x = PlunderGridBaseX.Value - (listLength - 1) * cellWidth / 2;
         Grid_Plunder.transform.localPosition = pos;
     }
 
