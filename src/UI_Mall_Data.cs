@@ -1516,7 +1516,7 @@ public class UI_Mall_Data : UI_Base_Data
                 UI_HomeLand_Data HomeLandData = (UI_HomeLand_Data)HomelandUIMnger.GetUI(UI_Manager.UI_ObjectType.ResObject_HomeLand);
                 HomeLandData.SetShield_Time(userData.MyResources.shieldTime.ToString());
                 //adjust time of seconds
-                Dictionary<int, MallInfoSite> siteDic = userData.MyMallInfoList[mNowSelectPageId];
+                Dictionary<int, MallInfoSite> siteDic = userData.MyMallInfoList[(int)UI_Type_Mall.Shield];
                 foreach (KeyValuePair<int, MallInfoSite> kv in siteDic)
                 {
                     int offset = kv.Value.GetTimeRemain;
