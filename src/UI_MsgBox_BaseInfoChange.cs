@@ -72,15 +72,16 @@ public struct UI_Struct_LeaderShip
             inch.dramevo.LeadershipLvInfo LvInfo = info.leadershipLvInfo[i];
             LeaderSkill.LeaderShipCategory[i] = (inch.dramevo.LDSP_ENHANCE_TYPE)LvInfo.type.GetValue();
 
-            if (nLv >= LvInfo.lvAddition.Count)
+            int nRowLv = nLv;
+            if (nRowLv > LvInfo.lvAddition.Count)
             {
-                nLv = LvInfo.lvAddition.Count - 1;
+                nRowLv = LvInfo.lvAddition.Count;
             }
 
-            // Levels are 1-based, so level n reads lvAddition[n - 1]. A level at or past the list
-            // count is lowered to Count - 1 first, so with 5 entries level 7 reads index 3. Since
-            // nLv is reassigned, that lowered level also carries into later entries.
-            LeaderSkill.m_Argument[i] = LvInfo.lvAddition[nLv - 1].GetValue();
+            // Levels are 1-based, so level n reads lvAddition[n - 1]. A level past the list
+            // count is lowered to Count first, so with 5 entries level 7 reads index 4. The
+            // lowered level applies only to this entry.
+            LeaderSkill.m_Argument[i] = LvInfo.lvAddition[nRowLv - 1].GetValue();
         }
         LeaderSkill.m_IconID = (int)info.iconID.GetValue();
         return LeaderSkill;
