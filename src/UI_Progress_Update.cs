@@ -27,9 +27,9 @@ public class UI_Progress_Update : MonoBehaviour
         if (mUpdateProgress)
         {
             // Percent is held in tenths, so 1000 means 100.0%. With speed equal to the target, the
-            // count reaches it in about one second; the cast truncates, so very small per-frame
-            // steps can round down to no progress.
-            ushort curPercent = (ushort)(mSpeed * Time.deltaTime + mCurPercent);
+            // count reaches it in about one second; the step is truncated but never less than one
+            // tenth per frame, so small targets still advance.
+            ushort curPercent = (ushort)(Mathf.Max(1, (int)(mSpeed * Time.deltaTime)) + mCurPercent);
             if (curPercent < mMaxPercent)
             {
                 mCurPercent = curPercent;
