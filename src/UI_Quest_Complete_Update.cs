@@ -18,8 +18,13 @@ public class UI_Quest_Complete_Update : MonoBehaviour
     /// The first notice can show only after a 0.7 s start-up delay, 0.4 s here plus the 0.3 s gap
     /// checked in Update.
     /// </summary>
-    private float lastShowUpTime = Time.realtimeSinceStartup + 0.4f;
+    private float lastShowUpTime;
     private bool canmoveout;
+
+    void Awake()
+    {
+        lastShowUpTime = Time.realtimeSinceStartup + 0.4f;
+    }
 
 
     void Update()
