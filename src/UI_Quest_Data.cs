@@ -159,10 +159,10 @@ public class UI_Quest_Data : UI_Base_Data {
     }
 
     /// <summary>
-    /// This calls itself rather than Update, so it recurses until the stack overflows.
+    /// This forwards the achievement tab tip visibility to Update.
     /// </summary>
     public void SetButton_mQuest4_Tip(Boolean Show) {
-        SetButton_mQuest4_Tip(Show);
+        Update.SetButton_mQuest4_Tip(Show);
     }
 
     public void SetButton_Quest_List( int index, int NameId, Boolean isclear ,GameObject fun_target, String fun_name, System.Object fun_par ) {
