@@ -1084,6 +1084,7 @@ public class UI_Smithy_Data : UI_Base_Data
     int type = param.type;
     UI_Struct_EquipInfo EquipInfo = UI_Struct_EquipInfo.GetFrom(item, ItemPacketType.IPT_CHARACTER);
     StorePage_Set_EquipmentInfo(EquipInfo);
+    Update_Store.Set_Check(index);
     MeltParam param2 = new MeltParam();
     param2.item = item;
     param2.index = index;
@@ -1323,10 +1324,10 @@ public class UI_Smithy_Data : UI_Base_Data
       {
         uint heroInstId = heroInfo.serverHeroInfo.heroInstanceId.GetValue();
         Item[] items = userInfoMgr.getHeroItemPacket(heroInstId).getItems(ItemCategory.IC_EQUIPMENT);
-        // The loop breaks on the first hero with no equipment array, so later heroes are skipped.
-        if (items == null || items.Length == 0) //第一个一定为空,无装备需退出循环
+        // A hero with no equipment array is skipped, and the loop goes on to later heroes.
+        if (items == null || items.Length == 0) //第一个一定为空,无装备则跳过该英雄
         {
-          break;
+          continue;
         }
 
         // Slot 0 is skipped here; that slot holds the exclusive equipment handled by the improve
@@ -1536,9 +1537,8 @@ public class UI_Smithy_Data : UI_Base_Data
       return 2;
     }
 
-    // The loop stops at maxLv - 2, so exp between the last two running totals matches no branch
-    // and returns -1 with curLv set to 0.
-    for (int i = 0; i < (maxLv - 2); ++i)
+    // The loop runs to maxLv - 2, so exp between the last two running totals is matched as well.
+    for (int i = 0; i < (maxLv - 1); ++i)
     {
       if (mExpList[i] <= exp && exp < mExpList[i + 1])
       {
