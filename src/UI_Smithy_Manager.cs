@@ -113,7 +113,7 @@ public class UI_Smithy_Manager
 	{
 		if (TargetObject != null)
 		{
-			return TargetObject.GetComponent<UI_Smithy_Data>().GetButton_Forge_Obj();
+			return TargetObject.GetComponent<UI_Smithy_Data>().GetButton_Store_Obj();
 		}
 		return null;
 	}
