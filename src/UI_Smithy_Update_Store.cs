@@ -218,6 +218,22 @@ public class UI_Smithy_Update_Store : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// The index is stored even if no visible row holds it, so a row later scrolled onto that entry
+	/// shows as checked.
+	/// </summary>
+	public void Set_Check(int Index){
+		CheckID = Index;
+		for(int i=0; i<EquipmentListLength; ++i){
+			if(EquipmentListSub[i].index == Index){
+				EquipmentListSub[i].BeCheck();
+			}
+			else{
+				EquipmentListSub[i].UnCheck();
+			}
+		}
+	}
+	
 	public void Set_ExclusiveEquipmentList(int index, UI_Struct_Equip EquipStruct, GameObject fun_target, string fun_name, int fun_par){}
 	
 	/// <summary>
@@ -247,6 +263,7 @@ public class UI_Smithy_Update_Store : MonoBehaviour {
 			active = false;
 		}
 		ListCamera.Press(true);
+		CheckID = 0;
 		// Resets the camera to its top position: 0.6 of the extra height above 768, so a screen
 		// 868 high gives y = -60.
 		ListCamera.transform.localPosition = new Vector3(0,(UI_Manager.getInstance().GetScreenHeight(ListCamera_R) - 768) * -0.6f,0);
