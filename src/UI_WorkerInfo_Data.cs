@@ -34,6 +34,11 @@ public class UI_WorkerInfo_Data : UI_Base_Data
     /// </summary>
     private int mBuyWorkerCost;
 
+    /// <summary>
+    /// Cost of the hire shown in the open confirm dialog; it becomes pending only when the hire is sent.
+    /// </summary>
+    private int mConfirmWorkerCost;
+
     public void SetCameraDepth(int Depth)
     {
         Cam.depth = Depth;
@@ -344,6 +349,8 @@ public class UI_WorkerInfo_Data : UI_Base_Data
         }
         else
         {
+            mBuyWorkerCost = mConfirmWorkerCost;
+            mConfirmWorkerCost = 0;
             this.SendBuyCommodityMessage(synthesizationId);
         }
     }
@@ -376,7 +383,7 @@ public class UI_WorkerInfo_Data : UI_Base_Data
         var ui = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.CostDiamondWnd, UIOpenOption.None,
             3001, 3002, StringReader_Type_Enum.Hints);
         int cost = (int)info.sinAmount.GetValue();
-        mBuyWorkerCost = cost;
+        mConfirmWorkerCost = cost;
         // Affordability is checked only when the dialog opens; the stored cost is charged later in
         // OnCharBuffUpdate.
         bool enough = (GameManager.UserInfoMgr.HaveMoney(cost));
@@ -398,6 +405,7 @@ public class UI_WorkerInfo_Data : UI_Base_Data
         // Exchange sets no pending diamond charge, so OnCharBuffUpdate will not deduct diamonds
         // for it.
         mBuyWorkerCost = 0;
+        mConfirmWorkerCost = 0;
         var ui = HomelandUIMnger.ShowConfirmWnd(EConfirmWndType.YesNoWnd, UIOpenOption.None,
             3065, 3066, StringReader_Type_Enum.Hints);
         ui.SetYNWndYesBtn(gameObject, "DoNerdPurchase",
