@@ -325,8 +325,9 @@ public class UnitAttribute
                     this.ValueOfAttack = (ushort)(this.ValueOfAttack + _attr);
                     break;
                 case LDSP_ENHANCE_TYPE.LET_HP:
-                    // Only the maximum is raised; current HP is not refilled here.
+                    // The maximum and current HP rise by the same amount.
                     this.fullHP += _attr;
+                    this.HP += _attr;
                     break;
                 case LDSP_ENHANCE_TYPE.LET_DEF:
                     this.ValueOfDefense = (ushort)(this.ValueOfDefense + _attr);
