@@ -52,9 +52,9 @@ public class UnitManager : MonoBehaviour
     //清除角色
     public void UnspawnUnit(CanPlacedUnit objUnit, long delayTime = 0)
     {
-        // delayTime is in milliseconds; the division is integer, so 1500 becomes a 1 second wait
-        // and anything under 1000 hides the object on the next frame.
-        StartCoroutine(DisablePerformer(delayTime / 1000L, objUnit.getPerformer().getGameObject()));
+        // delayTime is in milliseconds and is converted to fractional seconds, so 1500 becomes
+        // a 1.5 second wait.
+        StartCoroutine(DisablePerformer(delayTime / 1000f, objUnit.getPerformer().getGameObject()));
 
         // The unit moves to the dead list rather than being destroyed, so UnspawnAll can still
         // destroy its GameObject later.
