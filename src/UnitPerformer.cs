@@ -120,7 +120,7 @@ public class UnitPerformer
 
     public Transform getParent()
     {
-        return m_transform;
+        return m_transform.parent;
     }
 
     public void setPosition(Vector3 vector)
