@@ -435,7 +435,7 @@ public class UserInfoManager : MonoBehaviour
         {
             slotMask = MyLandInfo[0].slotInfoMask.GetValue();
         }
-        else if (slotIndex < 30)
+        else if (slotIndex < 27)
         {
             if (MyLandInfo.Count < 2)
             {
@@ -443,7 +443,7 @@ public class UserInfoManager : MonoBehaviour
             }
             slotMask = MyLandInfo[1].slotInfoMask.GetValue();
         }
-        else if (slotIndex < 42)
+        else if (slotIndex < 36)
         {
             if (MyLandInfo.Count < 3)
             {
@@ -676,9 +676,9 @@ public class UserInfoManager : MonoBehaviour
         ResetPresentInfo();
         Guide_Controller.ResetGuideData();
         QScriptExecuter.Instance.Reset();
-        // After this line both stamina fields refer to the same UserStamina object until one of
-        // them is reassigned.
-        PvpStamina = PveStamina = new UserStamina();
+        // Each stamina field gets its own UserStamina object.
+        PvpStamina = new UserStamina();
+        PveStamina = new UserStamina();
         HasLoadCustomState = false;
         LocalDataChange = false;
         LoadNewGiftData = false;
@@ -2597,7 +2597,7 @@ public class UserInfoManager : MonoBehaviour
 
     public bool HaveGameResouce(int reqGold, int reqStone, int reqCrystal)
     {
-        if (gCastleData[(int)CastleData.Csti_Diamond] >= reqGold &&
+        if (gCastleData[(int)CastleData.Csti_Gold] >= reqGold &&
             gCastleData[(int)CastleData.Csti_Stone] >= reqStone &&
             gCastleData[(int)CastleData.Csti_Crystal] >= reqCrystal)
         {
