@@ -33,8 +33,9 @@ public class YmirGiftMakeFrozenBuff : BuffScript
         // The attacker is affected only if its DefenceType is not 7 and IsFlag is set.
         if (_cause.unitAttribute.DefenceType != 7 && _cause.IsFlag)
         {
-            if (IsStun(_self, _cause, 0, _buffStatus.ID, _buffStatus.CurrLv))
+            if (!IsStun(_self, _cause, 0, _buffStatus.ID, _buffStatus.CurrLv))
             {
+                return;
             }
 
             BuffLibInfoC _buffLibInfo = DataReaderClassEx<inch.dramevo.BuffLibInfoC, BuffLibInfoC_Reader>.getInstance().getInfo(_buffStatus.LibID);
