@@ -98,11 +98,11 @@ public class YmirIntv : SkillScript
 			DEF_MAGIC_BUFF_INFO = BuffInfoC_Reader.getInstance().getInfo(SkillLibInfo.BuffIDList[0].BuffID.GetValue());
 			
 			FROZEN_BUFF_INFO = BuffInfoC_Reader.getInstance().getInfo(SkillLibInfo.BuffIDList[1].BuffID.GetValue());
-			// Registers slot 1's buff id as a parameter of the frozen buff, under
+			// Registers slot 2's buff id as a parameter of the frozen buff, under
 			// YmirGiftMakeFrozenBuff's stun-result key.
 			context.caster.GetBuffController().SetParamter(FROZEN_BUFF_INFO.id.GetValue(),
 			                                               YmirGiftMakeFrozenBuff.RESULT_STUNBUFFID,
-			                                               SkillLibInfo.BuffIDList[1].BuffID.GetValue());
+			                                               SkillLibInfo.BuffIDList[2].BuffID.GetValue());
 			
 			SHIELD_BUFF_INFO = BuffInfoC_Reader.getInstance().getInfo(SkillLibInfo.BuffIDList[3].BuffID.GetValue());
 			MAGIC_BUFF_INFO = BuffInfoC_Reader.getInstance().getInfo(SkillLibInfo.BuffIDList[4].BuffID.GetValue());
