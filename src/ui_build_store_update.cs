@@ -714,7 +714,7 @@ public class UI_Build_Store_Update : MonoBehaviour
         if (Index >= ScrollList.Count)
         {
 
-            for (int i = 0; i <= (Index - ScrollList.Count); i++)
+            for (int i = 0, n = Index - ScrollList.Count; i <= n; i++)
             {
                 GameObject tempObj = UI_Manager.CreateObject(ScrollObj, "Scroll_" + (((Index + i) / 10) % 10).ToString() + ((Index + i) % 10).ToString(), List_ScrollGrid.transform);
                 tempObj.SetActive(true);
@@ -722,6 +722,7 @@ public class UI_Build_Store_Update : MonoBehaviour
                 List_ScrollGrid.repositionNow = true;
             }
         }
+        ScrollList[Index].gameObject.SetActive(true);
         ScrollList[Index].Sprite_Icon.spriteName = UI_Manager.getInstance().Get_SpriteName(UI_Type_UIReader.Icon, IconId);
         ScrollList[Index].Sprite_BG.spriteName = UI_Manager.getInstance().Get_EquipmentInfo_SpriteName_Background(quality);
         ScrollList[Index].Label_Count.text = Count.ToString();
@@ -779,14 +780,14 @@ public class UI_Build_Store_Update : MonoBehaviour
         }
     }
     /// <summary>
-    /// Grows the list in the same way as SetScrollList. Unlike scrolls, an existing cell is
+    /// Grows the list in the same way as SetScrollList. As with scrolls, an existing cell is
     /// switched active again here, because Set_RemainList_Disactive may have hidden it earlier.
     /// </summary>
     public void SetEquipList(int Index, int IconId, ItemQualityEnum Quality, bool NewEquip, bool Equiping, GameObject fun_target, string fun_name, System.Object fun_par)
     {
         if (Index >= EquipList.Count)
         {
-            for (int i = 0; i <= (Index - EquipList.Count); ++i)
+            for (int i = 0, n = Index - EquipList.Count; i <= n; ++i)
             {
                 GameObject temObj = UI_Manager.CreateObject(EquipObj, "Equip_" + (((Index + i) / 10) % 10).ToString() + ((Index + i) % 10).ToString(), List_EquipGrid.transform);
                 temObj.SetActive(true);
@@ -943,12 +944,12 @@ public class UI_Build_Store_Update : MonoBehaviour
 
     }
     /// <summary>
-    /// If the notice is destroyed earlier, for example by ClearGetTable, then Item_G compares equal
-    /// to null when this resumes.
+    /// If the notice is destroyed earlier, for example by ClearGetTable, nothing is left to remove.
     /// </summary>
     public IEnumerator Hide_ItemGet_Table(GameObject Item_G)
     {
         yield return new WaitForSeconds(2.0f);
+        if (Item_G == null) yield break;
         ItemGetList.Remove(Item_G.GetComponent<UI_Build_Store_Update_ItemGetListSub>());
         GameObject.Destroy(Item_G);
     }
