@@ -110,9 +110,8 @@ public class TaroxIntv : SkillScript {
 				{
 					float extra1 = TaroxIntvGiftValue.calcWeakenPhyValue(caster, info, BROKEN_LEVEL);
 					float extra2 = TaroxIntvGiftValue.calcWeakenMagValue(caster, info, BROKEN_LEVEL);
-					// This overwrites the physical damage rather than adding to it, and it happens
-					// after the gift bonus was added to extraPhysicsDmg.
-					context.basePhysicsDmg = extra1;
+					// These set the physical and magic defence weakening applied to the target.
+					context.weakenPhyDef = extra1;
 					context.weakenMagDef = extra2;
 				}
 					
