@@ -787,12 +787,12 @@ public class UI_Mall_Update_List : MonoBehaviour {
     }
 
     /// <summary>
-    /// If Hide_Item_get has already destroyed the panel, the removal finds nothing in the cleared
-    /// list.
+    /// If Hide_Item_get has already destroyed the panel, nothing is left to remove.
     /// </summary>
     public IEnumerator Hide_ItemGet_Table(GameObject Item_G)
     {
         yield return new WaitForSeconds(2F);
+        if (Item_G == null) yield break;
         ItemGetList.Remove(Item_G.GetComponent<UI_Build_BlackMarket_Update_ItemGetListSub>());
         Destroy(Item_G);
     }
