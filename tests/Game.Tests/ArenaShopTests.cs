@@ -50,6 +50,23 @@ namespace Game.Tests
             Assert.Equal(gold + 1000, GameManager.UserInfoMgr.MyResources.Res1);
         }
 
+        [Fact]
+        public void TwoOfAGoodBoughtAtOnceAreBothCredited()
+        {
+            WarPath.OpenArena(game);
+            UI_ArenaMatch_Store_Data store = OpenStore();
+            uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+            game.Received.Clear();
+            Assert.True(game.Click("ShowBuyGoodsUI"));
+            game.RunFrames(3);
+            Player.Click(game, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.SellWndAddBtnPlus);
+            Assert.True(game.Click("HintResIsOverFlow"));
+            Assert.True(game.RunUntil(() => store.Label_Resources.text == "0", 60));
+
+            Assert.Equal(2, game.Request<P_CZ_BuyArenaGoods_Req>().count.GetValue());
+            Assert.Equal(gold + 2000, GameManager.UserInfoMgr.MyResources.Res1);
+        }
+
         private UI_ArenaMatch_Store_Data OpenStore()
         {
             Assert.True(game.Click("QueryArenaScorePoints"));

@@ -301,6 +301,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Strengthen_ListsTheSwordTheSecondHeroWears()
+        {
+            UI_Hero_Data tavern = OpenTavern();
+            Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Equip);
+            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
+            Click(swordSlot.NoneButton);
+            Click(SelectEntry(tavern, 0).EquipButton);
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
+            Assert.Equal("Sword", swordSlot.EquipName.text);
+            HomelandUIMnger.ShowHomelandBaseUI();
+            mGame.RunFrames(3);
+
+            // Roy, the first hero, wears nothing; the sword hero 2041 wears is still listed.
+            UI_Smithy_Data smithy = OpenSmithy();
+            Click(smithy.Update_Main.ButtonStrengthen);
+            Assert.NotNull(StrengthenEntry(smithy.UpdateStrengthen, "Sword"));
+        }
+
+        [Fact]
         public void LeadershipWash_PaysOnTheReplyAndKeepsTheWashedSkillsOnlyWhenSaved()
         {
             ServerHolds(world => world.Bag()[12] = GameServer.World.Stack(12, 7001, 1));
