@@ -4,8 +4,8 @@ using Harmonic;
 public class CrossbowTowerAtk : SkillScript
 {
     /// <summary>
-    /// The field keeps growing across casts: each PlayEffect adds the new flight time to the
-    /// previous fTime.
+    /// Each cast has its own instance (SkillLib makes a new one), so fTime starts at 0 and
+    /// PlayEffect adds the flight time to it.
     /// </summary>
     private float fTime;
     public CrossbowTowerAtk() { }

@@ -61,8 +61,8 @@ public class MusketeerAtk : SkillScript
 
         Harmonic.Spawner sp = new Spawner(caster.getPerformer().getGameObject());
         Harmonic.PerformHandler ph = new PerformHandler(sp, caster.getPerformer().getGameObject());
-        // Uses fTime before it is set below, so on the first cast it is 0 and on later casts it
-        // keeps the last HitB value.
+        // Uses fTime before it is set below; each cast has its own instance (SkillLib makes a new
+        // one), so it is 0 here.
         ph.PointAtPlane(fTime, target.getPerformer().getGameObject(), Vector3.zero, 0.2f, 0.7f, Harmonic.POINT_AT_PLANE.XZ);
         pack.PushTask(new HandlerStart(fTime, ph));
 

@@ -289,8 +289,7 @@ public class SkillController
 				continue;
 			}
 			SkillScript ss = SkillLib.GetScriptInstanceByID(psv.libId);
-			// The same script instance is shared through SkillLib, so pack is reassigned before
-			// every cast.
+			// SkillLib makes a new script instance for each cast, so its pack is set here.
 			SkillTaskPack pack = TriggerUnit.GetSkillTaskPack();
 			ss.pack = pack;
 			SkillContext context = new SkillContext();
