@@ -87,12 +87,7 @@ namespace Game.Tests
             mGame.RunFrames(3);
 
             UI_Hero_Data tavern = OpenTavern();
-            Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
-            Click(tavern.Update_HeroInfo.Button_Equip);
-            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
-            Click(swordSlot.NoneButton);
-            Click(SelectEntry(tavern, 2).EquipButton);
-            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            UI_HeroEquip_SlotSub swordSlot = PutOnHeroA(tavern, 2);
             P_CZ_WearEquip_Req wear = mGame.Request<P_CZ_WearEquip_Req>();
             Assert.Equal(HeroAInstance, wear.heroID.GetValue());
             Assert.Equal(9, wear.srcPos.GetValue());
@@ -304,12 +299,7 @@ namespace Game.Tests
         public void Strengthen_ListsTheSwordTheSecondHeroWears()
         {
             UI_Hero_Data tavern = OpenTavern();
-            Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
-            Click(tavern.Update_HeroInfo.Button_Equip);
-            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
-            Click(swordSlot.NoneButton);
-            Click(SelectEntry(tavern, 0).EquipButton);
-            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            UI_HeroEquip_SlotSub swordSlot = PutOnHeroA(tavern, 0);
             Assert.True(mGame.RunUntil(() => swordSlot.EquipObj.activeSelf));
             Assert.Equal("Sword", swordSlot.EquipName.text);
             HomelandUIMnger.ShowHomelandBaseUI();
@@ -563,6 +553,21 @@ namespace Game.Tests
         private static UI_HeroList_Sub ListEntry(UI_Hero_Data tavern, int row)
         {
             return tavern.Update_HeroList.HeroListGrid.transform.Find("Hero_" + row).GetComponent<UI_HeroList_Sub>();
+        }
+
+        /// <summary>
+        /// On hero 2041's equipment page, the empty sword slot's offer: the sword of this entry put
+        /// on. Returns the sword slot.
+        /// </summary>
+        private UI_HeroEquip_SlotSub PutOnHeroA(UI_Hero_Data tavern, int entry)
+        {
+            Click(ListEntry(tavern, Row(HeroA)).HeroHeadBtn);
+            Click(tavern.Update_HeroInfo.Button_Equip);
+            UI_HeroEquip_SlotSub swordSlot = tavern.Update_HeroEquip.EquipSlotArray[(int)EquipTypeEnum.ET_SWORD];
+            Click(swordSlot.NoneButton);
+            Click(SelectEntry(tavern, entry).EquipButton);
+            Click(tavern.Update_HeroEquip.SelectEquipUIChangeBtn);
+            return swordSlot;
         }
 
         private static UI_HeroEquip_SlotSub SelectEntry(UI_Hero_Data tavern, int index)
