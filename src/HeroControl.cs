@@ -131,13 +131,7 @@ public class HeroControl {
 
 			//get hero star,
 			var unitIndex = unit.heroGroup[0];
-			uint exchangeId = 0;
-			// GetExchangeID throws for an id with no exchange record; id 0 then finds no record.
-			try {
-				exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
-			} catch (KeyNotFoundException) {
-			}
-			var exchangeChgInfo = mHeroExChangeInfoReader.getInfo((int)exchangeId);
+			var exchangeChgInfo = getExchangeInfo(unitIndex);
 			// Shown star level comes from the first gain entry of the exchange record, when the
 			// group's first id has one; that record is assumed to have at least one gain detail.
 			if (exchangeChgInfo != null) {
@@ -248,17 +242,24 @@ public class HeroControl {
 	}
 
 	/// <summary>
-	/// True when the player holds at least the first cost item's count for this hero's exchange;
-	/// false when no exchange record exists.
+	/// The hero's exchange record, or null when it has none: GetExchangeID throws for an id with no
+	/// exchange record, and id 0 then finds no record.
 	/// </summary>
-	private bool isHeroCanbeExchanged(UInt16 unitIndex) {
+	private HeroExchangeInfo getExchangeInfo(UInt16 unitIndex) {
 		uint exchangeId = 0;
-		// GetExchangeID throws for an id with no exchange record; id 0 then finds no record.
 		try {
 			exchangeId = mHeroExChangeInfoReader.GetExchangeID(unitIndex);
 		} catch (KeyNotFoundException) {
 		}
-		var exchangeInfo = mHeroExChangeInfoReader.getInfo((int)exchangeId);
+		return mHeroExChangeInfoReader.getInfo((int)exchangeId);
+	}
+
+	/// <summary>
+	/// True when the player holds at least the first cost item's count for this hero's exchange;
+	/// false when no exchange record exists.
+	/// </summary>
+	private bool isHeroCanbeExchanged(UInt16 unitIndex) {
+		var exchangeInfo = getExchangeInfo(unitIndex);
 		if (exchangeInfo == null) {
 			return false;
 		}
