@@ -31,12 +31,9 @@ public class BruttoGiftShieldBuff : BuffScript
             else
             {
                 self.GetBuffController().SetParamter(buffStatus.ID, KEY_SHIELD_VALUE, 0f);
-                // When the shield breaks, its value is taken off the hit once, through the extra
-                // damage fields: from the magic damage first, the rest from the physical. For
-                // example, a shield of 100 against a hit of 150 leaves 50.
-                float absorbMagic = System.Math.Min(shieldValue, System.Math.Max(context.damageContext.baseMagicDmg + context.damageContext.extraMagicDmg, 0f));
-                context.damageContext.extraMagicDmg -= absorbMagic;
-                context.damageContext.extraPhysicsDmg -= System.Math.Min(shieldValue - absorbMagic, System.Math.Max(context.damageContext.basePhysicsDmg + context.damageContext.extraPhysicsDmg, 0f));
+                // When the shield breaks, its value is taken off the hit once. For example, a
+                // shield of 100 against a hit of 150 leaves 50.
+                DamageFactory.AbsorbMagicFirst(context.damageContext, shieldValue);
                 // The buff removes itself as soon as the shield is used up.
                 self.RemoveBuffById(buffStatus.ID);
             }

@@ -105,6 +105,17 @@ public static class DamageFactory
     }
 
     /// <summary>
+    /// Takes a shield's absorbed amount off the hit once, through the extra parts: from the magic
+    /// damage first, the rest from the physical damage, neither part going below 0.
+    /// </summary>
+    public static void AbsorbMagicFirst(DamageContext context, float amount)
+    {
+        float fromMagic = Mathf.Min(amount, Mathf.Max(context.baseMagicDmg + context.extraMagicDmg, 0f));
+        context.extraMagicDmg -= fromMagic;
+        context.extraPhysicsDmg -= Mathf.Min(amount - fromMagic, Mathf.Max(context.basePhysicsDmg + context.extraPhysicsDmg, 0f));
+    }
+
+    /// <summary>
     /// Total damage after defence and multipliers; the result is never below 10.
     /// </summary>
     public static float SumDamage(DamageContext context)

@@ -57,11 +57,7 @@ public class FortitudeBuff : BuffScript
             float dmg = DamageFactory.SumDamage(context.damageContext);
             // Absorbs at most the incoming damage; e.g. shield 150 against 60 leaves 90.
             float real = shield > dmg ? dmg : shield;
-            // The absorbed amount is taken once, through the extra parts: from the magic damage
-            // first, the rest from the physical damage, neither part going below 0.
-            float fromMagic = Mathf.Min(real, Mathf.Max(context.damageContext.baseMagicDmg + context.damageContext.extraMagicDmg, 0f));
-            context.damageContext.extraMagicDmg -= fromMagic;
-            context.damageContext.extraPhysicsDmg -= Mathf.Min(real - fromMagic, Mathf.Max(context.damageContext.basePhysicsDmg + context.damageContext.extraPhysicsDmg, 0f));
+            DamageFactory.AbsorbMagicFirst(context.damageContext, real);
             shield -= real;
             self.GetBuffController().SetParamter(buffStatus.ID, SHILED_VALUE, shield);
 
