@@ -53,14 +53,12 @@ public class AirShootingIntv : SkillScript {
 			{
 				DamageContext curDC = DamageFactory.DamageContextPool.GetObject();
 
-				// Damage is computed before srcUnit and target are set on this context object.
-				splashDmg = LittleWhiteLib.CalcDmg(curDC, false, true, 1);
-
 				curDC.srcUnit = caster;
 				curDC.srcSkillID = info.id.GetValue();
+				curDC.target = unit;
+				splashDmg = LittleWhiteLib.CalcDmg(curDC, false, true, 1);
 				curDC.basePhysicsDmg = splashDmg;
 				curDC.ignorePhysicsDef = LittleWhiteLib.IsIgnoreDefByPAB(caster);
-				curDC.target = unit;
 				pack.PushTask(new DoDamage(0f, curDC));
 			}
 		}
