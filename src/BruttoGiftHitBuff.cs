@@ -37,6 +37,8 @@ public class BruttoGiftHitBuff : BuffScript
 		LittleWhiteLib.FilterUnitToOne(inch.dramevo.UnitsType_Enum.UnitsType_DefenceFlag, ref units);
 		foreach (CanPlacedUnit target in units) 
 		{
+			if (target.sideType == caster.sideType)
+				continue;
             DamageContext dmgContext = DamageFactory.DamageContextPool.GetObject();
             dmgContext.srcUnit = caster;
             dmgContext.target = target;
