@@ -21,10 +21,8 @@ public class GrenadeDisturbBuff : BuffScript
         float physicalAtkValue = self.GetBuffController().GetParamter<float>(buffStatus.ID, KEY_PHYSICAL_ATK_VALUE);
         float magicAtkValue    = self.GetBuffController().GetParamter<float>(buffStatus.ID, KEY_MAGIC_ATK_VALUE);
 
-        // Both values are applied as physical modifiers; the second goes to physical defence even
-        // though it is read through the magic key.
         LittleWhiteLib.AttrChange(self, context, AttrEnhanceType.PhysicAtkPlus, physicalAtkValue);
-        LittleWhiteLib.AttrChange(self, context, AttrEnhanceType.PhysicDefPlus, magicAtkValue);
+        LittleWhiteLib.AttrChange(self, context, AttrEnhanceType.MagicAtkPlus, magicAtkValue);
     }
 
     public override void Remove (BuffContext context)
