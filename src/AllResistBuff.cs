@@ -22,8 +22,8 @@ public class AllResistBuff : BuffScript
         //--------------------------------- 存入参数表中 Start ---------------------------------
         float _skillDesignVal = _self.GetBuffController().GetParamter<float>(_buffStatus.ID, BUFF_VALUE);//技能动态获取值
         //--------------------------------- 存入参数表中 End ---------------------------------
-        LittleWhiteLib.AttrChange(_self, context, AttrEnhanceType.PhysicAtkRatio, _skillDesignVal);
-        LittleWhiteLib.AttrChange(_self, context, AttrEnhanceType.MagicAtkRatio, _skillDesignVal);
+        LittleWhiteLib.AttrChange(_self, context, AttrEnhanceType.PhysicDefRatio, _skillDesignVal);
+        LittleWhiteLib.AttrChange(_self, context, AttrEnhanceType.MagicDefRatio, _skillDesignVal);
         GeneralEffectLib.showDefUpEffect(_self, _buffStatus.ID, _attrChangeTime);
     }
 
