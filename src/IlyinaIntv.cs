@@ -116,8 +116,7 @@ public class IlyinaIntv : SkillScript
 				context.srcUnit = caster;
 				context.target = unit;
 				context.srcSkillID = info.id.GetValue();
-				// Sets the base physical damage first; the strike branch below overwrites
-				// basePhysicsDmg with the weaken value.
+				// Sets the base physical damage; the strike branch below adds the defence weakening.
 				IlyinaSkillValue.calcSkillDamage(context, Skill_Level);
 
 				//攻击力
@@ -130,7 +129,7 @@ public class IlyinaIntv : SkillScript
 				{
 					float STRIKE_TIME = IlyinaSkillValue.calcStrikeDamage(info, STRIKE_LEVEL);
 					context.weakenMagDef = STRIKE_TIME;
-					context.basePhysicsDmg = STRIKE_TIME;
+					context.weakenPhyDef = STRIKE_TIME;
 				}
 				// Only heroes and bosses can be stunned; other enemies still take damage.
 				if (UnitType == inch.dramevo.UnitsType_Enum.UnitsType_Hero ||  UnitType == inch.dramevo.UnitsType_Enum.UnitsType_Boss )
