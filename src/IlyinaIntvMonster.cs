@@ -107,7 +107,7 @@ public class IlyinaIntvMonster : SkillScript
 				context.srcUnit = caster;
 				context.target = unit;
 				context.srcSkillID = info.id.GetValue();
-				// Sets base physical damage; the strike branch below overwrites it.
+				// Sets base physical damage; the strike branch below adds the defence weakening.
 				IlyinaSkillValue.calcSkillDamage(context, Skill_Level);
 
 				//攻击力
@@ -120,7 +120,7 @@ public class IlyinaIntvMonster : SkillScript
 				{
 					float STRIKE_TIME = IlyinaSkillValue.calcStrikeDamage(info, STRIKE_LEVEL);
 					context.weakenMagDef = STRIKE_TIME;
-					context.basePhysicsDmg = STRIKE_TIME;
+					context.weakenPhyDef = STRIKE_TIME;
 				}
 				// Only heroes and bosses can be stunned.
 				if (UnitType == inch.dramevo.UnitsType_Enum.UnitsType_Hero ||  UnitType == inch.dramevo.UnitsType_Enum.UnitsType_Boss )
