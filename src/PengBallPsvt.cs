@@ -53,8 +53,8 @@ public class PengBallPsvt : SkillScript
         {
             if(unit.sideType != caster.sideType)
             {
-                // dmg is reset on every pass, so each enemy starts with a base of 0.
-                dmg = 0;
+                // The skill's damage from the caster's attack, at level 1.
+                dmg = LittleWhiteLib.CalcDmg(caster, info);
                 
                 DamageContext context = DamageFactory.DamageContextPool.GetObject();
                 context.srcUnit = caster;
