@@ -153,8 +153,9 @@ public class GameAttack : MonoBehaviour
 				UI_Attack_Manager.getInstance().SetButton_Next_Hide(UI_AttackerInfo);
 				UI_Attack_Manager.getInstance().SetTime_BattleTimeDisplay(UI_AttackerInfo, true);
 
-				// Converted from milliseconds to whole seconds for the countdown.
-				StartCoroutine(TickCountDown(mLogicControl.BattleDuration / 1000L));
+				// Converted from milliseconds to whole seconds for the countdown; started by name so
+				// BattleEndOp's StopCoroutine("TickCountDown") stops it.
+				StartCoroutine("TickCountDown", mLogicControl.BattleDuration / 1000L);
 			}
 			else
 			{

@@ -148,6 +148,18 @@ namespace Game.Tests
             Assert.Null(UnityEngine.Object.FindObjectOfType<UI_WorldMap_Lost_Update>());
         }
 
+        [Fact]
+        public void TheBattleClockStopsWhenRoyWinsBeforeTheTimeIsUp()
+        {
+            EnterWithRoy(25500, 6500);
+            Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 1200));
+            UILabel clock = GameAttack.gCtl.GameObject_Combat.GetComponent<UI_Combat_Lineup_Data>().Label_Time;
+            string shown = clock.text;
+
+            WarPath.Fight(game, () => false, 60);
+            Assert.Equal(shown, clock.text);
+        }
+
         private static ArmyInfo Army(ushort unit, ushort num)
         {
             ArmyInfo army = new ArmyInfo();
