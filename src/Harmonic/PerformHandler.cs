@@ -26,16 +26,16 @@ namespace Harmonic
 			mPendingKill	= false;
 			mInvoker		= null;
 			
-			// Every handler joins the static Pool and leaves it in JobDone, so StopAllTasks
-			// reaches only handlers that have not finished.
+			// Every handler joins the static Pool and leaves it in JobDone or StopAllTasks, so
+			// StopAllTasks reaches only handlers that have not finished.
 			PerformHandler.Pool.Add(this);
 		}
 		
 		static List<PerformHandler> Pool = new List<PerformHandler>();
 		
 		/// <summary>
-		/// Marks every handler in Pool as done through the PerformTask-style SetTaskDone; it does
-		/// not return effect objects to the pool, which is what DestroySelf does.
+		/// Marks every handler in Pool as done through the PerformTask-style SetTaskDone and empties
+		/// Pool; it does not return effect objects to the pool, which is what DestroySelf does.
 		/// </summary>
 		public static void StopAllTasks(){
 			if (PerformHandler.Pool.Count > 0)
@@ -43,6 +43,7 @@ namespace Harmonic
 				for (int i = 0; i < PerformHandler.Pool.Count; i++) {
 					PerformHandler.Pool[i].SetTaskDone ();				
 				}			
+				PerformHandler.Pool.Clear();
 			}
 		}
 		
@@ -341,7 +342,7 @@ namespace Harmonic
 		
 		public override bool IsPendingKill ()
 		{
-			return mPendingKill;
+			return mPendingKill || base.IsPendingKill();
 		}
 		
 		/// <summary>

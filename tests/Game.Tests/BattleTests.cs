@@ -160,6 +160,17 @@ namespace Game.Tests
             Assert.Equal(shown, clock.text);
         }
 
+        [Fact]
+        public void NoEffectOfTheFightShowsAgainAfterRoyHasWon()
+        {
+            EnterWithRoy(25500, 6500, 27500, 4500);
+            Assert.True(WarPath.Fight(game, () => game.Request<P_CZ_BattleEnd_Ntf>() != null, 1200));
+
+            WarPath.Fight(game, () => false, 60);
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Transform>(),
+                t => t.gameObject.tag == "EfxObject" && t.gameObject.activeInHierarchy);
+        }
+
         private static ArmyInfo Army(ushort unit, ushort num)
         {
             ArmyInfo army = new ArmyInfo();
