@@ -40,7 +40,9 @@ public class ActorBase : CanPlacedUnit
                 break;
         }
 
-        // EnterWorldEnd runs after the type settings so they are in place when setup completes.
-        base.EnterWorldEnd();
+        // A plain ActorBase ends its entry here, after the type settings; each subclass calls
+        // EnterWorldEnd itself once its own settings are in place (or skips it), so it runs once.
+        if (GetType() == typeof(ActorBase))
+            base.EnterWorldEnd();
     }
 }
