@@ -11,8 +11,6 @@ public class ActorCleric : ActorBase
 
     public override void EnterWorld()
     {
-        // Both the base switch and its EnterWorldEnd run first, so the cleric's despawn time is
-        // set after EnterWorldEnd has already run once.
         base.EnterWorld();
         switch (unitAttribute.unitsType)
         {
