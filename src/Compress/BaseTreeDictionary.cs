@@ -96,7 +96,10 @@ namespace Compress
                 BaseTreeLemmaNode parent = node.m_parent;
 
                 //destroy!
-                node.deleteSelf(this);
+                if (parent != null)
+                    parent.changeChild(this, node.getParentLetter(), null);
+                else
+                    node.deleteSelf(this);
 
                 //move upper level
                 if (parent == null)
