@@ -694,6 +694,10 @@ public class GameLogin : MonoBehaviour
 			Patcher.FetchLocalVersion();
 			string update = remoteServer + '/' + Patcher.LocalVersion + '/' + REMOTE_DIR;
 			System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(update);
+			// The addresses are taken only from an answer that no one on the network can alter:
+			// HTTPS (its certificate checked), or plain HTTP from this machine.
+			if (request.RequestUri.Scheme != Uri.UriSchemeHttps && !request.RequestUri.IsLoopback)
+				return false;
 			request.MaximumAutomaticRedirections = 4;
 			request.MaximumResponseHeadersLength = 4;
 			request.Credentials = System.Net.CredentialCache.DefaultCredentials;
