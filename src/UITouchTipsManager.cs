@@ -458,6 +458,12 @@ public class UITouchTipsManager
 		Show(UI_ArenaMatch_Manager.GetButtonDefence_Obj(root), UI_ArenaMatch_Manager.GetMainCam(root));
 	}
 
+	public void ShowTouchTips_ArenaMatch_Btn_Store()
+	{
+		GameObject root = Root(UI_Manager.UI_ObjectType.ResObject_ArenaMatch);
+		Show(UI_ArenaMatch_Manager.GetButtonStore_Obj(root), UI_ArenaMatch_Manager.GetMainCam(root));
+	}
+
 	public void ShowTouchTips_FightButton()
 	{
 		GameObject root = Root(UI_Manager.UI_ObjectType.ResObject_Config);

@@ -11,9 +11,8 @@ namespace FenreBex
         {
             mParam = param;
 
-            // The tip shown is the defence button helper, while completion waits on the store
-            // button event.
-            UITouchTipsManager.getInstance().ShowTouchTips_ArenaMatch_Btn_Defence();
+            // The tip points at the store button, whose event completes the step.
+            UITouchTipsManager.getInstance().ShowTouchTips_ArenaMatch_Btn_Store();
         }
 
         public object ExitAction()
