@@ -677,9 +677,9 @@ public class UI_Manager
             case ItemQualityEnum.IQT_WHITE:
                 return text;
             case ItemQualityEnum.IQT_BLUE:
-                return "[99E725]" + text + "[-]";
-            case ItemQualityEnum.IQT_GREEN:
                 return "[4FCBFF]" + text + "[-]";
+            case ItemQualityEnum.IQT_GREEN:
+                return "[99E725]" + text + "[-]";
 
             default:
                 return text;
