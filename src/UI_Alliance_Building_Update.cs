@@ -171,8 +171,9 @@ public class UI_Alliance_Building_Update : MonoBehaviour
     }
 
     /// <summary>
-    /// The red and disabled look is only ever set, never reset here, so a row that later becomes
-    /// affordable keeps it.
+    /// An unaffordable cost is shown red with its money sprites disabled; an affordable one in
+    /// white with them in their default state, so a row that later becomes affordable loses the
+    /// red look.
     /// </summary>
     public void SetIsEnough(int index, int needMoney, bool isEnough)
     {
@@ -182,6 +183,12 @@ public class UI_Alliance_Building_Update : MonoBehaviour
             mSubList[index].NeedMoneyLabel.color = new Color(1, 0, 0);
             UI_Manager.SetSpriteColorState(mSubList[index].NeedMoneyBack, UI_Type_SpriteColorState.Disabled);
             UI_Manager.SetSpriteColorState(mSubList[index].MoneyIcon, UI_Type_SpriteColorState.Disabled);
+        }
+        else
+        {
+            mSubList[index].NeedMoneyLabel.color = new Color(1, 1, 1);
+            UI_Manager.SetSpriteColorState(mSubList[index].NeedMoneyBack, UI_Type_SpriteColorState.Default);
+            UI_Manager.SetSpriteColorState(mSubList[index].MoneyIcon, UI_Type_SpriteColorState.Default);
         }
     }
 

@@ -366,6 +366,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ACostTheFundsCouldNotPayIsNoLongerRedOnceTheFundsGrow()
+        {
+            try
+            {
+                InAlliance((byte)AllianceGradation.AG_SECONDARY);
+                OpenAllianceLand();
+                P_MC_ConfraternityBankroll_Brd funds = new P_MC_ConfraternityBankroll_Brd();
+                funds.bankroll.SetValue(1000);
+                mGame.Send(funds);
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue() == 1000));
+                Assert.True(mGame.Click("OnClickBuildButton"));
+                mGame.RunFrames(2);
+                UI_Alliance_Building_Data building = Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building);
+                // The donation hall's row: level 2 costs 5000, more than the funds.
+                UI_Alliance_Building_Sub hall = building.BuildingUpdate.BuildingGrid.transform.Find("Building_00").GetComponent<UI_Alliance_Building_Sub>();
+                Assert.Equal(new Color(1, 0, 0), hall.NeedMoneyLabel.color);
+
+                Player.Click(mGame, building.BuildingUpdate.ButtonClose);
+                funds.bankroll.SetValue(20000);
+                mGame.Send(funds);
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.GetUserAllianceInfo().briefInfo.bankroll.GetValue() == 20000));
+                Assert.True(mGame.Click("OnClickBuildButton"));
+                mGame.RunFrames(2);
+                Assert.Same(building, Shown<UI_Alliance_Building_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Building));
+                Assert.Equal(new Color(1, 1, 1), hall.NeedMoneyLabel.color);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                LeaveAllianceLand();
+            }
+        }
+
+        [Fact]
         public void AMemberDonatesGoldAtTheDonationHall()
         {
             try
