@@ -974,7 +974,7 @@ public class UI_Alliance_Store_Data : UI_Base_Data
                 break;
         }
 
-        tempWndData.SetSellWndItemInfo(newItem, item.price, maxCount, tempType, 0);
+        tempWndData.SetSellWndItemInfo(newItem, item.price, 1, maxCount, tempType, 0);
     }
 
     void ReqBuyItems(SellItemInfo item)
@@ -1058,14 +1058,17 @@ public class UI_Alliance_Store_Data : UI_Base_Data
 
     void ShowBuyConfirmWnd(SellItemInfo item)
     {
+        // The count chosen in the window is read before Pop closes it.
+        int buyCount = ((UI_ConfirmWnd_Data)HomelandUIMnger.GetUIData(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd)).GetSellCount();
+
         HomelandUIMnger.Pop(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd);
 
-        int buyCount = GetBuyItemCount();
-
-        // Same in-flight guard as ReqBuyItems. The buy count is read before the request is built,
-        // so the request carries the count shown when the player confirmed.
+        // Same in-flight guard as ReqBuyItems. The chosen count is kept as the buy count, so the
+        // request, the reward and the deduction all carry the count the player confirmed.
         if (mBuyItem == null)
         {
+             mCurBuyCount = buyCount;
+
              P_CZ_BuyGoods_Req req = new P_CZ_BuyGoods_Req();
 
              req.count.SetValue((uint)buyCount);

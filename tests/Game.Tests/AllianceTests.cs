@@ -494,6 +494,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMemberBuysTwoOfAGoodAtTheAllianceShopAndGetsAndPaysForTwo()
+        {
+            try
+            {
+                InAlliance();
+                OpenAllianceLand();
+                uint gold = GameManager.UserInfoMgr.MyResources.Res1;
+                uint held = GameManager.UserInfoMgr.getUserItemCount(8001);
+                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP));
+                mGame.RunFrames(2);
+                Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
+
+                Assert.True(mGame.Click("ShowBuyCountFun"));
+                mGame.RunFrames(2);
+                Player.Click(mGame, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.SellWndAddBtnPlus);
+                Assert.True(mGame.Click("ShowBuyConfirmWnd"));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held + 2));
+                Assert.Equal(2u, mGame.Request<P_CZ_BuyGoods_Req>().count.GetValue());
+                Assert.Equal(gold - 400, GameManager.UserInfoMgr.MyResources.Res1);
+            }
+            finally
+            {
+                HomelandUIMnger.ShowHomelandBaseUI();
+                LeaveAllianceLand();
+            }
+        }
+
+        [Fact]
         public void AMemberUsesAnOldTreasureMapAndFindsARuinBesideBosss()
         {
             try
