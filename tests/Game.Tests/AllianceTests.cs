@@ -484,38 +484,19 @@ namespace Game.Tests
                 Assert.Equal(1u, mGame.Request<P_CZ_BuyGoods_Req>().id.GetValue());
                 // The good is in the bag.
                 Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held + 1));
-            }
-            finally
-            {
-                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
-                HomelandUIMnger.ShowHomelandBaseUI();
-                LeaveAllianceLand();
-            }
-        }
 
-        [Fact]
-        public void AMemberBuysTwoOfAGoodAtTheAllianceShopAndGetsAndPaysForTwo()
-        {
-            try
-            {
-                InAlliance();
-                OpenAllianceLand();
-                uint gold = GameManager.UserInfoMgr.MyResources.Res1;
-                uint held = GameManager.UserInfoMgr.getUserItemCount(8001);
-                Player.Tap(mGame, GameHomeland.gCtl.GetAllianceBuildingByType(ConfraternityStationType.CST_SHOP));
-                mGame.RunFrames(2);
-                Shown<UI_Alliance_Store_Data>(UI_Manager.UI_ObjectType.ResObject_Alliance_Shop);
-
+                // Two chosen in the window are asked for, given and paid for as two.
                 Assert.True(mGame.Click("ShowBuyCountFun"));
                 mGame.RunFrames(2);
                 Player.Click(mGame, Player.Screen<UI_ConfirmWnd_Data>(UI_Manager.UI_ObjectType.ResObject_Confirm_Wnd).WndUpdate.SellWndAddBtnPlus);
                 Assert.True(mGame.Click("ShowBuyConfirmWnd"));
-                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held + 2));
+                Assert.True(mGame.RunUntil(() => GameManager.UserInfoMgr.getUserItemCount(8001) == held + 3));
                 Assert.Equal(2u, mGame.Request<P_CZ_BuyGoods_Req>().count.GetValue());
-                Assert.Equal(gold - 400, GameManager.UserInfoMgr.MyResources.Res1);
+                Assert.Equal(gold - 600, GameManager.UserInfoMgr.MyResources.Res1);
             }
             finally
             {
+                mGame.Server.Answers.Remove(P_CZ_BuyGoods_Req.PROTO_ID);
                 HomelandUIMnger.ShowHomelandBaseUI();
                 LeaveAllianceLand();
             }
