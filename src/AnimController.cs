@@ -637,9 +637,6 @@ public class AnimController : MonoBehaviour {
 	    return CurrAnim;
 	}
 	
-	/// <summary>
-	/// Won has no case here, so it always reports false.
-	/// </summary>
 	public bool IsAniPlaying(AnimationType_Enum type, int index)
 	{
 		switch(type)
@@ -667,6 +664,11 @@ public class AnimController : MonoBehaviour {
 		case AnimationType_Enum.AniType_Lose:
 			if(AnimData.Lose.Length > index){
 				return UnitAnimCtlr.IsPlaying(AnimData.Lose[index].name);
+			}
+			break;
+		case AnimationType_Enum.AniType_Won:
+			if(AnimData.Won.Length > index){
+				return UnitAnimCtlr.IsPlaying(AnimData.Won[index].name);
 			}
 			break;
 		case AnimationType_Enum.AniType_Run:
