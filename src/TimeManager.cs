@@ -87,7 +87,7 @@ public class TimeManager
         serverBaseTimeWithTimeZone = baseTime + timeZone;
         mTimeZoneOffset = timeZone;
         //设置上次时间
-        lastTimeStamp = baseTime + 62135596800; //从0000开始至UTC时间的差，所以GetNowTimeBaseOnServerStartAtZERO()的值
+        lastTimeStamp = serverBaseTimeWithTimeZone + 62135596800; //从0000开始至本地时间的差，所以GetNowTimeWithTimeZoneStartAtZERO()的值
         stopwatch.Reset();
         stopwatch.Start();
     }
@@ -121,9 +121,7 @@ public class TimeManager
     {
         int tmOff = GetNowTimeBaseOnServer() - inAllSec;
         outStr = BuildingInfoSpot.GetTimeString(tmOff); 
-        // Returns the offset from the sync base, not from now. outStr describes the elapsed time
-        // since inAllSec.
-        return inAllSec - (int)serverBaseTime;
+        return tmOff;
     }
 
     //根据当前时间获取时间，要求开始时间域当前时间一致。Client Time base on Server Base Time System
@@ -201,11 +199,11 @@ public class TimeManager
     //当前时间自动触发的事件（不可以跟服务器上的相同）
     private void UpdateTimeEvent()
     {
-        // This compares the UTC day of the month, not the local day, so the reset happens at UTC
+        // This compares the local day of the month, as GetToday does, so the reset happens at local
         // midnight. Each call also moves lastTimeStamp forward.
         DateTime lastTime = new DateTime(lastTimeStamp * TimeSpan.TicksPerSecond);
         long oldTime = lastTime.Day;
-        lastTimeStamp = GetNowTimeBaseOnServerStartAtZERO();
+        lastTimeStamp = GetNowTimeWithTimeZoneStartAtZERO();
         lastTime = new DateTime(lastTimeStamp * TimeSpan.TicksPerSecond);
         if (lastTime.Day != oldTime)
         {
