@@ -200,11 +200,6 @@ public class DiamondAOE : AoeBase
                 cell = m_centerCell.getGrid().GetCell(mCenterUnit.getPos());
             }
         }
-        else if (IsVector)
-        {
-            // A position or transform center is the cell under it, looked up on every call.
-            cell = m_centerCell.getGrid().GetCell(CellHelp.Vec3ToPos2D(mCenterT != null ? mCenterT.position : mCenter));
-        }
         else
         {
             cell = m_centerCell;
